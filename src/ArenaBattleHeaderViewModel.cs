@@ -1,0 +1,13 @@
+using uFrame.MVVM.ViewModels;
+
+
+/// <summary>
+/// Adds no members; behavior beyond the base belongs here.
+/// </summary>
+public class ArenaBattleHeaderViewModel : ArenaBattleHeaderViewModelBase
+{
+    public ArenaBattleHeaderViewModel(string id) : 
+            base(id)
+    {
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds only a resource id.
+/// </summary>
+public class BackgroundItem : BaseModel
+{
+    public long ResourceId { get; private set; }
+}

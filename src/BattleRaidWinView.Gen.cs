@@ -1,0 +1,57 @@
+using UnityEngine;
+using System;
+using UnityEngine.UI;
+using uFrame.MVVM;
+using uFrame.MVVM.Services;
+using uFrame.MVVM.Data;
+using uFrame.Kernel;
+using UniRx;
+using uFrame.MVVM.ViewModels;
+using uFrame.MVVM.Views;
+using uFrame.Unity.MVVM;
+using uFrame.MVVM.Bindings;
+using uFrame.MVVM.Attributes;
+using uFrame.MVVM.Commands;
+using uFrame.Json;
+using uFrame.MVVM.Models;
+using uFrame.Unity.MVVM.UI;
+using UnityEngine.Serialization;
+
+/// <summary>
+/// Win screen for raid battles; it adds no bindings beyond BattleEndStatusView and only narrows the
+/// view model type to BattleWinViewModel.
+/// </summary>
+public class BattleRaidWinViewBase : BattleEndStatusView {
+    
+    public override string DefaultIdentifier {
+        get {
+            return base.DefaultIdentifier;
+        }
+    }
+    
+    public override Type ViewModelType {
+        get {
+            return typeof(BattleWinViewModel);
+        }
+    }
+    
+    /// <summary>
+    /// Throws an invalid cast if the bound model is not a BattleWinViewModel.
+    /// </summary>
+    public BattleWinViewModel BattleWin {
+        get {
+            return ((BattleWinViewModel)(ViewModelObject));
+        }
+    }
+    
+    protected override void InitializeViewModel(ViewModel model) {
+        base.InitializeViewModel(model);
+    }
+    
+    public override void Bind() {
+        base.Bind();
+    }
+    
+    #region View Methods
+    #endregion
+}

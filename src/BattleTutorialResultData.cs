@@ -1,0 +1,7 @@
+/// <summary>
+/// Adds nothing. The type alone marks a tutorial result.
+/// </summary>
+public class BattleTutorialResultData : BattleResultData
+{
+
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+using uFrame.MVVM;
+using uFrame.MVVM.ViewModels;
+using uFrame.Serialization;
+using uFrame.Kernel;
+
+/// <summary>
+/// Concrete manager with no added behaviour.
+/// </summary>
+public class BattleTypeManagerViewModel : BattleTypeManagerViewModelBase
+{
+    public BattleTypeManagerViewModel(string id) : base(id)
+    {
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds only the control-effect type.
+/// </summary>
+public class BuffControlEffect : BaseModel
+{
+    public BuffControlEffectType Type { get; set; }
+}

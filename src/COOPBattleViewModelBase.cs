@@ -1,0 +1,11 @@
+using Core.MVVM;
+using MVVM.Services;
+using UnityEngine;
+
+/// <summary>
+/// Empty subclass that adds no state and inherits all behaviour from LeaderBattleViewModel.
+/// </summary>
+public class COOPBattleViewModelBase : LeaderBattleViewModel
+{
+
+}

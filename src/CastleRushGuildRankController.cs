@@ -1,0 +1,17 @@
+using UnityEngine;
+using uFrame.MVVM;
+using uFrame.Kernel;
+using uFrame.MVVM.Services;
+using Kernel.Threading;
+
+
+/// <summary>
+/// Adds nothing beyond the base initialization.
+/// </summary>
+public class CastleRushGuildRankController : CastleRushGuildRankControllerBase
+{
+	public override void InitializeCastleRushGuildRank(CastleRushGuildRankViewModel viewModel)
+	{
+		base.InitializeCastleRushGuildRank(viewModel);
+	}
+}

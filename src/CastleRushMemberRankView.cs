@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.UI;
+using uFrame.MVVM;
+using uFrame.MVVM.Services;
+using uFrame.MVVM.ViewModels;
+using uFrame.Kernel;
+using uFrame.MVVM.Bindings;
+using uFrame.Attributes;
+using uFrame.Injection.Attributes;
+using uFrame.IOC;
+using uFrame.Logging;
+
+/// <summary>
+/// Adds nothing to the base member rank view; both overrides only call the base.
+/// </summary>
+public class CastleRushMemberRankView : CastleRushMemberRankViewBase {
+    
+    protected override void InitializeViewModel(uFrame.MVVM.ViewModels.ViewModel model) {
+        base.InitializeViewModel(model);
+    }
+    
+    public override void Bind() {
+        base.Bind();
+    }
+}

@@ -1,0 +1,6 @@
+public enum ChangeStackHeroesType
+{
+    ChangeHero,
+    ChangeIndex,
+    Init
+}

@@ -1,0 +1,10 @@
+using Eldarix.Core;
+
+
+/// <summary>
+/// Marker type with no members.
+/// </summary>
+public class CheckBuyInfoCommand
+{
+
+}

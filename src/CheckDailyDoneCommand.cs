@@ -1,0 +1,9 @@
+using UniRx;
+
+/// <summary>
+/// Signals that the daily check step has finished.
+/// </summary>
+public class CheckDailyDoneCommand : SequenceTaskDoneCommand 
+{
+	
+}

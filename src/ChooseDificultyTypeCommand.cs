@@ -1,0 +1,33 @@
+using Core;
+using Core.Entities;
+using Core.Master;
+using Core.Share.Model;
+using UniRx;
+using UnityEngine;
+using uFrame.MVVM;
+using uFrame.MVVM.Services;
+using uFrame.MVVM.ViewModels;
+using uFrame.Kernel;
+using uFrame.ECS;
+using uFrame.IOC;
+using uFrame.Logging;
+using ReadyPlayerOne;
+using uFrame.Serialization;
+
+/// <summary>
+/// Command whose argument is the DifficultyType that was chosen.
+/// </summary>
+public class ChooseDificultyTypeCommand : ViewModelCommand
+{
+    
+    	private DifficultyType _Argument;
+
+        public DifficultyType Argument
+        {
+            get { return _Argument; }
+            set
+            {
+                _Argument = value;
+            }
+        }
+}

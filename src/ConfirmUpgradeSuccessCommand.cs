@@ -1,0 +1,11 @@
+using uFrame.Kernel;
+using UnityEngine;
+using DarkTonic.MasterAudio;
+using uFrame.MVVM.ViewModels;
+
+/// <summary>
+/// Payload-free command; publishing it triggers the confirm handler.
+/// </summary>
+public class ConfirmUpgradeSuccessCommand : ViewModelCommand
+{
+}

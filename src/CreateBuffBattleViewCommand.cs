@@ -1,0 +1,7 @@
+using Core.MVVM;
+
+public class CreateBuffBattleViewCommand : ICommand
+{
+    public BuffBattle BuffBattle { get; set; }
+    public HeroBattleViewModel Owner { get; set; }
+}

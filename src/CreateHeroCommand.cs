@@ -1,0 +1,8 @@
+using uFrame.MVVM.ViewModels;
+
+/// <summary>
+/// Command class with no fields. Only its type carries meaning.
+/// </summary>
+public class CreateHeroCommand : ViewModelCommand
+{
+} // end CreateHeroCommand

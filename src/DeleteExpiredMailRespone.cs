@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using com.lanbeto.aya2.flatbuffers.api;
+
+/// <summary>
+/// The response carries no fields to read.
+/// </summary>
+public class DeleteExpiredMailRespone : ApiResponse {
+    public override void ParseData(Dictionary<string, object> data) {
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Reactive.Subjects;
+using UnityEngine;
+using uFrame.MVVM;
+using uFrame.MVVM.Services;
+using uFrame.MVVM.Models;
+using uFrame.MVVM.Bindings;
+using uFrame.MVVM.ViewModels;
+using uFrame.MVVM.Views;
+using uFrame.MVVM.Events;
+using uFrame.MVVM.Attributes;
+using uFrame.MVVM.Collections;
+
+
+/// <summary>
+/// View base for a dot with no serialized state or bindings; it only exposes the typed Dot model.
+/// </summary>
+public class DotViewBase : ViewBase {
+    
+    public override string DefaultIdentifier {
+        get {
+            return base.DefaultIdentifier;
+        }
+    }
+    
+    public override Type ViewModelType {
+        get {
+            return typeof(DotViewModel);
+        }
+    }
+    
+    public DotViewModel Dot {
+        get {
+            return ((DotViewModel)(this.ViewModelObject));
+        }
+    }
+    
+    protected override void InitializeViewModel(ViewModel model) {
+        base.InitializeViewModel(model);
+    }
+    
+    public override void Bind() {
+        base.Bind();
+    }
+}

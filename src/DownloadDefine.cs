@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// Failure reason passed to the retry handler; None means no error.
+/// </summary>
+public enum DownloadErrorType
+{
+    None,
+    Connection,
+    Timeout,
+    Checksum,
+    WriteFile,
+}
+
+public interface IDownloadManager
+{
+    /// <summary>
+    /// The handler receives the error and an action that retries the failed download.
+    /// </summary>
+    void SetRetryHandler(Action<DownloadErrorType, Action> retryHandler);
+
+    void Download(DownloadInfo downloadInfo, Action onSuccess);
+
+    /// <summary>
+    /// onUpdate gets two progress counts; it is optional.
+    /// </summary>
+    void Download(Queue<DownloadInfo> queue, Action onSuccess,  Action<int, int> onUpdate = null);
+
+    void Pause(bool pause);
+
+    void Stop(Action onSuccess = null);
+
+    /// <summary>
+    /// Switches between the foreground and background thread limits in DownloadConfig.
+    /// </summary>
+    void DownloadInBackground(bool inBackground);
+}

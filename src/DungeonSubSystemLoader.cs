@@ -1,0 +1,38 @@
+using uFrame.Kernel;
+using uFrame.IOC;
+using uFrame.MVVM;
+using uFrame.MVVM.Models;
+using uFrame.MVVM.ViewModels;
+using uFrame.MVVM.Services;
+using uFrame.Kernel.UserData;
+using uFrame.Core.Sequence;
+using uFrame.Configuration;
+using uFrame.ECS;
+using UniRx;
+using ReadyPlayerOne;
+using Core;
+using Core.Entities;
+using Core.Master;
+using Core.Server.Entities;
+using Core.Share.Controller;
+using Core.Share.Model;
+using Core.Share.Services;
+using Core.Server.Server;
+using Core.Server.WebSocket;
+using UnityEngine;
+using Packages.Core.Server.Server;
+using DG.Tweening;
+using static BonusPackControllerPartial;
+using static BikeOptionControllerPartial;
+using static WinNotificationControllerPartial;
+
+/// <summary>
+/// Loader for the dungeon subsystem; all registration comes from the base class.
+/// </summary>
+public class DungeonSubSystemLoader : DungeonSubSystemLoaderBase
+{
+        public override void Load()
+        {
+            base.Load();
+        }
+}

@@ -1,0 +1,220 @@
+using uFrame.Kernel;
+using uFrame.IOC;
+using System.Collections;
+using System.Collections.Generic;
+using uFrame.MVVM;
+using uFrame.MVVM.Models;
+using uFrame.MVVM.ViewModels;
+using uFrame.MVVM.Services;
+using uFrame.Kernel.UserData;
+using uFrame.Core.Sequence;
+using uFrame.Configuration;
+using uFrame.ECS;
+using UniRx;
+using ReadyPlayerOne;
+using Core;
+using Core.Entities;
+using Core.Master;
+using Core.Server.Entities;
+using Core.Share.Controller;
+using Core.Share.Model;
+using Core.Share.Services;
+using Core.Server.Server;
+using Core.Server.WebSocket;
+using UnityEngine;
+using Packages.Core.Server.Server;
+using DG.Tweening;
+using static BonusPackControllerPartial;
+using static BikeOptionControllerPartial;
+using static WinNotificationControllerPartial;
+/// <summary>
+/// Holds one instance of each dungeon and test controller and registers them with the container at
+/// startup.
+/// </summary>
+public class DungeonSubSystemLoaderBase : SystemLoader
+{
+    
+    	private TestController _TestController;
+    	/// <summary>
+    	/// Whatever value is injected here is used as is; the getter creates an instance through
+    	/// the container only while the field is still null.
+    	/// </summary>
+    	[Inject]
+    	public virtual TestController TestController
+    	{
+    	    get
+            {
+                if (_TestController == null)
+                {
+    				this._TestController = this.Container.CreateInstance(typeof(TestController)) as TestController;
+                }
+                
+                return _TestController;
+            }
+            set
+            {
+                _TestController = value;
+            }
+        }
+
+    	private HeroDetailController _HeroDetailController;
+    	[Inject]
+    	public virtual HeroDetailController HeroDetailController
+    	{
+    	    get
+            {
+                if (_HeroDetailController == null)
+                {
+    				this._HeroDetailController = this.Container.CreateInstance(typeof(HeroDetailController)) as HeroDetailController;
+                }
+                
+                return _HeroDetailController;
+            }
+            set
+            {
+                _HeroDetailController = value;
+            }
+        }
+
+    	private DungeonEventExchangeController _DungeonEventExchangeController;
+    	[Inject]
+    	public virtual DungeonEventExchangeController DungeonEventExchangeController
+    	{
+    	    get
+            {
+                if (_DungeonEventExchangeController == null)
+                {
+    				this._DungeonEventExchangeController = this.Container.CreateInstance(typeof(DungeonEventExchangeController)) as DungeonEventExchangeController;
+                }
+                
+                return _DungeonEventExchangeController;
+            }
+            set
+            {
+                _DungeonEventExchangeController = value;
+            }
+        }
+
+    	private DungeonExchangePackController _DungeonExchangePackController;
+    	[Inject]
+    	public virtual DungeonExchangePackController DungeonExchangePackController
+    	{
+    	    get
+            {
+                if (_DungeonExchangePackController == null)
+                {
+    				this._DungeonExchangePackController = this.Container.CreateInstance(typeof(DungeonExchangePackController)) as DungeonExchangePackController;
+                }
+                
+                return _DungeonExchangePackController;
+            }
+            set
+            {
+                _DungeonExchangePackController = value;
+            }
+        }
+
+    	private AdventureDungeonController _AdventureDungeonController;
+    	[Inject]
+    	public virtual AdventureDungeonController AdventureDungeonController
+    	{
+    	    get
+            {
+                if (_AdventureDungeonController == null)
+                {
+    				this._AdventureDungeonController = this.Container.CreateInstance(typeof(AdventureDungeonController)) as AdventureDungeonController;
+                }
+                
+                return _AdventureDungeonController;
+            }
+            set
+            {
+                _AdventureDungeonController = value;
+            }
+        }
+
+    	private DungeonController _DungeonController;
+    	[Inject]
+    	public virtual DungeonController DungeonController
+    	{
+    	    get
+            {
+                if (_DungeonController == null)
+                {
+    				this._DungeonController = this.Container.CreateInstance(typeof(DungeonController)) as DungeonController;
+                }
+                
+                return _DungeonController;
+            }
+            set
+            {
+                _DungeonController = value;
+            }
+        }
+
+    	private DungeonCommonExchangeController _DungeonCommonExchangeController;
+    	[Inject]
+    	public virtual DungeonCommonExchangeController DungeonCommonExchangeController
+    	{
+    	    get
+            {
+                if (_DungeonCommonExchangeController == null)
+                {
+    				this._DungeonCommonExchangeController = this.Container.CreateInstance(typeof(DungeonCommonExchangeController)) as DungeonCommonExchangeController;
+                }
+                
+                return _DungeonCommonExchangeController;
+            }
+            set
+            {
+                _DungeonCommonExchangeController = value;
+            }
+        }
+
+    	private TestItemController _TestItemController;
+    	[Inject]
+    	public virtual TestItemController TestItemController
+    	{
+    	    get
+            {
+                if (_TestItemController == null)
+                {
+    				this._TestItemController = this.Container.CreateInstance(typeof(TestItemController)) as TestItemController;
+                }
+                
+                return _TestItemController;
+            }
+            set
+            {
+                _TestItemController = value;
+            }
+        }
+
+        public override void Load()
+        {
+            
+        }
+
+        /// <summary>
+        /// Controllers are registered in pairs with a yield between them, so registration is spread
+        /// over several frames rather than done all at once.
+        /// </summary>
+        public override IEnumerator LoadAsync()
+        {
+            // Yields once before the first registration, so no controller is registered in the
+            // same frame that the load starts.
+            yield return null;
+            this.RegisterController<TestController>(this.TestController);
+            this.RegisterController<HeroDetailController>(this.HeroDetailController);
+            yield return null;
+            this.RegisterController<DungeonEventExchangeController>(this.DungeonEventExchangeController);
+            this.RegisterController<DungeonExchangePackController>(this.DungeonExchangePackController);
+            yield return null;
+            this.RegisterController<AdventureDungeonController>(this.AdventureDungeonController);
+            this.RegisterController<DungeonController>(this.DungeonController);
+            yield return null;
+            this.RegisterController<DungeonCommonExchangeController>(this.DungeonCommonExchangeController);
+            this.RegisterController<TestItemController>(this.TestItemController);
+            yield return null;
+        }
+}

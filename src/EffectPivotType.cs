@@ -1,0 +1,4 @@
+public enum EffectPivotType
+{
+    Bottom, Hit, Top
+}

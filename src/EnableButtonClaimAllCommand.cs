@@ -1,0 +1,14 @@
+using uFrame.Attributes;
+using uFrame.IOC;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using uFrame.MVVM.Events;
+using uFrame.Serialization;
+using Gameanalytics.Serialization;
+
+/// <summary>
+/// Enables the claim-all button; it carries no argument.
+/// </summary>
+public class  EnableButtonClaimAllCommand : uFrame.MVVM.ViewModels.ViewModelCommand {
+    
+}

@@ -1,0 +1,27 @@
+using uFrame.Attributes;
+using uFrame.IOC;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using uFrame.MVVM.Events;
+using uFrame.Serialization;
+using Gameanalytics.Serialization;
+
+/// <summary>
+/// Turns on the notification for the mail tab type given in Argument.
+/// </summary>
+public class  EnableNotificationCommand : uFrame.MVVM.ViewModels.ViewModelCommand {
+    
+    private MailItemType _Argument;
+
+    public MailItemType Argument
+    {
+        get
+        {
+            return _Argument;
+        }
+        set
+        {
+            _Argument = value;
+            }
+    }
+}

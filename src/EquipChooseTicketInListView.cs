@@ -1,0 +1,36 @@
+using UnityEngine;
+using uFrame.Serialization;
+using uFrame.Kernel;
+using uFrame.Attributes;
+using uFrame.MVVM;
+using uFrame.MVVM.Models;
+using uFrame.MVVM.Services;
+using uFrame.MVVM.ViewModels;
+using uFrame.MVVM.Views;
+using uFrame.IOC;
+using uFrame.Actions;
+using uFrame.ECS;
+using Services;
+
+
+/// <summary>
+/// Row view for one entry in the ticket picker. It keeps the base behaviour unchanged.
+/// </summary>
+public class EquipChooseTicketInListView : EquipChooseTicketInListViewBase
+{
+    protected override void InitializeViewModel(ViewModel model)
+    {
+       
+        base.InitializeViewModel(model);
+
+    }
+
+
+
+
+
+    public override void Bind()
+    {
+        base.Bind();
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Plain class with no fields; it carries no data.
+/// </summary>
+public class ExchangeThisDungeonPackCommand
+{
+    public ExchangeThisDungeonPackCommand()
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using uFrame.Kernel;
+using uFrame.Kernel.Serialization;
+
+/// <summary>
+/// Setup only defers to the base class.
+/// </summary>
+public class GAScreenService : GAScreenServiceBase {
+    
+    
+    public override void Setup()
+    {
+        base.Setup();
+    }
+}

@@ -1,0 +1,7 @@
+public class GachaBannerViewModel : GachaBannerViewModelBase
+{
+    public GachaBannerViewModel(string id)
+        : base(id)
+    {
+    }
+}

@@ -1,0 +1,7 @@
+public class GachaHeroAnimViewModel : GachaHeroAnimViewModelBase{
+
+	public GachaHeroAnimViewModel(string id)
+		: base(id)
+	{
+	}
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using com.lanbeto.aya2.flatbuffers.api;
+
+/// <summary>
+/// The key read is "boughtTimes", and the value defaults to 0 when it is absent.
+/// </summary>
+public class GetGuerrillaBoughtTimesResponse : ApiResponse {
+    public long Times { set;get; }
+    public override void ParseData(Dictionary<string, object> data)
+    {
+        Times = Parser.GetLong(data, "boughtTimes", 0);
+    }
+
+    
+}

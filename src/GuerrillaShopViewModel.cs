@@ -1,0 +1,7 @@
+public class GuerrillaShopViewModel : GuerrillaShopViewModelBase
+{
+    public GuerrillaShopViewModel(string id)
+        : base(id)
+    {
+    }
+}

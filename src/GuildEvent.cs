@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Event notifier type for guild events.
+/// </summary>
+public class GuildEvent : EventNotifier<GuildEvent> {}

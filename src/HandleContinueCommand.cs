@@ -1,0 +1,12 @@
+using uFrame.MVVM;
+using uFrame.MVVM.ViewModels;
+
+/// <summary>
+/// Carries no payload; fired by ExecuteHandleContinue on the lose screen.
+/// </summary>
+public class HandleContinueCommand : ViewModelCommand
+{
+
+	
+
+}

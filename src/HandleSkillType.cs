@@ -1,0 +1,6 @@
+public enum HandleSkillType
+{
+    None,
+    Normal,
+    Summon
+}

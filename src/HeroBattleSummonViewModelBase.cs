@@ -1,0 +1,11 @@
+using Core.MVVM;
+using MVVM.Services;
+using UnityEngine;
+
+/// <summary>
+/// Empty subclass: summoned heroes behave exactly like HeroBattleViewModel unless extended.
+/// </summary>
+public class HeroBattleSummonViewModelBase : HeroBattleViewModel
+{
+
+}

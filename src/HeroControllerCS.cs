@@ -1,0 +1,18 @@
+using uFrame.Kernel;
+using uFrame.MVVM.ViewModels;
+using Boomlagoon.JSON;
+
+/// <summary>
+/// Payload-free commands; the receiving view model decides what to open.
+/// </summary>
+public class OpenHeroEquippedCommand : ViewModelCommand
+{
+}
+
+public class OpenEquipListCommand : ViewModelCommand
+{
+}
+
+public class OpenEquipLevelUpCommand : ViewModelCommand
+{
+}

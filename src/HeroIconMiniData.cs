@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using UnityEngine.UI.Extensions;
+
+/// <summary>
+/// Holds the hero, the handler and the callback for a single mini hero icon entry.
+/// </summary>
+public class HeroIconMiniData
+{
+    public UserHero UserHero = null;
+    public System.Action<HeroIconMiniHandler> SelectThisHero = null;
+    public HeroIconMiniHandler Handler = null;
+}

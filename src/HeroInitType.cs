@@ -1,0 +1,5 @@
+public enum HeroInitType
+{
+    Hero,
+    Enemy
+}

@@ -1,0 +1,10 @@
+using uFrame.MVVM.ViewModels;
+public class HeroSkinItemViewModel : HeroSkinItemViewModelBase
+{
+
+    public HeroSkinItemViewModel(string id) :
+            base(id)
+    {
+    }
+
+}

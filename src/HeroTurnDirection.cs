@@ -1,0 +1,8 @@
+/// <summary>
+/// Side the turn order moves from.
+/// </summary>
+public enum HeroTurnDirection
+{
+    LeftToRight = 0,
+    RightToLeft = 1
+}

@@ -1,0 +1,10 @@
+using uFrame.Kernel;
+using uFrame.MVVM.ViewModels;
+using Boomlagoon.JSON;
+
+/// <summary>
+/// Carries no data; its type is the whole signal.
+/// </summary>
+public class HidePopUpCommand : ViewModelCommand
+{
+}

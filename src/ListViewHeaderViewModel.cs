@@ -1,0 +1,17 @@
+using DG.Tweening;
+using LuaInterface;
+using UnityEngine.UI;
+using uFrame.Kernel;
+using uFrame.MVVM.Bindings;
+using UnityEngine;
+using uFrame.Serialization;
+
+/// <summary>
+/// Empty subclass kept as the place for hand-written additions to the base.
+/// </summary>
+public class ListViewHeaderViewModel : ListViewHeaderViewModelBase
+{
+    public ListViewHeaderViewModel(string id) : base(id)
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using uFrame.IOC;
+using uFrame.MVVM;
+using uFrame.MVVM.ViewModels;
+using IxneNexCommon.View;
+
+/// <summary>
+/// Parameterless command: signals that the gacha animation has loaded.
+/// </summary>
+public class LoadGachaAnimationDoneCommand : ViewModelCommand {
+}

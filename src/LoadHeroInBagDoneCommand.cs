@@ -1,0 +1,8 @@
+using uFrame.MVVM.ViewModels;
+
+/// <summary>
+/// Command fired once a bag entry has finished loading.
+/// </summary>
+public class LoadHeroInBagDoneCommand : ViewModelCommand
+{
+}

@@ -1,0 +1,15 @@
+using uFrame.MVVM.Services;
+using uFrame.MVVM.ViewModels;
+using uFrame.Attributes;
+using uFrame.MVVM;
+using uFrame.Kernel;
+using uFrame.IOC;
+using uFrame.Injection;
+
+/// <summary>
+/// Battle command with no payload, named for loading the hero leader.
+/// </summary>
+public class LoadHeroLeaderCommand : ViewModelCommand
+{
+
+}

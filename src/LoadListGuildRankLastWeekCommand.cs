@@ -1,0 +1,15 @@
+using uFrame.MVVM;
+using uFrame.Kernel;
+using UniRx;
+using uFrame.IOC;
+using UnityEngine;
+using uFrame.MVVM.Services;
+using uFrame.MVVM.ViewModels;
+
+
+/// <summary>
+/// Requests the previous week's guild ranking list; it carries no data.
+/// </summary>
+public class LoadListGuildRankLastWeekCommand : ViewModelCommand
+{
+}

@@ -1,0 +1,14 @@
+using uFrame.Attributes;
+using uFrame.IOC;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using uFrame.MVVM.Events;
+using uFrame.Serialization;
+using Gameanalytics.Serialization;
+
+/// <summary>
+/// Fills the sender's display fields from its Master data.
+/// </summary>
+public class  LoadMailItemDataCommand : uFrame.MVVM.ViewModels.ViewModelCommand {
+    
+}

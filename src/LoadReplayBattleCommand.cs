@@ -1,0 +1,7 @@
+using uFrame.MVVM.ViewModels;
+
+/// <summary>
+/// Carries no data; triggers a rebuild of the replay list.
+/// </summary>
+public class LoadReplayBattleCommand : ViewModelCommand {
+}

@@ -1,0 +1,19 @@
+using uFrame.Attributes;
+using uFrame.IOC;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using uFrame.Logic;
+using uFrame.Logic.Events;
+using uFrame.Serialization;
+using Gameanalytics.Serialization;
+
+
+/// <summary>
+/// Keeps the generated initialization untouched; add confirm popup logic here.
+/// </summary>
+public class  MailBoxConfirmController : MailBoxConfirmControllerBase {
+    
+    public override void InitializeMailBoxConfirm(MailBoxConfirmViewModel viewModel) {
+        base.InitializeMailBoxConfirm(viewModel);
+    }
+}

@@ -1,0 +1,13 @@
+using uFrame.Kernel;
+using uFrame.Serialization;
+
+/// <summary>
+/// Keeps the generated loading untouched; add setup steps in Load here.
+/// </summary>
+public class MailBoxSubSystemLoader : MailBoxSubSystemLoaderBase
+{
+	public override void Load ()
+	{
+		base.Load ();
+	}
+}

@@ -1,0 +1,18 @@
+using uFrame.MVVM;
+using uFrame.MVVM.Commands;
+using uFrame.MVVM.Services;
+using uFrame.Kernel;
+
+using Invoke = uFrame.Kernel.Invoke;
+using uFrame.IOC;
+using uFrame.MVVM.ViewModels;
+public partial class MasterEquipMiniController  {
+    /// <summary>
+    /// Only calls the base initializer and adds no behaviour here.
+    /// </summary>
+    public override void InitializeMasterEquipMini(MasterEquipMiniViewModel viewModel)
+    {
+        base.InitializeMasterEquipMini(viewModel);
+    }
+    
+}

@@ -1,0 +1,6 @@
+public class MasterItemRarity : BaseModel
+{
+    public long ItemId { get; private set; }
+
+    public RarityType Rarity { get; private set; }
+}

@@ -1,0 +1,23 @@
+using uFrame.MVVM.ViewModels;
+using Commons;
+using uFrame.MVVM;
+using uFrame.Kernel;
+using UnityEngine;
+using UniRx;
+
+public class MissionHeroSlotSpineController : MissionHeroSlotSpineControllerBase
+{
+    public MissionHeroSlotSpineController () {}
+
+	#region Implement
+
+    /// <summary>
+    /// Adds nothing to the base initialisation.
+    /// </summary>
+    public override void InitializeMissionHeroSlotSpine(MissionHeroSlotSpineViewModel viewModel)
+    {
+        base.InitializeMissionHeroSlotSpine(viewModel);
+    }
+	
+	#endregion
+}

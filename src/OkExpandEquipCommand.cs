@@ -1,0 +1,10 @@
+using uFrame.IOC;
+using uFrame.MVVM;
+using uFrame.MVVM.ViewModels;
+using IxneNexCommon.View;
+
+/// <summary>
+/// Parameterless command: confirm the equipment storage expansion.
+/// </summary>
+public class OkExpandEquipCommand : ViewModelCommand {
+}

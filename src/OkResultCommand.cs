@@ -1,0 +1,15 @@
+using uFrame.MVVM.Services;
+using uFrame.MVVM.ViewModels;
+using uFrame.Attributes;
+using uFrame.MVVM;
+using uFrame.Kernel;
+using uFrame.IOC;
+using uFrame.Injection;
+
+/// <summary>
+/// Battle command with no payload, confirming the shown result.
+/// </summary>
+public class OkResultCommand : ViewModelCommand
+{
+
+}

@@ -1,0 +1,3 @@
+public class OnClickSkinItemCommand : uFrame.MVVM.ViewModels.ViewModelCommand
+{
+}

@@ -1,0 +1,3 @@
+public class OnInitHeroSkinItemCommand : uFrame.MVVM.ViewModels.ViewModelCommand
+{
+}

@@ -1,0 +1,3 @@
+public class OnInitHeroSkinModelCommand : uFrame.MVVM.ViewModels.ViewModelCommand
+{
+}

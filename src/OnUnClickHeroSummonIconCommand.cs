@@ -1,0 +1,5 @@
+using Core.MVVM;
+
+public class OnUnClickHeroSummonIconCommand : ICommand
+{
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Plain class with no fields, so it carries no data.
+/// </summary>
+public class OpenDailyDungeonCommand
+{
+    public OpenDailyDungeonCommand()
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using uFrame.Attributes;
+using uFrame.IOC;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using uFrame.MVVM.Events;
+using uFrame.Serialization;
+using Gameanalytics.Serialization;
+
+/// <summary>
+/// Opens the Gold tab; it carries no argument.
+/// </summary>
+public class  OpenGoldTabCommand : uFrame.MVVM.ViewModels.ViewModelCommand {
+    
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+using uFrame.MVVM;
+using uFrame.Kernel;
+using UniRx;
+using UniRx.Diagnostics;
+using UniRx.Triggers;
+using UniRx.InternalUtil;
+using uFrame.MVVM.ViewModels;
+using uFrame.MVVM.Services;
+
+
+
+/// <summary>
+/// A plain class, not a ViewModelCommand. It carries no data.
+/// </summary>
+public class OpenHeroStrengthenMenuCommand {
+    
+    public OpenHeroStrengthenMenuCommand() {
+    }
+}

@@ -1,0 +1,15 @@
+using uFrame.MVVM;
+using uFrame.Kernel;
+using UniRx;
+using uFrame.IOC;
+using UnityEngine;
+using uFrame.MVVM.Services;
+using uFrame.MVVM.ViewModels;
+
+
+/// <summary>
+/// Opens the reward view; it carries no data.
+/// </summary>
+public class OpenRewardCommand : ViewModelCommand
+{
+}

@@ -1,0 +1,15 @@
+using uFrame.Attributes;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using uFrame.MVVM.Services;
+using uFrame.MVVM.ViewModels;
+using Eldarix.Core;
+using uFrame.Serialization;
+
+/// <summary>
+/// Adds nothing to the base controller for the buy popup.
+/// </summary>
+public class PassBonusBuyController : PassBonusBuyControllerBase
+{
+
+}

@@ -1,0 +1,30 @@
+using System;
+
+using uFrame.IoC;
+using uFrame.Kernel;
+using uFrame.Actions;
+using uFrame.MVVM.Services;
+using uFrame.Logging;
+using uFrame.MVVM;
+using UniRx;
+
+using UnityEngine;
+using ModestTree;
+using UnityEngine.UI;
+
+using Enum = System.Enum;
+
+/// <summary>
+/// GradeIcon, Title and Content are plain fields, so changing them sends no property change to
+/// bound views.
+/// </summary>
+public class PopupArenaClaimRewardViewModel : PopupArenaClaimRewardViewModelBase
+{
+    public long GradeIcon;
+    public string Title;
+    public string Content;
+
+    public PopupArenaClaimRewardViewModel(string id) : base(id)
+    {
+    }
+}

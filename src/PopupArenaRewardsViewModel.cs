@@ -1,0 +1,26 @@
+using System;
+
+using uFrame.IoC;
+using uFrame.Kernel;
+using uFrame.Actions;
+using uFrame.MVVM.Services;
+using uFrame.Logging;
+using uFrame.MVVM;
+using UniRx;
+
+using UnityEngine;
+using ModestTree;
+using UnityEngine.UI;
+
+using Enum = System.Enum;
+
+/// <summary>
+/// Adds nothing to the generated base. Custom members belong here because the base file is
+/// overwritten on regeneration.
+/// </summary>
+public class PopupArenaRewardsViewModel : PopupArenaRewardsViewModelBase
+{
+    public PopupArenaRewardsViewModel(string id) : base(id)
+    {
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using UniRx;
+
+/// <summary>
+/// Popup confirm expand equipment.
+/// </summary>
+public class PopupConfirmExpandEquipController : PopupConfirmExpandEquipControllerBase
+{
+    /// <summary>
+    /// Initialize base method.
+    /// </summary>
+    public override void ReloadConfirmExpandEquip(PopupConfirmExpandEquipViewModel viewModel)
+    {
+        base.ReloadConfirmExpandEquip(viewModel);
+
+        // Items are removed one at a time rather than by replacing the list, so existing bindings
+        // on Types stay attached.
+        while (viewModel.Types.Count > 0)
+        {
+            viewModel.Types.RemoveAt(0);
+        }
+
+        foreach (EquipTypeSlotViewModel vm in viewModel.ParamTypes)
+        {
+            // Every slot passed in gets a subscription each time the popup reloads.
+            vm.SelectThisEquipType.Subscribe(command =>
+            {
+                OnSelectType(viewModel, command.Sender as EquipTypeSlotViewModel);
+            });
+            viewModel.Types.Add(vm);
+        }
+
+        viewModel.Price = viewModel.ParamPrice;
+    }
+
+    public void OnSelectType(PopupConfirmExpandEquipViewModel viewModel, EquipTypeSlotViewModel slot)
+    {
+        // The callback is optional; the popup always closes after a type is chosen.
+        if (viewModel.ParamCallback != null) viewModel.ParamCallback(viewModel.ParamParent, slot.TypeEquip);
+        this.Publish(new ClosePopupCommand
+        {
+            ContentType = typeof (PopupConfirmExpandEquipViewModel)
+        });
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using uFrame.MVVM;
+using uFrame.Kernel;
+using DG.Tweening;
+using UniRx;
+
+/// <summary>
+/// Continue battle popup; behaviour comes wholly from its base.
+/// </summary>
+public class PopupContinueBattleView : PopupContinueBattleViewBase
+{
+    protected override void InitializeViewModel(ViewModel model)
+    {
+        base.InitializeViewModel(model);
+    }
+
+    public override void Bind()
+    {
+        base.Bind();
+    }
+}

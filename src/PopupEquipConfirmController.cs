@@ -1,0 +1,8 @@
+using uFrame.MVVM.ViewModels;
+
+/// <summary>
+/// Adds nothing to its base; it exists so the loader can create and register it.
+/// </summary>
+public class PopupEquipConfirmController : PopupEquipConfirmControllerBase
+{
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using TMPro;
+
+using prime31;
+
+public class PopupFixIAP : MonoBehaviour
+{
+    /// <summary>
+    /// Only activates this object; nothing in this class hides it again.
+    /// </summary>
+    public void Show()
+    {
+        gameObject.SetActive(true);
+    }
+    public void AddText(string message)
+    {
+    }
+}

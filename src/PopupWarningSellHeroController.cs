@@ -1,0 +1,61 @@
+using MessagePack;
+using uFrame.Editor;
+using uFrame.MVVM.EventHandles;
+using uFrame.MVVM.Models;
+using uFrame.MVVM.Services;
+using UniRx;
+using UnityEngine;
+using uFrame.Attributes;
+using uFrame.Packages.MVVM.CommandsAndEvents;
+using uFrame.MVVM.Commands;using uFrame.MVVM;using uFrame.MVVM.ViewModels;
+
+using uFrame.Kernel;
+
+[uFrameController]
+public partial class PopupWarningSellHeroController : PopupWarningSellHeroControllerBase
+{
+    public override void InitializePopupWarningSellHero(PopupWarningSellHeroViewModel viewModel)
+    {
+        base.InitializePopupWarningSellHero(viewModel);
+    }
+
+    public override void OnInitPopupConfirmModel(PopupConfirmCommonViewModel viewModel)
+    {
+        base.OnInitPopupConfirmModel(viewModel);
+
+        var vm = viewModel as PopupWarningSellHeroViewModel;
+
+        // Price and Topaz come from slots 4 and 5; a length of exactly 5 passes this check but has
+        // no slot 5.
+        if (viewModel.ObjecPassParm != null && viewModel.ObjecPassParm.Length > 4)
+        {
+            // The cast is an unboxing cast, so the stored values must be boxed decimals.
+            vm.Price = (decimal)viewModel.ObjecPassParm[4];
+            vm.Topaz = (decimal)viewModel.ObjecPassParm[5];
+        }
+
+    }
+
+    public override void OnAcceptPopupConfirm(PopupConfirmCommonViewModel viewModel)
+    {
+        base.OnAcceptPopupConfirm(viewModel);
+
+        // remove popup
+        Publish(new ClosePopupCommand()
+        {
+            ContentType = viewModel.GetType()
+        });
+    }
+
+
+    public override void OnCancelPopupConfirm(PopupConfirmCommonViewModel viewModel)
+    {
+        base.OnCancelPopupConfirm(viewModel);
+
+        // remove popup
+        Publish(new ClosePopupCommand()
+        {
+            ContentType = viewModel.GetType()
+        });
+    }
+}

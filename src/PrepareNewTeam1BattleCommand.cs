@@ -1,0 +1,8 @@
+using Core.MVVM;
+
+/// <summary>
+/// Carries no data; handlers react to the command type alone.
+/// </summary>
+public class PrepareNewTeam1BattleCommand : ICommand
+{
+}

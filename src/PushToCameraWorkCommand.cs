@@ -1,0 +1,6 @@
+using Core.MVVM;
+
+public class PushToCameraWorkCommand : ICommand
+{
+  public bool Argument {get;set;}
+}

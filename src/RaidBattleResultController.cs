@@ -1,0 +1,32 @@
+using UnityEngine;
+using uFrame.MVVM;
+using uFrame.Kernel;
+using uFrame.MVVM.Services;
+using uFrame.Attributes;
+using uFrame.Serialization;
+using uFrame.Systems;
+using ModestTree;
+using Zenject;
+using Invert.Core.GraphDesigner;
+using ModestTree.Util.Debugging;
+using Invert.StateMachine;
+using Invert.uFrame.MVVM;
+using UniRx;
+using com.lanbeto.aya2.flatbuffers.common;
+using com.lanbeto.aya2.flatbuffers.request;
+using com.lanbeto.aya2.flatbuffers.response;
+using Pathfinding;
+
+/// <summary>
+/// Subclass for the raid battle result screen; it adds nothing beyond the base initialization.
+/// </summary>
+public class RaidBattleResultController : RaidBattleResultControllerBase {
+    
+    public RaidBattleResultController() {
+    }
+    
+    public override void InitializeRaidBattleResult(RaidBattleResultViewModel viewModel) {
+        // The base call must stay first, since it binds the commands this screen depends on.
+        base.InitializeRaidBattleResult(viewModel);
+    }
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+using uFrame.MVVM;
+using uFrame.Kernel;
+using uFrame.MVVM.Services;
+using uFrame.Attributes;
+using uFrame.Serialization;
+using uFrame.Systems;
+using ModestTree;
+using Zenject;
+using Invert.Core.GraphDesigner;
+using ModestTree.Util.Debugging;
+using Invert.StateMachine;
+using Invert.uFrame.MVVM;
+using UniRx;
+using com.lanbeto.aya2.flatbuffers.common;
+using com.lanbeto.aya2.flatbuffers.request;
+using com.lanbeto.aya2.flatbuffers.response;
+using Pathfinding;
+
+/// <summary>
+/// Raid menu controller; all behavior comes from the base.
+/// </summary>
+public class RaidMenuController : RaidMenuControllerBase {
+    
+    public RaidMenuController() {
+    }
+}

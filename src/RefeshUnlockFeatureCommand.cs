@@ -1,0 +1,7 @@
+/// <summary>
+/// Starts the unlock-feature refresh step of a startup task sequence.
+/// </summary>
+public class RefeshUnlockFeatureCommand : SequenceTaskCommand 
+{
+	
+}

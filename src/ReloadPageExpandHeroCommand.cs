@@ -1,0 +1,10 @@
+using uFrame.IOC;
+using uFrame.MVVM;
+using uFrame.MVVM.ViewModels;
+using IxneNexCommon.View;
+
+/// <summary>
+/// Parameterless command: reload the hero storage expansion page.
+/// </summary>
+public class ReloadPageExpandHeroCommand : ViewModelCommand {
+}

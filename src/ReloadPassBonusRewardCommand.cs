@@ -1,0 +1,14 @@
+using Eldarix.Core;
+using uFrame.Attributes;
+using uFrame.Serialization;
+using uFrame.MVVM.ViewModels;
+using uFrame.MVVM;
+
+
+/// <summary>
+/// Command with no payload.
+/// </summary>
+public class ReloadPassBonusRewardCommand : ViewModelCommand
+{
+
+}

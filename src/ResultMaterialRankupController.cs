@@ -1,0 +1,21 @@
+using UnityEngine;
+using uFrame.Attributes;
+using uFrame.Kernel;
+using uFrame.IOC;
+using UnityEngine.UI;
+using UniRx;
+using System.Reactive;
+using System.Reactive.Linq;
+using UniRx.Async;
+using MiniJSON;
+using uFrame.Localization;
+public class ResultMaterialRankupController : ResultMaterialRankupControllerBase
+{
+
+	/// <summary>
+	/// Keeps the base initialization, which binds nothing for this view model.
+	/// </summary>
+	public override void InitializeResultMaterialRankup (ResultMaterialRankupViewModel viewModel) {
+		base.InitializeResultMaterialRankup(viewModel);
+	}
+}

@@ -1,0 +1,19 @@
+using Asset.Actor;
+using Core.Master;
+using UnityEngine;
+using uFrame.MVVM;
+using Asset.Effect;
+using uFrame.Kernel;
+using uFrame.Components;
+using UniRx;
+
+public partial class ReviewSubSystemLoader : ReviewSubSystemLoaderBase
+{
+    /// <summary>
+    /// Extension point for this subsystem; at present it only calls the base class.
+    /// </summary>
+    public override void Load()
+    {
+        base.Load();
+    }
+}

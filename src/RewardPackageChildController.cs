@@ -1,0 +1,17 @@
+using UnityEngine;
+using uFrame.MVVM;
+using uFrame.Kernel;
+using uFrame.MVVM.Services;
+using Kernel.Threading;
+
+
+/// <summary>
+/// Adds nothing beyond the base initialization.
+/// </summary>
+public class RewardPackageChildController : RewardPackageChildControllerBase
+{
+	public override void InitializeRewardPackageChild(RewardPackageChildViewModel viewModel)
+	{
+		base.InitializeRewardPackageChild(viewModel);
+	}
+}

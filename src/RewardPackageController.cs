@@ -1,0 +1,10 @@
+using UnityEngine;
+using UniRx;
+
+public class RewardPackageController : RewardPackageControllerBase
+{
+    public override void InitializeRewardPackage(RewardPackageViewModel viewModel)
+    {
+        base.InitializeRewardPackage(viewModel);
+    }
+}

@@ -1,0 +1,9 @@
+using uFrame.Kernel;
+
+public class RewardSubSystemLoader : RewardSubSystemLoaderBase
+{
+    public override void Load()
+    {
+        base.Load();
+    }
+}

@@ -1,0 +1,33 @@
+using Core;
+using Core.Entities;
+using Core.Master;
+using Core.Share.Model;
+using UniRx;
+using UnityEngine;
+using uFrame.MVVM;
+using uFrame.MVVM.Services;
+using uFrame.MVVM.ViewModels;
+using uFrame.Kernel;
+using uFrame.ECS;
+using uFrame.IOC;
+using uFrame.Logging;
+using ReadyPlayerOne;
+using uFrame.Serialization;
+
+/// <summary>
+/// Command that carries a float argument with the dungeon scroll target.
+/// </summary>
+public class ScrollDungeonToIndexCommand : ViewModelCommand
+{
+    
+    	private float _Argument;
+
+        public float Argument
+        {
+            get { return _Argument; }
+            set
+            {
+                _Argument = value;
+            }
+        }
+}

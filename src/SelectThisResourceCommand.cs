@@ -1,0 +1,8 @@
+using uFrame.MVVM.ViewModels;
+
+/// <summary>
+/// ANY SCRIPT CHANGES MADE IN THIS FILE WILL BE LOST
+/// </summary>
+public partial class SelectThisResourceCommand : ViewModelCommand
+{
+}

@@ -1,0 +1,11 @@
+using UniRx;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using uFrame.MVVM.ViewModels;
+
+/// <summary>
+/// A plain class, not derived from ViewModelCommand, with no members.
+/// </summary>
+public class SelectTowerFloorCommand {
+    public SelectTowerFloorCommand() { }
+}

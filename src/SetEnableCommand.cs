@@ -1,0 +1,10 @@
+/// <summary>
+/// Not a ViewModelCommand and holds no data.
+/// </summary>
+public class SetEnableCommand
+{
+    public SetEnableCommand()
+    {
+    
+    }
+}

@@ -1,0 +1,6 @@
+using Core.MVVM;
+
+public class SetEnableForOverlayCommand : ICommand
+{
+  public bool Argument {get;set;}
+}

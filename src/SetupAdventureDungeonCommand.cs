@@ -1,0 +1,33 @@
+using Core;
+using Core.Entities;
+using Core.Master;
+using Core.Share.Model;
+using UniRx;
+using UnityEngine;
+using uFrame.MVVM;
+using uFrame.MVVM.Services;
+using uFrame.MVVM.ViewModels;
+using uFrame.Kernel;
+using uFrame.ECS;
+using uFrame.IOC;
+using uFrame.Logging;
+using ReadyPlayerOne;
+using uFrame.Serialization;
+
+/// <summary>
+/// Command whose argument is an ObjectParam that configures the adventure dungeon.
+/// </summary>
+public class SetupAdventureDungeonCommand : ViewModelCommand
+{
+    
+    	private ObjectParam _Argument;
+
+        public ObjectParam Argument
+        {
+            get { return _Argument; }
+            set
+            {
+                _Argument = value;
+            }
+        }
+}

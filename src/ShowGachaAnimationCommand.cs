@@ -1,0 +1,6 @@
+/// <summary>
+/// Message class with no fields and no base type.
+/// </summary>
+public class ShowGachaAnimationCommand
+{
+}

@@ -1,0 +1,10 @@
+using uFrame.IOC;
+using uFrame.MVVM;
+using uFrame.MVVM.ViewModels;
+using IxneNexCommon.View;
+
+/// <summary>
+/// Parameterless command: show the gacha result.
+/// </summary>
+public class ShowGachaResultCommand : ViewModelCommand {
+}

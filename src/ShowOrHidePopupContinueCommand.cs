@@ -1,0 +1,6 @@
+using Core.MVVM;
+
+public class ShowOrHidePopupContinueCommand : ICommand
+{
+  public bool Argument {get;set;}
+}

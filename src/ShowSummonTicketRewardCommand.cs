@@ -1,0 +1,14 @@
+using uFrame.Attributes;
+using uFrame.IOC;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using uFrame.MVVM.Events;
+using uFrame.Serialization;
+using Gameanalytics.Serialization;
+
+/// <summary>
+/// Redeems the sender's summon ticket; it carries no argument.
+/// </summary>
+public class  ShowSummonTicketRewardCommand : uFrame.MVVM.ViewModels.ViewModelCommand {
+    
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.Events;
+using uFrame.MVVM;
+using uFrame.MVVM.Bindings;
+using uFrame.MVVM.Services;
+using uFrame.MVVM.Views;
+using uFrame.MVVM.Commands;
+using uFrame.Kernel;
+using uFrame.Attributes;
+using uFrame.Serialization;
+using UnityEngine.SceneManagement;
+using ICSharpCode.SharpZipLib.Zip;
+using WebSocketSharp;
+/// <summary>
+/// Adds nothing to its base; behaviour comes entirely from SortableEquipViewBase.
+/// </summary>
+public class SortableEquipView : SortableEquipViewBase {
+	public SortableEquipView () : 
+			base() {
+	}
+}

@@ -1,0 +1,10 @@
+namespace Spine
+{
+	/// <summary>
+	/// Implementers are driven by a single parameterless Update call.
+	/// </summary>
+	public interface IUpdatable
+	{
+		void Update ();
+	}
+}

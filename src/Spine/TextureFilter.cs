@@ -1,0 +1,16 @@
+namespace Spine
+{
+	/// <summary>
+	/// Order sets the numbers. Nearest is zero and is the default.
+	/// </summary>
+	public enum TextureFilter
+	{
+		Nearest,
+		Linear,
+		MipMap,
+		MipMapNearestNearest,
+		MipMapLinearNearest,
+		MipMapNearestLinear,
+		MipMapLinearLinear
+	}
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+#region uFrame
+using uFrame.Attributes;
+using uFrame.Kernel;
+using uFrame.Actions;
+using uFrame.IOC;
+using uFrame.MVVM;
+using uFrame.MVVM.Services;
+using uFrame.MonoBehaviours;
+using uFrame.Serialization;
+using uFrame.Kernel.Serialization;
+#endregion
+
+/// <summary>
+/// This class responds to events from the BAP or other classes.  It implements all business operations.
+/// </summary>
+public class StatusBarItemController : StatusBarItemControllerBase
+{
+    /// <summary>
+    /// Only forwards to the base, which wires no commands for the item.
+    /// </summary>
+    public override void InitializeStatusBarItem(StatusBarItemViewModel viewModel)
+    {
+        base.InitializeStatusBarItem(viewModel);
+    }
+}

@@ -1,0 +1,14 @@
+using uFrame.MVVM;
+using uFrame.Kernel;
+using UniRx;
+
+public class StoryMenuController : StoryMenuControllerBase
+{
+    /// <summary>
+    /// Only defers to the generated base initialiser.
+    /// </summary>
+    public override void InitializeStoryMenu(StoryMenuViewModel viewModel)
+    {
+        base.InitializeStoryMenu(viewModel);
+    }
+}

@@ -1,0 +1,10 @@
+using uFrame.IOC;
+using uFrame.MVVM;
+using uFrame.MVVM.ViewModels;
+using IxneNexCommon.View;
+
+/// <summary>
+/// Parameterless command: submit all input fields at once.
+/// </summary>
+public class SubmitAllInputCommand : ViewModelCommand {
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TutorialTarget : MonoBehaviour
+{
+    public string Key;
+    public GameObject PointerPosition;
+}

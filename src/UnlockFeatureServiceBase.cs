@@ -1,0 +1,16 @@
+using uFrame.Kernel;
+using uFrame.Serialization;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+/// <summary>
+/// Adds no behaviour beyond the base service setup.
+/// </summary>
+public class UnlockFeatureServiceBase : SystemServiceMonoBehavior  {
+    
+    
+    public override void Setup()
+    {
+        base.Setup();
+    }
+}

@@ -1,0 +1,6 @@
+using Core.MVVM;
+
+public class UpdateHeroHelperIconCommand : ICommand
+{
+    public bool WillUse { get; set; }
+}

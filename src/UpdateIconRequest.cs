@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+
+public class UpdateIconRequest : GuildRequest
+{
+    public UpdateIconRequest()
+    {
+    }
+
+    public long Icon { set; get; }
+
+    public override Dictionary<string, object> GetParam()
+    {
+        // The icon is sent as a numeric id, not as an image.
+        var param = new Dictionary<string, object> { { "icon", Icon } };
+        return param;
+    }
+
+    public override com.lanbeto.aya2.flatbuffers.api.SubCmd GetCommand()
+    {
+        return com.lanbeto.aya2.flatbuffers.api.SubCmd.GUILD_UPDATE_ICON;
+    }
+}

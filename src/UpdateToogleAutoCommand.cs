@@ -1,0 +1,6 @@
+using Core.MVVM;
+
+public class UpdateToogleAutoCommand : ICommand
+{
+    public bool IsAuto { get; set; }
+}

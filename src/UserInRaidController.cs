@@ -1,0 +1,32 @@
+using UnityEngine;
+using uFrame.MVVM;
+using uFrame.Kernel;
+using uFrame.MVVM.Services;
+using uFrame.Attributes;
+using uFrame.Serialization;
+using uFrame.Systems;
+using ModestTree;
+using Zenject;
+using Invert.Core.GraphDesigner;
+using ModestTree.Util.Debugging;
+using Invert.StateMachine;
+using Invert.uFrame.MVVM;
+using UniRx;
+using com.lanbeto.aya2.flatbuffers.common;
+using com.lanbeto.aya2.flatbuffers.request;
+using com.lanbeto.aya2.flatbuffers.response;
+using Pathfinding;
+
+/// <summary>
+/// Controller for a player in a raid; it only runs the base initialization.
+/// </summary>
+public class UserInRaidController : UserInRaidControllerBase {
+    
+    public UserInRaidController() {
+    }
+    
+    public override void InitializeUserInRaid(UserInRaidViewModel viewModel) {
+        // The base call binds SetupUserInRaid and must be kept.
+        base.InitializeUserInRaid(viewModel);
+    }
+}

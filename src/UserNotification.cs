@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[FirstLetterLowercaseAttribute]
+public class UserNotification : UserModel
+{
+    public UserNotification() { }
+
+    public long MasterId { get; set; }
+
+    public int PushTime { get; set; }
+}

@@ -1,0 +1,36 @@
+using uFrame.MVVM.Bindings;
+using uFrame.MVVM.Services;
+using uFrame.MVVM.Models;
+using uFrame.MVVM.ViewModels;
+using uFrame.MVVM.Views;
+using uFrame.MVVM;
+using uFrame.Kernel;
+using uFrame.Kernel.Serialization;
+using uFrame.Kernel.UnityMessageBroker;
+using uFrame.Kernel.WebSockets;
+using UnityEngine;
+using UnityEngine.UI;
+
+
+/// <summary>
+/// Loads every deck panel of the lobby deck selection in one pass.
+/// </summary>
+public class LobbyDeckSelectionController : LobbyDeckSelectionControllerBase
+    {
+        public override void InitializeLobbyDeckSelection(LobbyDeckSelectionViewModel viewModel)
+        {
+            base.InitializeLobbyDeckSelection(viewModel);
+        }
+
+        public override void LoadDeckSelection(LobbyDeckSelectionViewModel viewModel)
+        {
+            base.LoadDeckSelection(viewModel);
+
+            // Each panel's own LoadPanelDeckData command does the loading, so panels without a
+            // bound controller load nothing.
+            foreach (PlayerMultiPanelDeckViewModel item in viewModel.PanelDecks)
+            {
+                item.ExecuteLoadPanelDeckData();
+            }
+        }
+    }
