@@ -1,0 +1,110 @@
+// Stand-in of the game server: the answer to one call of the game, over HTTP (by its path) or the
+// realtime socket (by its SubCmd), in the envelope that ApiResponse.ParseJson reads.
+using System.Text.Json.Nodes;
+
+namespace GameServer;
+
+public sealed class Answers(int port, string bodyDir, Users users)
+{
+    public Users Users => users;
+
+    /// <summary>
+    /// The envelope for a call. name is an HTTP path ("api/user/login") or "subcmd/" and a SubCmd's
+    /// name; the body is data/&lt;name&gt;.json where a tester wrote one, else {}, with what the
+    /// stand-in itself answers added where the file does not set it.
+    /// </summary>
+    public string Answer(string name, JsonObject param)
+    {
+        var status = 200;
+        var body = ReadBody(name);
+        switch (name)
+        {
+            case "api/user/register":
+            case "subcmd/USER_REGISTER":
+                var created = users.Register();
+                Add(body, new JsonObject
+                {
+                    ["userId"] = created.UserId, ["uniqueId"] = created.UniqueId, ["token"] = created.Token,
+                    ["loginMethods"] = new JsonArray(), ["nickname"] = "", ["email"] = ""
+                });
+                break;
+            case "api/user/login":
+            case "subcmd/USER_LOGIN":
+                var user = users.Login(Long(param, "userId"), (string)param["uniqueId"]);
+                if (user == null)
+                    status = 410;
+                else
+                    Add(body, new JsonObject { ["userId"] = user.UserId, ["token"] = user.Token, ["loginMethods"] = new JsonArray() });
+                break;
+            case "api/system/checkstartup":
+                Add(body, new JsonObject { ["currentTime"] = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), ["timezone"] = 0 });
+                Add(body, new JsonObject { ["serverSetting"] = ServerSetting() });
+                break;
+            case "api/system/getsetting":
+                Add(body, new JsonObject { ["serverSetting"] = ServerSetting() });
+                break;
+            case "api/system/time":
+            case "subcmd/SYNC_TIME":
+                Add(body, new JsonObject { ["time"] = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), ["timeZone"] = 0 });
+                break;
+        }
+        Console.WriteLine($"Server: {name} -> {status}");
+        return new JsonObject
+        {
+            ["status"] = status,
+            ["message"] = status == 410 ? "unknown user" : "",
+            ["userContext"] = new JsonObject { ["insertOrUpdateMap"] = new JsonObject(), ["deleteMap"] = new JsonObject() },
+            ["body"] = status == 200 ? body : new JsonObject()
+        }.ToJsonString();
+    }
+
+    /// <summary>The connect sections point the realtime sockets at this stand-in.</summary>
+    private JsonObject ServerSetting()
+    {
+        JsonObject Connect(string path) => new()
+        {
+            ["Address"] = $"ws://127.0.0.1:{port}/realtime/{path}",
+            ["ReconnectType"] = 2, ["ReconnectNumber"] = 5, ["ReconnectTime"] = 5, ["PingTime"] = 5
+        };
+        return new JsonObject { ["apiSettingConnect"] = Connect("api"), ["battleSettingConnect"] = Connect("battle") };
+    }
+
+    private JsonObject ReadBody(string name)
+    {
+        var file = Path.Combine(bodyDir, name + ".json");
+        if (!File.Exists(file)) return new JsonObject();
+        try
+        {
+            return JsonNode.Parse(File.ReadAllText(file)).AsObject();
+        }
+        catch (Exception e)
+        {
+            Console.WriteLine($"Server: {file} is no JSON object ({e.Message}); the body is empty");
+            return new JsonObject();
+        }
+    }
+
+    private static void Add(JsonObject body, JsonObject answer)
+    {
+        foreach (var (key, value) in answer.ToList())
+        {
+            answer.Remove(key);
+            body.TryAdd(key, value);
+        }
+    }
+
+    private static long Long(JsonObject param, string key) =>
+        param[key] is JsonValue v && (v.TryGetValue(out long l) || long.TryParse(v.ToString(), out l)) ? l : 0;
+
+    public static JsonObject Param(string json)
+    {
+        try
+        {
+            return JsonNode.Parse(json) as JsonObject ?? new JsonObject();
+        }
+        catch (Exception)
+        {
+            return new JsonObject();
+        }
+    }
+}

@@ -1,0 +1,26 @@
+// Stand-in of the game server: HTTP for the game's API paths and the realtime WebSockets, on
+// 127.0.0.1 and one port.
+using System.Net;
+
+namespace GameServer;
+
+public static class Stand
+{
+    public static WebApplication Build(int port, string bodyDir, string dataDir)
+    {
+        var builder = WebApplication.CreateSlimBuilder();
+        builder.Logging.ClearProviders();
+        builder.WebHost.ConfigureKestrel(o => o.Listen(IPAddress.Loopback, port));
+        var app = builder.Build();
+        var answers = new Answers(port, bodyDir, new Users(dataDir));
+
+        app.MapPost("/{**path}", async (HttpContext ctx, string path) =>
+        {
+            using var reader = new StreamReader(ctx.Request.Body);
+            var json = answers.Answer(path, Answers.Param(await reader.ReadToEndAsync()));
+            ctx.Response.ContentType = "application/json";
+            await ctx.Response.WriteAsync(json);
+        });
+        return app;
+    }
+}
