@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using lanbeto;
 using UnityEngine;
-using FlatBuffers;
+using Google.FlatBuffers;
 using System.Linq;
 using com.lanbeto.aya2.flatbuffers.api;
 
@@ -112,7 +112,7 @@ public class ApiRealtimeClient : Service<ApiRealtimeClient>
         LogRequest(msgId, Cmd.API, subCmd);
         // The finished buffer fills from the end: Position marks its start and Offset its length,
         // so only the used bytes are copied.
-        MemoryStream ms = new MemoryStream(fbb.DataBuffer.Data, fbb.DataBuffer.Position, fbb.Offset);
+        MemoryStream ms = new MemoryStream(fbb.DataBuffer.ToFullArray(), fbb.DataBuffer.Position, fbb.Offset);
         _client.SendOneWay(id, ms.ToArray());
     }
 
@@ -178,7 +178,7 @@ public class ApiRealtimeClient : Service<ApiRealtimeClient>
     /// </summary>
     private void Request(int id, FlatBufferBuilder fbb, Action<object> onSuccess = null, Action<int> onError = null)
     {
-        MemoryStream ms = new MemoryStream(fbb.DataBuffer.Data, fbb.DataBuffer.Position, fbb.Offset);
+        MemoryStream ms = new MemoryStream(fbb.DataBuffer.ToFullArray(), fbb.DataBuffer.Position, fbb.Offset);
         byte[] bytes = ms.ToArray();
         _client.Request(id, bytes, (data =>
         {

@@ -7,7 +7,6 @@ using uFrame.IOC;
 using uFrame.MVVM.Views;
 using com.client.message;
 using com.lanbeto.aya2.flatbuffers.common;
-using FlatBuffers;
 using com.lanbeto.split.activity;
 
 /// <summary>

@@ -3,7 +3,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using com.lanbeto.aya2.flatbuffers.multi;
-using FlatBuffers;
+using Google.FlatBuffers;
 
 /// <summary>
 /// One static factory per client request. Each builds a BattleMsg envelope with needAck, MsgType,
@@ -21,7 +21,7 @@ public static class BattleRealtimeBuilder {
 		// FlatBuffers writes back to front, so the finished message runs from DataBuffer.Position
 		// to the end of the backing array, and fbb.Offset is its length. ToArray copies out just
 		// that window, so the returned array does not share memory with the builder.
-		using (var ms = new MemoryStream(fbb.DataBuffer.Data, fbb.DataBuffer.Position, fbb.Offset)) {
+		using (var ms = new MemoryStream(fbb.DataBuffer.ToFullArray(), fbb.DataBuffer.Position, fbb.Offset)) {
 			returns = ms.ToArray();
 		}
 		return returns;

@@ -1,6 +1,6 @@
 using System;
 using com.lanbeto.aya2.flatbuffers.multi;
-using FlatBuffers;
+using Google.FlatBuffers;
 using UnityEngine;
 
 /// <summary>

@@ -5,7 +5,6 @@ using Logic;
 using uFrame.IOC;
 using com.client.message;
 using com.lanbeto.aya2.flatbuffers.common;
-using FlatBuffers;
 using TMPro;
 using com.lanbeto.split.activity;
 

@@ -30,7 +30,7 @@ public class NotifyManager
     {
         // Only the three listed error codes are acted on here; other error codes fall through the
         // switch and are ignored.
-        if (commonMsg.Cmd == (int) RealtimeCmd.Error)
+        if ((int) commonMsg.Cmd == (int) RealtimeCmd.Error)
         {
             var errorCode = commonMsg.Error;
             switch (errorCode)
@@ -55,7 +55,7 @@ public class NotifyManager
                     break;
             }
         }
-        else if (commonMsg.Cmd == (int) RealtimeCmd.Notify)
+        else if ((int) commonMsg.Cmd == (int) RealtimeCmd.Notify)
         {
             var subcmd = (int) commonMsg.SubCmd;
             // A notify whose sub-command has no registered API handler is dropped, and for 4402

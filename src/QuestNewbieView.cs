@@ -10,7 +10,6 @@ using uFrame.Kernel;
 
 using UnityEngine.UI; 
 using uFrame.Serialization;
-using FlatBuffers;
 
 public class QuestNewbieView : QuestNewbieViewBase
 {

@@ -435,11 +435,11 @@ public abstract class RealtimeBase
             PingNetwork.Dispose();
     }
 
-    protected void SendMsg(FlatBuffers.FlatBufferBuilder fbb, int msgId, RealtimeListener listener = null)
+    protected void SendMsg(Google.FlatBuffers.FlatBufferBuilder fbb, int msgId, RealtimeListener listener = null)
     {
         // Copies only the written part of the buffer, which FlatBuffers builds from the end,
         // starting at Position for Offset bytes.
-        System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(fbb.DataBuffer.Data, fbb.DataBuffer.Position, fbb.Offset);
+        System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(fbb.DataBuffer.ToFullArray(), fbb.DataBuffer.Position, fbb.Offset);
         byte[] byteData = memoryStream.ToArray();
 
         SendMsg(byteData, msgId, listener);

@@ -350,7 +350,7 @@ public class RoomInfoDetailView : RoomInfoDetailViewBase
         for (int i = 0; i < RoomInfoDetail.RoomMsg.RoomInfo.Value.SlotsLength; i++)
         {
             var slot = RoomInfoDetail.RoomMsg.RoomInfo.Value.Slots(i).Value;
-            if (slot.State == SlotState.READY)
+            if (slot.State == PlayerState.READY)
             {
                 countReady++;
             }

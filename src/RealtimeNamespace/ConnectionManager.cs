@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FlatBuffers;
+using Google.FlatBuffers;
 using UnityEngine;
 using WebSocketSharp;
 using com.lanbeto.aya2.flatbuffers.common;
@@ -277,7 +277,7 @@ namespace RealtimeNamespace
             CommonMsg.FinishCommonMsgBuffer(builder, offsetResp);
             // FlatBufferBuilder writes from the end of its buffer. The finished message runs from
             // Position for Offset bytes, so only that slice is copied.
-            var memory = new System.IO.MemoryStream(builder.DataBuffer.Data, builder.DataBuffer.Position, builder.Offset);
+            var memory = new System.IO.MemoryStream(builder.DataBuffer.ToFullArray(), builder.DataBuffer.Position, builder.Offset);
             var data = memory.ToArray();
 
             WebSocketSend(data);
@@ -422,7 +422,7 @@ namespace RealtimeNamespace
 
             var offsetResp = CommonMsg.EndCommonMsg(builder);
             CommonMsg.FinishCommonMsgBuffer(builder, offsetResp);
-            var memory = new System.IO.MemoryStream(builder.DataBuffer.Data, builder.DataBuffer.Position, builder.Offset);
+            var memory = new System.IO.MemoryStream(builder.DataBuffer.ToFullArray(), builder.DataBuffer.Position, builder.Offset);
             var data = memory.ToArray();
 
             var req = new Request {

@@ -7,7 +7,6 @@ namespace com.lanbeto.aya2.flatbuffers.multi
 
 using global::System;
 using global::System.Collections.Generic;
-using global::FlatBuffers;
 
 public enum BattleResultType : sbyte
 {
