@@ -41,27 +41,27 @@ public class ApiRealtimeClient : Service<ApiRealtimeClient>
         if (setting != null)
             if (setting.ApiSettingConnect != null)
                 _client.InitSetting(setting.ApiSettingConnect);
-        // The parsed news notice is discarded; only the parsing runs.
-        OnNotifyApi(SubCmd.AAA_NOTICE_NEWS,
-            json => { NotifyApiResponse notify = RequestHelper.ParseJson<NotifyApiResponse>(json, null, null); });
+        // The user-context notice is only parsed: parsing applies the user context it carries.
+        OnNotifyApi(SubCmd.NOTIFY_UPDATE_USER_CONTEXT,
+            json => { RequestHelper.ParseJson<NotifyApiResponse>(json, null, null); });
         // The handler refetches the maintenance setting first, so the maintenance state is read
         // from fresh data.
-        OnNotifyApi(SubCmd.AAA_MAINTENANCE_ON, () =>
+        OnNotifyApi(SubCmd.NOTIFY_UPDATE_SETTING_MAINTENANCE, () =>
         {
             Service<MaintenanceService>.Instance.GetSetting(() =>
             {
                 Service<MaintenanceService>.Instance.OnUpdateSettingMaintenance();
             });
         });
-        OnNotifyApi(SubCmd.AAA_FORCE_REFRESH, () =>
+        OnNotifyApi(SubCmd.NOTIFY_UPDATE_SETTING_UPDATE_APP, () =>
         {
             Service<MaintenanceService>.Instance.GetSetting(() =>
             {
                 Service<MaintenanceService>.Instance.CheckForceUpdateApp();
             });
         });
-        OnNotifyApi(SubCmd.NOTIFY_VERSION_APP, () => { Service<MaintenanceService>.Instance.CheckForceUpdateData(); });
-        OnNotifyApi(SubCmd.AAA_USER_ADMIN_KICKOUT, () => { Service<MaintenanceService>.Instance.CheckBanAccount(false); });
+        OnNotifyApi(SubCmd.NOTIFY_UPDATE_SETTING_UPDATE_MASTER_DATA, () => { Service<MaintenanceService>.Instance.CheckForceUpdateData(); });
+        OnNotifyApi(SubCmd.NOTIFY_BAN_ACCOUNT, () => { Service<MaintenanceService>.Instance.CheckBanAccount(false); });
     }
 
     public void Request(int id, SubCmd subCmd, string param, Action<object> onSuccess = null,

@@ -89,5 +89,5 @@ public abstract class SocketRequest : BaseRequest {
     }
 
     public abstract Dictionary<string, object> GetParam();
-    public abstract SubCmd GetCommand();
+    public abstract com.lanbeto.aya2.flatbuffers.api.SubCmd GetCommand();
 }
