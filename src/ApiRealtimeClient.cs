@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using lanbeto;
 using UnityEngine;
-using FlatBuffers;
+using Google.FlatBuffers;
 using System.Linq;
 using com.lanbeto.aya2.flatbuffers.api;
 
@@ -41,27 +41,27 @@ public class ApiRealtimeClient : Service<ApiRealtimeClient>
         if (setting != null)
             if (setting.ApiSettingConnect != null)
                 _client.InitSetting(setting.ApiSettingConnect);
-        // The parsed news notice is discarded; only the parsing runs.
-        OnNotifyApi(SubCmd.AAA_NOTICE_NEWS,
-            json => { NotifyApiResponse notify = RequestHelper.ParseJson<NotifyApiResponse>(json, null, null); });
+        // The user-context notice is only parsed: parsing applies the user context it carries.
+        OnNotifyApi(SubCmd.NOTIFY_UPDATE_USER_CONTEXT,
+            json => { RequestHelper.ParseJson<NotifyApiResponse>(json, null, null); });
         // The handler refetches the maintenance setting first, so the maintenance state is read
         // from fresh data.
-        OnNotifyApi(SubCmd.AAA_MAINTENANCE_ON, () =>
+        OnNotifyApi(SubCmd.NOTIFY_UPDATE_SETTING_MAINTENANCE, () =>
         {
             Service<MaintenanceService>.Instance.GetSetting(() =>
             {
                 Service<MaintenanceService>.Instance.OnUpdateSettingMaintenance();
             });
         });
-        OnNotifyApi(SubCmd.AAA_FORCE_REFRESH, () =>
+        OnNotifyApi(SubCmd.NOTIFY_UPDATE_SETTING_UPDATE_APP, () =>
         {
             Service<MaintenanceService>.Instance.GetSetting(() =>
             {
                 Service<MaintenanceService>.Instance.CheckForceUpdateApp();
             });
         });
-        OnNotifyApi(SubCmd.NOTIFY_VERSION_APP, () => { Service<MaintenanceService>.Instance.CheckForceUpdateData(); });
-        OnNotifyApi(SubCmd.AAA_USER_ADMIN_KICKOUT, () => { Service<MaintenanceService>.Instance.CheckBanAccount(false); });
+        OnNotifyApi(SubCmd.NOTIFY_UPDATE_SETTING_UPDATE_MASTER_DATA, () => { Service<MaintenanceService>.Instance.CheckForceUpdateData(); });
+        OnNotifyApi(SubCmd.NOTIFY_BAN_ACCOUNT, () => { Service<MaintenanceService>.Instance.CheckBanAccount(false); });
     }
 
     public void Request(int id, SubCmd subCmd, string param, Action<object> onSuccess = null,
@@ -112,7 +112,7 @@ public class ApiRealtimeClient : Service<ApiRealtimeClient>
         LogRequest(msgId, Cmd.API, subCmd);
         // The finished buffer fills from the end: Position marks its start and Offset its length,
         // so only the used bytes are copied.
-        MemoryStream ms = new MemoryStream(fbb.DataBuffer.Data, fbb.DataBuffer.Position, fbb.Offset);
+        MemoryStream ms = new MemoryStream(fbb.DataBuffer.ToFullArray(), fbb.DataBuffer.Position, fbb.Offset);
         _client.SendOneWay(id, ms.ToArray());
     }
 
@@ -178,7 +178,7 @@ public class ApiRealtimeClient : Service<ApiRealtimeClient>
     /// </summary>
     private void Request(int id, FlatBufferBuilder fbb, Action<object> onSuccess = null, Action<int> onError = null)
     {
-        MemoryStream ms = new MemoryStream(fbb.DataBuffer.Data, fbb.DataBuffer.Position, fbb.Offset);
+        MemoryStream ms = new MemoryStream(fbb.DataBuffer.ToFullArray(), fbb.DataBuffer.Position, fbb.Offset);
         byte[] bytes = ms.ToArray();
         _client.Request(id, bytes, (data =>
         {
