@@ -13,6 +13,11 @@ public static class Stand
         builder.WebHost.ConfigureKestrel(o => o.Listen(IPAddress.Loopback, port));
         var app = builder.Build();
         var answers = new Answers(port, bodyDir, new Users(dataDir));
+        var realtime = new Realtime(answers, app.Lifetime.ApplicationStopping);
+
+        app.UseWebSockets();
+        app.Map("/realtime/api", ctx => realtime.Serve(ctx, true));
+        app.Map("/realtime/battle", ctx => realtime.Serve(ctx, false));
 
         app.MapPost("/{**path}", async (HttpContext ctx, string path) =>
         {
