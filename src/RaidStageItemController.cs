@@ -13,8 +13,6 @@ using Invert.StateMachine;
 using Invert.uFrame.MVVM;
 using UniRx;
 using com.lanbeto.aya2.flatbuffers.common;
-using com.lanbeto.aya2.flatbuffers.request;
-using com.lanbeto.aya2.flatbuffers.response;
 using Pathfinding;
 
 /// <summary>
