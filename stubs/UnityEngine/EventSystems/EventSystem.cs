@@ -1,0 +1,69 @@
+// Stand-in of the Unity engine: EventSystem. There is no input device; Tap does what one finger's
+// tap on a GameObject does (pointer down, up, click, exit, to the handlers the event system would
+// pick). While every EventSystem of the scene is disabled, input is off and taps do nothing.
+using System.Collections.Generic;
+
+namespace UnityEngine.EventSystems
+{
+    public class EventSystem : UIBehaviour
+    {
+        static readonly List<EventSystem> s_Alive = new List<EventSystem>();
+        static readonly List<EventSystem> s_Enabled = new List<EventSystem>();
+
+        public static EventSystem current => s_Enabled.Count > 0 ? s_Enabled[0] : null;
+
+        public GameObject currentSelectedGameObject { get; private set; }
+
+        public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
+
+        protected override void Awake() { s_Alive.Add(this); }
+        protected override void OnEnable() { s_Enabled.Add(this); }
+        protected override void OnDisable() { s_Enabled.Remove(this); }
+        protected override void OnDestroy() { s_Alive.Remove(this); s_Enabled.Remove(this); }
+
+        /// <summary>
+        /// Taps the target; true if a click handler got the click. A target that is inactive, or under
+        /// a CanvasGroup that does not block raycasts, is not hit.
+        /// </summary>
+        public static bool Tap(GameObject target)
+        {
+            if (target == null || !target.activeInHierarchy) return false;
+            s_Alive.RemoveAll(s => s == null);
+            s_Enabled.RemoveAll(s => s == null);
+            if (s_Alive.Count > 0 && current == null) return false;
+            if (!BlocksRaycasts(target.transform)) return false;
+
+            Vector2 at = target.transform.position;
+            var data = new PointerEventData(current) { position = at, pressPosition = at, eligibleForClick = true, pointerEnter = target };
+            GameObject press = ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerDownHandler);
+            GameObject clickHandler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
+            if (press == null) press = clickHandler;
+            data.pointerPress = press;
+
+            ExecuteEvents.Execute(press, data, ExecuteEvents.pointerUpHandler);
+            bool clicked = press != null && press == clickHandler && data.eligibleForClick
+                && ExecuteEvents.Execute(press, data, ExecuteEvents.pointerClickHandler);
+
+            // A touch leaves the screen after its release: the objects under it get the exit.
+            for (var t = target.transform; t != null; t = t.parent)
+                ExecuteEvents.Execute(t.gameObject, data, ExecuteEvents.pointerExitHandler);
+            data.pointerPress = null;
+            data.pointerEnter = null;
+            return clicked;
+        }
+
+        static bool BlocksRaycasts(Transform t)
+        {
+            for (; t != null; t = t.parent)
+            {
+                foreach (var g in t.GetComponents<CanvasGroup>())
+                {
+                    if (!g.isActiveAndEnabled) continue;
+                    if (!g.blocksRaycasts) return false;
+                    if (g.ignoreParentGroups) return true;
+                }
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,94 @@
+// Stand-in of the Unity engine: UnityEvent and UnityAction. Listeners added from code are called in
+// the order added; an Invoke calls the listeners present when it starts.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
+    public delegate void UnityAction<T0, T1, T2, T3>(T0 arg0, T1 arg1, T2 arg2, T3 arg3);
+
+    [Serializable]
+    public abstract class UnityEventBase
+    {
+        readonly List<Delegate> m_Calls = new List<Delegate>();
+
+        protected void AddCall(Delegate call)
+        {
+            if (call != null) m_Calls.Add(call);
+        }
+
+        protected void RemoveCall(Delegate call)
+        {
+            // Removes every registration of an equal delegate (same method and target), as Unity does.
+            m_Calls.RemoveAll(c => c.Equals(call));
+        }
+
+        public void RemoveAllListeners() { m_Calls.Clear(); }
+
+        protected Delegate[] Calls() { return m_Calls.ToArray(); }
+    }
+
+    [Serializable]
+    public class UnityEvent : UnityEventBase
+    {
+        public void AddListener(UnityAction call) { AddCall(call); }
+        public void RemoveListener(UnityAction call) { RemoveCall(call); }
+
+        public void Invoke()
+        {
+            foreach (UnityAction call in Calls()) call();
+        }
+    }
+
+    [Serializable]
+    public abstract class UnityEvent<T0> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0> call) { AddCall(call); }
+        public void RemoveListener(UnityAction<T0> call) { RemoveCall(call); }
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (UnityAction<T0> call in Calls()) call(arg0);
+        }
+    }
+
+    [Serializable]
+    public abstract class UnityEvent<T0, T1> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0, T1> call) { AddCall(call); }
+        public void RemoveListener(UnityAction<T0, T1> call) { RemoveCall(call); }
+
+        public void Invoke(T0 arg0, T1 arg1)
+        {
+            foreach (UnityAction<T0, T1> call in Calls()) call(arg0, arg1);
+        }
+    }
+
+    [Serializable]
+    public abstract class UnityEvent<T0, T1, T2> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0, T1, T2> call) { AddCall(call); }
+        public void RemoveListener(UnityAction<T0, T1, T2> call) { RemoveCall(call); }
+
+        public void Invoke(T0 arg0, T1 arg1, T2 arg2)
+        {
+            foreach (UnityAction<T0, T1, T2> call in Calls()) call(arg0, arg1, arg2);
+        }
+    }
+
+    [Serializable]
+    public abstract class UnityEvent<T0, T1, T2, T3> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0, T1, T2, T3> call) { AddCall(call); }
+        public void RemoveListener(UnityAction<T0, T1, T2, T3> call) { RemoveCall(call); }
+
+        public void Invoke(T0 arg0, T1 arg1, T2 arg2, T3 arg3)
+        {
+            foreach (UnityAction<T0, T1, T2, T3> call in Calls()) call(arg0, arg1, arg2, arg3);
+        }
+    }
+}

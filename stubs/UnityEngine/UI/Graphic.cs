@@ -1,0 +1,30 @@
+// Stand-in of the Unity engine: Graphic and MaskableGraphic, the drawn UI components. Their colour
+// and settings are kept; drawing does nothing, so no mesh is ever built.
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    [DisallowMultipleComponent]
+    [RequireComponent(typeof(RectTransform))]
+    public abstract class Graphic : UIBehaviour
+    {
+        Color m_Color = Color.white;
+
+        public virtual Color color
+        {
+            get { return m_Color; }
+            set { m_Color = value; }
+        }
+
+        public virtual bool raycastTarget { get; set; } = true;
+
+        public RectTransform rectTransform => transform as RectTransform;
+
+        /// <summary>Sizes the RectTransform to the graphic's own content; a plain Graphic has none.</summary>
+        public virtual void SetNativeSize() { }
+    }
+
+    public abstract class MaskableGraphic : Graphic
+    {
+    }
+}

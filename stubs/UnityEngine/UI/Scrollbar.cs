@@ -1,0 +1,29 @@
+// Stand-in of the Unity engine: Scrollbar. Its value is kept within 0..1; a new value calls the
+// onValueChanged listeners.
+using System;
+using UnityEngine.Events;
+
+namespace UnityEngine.UI
+{
+    public class Scrollbar : Selectable
+    {
+        [Serializable]
+        public class ScrollEvent : UnityEvent<float> { }
+
+        float m_Value;
+
+        public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
+
+        public float value
+        {
+            get { return m_Value; }
+            set
+            {
+                float v = Mathf.Clamp01(value);
+                if (m_Value == v) return;
+                m_Value = v;
+                onValueChanged.Invoke(v);
+            }
+        }
+    }
+}
