@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
 using System;
-using UnityEngine.Experimental.Director;
 
 /// <summary>
 /// Drives the battle camera: tweens a root object onto the skill caster, plays the skill clip

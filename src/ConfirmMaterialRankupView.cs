@@ -12,7 +12,6 @@ using UnityEngine.UI;
 using uFrame.MVVM.Attributes;
 using uFrame.MVVM.Services;
 
-using Extensions = UnityEngine.Extensions;
 public class ConfirmMaterialRankupView : ConfirmMaterialRankupViewBase {
 
 		public Text LbGold;

@@ -2,7 +2,6 @@ using System;
 using DG.Tweening;
 using Spine.Unity;
 using UnityEngine;
-using UnityEngine.Rendering;
 
 public class EffectBattle : MonoBehaviour
 {

@@ -7,7 +7,6 @@ using uFrame.MVVM.ViewModels;
 using uFrame.Kernel;
 using UniRx;
 using UnityEngine.EventSystems;
-using UnityEngine.Rendering;
 using UnityEngine.UI;
 using WebSocketSharp;
 

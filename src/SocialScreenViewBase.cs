@@ -2,7 +2,6 @@ using System;
 using DG.Tweening;
 using com.lanbeto.aya2.models;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
 using uFrame.MVVM;

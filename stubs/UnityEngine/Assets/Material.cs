@@ -54,6 +54,9 @@ namespace UnityEngine
         public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
         public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
 
+        public Vector2 mainTextureOffset { get => Get(PropertyId("_MainTex_ST_Offset"), Vector2.zero); set => m_Values[PropertyId("_MainTex_ST_Offset")] = value; }
+        public Vector2 mainTextureScale { get => Get(PropertyId("_MainTex_ST_Scale"), Vector2.one); set => m_Values[PropertyId("_MainTex_ST_Scale")] = value; }
+
         T Get<T>(int id, T fallback) { return m_Values.TryGetValue(id, out var v) && v is T t ? t : fallback; }
 
         public bool HasProperty(string name) { return m_Values.ContainsKey(PropertyId(name)); }

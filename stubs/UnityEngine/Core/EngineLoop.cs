@@ -1,5 +1,6 @@
 // Stand-in of the Unity engine: the frame loop. The host (stubs/Player) and the tests call
-// RunFrame; one call is one frame: Start for behaviours not yet started, Update, coroutines and
+// RunFrame; one call is one frame: answers of web requests land, queued scene loads happen,
+// Start for behaviours not yet started, Update, coroutines and
 // Invoke calls that are due, LateUpdate, end-of-frame waits, deferred destroys; then game time
 // advances by FrameSeconds.
 using System;
@@ -51,6 +52,7 @@ namespace UnityEngine
             InFrame = true;
             try
             {
+                Networking.HttpTransport.LandRequests();
                 RunQueued();
                 SceneManager.RunPendingLoads();
                 RunStarts();
@@ -87,6 +89,7 @@ namespace UnityEngine
             s_Invokes.Clear();
             s_Destroys.Clear();
             lock (s_MainThreadQueue) s_MainThreadQueue.Clear();
+            Networking.HttpTransport.Forget();
             SceneManager.ResetScenes();
             CurrentFrame = 0;
             FrameSeconds = DefaultFrameSeconds;

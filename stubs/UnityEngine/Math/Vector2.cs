@@ -47,6 +47,7 @@ namespace UnityEngine
         }
         public static Vector2 Scale(Vector2 a, Vector2 b) { return new Vector2(a.x * b.x, a.y * b.y); }
         public void Scale(Vector2 scale) { x *= scale.x; y *= scale.y; }
+        public static float SqrMagnitude(Vector2 a) { return a.x * a.x + a.y * a.y; }
         public static float Dot(Vector2 a, Vector2 b) { return a.x * b.x + a.y * b.y; }
         public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
         public static float Angle(Vector2 from, Vector2 to)
