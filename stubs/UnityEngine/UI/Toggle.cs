@@ -54,6 +54,9 @@ namespace UnityEngine.UI
             base.OnDisable();
         }
 
+        /// <summary>Sets isOn without calling the onValueChanged listeners (the group still keeps one on).</summary>
+        public void SetValue(bool value) { Set(value, false); }
+
         internal void Set(bool value, bool sendCallback)
         {
             if (m_IsOn == value) return;
