@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI.Extensions;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Views;

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 using Candlelight;
 using uFrame.MVVM.ViewModels;
 
-public class Utilities
+public static class Utilities
 {
  /// <summary>
  /// Picks a value or an action from a 100-slot table, where each added entry claims slots by its
@@ -345,7 +345,7 @@ public class Utilities
   return tweener;
  }
 
- public static Tweener OnFadeImage(Image img, float from, float to, float duration, TweenCallback callback = null)
+ public static Tweener OnFadeImage(this Image img, float from, float to, float duration, TweenCallback callback = null)
  {
   img.color *= new Color(1, 1, 1, from);
   var tweener = img.DOFade(to, duration).OnComplete(callback);
@@ -409,7 +409,7 @@ public class Utilities
   }
  }
 
- public static void SetText(TextMeshProUGUI txt, object content, string format = "{0}")
+ public static void SetText(this TextMeshProUGUI txt, object content, string format = "{0}")
  {
   if (txt != null)
   {
@@ -423,7 +423,7 @@ public class Utilities
  }
  
 
- public static void SetTextFormatLine(TextMeshProUGUI txt, object content, string format = "{0}")
+ public static void SetTextFormatLine(this TextMeshProUGUI txt, object content, string format = "{0}")
  {
   if (txt != null)
   {
@@ -450,7 +450,7 @@ public class Utilities
   }
  }
 
- public static void SetText(Text txt, object content, string format = "{0}")
+ public static void SetText(this Text txt, object content, string format = "{0}")
  {
   if (txt != null)
   {
