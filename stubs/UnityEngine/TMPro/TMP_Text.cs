@@ -12,19 +12,36 @@ namespace TMPro
 
     public abstract class TMP_Text : MaskableGraphic
     {
-        string m_Text = "";
+        [SerializeField] string m_text = "";
+        [SerializeField] TMP_FontAsset m_fontAsset;
+        [SerializeField] float m_fontSize = 36;
+        [SerializeField] TextAlignmentOptions m_textAlignment = TextAlignmentOptions.TopLeft;
 
         public virtual string text
         {
-            get { return m_Text; }
-            set { m_Text = value ?? ""; }
+            get { return m_text; }
+            set { m_text = value ?? ""; }
         }
 
         public void SetText(string text) { this.text = text; }
 
-        public TMP_FontAsset font { get; set; }
-        public float fontSize { get; set; } = 36;
-        public TextAlignmentOptions alignment { get; set; } = TextAlignmentOptions.TopLeft;
+        public TMP_FontAsset font
+        {
+            get { return m_fontAsset; }
+            set { m_fontAsset = value; }
+        }
+
+        public float fontSize
+        {
+            get { return m_fontSize; }
+            set { m_fontSize = value; }
+        }
+
+        public TextAlignmentOptions alignment
+        {
+            get { return m_textAlignment; }
+            set { m_textAlignment = value; }
+        }
 
         /// <summary>Takes the default font asset when the text has none.</summary>
         public void UpdateFontAsset()

@@ -11,12 +11,18 @@ namespace UnityEngine.UI
         [Serializable]
         public class ButtonClickedEvent : UnityEvent { }
 
-        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+        [SerializeField] ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+
+        public ButtonClickedEvent onClick
+        {
+            get { return m_OnClick; }
+            set { m_OnClick = value; }
+        }
 
         void Press()
         {
             if (!IsActive() || !IsInteractable()) return;
-            onClick.Invoke();
+            m_OnClick.Invoke();
         }
 
         public virtual void OnPointerClick(PointerEventData eventData)

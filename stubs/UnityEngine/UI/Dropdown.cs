@@ -16,28 +16,51 @@ namespace UnityEngine.UI
             public OptionData(Sprite image) { this.image = image; }
             public OptionData(string text, Sprite image) { this.text = text; this.image = image; }
 
-            public string text { get; set; }
-            public Sprite image { get; set; }
+            [SerializeField] string m_Text;
+            [SerializeField] Sprite m_Image;
+
+            public string text
+            {
+                get { return m_Text; }
+                set { m_Text = value; }
+            }
+
+            public Sprite image
+            {
+                get { return m_Image; }
+                set { m_Image = value; }
+            }
         }
 
         [Serializable]
         public class DropdownEvent : UnityEvent<int> { }
 
-        int m_Value;
+        [SerializeField] int m_Value;
+        [SerializeField] List<OptionData> m_Options = new List<OptionData>();
+        [SerializeField] DropdownEvent m_OnValueChanged = new DropdownEvent();
 
-        public List<OptionData> options { get; set; } = new List<OptionData>();
-        public DropdownEvent onValueChanged { get; set; } = new DropdownEvent();
+        public List<OptionData> options
+        {
+            get { return m_Options; }
+            set { m_Options = value; }
+        }
+
+        public DropdownEvent onValueChanged
+        {
+            get { return m_OnValueChanged; }
+            set { m_OnValueChanged = value; }
+        }
 
         public int value
         {
             get { return m_Value; }
             set
             {
-                if (options.Count == 0) return;
-                int v = Mathf.Clamp(value, 0, options.Count - 1);
+                if (m_Options.Count == 0) return;
+                int v = Mathf.Clamp(value, 0, m_Options.Count - 1);
                 if (m_Value == v) return;
                 m_Value = v;
-                onValueChanged.Invoke(v);
+                m_OnValueChanged.Invoke(v);
             }
         }
     }

@@ -1,5 +1,6 @@
 // Stand-in of the Unity engine: Graphic and MaskableGraphic, the drawn UI components. Their colour
-// and settings are kept; drawing does nothing, so no mesh is ever built.
+// and settings are kept (serialized, so Instantiate copies them); drawing does nothing, so no mesh
+// is ever built.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -8,7 +9,8 @@ namespace UnityEngine.UI
     [RequireComponent(typeof(RectTransform))]
     public abstract class Graphic : UIBehaviour
     {
-        Color m_Color = Color.white;
+        [SerializeField] Color m_Color = Color.white;
+        [SerializeField] bool m_RaycastTarget = true;
 
         public virtual Color color
         {
@@ -16,7 +18,11 @@ namespace UnityEngine.UI
             set { m_Color = value; }
         }
 
-        public virtual bool raycastTarget { get; set; } = true;
+        public virtual bool raycastTarget
+        {
+            get { return m_RaycastTarget; }
+            set { m_RaycastTarget = value; }
+        }
 
         public RectTransform rectTransform => transform as RectTransform;
 

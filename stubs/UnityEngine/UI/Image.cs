@@ -6,9 +6,14 @@ namespace UnityEngine.UI
     {
         const float ReferencePixelsPerUnit = 100f;
 
-        float m_FillAmount = 1f;
+        [SerializeField] Sprite m_Sprite;
+        [SerializeField] float m_FillAmount = 1f;
 
-        public Sprite sprite { get; set; }
+        public Sprite sprite
+        {
+            get { return m_Sprite; }
+            set { m_Sprite = value; }
+        }
 
         public float fillAmount
         {

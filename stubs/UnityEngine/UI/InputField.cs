@@ -16,12 +16,35 @@ namespace UnityEngine.UI
         [Serializable]
         public class OnChangeEvent : UnityEvent<string> { }
 
-        string m_Text = "";
+        [SerializeField] string m_Text = "";
+        [SerializeField] Text m_TextComponent;
+        [SerializeField] Graphic m_Placeholder;
+        [SerializeField] SubmitEvent m_OnEndEdit = new SubmitEvent();
+        [SerializeField] OnChangeEvent m_OnValueChanged = new OnChangeEvent();
 
-        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
-        public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
-        public Text textComponent { get; set; }
-        public Graphic placeholder { get; set; }
+        public SubmitEvent onEndEdit
+        {
+            get { return m_OnEndEdit; }
+            set { m_OnEndEdit = value; }
+        }
+
+        public OnChangeEvent onValueChanged
+        {
+            get { return m_OnValueChanged; }
+            set { m_OnValueChanged = value; }
+        }
+
+        public Text textComponent
+        {
+            get { return m_TextComponent; }
+            set { m_TextComponent = value; }
+        }
+
+        public Graphic placeholder
+        {
+            get { return m_Placeholder; }
+            set { m_Placeholder = value; }
+        }
         public bool isFocused { get; private set; }
 
         public string text
@@ -32,7 +55,7 @@ namespace UnityEngine.UI
                 string v = value ?? "";
                 if (m_Text == v) return;
                 m_Text = v;
-                onValueChanged.Invoke(m_Text);
+                m_OnValueChanged.Invoke(m_Text);
                 ForceLabelUpdate();
             }
         }
@@ -54,7 +77,7 @@ namespace UnityEngine.UI
         {
             if (!isFocused) return;
             isFocused = false;
-            onEndEdit.Invoke(m_Text);
+            m_OnEndEdit.Invoke(m_Text);
         }
 
         protected override void OnDisable()

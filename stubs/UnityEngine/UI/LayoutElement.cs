@@ -6,8 +6,26 @@ namespace UnityEngine.UI
 {
     public class LayoutElement : UIBehaviour, ILayoutElement
     {
-        public virtual float minHeight { get; set; } = -1;
-        public virtual float preferredHeight { get; set; } = -1;
-        public virtual int layoutPriority { get; set; } = 1;
+        [SerializeField] float m_MinHeight = -1;
+        [SerializeField] float m_PreferredHeight = -1;
+        [SerializeField] int m_LayoutPriority = 1;
+
+        public virtual float minHeight
+        {
+            get { return m_MinHeight; }
+            set { m_MinHeight = value; }
+        }
+
+        public virtual float preferredHeight
+        {
+            get { return m_PreferredHeight; }
+            set { m_PreferredHeight = value; }
+        }
+
+        public virtual int layoutPriority
+        {
+            get { return m_LayoutPriority; }
+            set { m_LayoutPriority = value; }
+        }
     }
 }

@@ -8,12 +8,24 @@ namespace UnityEngine.UI
     [RequireComponent(typeof(RectTransform))]
     public abstract class LayoutGroup : UIBehaviour
     {
-        public RectOffset padding { get; set; } = new RectOffset();
+        [SerializeField] RectOffset m_Padding = new RectOffset();
+
+        public RectOffset padding
+        {
+            get { return m_Padding; }
+            set { m_Padding = value; }
+        }
     }
 
     public abstract class HorizontalOrVerticalLayoutGroup : LayoutGroup
     {
-        public float spacing { get; set; }
+        [SerializeField] float m_Spacing;
+
+        public float spacing
+        {
+            get { return m_Spacing; }
+            set { m_Spacing = value; }
+        }
     }
 
     public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
@@ -24,9 +36,27 @@ namespace UnityEngine.UI
     {
         public enum Constraint { Flexible = 0, FixedColumnCount = 1, FixedRowCount = 2 }
 
-        public Vector2 cellSize { get; set; } = new Vector2(100, 100);
-        public Vector2 spacing { get; set; }
-        public Constraint constraint { get; set; }
+        [SerializeField] Vector2 m_CellSize = new Vector2(100, 100);
+        [SerializeField] Vector2 m_Spacing;
+        [SerializeField] Constraint m_Constraint;
+
+        public Vector2 cellSize
+        {
+            get { return m_CellSize; }
+            set { m_CellSize = value; }
+        }
+
+        public Vector2 spacing
+        {
+            get { return m_Spacing; }
+            set { m_Spacing = value; }
+        }
+
+        public Constraint constraint
+        {
+            get { return m_Constraint; }
+            set { m_Constraint = value; }
+        }
     }
 
     [DisallowMultipleComponent]
@@ -35,6 +65,12 @@ namespace UnityEngine.UI
     {
         public enum AspectMode { None, WidthControlsHeight, HeightControlsWidth, FitInParent, EnvelopeParent }
 
-        public AspectMode aspectMode { get; set; }
+        [SerializeField] AspectMode m_AspectMode;
+
+        public AspectMode aspectMode
+        {
+            get { return m_AspectMode; }
+            set { m_AspectMode = value; }
+        }
     }
 }

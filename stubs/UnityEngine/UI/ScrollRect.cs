@@ -13,10 +13,21 @@ namespace UnityEngine.UI
         [Serializable]
         public class ScrollRectEvent : UnityEvent<Vector2> { }
 
-        Vector2 m_NormalizedPosition;
+        [SerializeField] RectTransform m_Content;
+        [SerializeField] Vector2 m_NormalizedPosition;
+        [SerializeField] ScrollRectEvent m_OnValueChanged = new ScrollRectEvent();
 
-        public RectTransform content { get; set; }
-        public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
+        public RectTransform content
+        {
+            get { return m_Content; }
+            set { m_Content = value; }
+        }
+
+        public ScrollRectEvent onValueChanged
+        {
+            get { return m_OnValueChanged; }
+            set { m_OnValueChanged = value; }
+        }
 
         public Vector2 normalizedPosition
         {
@@ -25,7 +36,7 @@ namespace UnityEngine.UI
             {
                 if (m_NormalizedPosition == value) return;
                 m_NormalizedPosition = value;
-                onValueChanged.Invoke(value);
+                m_OnValueChanged.Invoke(value);
             }
         }
 

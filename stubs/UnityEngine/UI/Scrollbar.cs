@@ -10,9 +10,14 @@ namespace UnityEngine.UI
         [Serializable]
         public class ScrollEvent : UnityEvent<float> { }
 
-        float m_Value;
+        [SerializeField] float m_Value;
+        [SerializeField] ScrollEvent m_OnValueChanged = new ScrollEvent();
 
-        public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
+        public ScrollEvent onValueChanged
+        {
+            get { return m_OnValueChanged; }
+            set { m_OnValueChanged = value; }
+        }
 
         public float value
         {
@@ -22,7 +27,7 @@ namespace UnityEngine.UI
                 float v = Mathf.Clamp01(value);
                 if (m_Value == v) return;
                 m_Value = v;
-                onValueChanged.Invoke(v);
+                m_OnValueChanged.Invoke(v);
             }
         }
     }

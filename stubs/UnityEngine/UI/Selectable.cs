@@ -10,11 +10,41 @@ namespace UnityEngine.UI
     {
         public enum Transition { None, ColorTint, SpriteSwap, Animation }
 
-        public Transition transition { get; set; } = Transition.ColorTint;
-        public ColorBlock colors { get; set; } = ColorBlock.defaultColorBlock;
-        public SpriteState spriteState { get; set; }
-        public Graphic targetGraphic { get; set; }
-        public bool interactable { get; set; } = true;
+        [SerializeField] Transition m_Transition = Transition.ColorTint;
+        [SerializeField] ColorBlock m_Colors = ColorBlock.defaultColorBlock;
+        [SerializeField] SpriteState m_SpriteState;
+        [SerializeField] Graphic m_TargetGraphic;
+        [SerializeField] bool m_Interactable = true;
+
+        public Transition transition
+        {
+            get { return m_Transition; }
+            set { m_Transition = value; }
+        }
+
+        public ColorBlock colors
+        {
+            get { return m_Colors; }
+            set { m_Colors = value; }
+        }
+
+        public SpriteState spriteState
+        {
+            get { return m_SpriteState; }
+            set { m_SpriteState = value; }
+        }
+
+        public Graphic targetGraphic
+        {
+            get { return m_TargetGraphic; }
+            set { m_TargetGraphic = value; }
+        }
+
+        public bool interactable
+        {
+            get { return m_Interactable; }
+            set { m_Interactable = value; }
+        }
 
         public virtual bool IsInteractable()
         {
@@ -24,10 +54,10 @@ namespace UnityEngine.UI
                 {
                     if (!g.enabled) continue;
                     if (!g.interactable) return false;
-                    if (g.ignoreParentGroups) return interactable;
+                    if (g.ignoreParentGroups) return m_Interactable;
                 }
             }
-            return interactable;
+            return m_Interactable;
         }
 
         public virtual void Select()

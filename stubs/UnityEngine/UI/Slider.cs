@@ -10,12 +10,17 @@ namespace UnityEngine.UI
         [Serializable]
         public class SliderEvent : UnityEvent<float> { }
 
-        float m_MinValue;
-        float m_MaxValue = 1f;
-        bool m_WholeNumbers;
-        float m_Value;
+        [SerializeField] float m_MinValue;
+        [SerializeField] float m_MaxValue = 1f;
+        [SerializeField] bool m_WholeNumbers;
+        [SerializeField] float m_Value;
+        [SerializeField] SliderEvent m_OnValueChanged = new SliderEvent();
 
-        public SliderEvent onValueChanged { get; set; } = new SliderEvent();
+        public SliderEvent onValueChanged
+        {
+            get { return m_OnValueChanged; }
+            set { m_OnValueChanged = value; }
+        }
 
         public float minValue
         {
@@ -47,7 +52,7 @@ namespace UnityEngine.UI
             if (m_WholeNumbers) v = Mathf.Round(v);
             if (m_Value == v) return;
             m_Value = v;
-            onValueChanged.Invoke(v);
+            m_OnValueChanged.Invoke(v);
         }
     }
 }

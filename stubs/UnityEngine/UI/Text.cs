@@ -4,7 +4,9 @@ namespace UnityEngine.UI
 {
     public class Text : MaskableGraphic, ILayoutElement
     {
-        string m_Text = "";
+        [SerializeField] string m_Text = "";
+        [SerializeField] Font m_Font;
+        [SerializeField] TextAnchor m_Alignment = TextAnchor.UpperLeft;
 
         public virtual string text
         {
@@ -12,8 +14,17 @@ namespace UnityEngine.UI
             set { m_Text = value ?? ""; }
         }
 
-        public Font font { get; set; }
-        public TextAnchor alignment { get; set; } = TextAnchor.UpperLeft;
+        public Font font
+        {
+            get { return m_Font; }
+            set { m_Font = value; }
+        }
+
+        public TextAnchor alignment
+        {
+            get { return m_Alignment; }
+            set { m_Alignment = value; }
+        }
 
         public virtual float preferredWidth => 0;
         public virtual float preferredHeight => 0;

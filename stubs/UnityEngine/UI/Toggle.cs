@@ -12,10 +12,15 @@ namespace UnityEngine.UI
         [Serializable]
         public class ToggleEvent : UnityEvent<bool> { }
 
-        bool m_IsOn;
-        ToggleGroup m_Group;
+        [SerializeField] bool m_IsOn;
+        [SerializeField] ToggleGroup m_Group;
+        [SerializeField] ToggleEvent m_OnValueChanged = new ToggleEvent();
 
-        public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
+        public ToggleEvent onValueChanged
+        {
+            get { return m_OnValueChanged; }
+            set { m_OnValueChanged = value; }
+        }
 
         public bool isOn
         {
@@ -70,7 +75,7 @@ namespace UnityEngine.UI
                     m_Group.NotifyToggleOn(this, sendCallback);
                 }
             }
-            if (sendCallback) onValueChanged.Invoke(m_IsOn);
+            if (sendCallback) m_OnValueChanged.Invoke(m_IsOn);
         }
 
         public virtual void OnPointerClick(PointerEventData eventData)

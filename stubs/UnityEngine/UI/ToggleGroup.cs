@@ -11,7 +11,13 @@ namespace UnityEngine.UI
     {
         readonly List<Toggle> m_Toggles = new List<Toggle>();
 
-        public bool allowSwitchOff { get; set; }
+        [SerializeField] bool m_AllowSwitchOff;
+
+        public bool allowSwitchOff
+        {
+            get { return m_AllowSwitchOff; }
+            set { m_AllowSwitchOff = value; }
+        }
 
         protected override void Start()
         {
