@@ -10,6 +10,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using Hero;
+using UnityEngine.UI.Extensions;
 
 /// <summary>
 /// Drives the hero sort and filter popup. Toggle order under goGroupFilter and goGroupSort must

@@ -15,6 +15,7 @@ using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using uFrame.Serialization;
 using Doozy.Engine.UI;
+using UnityEngine.UI.Extensions;
 
 	/// <summary>
 	/// A ViewModel wrapper class that is used in view bindings for RoomInfoDetailViewModel.

@@ -515,7 +515,7 @@ public static class Utilities
   return new Rect(x, y, sw, sh);
  }
 
- Bounds CalculateBounds(RectTransform transform, float uiScaleFactor = 1f)
+ static Bounds CalculateBounds(RectTransform transform, float uiScaleFactor = 1f)
  {
   if (transform == null)
   {
