@@ -29,20 +29,8 @@ namespace UnityEngine
         public AnimationCurve() { m_Keys = new List<Keyframe>(); }
         public AnimationCurve(params Keyframe[] keys) { m_Keys = (keys ?? new Keyframe[0]).OrderBy(k => k.time).ToList(); }
 
-        public Keyframe[] keys { get => m_Keys.ToArray(); set => m_Keys = (value ?? new Keyframe[0]).OrderBy(k => k.time).ToList(); }
         public int length => m_Keys.Count;
         public Keyframe this[int index] => m_Keys[index];
-        public WrapMode preWrapMode { get; set; }
-        public WrapMode postWrapMode { get; set; }
-
-        public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
-        public int AddKey(Keyframe key)
-        {
-            if (m_Keys.Any(k => k.time == key.time)) return -1;
-            m_Keys.Add(key);
-            m_Keys.Sort((a, b) => a.time.CompareTo(b.time));
-            return m_Keys.IndexOf(key);
-        }
 
         public float Evaluate(float time)
         {
@@ -65,25 +53,13 @@ namespace UnityEngine
             return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, tangent), new Keyframe(timeEnd, valueEnd, tangent, 0f));
         }
 
-        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
-        }
-
-        public static AnimationCurve Constant(float timeStart, float timeEnd, float value)
-        {
-            return new AnimationCurve(new Keyframe(timeStart, value), new Keyframe(timeEnd, value));
-        }
     }
 
     public sealed class AnimationEvent
     {
         public float time { get; set; }
         public string functionName { get; set; }
-        public string stringParameter { get; set; }
         public float floatParameter { get; set; }
-        public int intParameter { get; set; }
-        public Object objectReferenceParameter { get; set; }
     }
 
     public sealed class AnimationClip : Motion
@@ -93,16 +69,8 @@ namespace UnityEngine
         public float length { get; set; }
         public float frameRate { get; set; } = 60f;
         public WrapMode wrapMode { get; set; }
-        public bool legacy { get; set; }
-        public bool isLooping => wrapMode == WrapMode.Loop;
-        public bool empty => length == 0f;
-        public Bounds localBounds { get; set; }
         public AnimationEvent[] events { get => m_Events.ToArray(); set { m_Events.Clear(); if (value != null) m_Events.AddRange(value); } }
 
-        public void AddEvent(AnimationEvent evt) { m_Events.Add(evt); }
-        public void SampleAnimation(GameObject go, float time) { }
-        public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve) { }
-        public void ClearCurves() { }
     }
 
     public class Motion : Object { }
@@ -115,7 +83,6 @@ namespace UnityEngine
         public bool enabled { get; set; }
         public float time { get; set; }
         public float speed { get; set; } = 1f;
-        public float weight { get; set; }
         public float length => clip != null ? clip.length : 0f;
         public float normalizedTime { get => length > 0f ? time / length : 0f; set => time = value * length; }
         public WrapMode wrapMode { get; set; }
@@ -127,19 +94,12 @@ namespace UnityEngine
     {
         readonly List<AnimationState> m_States = new List<AnimationState>();
         AnimationState m_Playing;
-        double m_Started;
+        double m_PlayStart;
 
         public AnimationClip clip { get; set; }
-        public bool playAutomatically { get; set; } = true;
         public WrapMode wrapMode { get; set; }
-        public bool animatePhysics { get; set; }
 
         public AnimationState this[string name] => m_States.FirstOrDefault(s => s.name == name);
-        public int GetClipCount() { return m_States.Count; }
-
-        public void AddClip(AnimationClip clip, string newName) { m_States.Add(new AnimationState(clip, newName)); }
-        public void RemoveClip(string clipName) { m_States.RemoveAll(s => s.name == clipName); }
-        public void RemoveClip(AnimationClip clip) { m_States.RemoveAll(s => s.clip == clip); }
 
         AnimationState StateOf(string name)
         {
@@ -157,13 +117,10 @@ namespace UnityEngine
             m_Playing = s;
             s.enabled = true;
             s.time = 0f;
-            m_Started = Time.s_Time;
+            m_PlayStart = Time.s_Time;
             return true;
         }
         public bool Play(string animation, PlayMode mode) { return Play(animation); }
-        public void CrossFade(string animation) { Play(animation); }
-        public void CrossFade(string animation, float fadeLength) { Play(animation); }
-        public AnimationState PlayQueued(string animation) { Play(animation); return this[animation]; }
 
         public bool isPlaying => m_Playing != null && IsPlaying(m_Playing.name);
 
@@ -172,14 +129,11 @@ namespace UnityEngine
             if (m_Playing == null || m_Playing.name != name) return false;
             var mode = m_Playing.wrapMode != WrapMode.Default ? m_Playing.wrapMode : wrapMode;
             if (mode == WrapMode.Loop || mode == WrapMode.PingPong || mode == WrapMode.ClampForever) return true;
-            return (Time.s_Time - m_Started) * m_Playing.speed < m_Playing.length;
+            return (Time.s_Time - m_PlayStart) * m_Playing.speed < m_Playing.length;
         }
 
         public void Stop() { if (m_Playing != null) m_Playing.enabled = false; m_Playing = null; }
         public void Stop(string name) { if (m_Playing != null && m_Playing.name == name) Stop(); }
-        public void Rewind() { m_Started = Time.s_Time; }
-        public void Rewind(string name) { if (m_Playing != null && m_Playing.name == name) Rewind(); }
-        public void Sample() { }
 
         public IEnumerator GetEnumerator() { return m_States.ToList().GetEnumerator(); }
     }

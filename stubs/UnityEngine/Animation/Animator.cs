@@ -8,17 +8,11 @@ using System.Linq;
 namespace UnityEngine
 {
     public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }
-    public enum AnimatorUpdateMode { Normal = 0, AnimatePhysics = 1, UnscaledTime = 2 }
-    public enum AnimatorCullingMode { AlwaysAnimate = 0, CullUpdateTransforms = 1, CullCompletely = 2 }
 
     public class AnimatorControllerParameter
     {
         public string name { get; set; }
-        public int nameHash => Animator.StringToHash(name);
         public AnimatorControllerParameterType type { get; set; }
-        public float defaultFloat { get; set; }
-        public int defaultInt { get; set; }
-        public bool defaultBool { get; set; }
     }
 
     public struct AnimatorStateInfo
@@ -30,15 +24,9 @@ namespace UnityEngine
         internal float m_Speed;
 
         public bool IsName(string name) { int h = Animator.StringToHash(name); return h == m_Name || h == m_Path; }
-        public bool IsTag(string tag) { return false; }
-        public int fullPathHash => m_Path;
-        public int shortNameHash => m_Name;
-        [Obsolete] public int nameHash => m_Path;
         public float normalizedTime => m_NormalizedTime;
         public float length => m_Length;
         public float speed => m_Speed;
-        public float speedMultiplier => 1f;
-        public int tagHash => 0;
         public bool loop => false;
     }
 
@@ -61,7 +49,6 @@ namespace UnityEngine
         public AnimatorOverrideController(RuntimeAnimatorController controller) { runtimeAnimatorController = controller; }
 
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-        public int overridesCount => m_Overrides.Count;
 
         public AnimationClip this[string name]
         {
@@ -78,17 +65,6 @@ namespace UnityEngine
         public override AnimationClip[] animationClips =>
             (runtimeAnimatorController?.animationClips ?? new AnimationClip[0]).Select(c => this[c.name] ?? c).ToArray();
 
-        public void GetOverrides(List<KeyValuePair<AnimationClip, AnimationClip>> overrides)
-        {
-            overrides.Clear();
-            foreach (var c in runtimeAnimatorController?.animationClips ?? new AnimationClip[0])
-                overrides.Add(new KeyValuePair<AnimationClip, AnimationClip>(c, m_Overrides.TryGetValue(c.name, out var o) ? o : null));
-        }
-
-        public void ApplyOverrides(IList<KeyValuePair<AnimationClip, AnimationClip>> overrides)
-        {
-            foreach (var pair in overrides) if (pair.Key != null) m_Overrides[pair.Key.name] = pair.Value;
-        }
     }
 
     public class Animator : Behaviour
@@ -111,29 +87,15 @@ namespace UnityEngine
 
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
         public float speed { get; set; } = 1f;
-        public bool applyRootMotion { get; set; }
-        public AnimatorUpdateMode updateMode { get; set; }
-        public AnimatorCullingMode cullingMode { get; set; }
-        public bool keepAnimatorControllerStateOnDisable { get; set; }
-        public bool isInitialized => runtimeAnimatorController != null;
-        public int layerCount => 1;
-        public bool hasBoundPlayables => false;
 
         public AnimatorControllerParameter[] parameters => new AnimatorControllerParameter[0];
-        public int parameterCount => 0;
 
         public void SetTrigger(string name) { m_Values[StringToHash(name)] = true; }
         public void SetTrigger(int id) { m_Values[id] = true; }
-        public void ResetTrigger(string name) { m_Values.Remove(StringToHash(name)); }
-        public void ResetTrigger(int id) { m_Values.Remove(id); }
         public void SetBool(string name, bool value) { m_Values[StringToHash(name)] = value; }
         public void SetBool(int id, bool value) { m_Values[id] = value; }
         public bool GetBool(string name) { return GetBool(StringToHash(name)); }
         public bool GetBool(int id) { return m_Values.TryGetValue(id, out var v) && v is bool b && b; }
-        public void SetInteger(string name, int value) { m_Values[StringToHash(name)] = value; }
-        public void SetInteger(int id, int value) { m_Values[id] = value; }
-        public int GetInteger(string name) { return GetInteger(StringToHash(name)); }
-        public int GetInteger(int id) { return m_Values.TryGetValue(id, out var v) && v is int i ? i : 0; }
         public void SetFloat(string name, float value) { m_Values[StringToHash(name)] = value; }
         public void SetFloat(int id, float value) { m_Values[id] = value; }
         public void SetFloat(string name, float value, float dampTime, float deltaTime) { SetFloat(name, value); }
@@ -163,14 +125,6 @@ namespace UnityEngine
             m_StateStart = Time.s_Time;
         }
 
-        public void PlayInFixedTime(string stateName, int layer = -1, float fixedTime = 0f) { Play(stateName, layer, 0f); }
-        public void CrossFade(string stateName, float normalizedTransitionDuration) { Play(stateName); }
-        public void CrossFade(string stateName, float normalizedTransitionDuration, int layer) { Play(stateName, layer); }
-        public void CrossFade(string stateName, float normalizedTransitionDuration, int layer, float normalizedTimeOffset) { Play(stateName, layer, normalizedTimeOffset); }
-        public void CrossFadeInFixedTime(string stateName, float fixedTransitionDuration) { Play(stateName); }
-
-        public bool HasState(int layerIndex, int stateID) { return false; }
-
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             var clip = m_StateName != null ? ClipOf(m_StateName) : null;
@@ -183,33 +137,18 @@ namespace UnityEngine
             };
         }
 
-        public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
-        public bool IsInTransition(int layerIndex) { return false; }
-
         public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex)
         {
             var clip = m_StateName != null ? ClipOf(m_StateName) : null;
             return clip == null ? new AnimatorClipInfo[0] : new[] { new AnimatorClipInfo { clip = clip, weight = 1f } };
         }
 
-        public int GetLayerIndex(string layerName) { return layerName == "Base Layer" ? 0 : -1; }
-        public float GetLayerWeight(int layerIndex) { return layerIndex == 0 ? 1f : 0f; }
-        public void SetLayerWeight(int layerIndex, float weight) { }
-
-        public void Rebind() { m_Values.Clear(); m_State = 0; m_StateName = null; }
         public void Update(float deltaTime) { }
-        public void StopPlayback() { }
         [Obsolete] public void Stop() { }
     }
 
     public abstract class StateMachineBehaviour : ScriptableObject
     {
         public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-        public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-        public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-        public virtual void OnStateMove(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-        public virtual void OnStateIK(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-        public virtual void OnStateMachineEnter(Animator animator, int stateMachinePathHash) { }
-        public virtual void OnStateMachineExit(Animator animator, int stateMachinePathHash) { }
     }
 }

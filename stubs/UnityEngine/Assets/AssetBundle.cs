@@ -23,12 +23,6 @@ namespace UnityEngine
     public class AssetBundleRequest : AsyncOperation
     {
         public Object asset => null;
-        public Object[] allAssets => new Object[0];
-    }
-
-    public class AssetBundleCreateRequest : AsyncOperation
-    {
-        public AssetBundle assetBundle { get; internal set; }
     }
 
     public sealed class AssetBundle : Object
@@ -38,7 +32,6 @@ namespace UnityEngine
         AssetBundle() { }
 
         public Object mainAsset => null;
-        public bool isStreamedSceneAssetBundle => false;
 
         public static AssetBundle LoadFromMemory(byte[] binary) { return LoadFromMemory(binary, 0); }
         public static AssetBundle LoadFromMemory(byte[] binary, uint crc)
@@ -53,31 +46,14 @@ namespace UnityEngine
             return bundle;
         }
 
-        public static AssetBundle LoadFromFile(string path) { return LoadFromFile(path, 0); }
-        public static AssetBundle LoadFromFile(string path, uint crc)
-        {
-            if (!File.Exists(path)) { Debug.LogError("Unable to open archive file: " + path); return null; }
-            var bundle = LoadFromMemory(File.ReadAllBytes(path), crc);
-            if (bundle != null) bundle.name = Path.GetFileName(path);
-            return bundle;
-        }
-
-        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) { return Done(new AssetBundleCreateRequest { assetBundle = LoadFromMemory(binary) }); }
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path) { return Done(new AssetBundleCreateRequest { assetBundle = LoadFromFile(path) }); }
-
         static T Done<T>(T op) where T : AsyncOperation { op.SetDone(); return op; }
 
         public bool Contains(string name) { return false; }
         public string[] GetAllAssetNames() { return new string[0]; }
         public Object LoadAsset(string name) { return null; }
         public Object LoadAsset(string name, Type type) { return null; }
-        public T LoadAsset<T>(string name) where T : Object { return null; }
         public AssetBundleRequest LoadAssetAsync(string name) { return Done(new AssetBundleRequest()); }
         public AssetBundleRequest LoadAssetAsync(string name, Type type) { return Done(new AssetBundleRequest()); }
-        public AssetBundleRequest LoadAssetAsync<T>(string name) { return Done(new AssetBundleRequest()); }
-        public Object[] LoadAllAssets() { return new Object[0]; }
-        public Object[] LoadAllAssets(Type type) { return new Object[0]; }
-        public T[] LoadAllAssets<T>() where T : Object { return new T[0]; }
         public AssetBundleRequest LoadAllAssetsAsync() { return Done(new AssetBundleRequest()); }
         public AssetBundleRequest LoadAllAssetsAsync<T>() { return Done(new AssetBundleRequest()); }
 
@@ -87,18 +63,11 @@ namespace UnityEngine
             MarkDestroyed();
         }
 
-        public static void UnloadAllAssetBundles(bool unloadAllObjects)
-        {
-            foreach (var b in s_Loaded.ToArray()) b.Unload(unloadAllObjects);
-        }
-
-        public static IEnumerable<AssetBundle> GetAllLoadedAssetBundles() { return s_Loaded.ToArray(); }
     }
 
     public static class Caching
     {
         public static bool ClearCache() { return true; }
         [Obsolete] public static bool CleanCache() { return ClearCache(); }
-        public static bool ready => true;
     }
 }

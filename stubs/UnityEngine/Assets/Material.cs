@@ -12,7 +12,6 @@ namespace UnityEngine
         /// <summary>Shaders are built into the player: any name gives a shader of that name.</summary>
         public static Shader Find(string name) { return string.IsNullOrEmpty(name) ? null : new Shader(name); }
 
-        public static int PropertyToID(string name) { return Material.PropertyId(name); }
     }
 
     public class Material : Object
@@ -49,7 +48,6 @@ namespace UnityEngine
 
         public Shader shader { get; set; }
         public int renderQueue { get; set; } = -1;
-        public string[] shaderKeywords { get => new List<string>(m_Keywords).ToArray(); set => m_Keywords = new HashSet<string>(value ?? new string[0]); }
 
         public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
         public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
@@ -71,17 +69,11 @@ namespace UnityEngine
         public void SetColor(string name, Color value) { m_Values[PropertyId(name)] = value; }
         public void SetColor(int nameID, Color value) { m_Values[nameID] = value; }
         public Color GetColor(string name) { return Get(PropertyId(name), Color.white); }
-        public Color GetColor(int nameID) { return Get(nameID, Color.white); }
-        public void SetVector(string name, Vector4 value) { m_Values[PropertyId(name)] = value; }
         public Vector4 GetVector(string name) { return Get(PropertyId(name), Vector4.zero); }
         public void SetTexture(string name, Texture value) { m_Values[PropertyId(name)] = value; }
         public void SetTexture(int nameID, Texture value) { m_Values[nameID] = value; }
         public Texture GetTexture(string name) { return Get<Texture>(PropertyId(name), null); }
         public Texture GetTexture(int nameID) { return Get<Texture>(nameID, null); }
 
-        public void EnableKeyword(string keyword) { m_Keywords.Add(keyword); }
-        public void DisableKeyword(string keyword) { m_Keywords.Remove(keyword); }
-        public bool IsKeywordEnabled(string keyword) { return m_Keywords.Contains(keyword); }
-        public void CopyPropertiesFromMaterial(Material mat) { m_Values = new Dictionary<int, object>(mat.m_Values); }
     }
 }

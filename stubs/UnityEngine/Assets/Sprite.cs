@@ -9,12 +9,9 @@ namespace UnityEngine
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Rect textureRect => rect;
         public Vector2 pivot { get; private set; }
         public float pixelsPerUnit { get; private set; } = 100f;
         public Vector4 border { get; private set; }
-        public bool packed => false;
-        public Texture2D associatedAlphaSplitTexture => null;
 
         public Bounds bounds
         {

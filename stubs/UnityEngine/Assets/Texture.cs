@@ -15,8 +15,6 @@ namespace UnityEngine
         public virtual int height { get => m_Height; set => m_Height = value; }
         public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
         public TextureWrapMode wrapMode { get; set; }
-        public int anisoLevel { get; set; } = 1;
-        public Vector2 texelSize => new Vector2(m_Width == 0 ? 0f : 1f / m_Width, m_Height == 0 ? 0f : 1f / m_Height);
     }
 
     public sealed class Texture2D : Texture
@@ -36,25 +34,6 @@ namespace UnityEngine
         }
 
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain, bool linear) : this(width, height, textureFormat, mipChain) { }
-
-        public Color GetPixel(int x, int y)
-        {
-            if (m_Width == 0 || m_Height == 0) return Color.clear;
-            x = Mathf.Clamp(x, 0, m_Width - 1);
-            y = Mathf.Clamp(y, 0, m_Height - 1);
-            return m_Pixels[y * m_Width + x];
-        }
-
-        public void SetPixel(int x, int y, Color color)
-        {
-            if (x < 0 || y < 0 || x >= m_Width || y >= m_Height) return;
-            m_Pixels[y * m_Width + x] = color;
-        }
-
-        public Color[] GetPixels() { return Array.ConvertAll(m_Pixels, c => (Color)c); }
-        public void SetPixels(Color[] colors) { m_Pixels = Array.ConvertAll(colors, c => (Color32)c); }
-        public Color32[] GetPixels32() { return (Color32[])m_Pixels.Clone(); }
-        public void SetPixels32(Color32[] colors) { m_Pixels = (Color32[])colors.Clone(); }
 
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
@@ -82,17 +61,6 @@ namespace UnityEngine
             return false;
         }
 
-        public static Texture2D whiteTexture
-        {
-            get
-            {
-                var t = new Texture2D(4, 4);
-                var px = new Color32[16];
-                for (int i = 0; i < px.Length; i++) px[i] = new Color32(255, 255, 255, 255);
-                t.SetPixels32(px);
-                return t;
-            }
-        }
     }
 
     internal static class ImageSize

@@ -11,8 +11,6 @@ namespace UnityEngine
         Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17,
     }
 
-    public enum SystemLanguage { English = 10, Japanese = 22, Unknown = 42 }
-
     public static class Application
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
@@ -29,15 +27,10 @@ namespace UnityEngine
 
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
         public static bool isPlaying => true;
-        public static bool isEditor => false;
-        public static bool isMobilePlatform => false;
         public static string version => "1.0";
         public static string productName => "Game";
         public static string identifier => "com.game.client";
         [Obsolete] public static string bundleIdentifier => identifier;
-        public static SystemLanguage systemLanguage => SystemLanguage.English;
-        public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
 
         public static string persistentDataPath
         {
@@ -52,15 +45,6 @@ namespace UnityEngine
 
         public static string dataPath => AppContext.BaseDirectory.TrimEnd('/', '\\');
         public static string streamingAssetsPath => Path.Combine(dataPath, "StreamingAssets");
-        public static string temporaryCachePath
-        {
-            get
-            {
-                var dir = Path.Combine(persistentDataPath, "cache");
-                Directory.CreateDirectory(dir);
-                return dir;
-            }
-        }
 
         /// <summary>Opening a browser is the device's business: logged only.</summary>
         public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }

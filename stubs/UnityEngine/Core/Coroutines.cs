@@ -64,8 +64,6 @@ namespace UnityEngine
         Action<AsyncOperation> m_Completed;
 
         public bool isDone => m_IsDone;
-        public float progress => m_IsDone ? 1f : m_Progress;
-        public int priority { get; set; }
         public bool allowSceneActivation { get; set; } = true;
 
         public event Action<AsyncOperation> completed

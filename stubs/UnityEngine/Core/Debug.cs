@@ -9,8 +9,6 @@ namespace UnityEngine
     {
         static readonly object s_Lock = new object();
 
-        public static bool isDebugBuild => true;
-
         internal static void Write(LogType type, string message, string stackTrace)
         {
             lock (s_Lock)
@@ -36,12 +34,10 @@ namespace UnityEngine
         public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args), null); }
         public static void LogException(Exception exception) { Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.StackTrace); }
         public static void LogException(Exception exception, Object context) { LogException(exception); }
-        public static void LogAssertion(object message) { Write(LogType.Assert, Text(message), null); }
 
         public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed", null); }
         public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, Text(message), null); }
         public static void Assert(bool condition, string message) { if (!condition) Write(LogType.Assert, message, null); }
 
-        public static void Break() { }
     }
 }

@@ -27,7 +27,6 @@ namespace UnityEngine
         internal static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
         static readonly List<Invocation> s_Invokes = new List<Invocation>();
         static readonly List<KeyValuePair<Object, double>> s_Destroys = new List<KeyValuePair<Object, double>>();
-        static readonly List<Action> s_MainThreadQueue = new List<Action>();
 
         internal static int CurrentFrame;
         internal static bool InFrame;
@@ -53,7 +52,6 @@ namespace UnityEngine
             try
             {
                 Networking.HttpTransport.LandRequests();
-                RunQueued();
                 SceneManager.RunPendingLoads();
                 RunStarts();
                 foreach (var b in LiveBehaviours()) if (b.m_Started && b.m_Live) b.OnFixedUpdate();
@@ -88,7 +86,6 @@ namespace UnityEngine
             s_Coroutines.Clear();
             s_Invokes.Clear();
             s_Destroys.Clear();
-            lock (s_MainThreadQueue) s_MainThreadQueue.Clear();
             Networking.HttpTransport.Forget();
             SceneManager.ResetScenes();
             CurrentFrame = 0;
@@ -180,27 +177,6 @@ namespace UnityEngine
                 if (Time.s_Time + 1e-6 < d.Value) continue;
                 s_Destroys.Remove(d);
                 Object.DestroyNow(d.Key);
-            }
-        }
-
-        // ---- work handed to the main thread (callbacks of background HTTP, say) ----
-        internal static void Post(Action action)
-        {
-            lock (s_MainThreadQueue) s_MainThreadQueue.Add(action);
-        }
-
-        static void RunQueued()
-        {
-            Action[] work;
-            lock (s_MainThreadQueue)
-            {
-                work = s_MainThreadQueue.ToArray();
-                s_MainThreadQueue.Clear();
-            }
-            foreach (var a in work)
-            {
-                try { a(); }
-                catch (Exception e) { Debug.LogException(e); }
             }
         }
     }

@@ -7,13 +7,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    [Flags]
-    public enum HideFlags
-    {
-        None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8,
-        DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61
-    }
-
     public class Object
     {
         static int s_NextId;
@@ -27,8 +20,6 @@ namespace UnityEngine
             set { m_Name = value; }
         }
 
-        public HideFlags hideFlags { get; set; }
-
         public int GetInstanceID() { return m_InstanceId; }
 
         public override int GetHashCode() { return m_InstanceId; }
@@ -40,8 +31,6 @@ namespace UnityEngine
         }
 
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
-
-        internal bool IsAlive => !m_Destroyed;
 
         static bool Compare(Object a, Object b)
         {
@@ -65,7 +54,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent, false, null); }
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Clone(original, parent, worldPositionStays, null); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Clone(original, null, true, (position, rotation)); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Clone(original, parent, true, (position, rotation)); }
 
         static Object Clone(Object original, Transform parent, bool worldStays, (Vector3, Quaternion)? placement)
         {
@@ -99,8 +87,6 @@ namespace UnityEngine
 
         public static void DestroyImmediate(Object obj) { DestroyNow(obj); }
         public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { DestroyNow(obj); }
-        public static void DestroyObject(Object obj) { Destroy(obj); }
-        public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
 
         internal static void DestroyNow(Object obj)
         {
@@ -126,7 +112,6 @@ namespace UnityEngine
         public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
         public static Object FindObjectOfType(Type type, bool includeInactive) { return FindAll(type, includeInactive).FirstOrDefault(); }
         public static Object[] FindObjectsOfType(Type type) { return FindAll(type, false).ToArray(); }
-        public static Object[] FindObjectsOfTypeAll(Type type) { return FindAll(type, true).ToArray(); }
 
         static IEnumerable<Object> FindAll(Type type, bool includeInactive)
         {

@@ -60,7 +60,7 @@ namespace UnityEngine
 
         static bool Serialized(FieldInfo f)
         {
-            if (f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) return false;
+            if (f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false)) return false;
             if (typeof(Delegate).IsAssignableFrom(f.FieldType)) return false;
             return f.IsPublic || f.IsDefined(typeof(SerializeField), true);
         }

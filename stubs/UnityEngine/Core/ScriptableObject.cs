@@ -18,8 +18,6 @@ namespace UnityEngine
             return so;
         }
 
-        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
 
-        public void SetDirty() { }
     }
 }

@@ -28,38 +28,19 @@ namespace UnityEngine
         {
             readonly ParticleSystem m_System;
             internal MainModule(ParticleSystem system) { m_System = system; }
-            public float duration { get => m_System.m_Duration; set => m_System.m_Duration = value; }
             public bool loop { get => m_System.m_Loop; set => m_System.m_Loop = value; }
-            public float simulationSpeed { get => m_System.m_SimulationSpeed; set => m_System.m_SimulationSpeed = value; }
             public ParticleSystemScalingMode scalingMode { get => m_System.scalingMode; set => m_System.scalingMode = value; }
             public ParticleSystemSimulationSpace simulationSpace { get => m_System.simulationSpace; set => m_System.simulationSpace = value; }
             public bool playOnAwake { get; set; }
-            public MinMaxCurve startLifetime { get; set; }
-            public MinMaxCurve startSpeed { get; set; }
-            public MinMaxCurve startSize { get; set; }
-            public Color startColor { get; set; }
-            public int maxParticles { get; set; }
-        }
-
-        public struct EmissionModule
-        {
-            public bool enabled { get; set; }
-            public MinMaxCurve rateOverTime { get; set; }
         }
 
         public MainModule main => new MainModule(this);
-        public EmissionModule emission => new EmissionModule();
         public ParticleSystemScalingMode scalingMode { get; set; }
         public ParticleSystemSimulationSpace simulationSpace { get; set; }
-        public float duration => m_Duration;
         public bool loop { get => m_Loop; set => m_Loop = value; }
-        public int particleCount => 0;
         public float time => m_Playing ? (float)((Time.s_Time - m_Start) * m_SimulationSpeed) : 0f;
 
         public bool isPlaying => m_Playing && !m_Paused && (m_Loop || time < m_Duration);
-        public bool isPaused => m_Paused;
-        public bool isStopped => !isPlaying && !m_Paused;
-        public bool isEmitting => isPlaying;
 
         public void Play() { Play(true); }
         public void Play(bool withChildren)
@@ -85,9 +66,6 @@ namespace UnityEngine
         }
         public void Clear() { }
         public void Clear(bool withChildren) { }
-        public void Emit(int count) { }
-        public bool IsAlive() { return IsAlive(true); }
-        public bool IsAlive(bool withChildren) { return isPlaying || (withChildren && Array.Exists(Children(), c => c.isPlaying)); }
         public void Simulate(float t) { Simulate(t, true, true); }
         public void Simulate(float t, bool withChildren) { Simulate(t, withChildren, true); }
         public void Simulate(float t, bool withChildren, bool restart)
@@ -101,8 +79,4 @@ namespace UnityEngine
         ParticleSystem[] Children() { return Array.FindAll(GetComponentsInChildren<ParticleSystem>(true), p => p != this); }
     }
 
-    public sealed class ParticleSystemRenderer : Renderer
-    {
-        public float sortingFudge { get; set; }
-    }
 }

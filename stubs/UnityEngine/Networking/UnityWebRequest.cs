@@ -19,10 +19,8 @@ namespace UnityEngine.Networking
         public enum Result { InProgress = 0, Success = 1, ConnectionError = 2, ProtocolError = 3, DataProcessingError = 4 }
 
         public const string kHttpVerbGET = "GET";
-        public const string kHttpVerbHEAD = "HEAD";
         public const string kHttpVerbPOST = "POST";
         public const string kHttpVerbPUT = "PUT";
-        public const string kHttpVerbCREATE = "CREATE";
         public const string kHttpVerbDELETE = "DELETE";
 
         readonly Dictionary<string, string> m_Headers = new Dictionary<string, string>();
@@ -41,20 +39,15 @@ namespace UnityEngine.Networking
         }
 
         public string url { get; set; }
-        public Uri uri { get => new Uri(url); set => url = value.AbsoluteUri; }
         public string method { get; set; }
         public DownloadHandler downloadHandler { get; set; }
         public UploadHandler uploadHandler { get; set; }
         public int timeout { get; set; }
-        public int redirectLimit { get; set; } = 32;
-        public bool chunkedTransfer { get; set; }
-        public bool useHttpContinue { get; set; } = true;
         public bool disposeDownloadHandlerOnDispose { get; set; } = true;
         public bool disposeUploadHandlerOnDispose { get; set; } = true;
 
         public bool isDone => m_Result != null;
         public bool isModifiable => m_Operation == null;
-        public long responseCode => m_Result?.StatusCode ?? -1;
         public bool isNetworkError => m_Result?.NetworkError != null;
         public bool isHttpError => m_Result != null && m_Result.NetworkError == null && m_Result.StatusCode >= 400;
         [Obsolete] public bool isError => isNetworkError;
@@ -81,29 +74,10 @@ namespace UnityEngine.Networking
             }
         }
 
-        public float downloadProgress => isDone ? 1f : (m_Operation == null ? -1f : 0f);
-        public float uploadProgress => isDone ? 1f : (m_Operation == null ? -1f : 0f);
-        public ulong downloadedBytes => (ulong)(m_Result?.Body.Length ?? 0);
-        public ulong uploadedBytes => isDone ? (ulong)(uploadHandler?.data?.Length ?? 0) : 0;
-
         public void SetRequestHeader(string name, string value)
         {
             if (!isModifiable) throw new InvalidOperationException("UnityWebRequest has already been sent; cannot modify headers");
             m_Headers[name] = value;
-        }
-
-        public string GetRequestHeader(string name) { return m_Headers.TryGetValue(name, out var v) ? v : null; }
-
-        public string GetResponseHeader(string name)
-        {
-            if (m_Result == null) return null;
-            foreach (var h in m_Result.Headers) if (string.Equals(h.Key, name, StringComparison.OrdinalIgnoreCase)) return h.Value;
-            return null;
-        }
-
-        public Dictionary<string, string> GetResponseHeaders()
-        {
-            return m_Result == null ? null : new Dictionary<string, string>(m_Result.Headers, StringComparer.OrdinalIgnoreCase);
         }
 
         public UnityWebRequestAsyncOperation SendWebRequest()
@@ -128,13 +102,6 @@ namespace UnityEngine.Networking
             m_Operation.SetDone();
         }
 
-        public void Abort()
-        {
-            if (m_Operation == null || m_Result != null) return;
-            m_Cancel.Cancel();
-            Land(new HttpResult { NetworkError = "Request aborted" });
-        }
-
         public void Dispose()
         {
             if (m_Disposed) return;
@@ -148,7 +115,6 @@ namespace UnityEngine.Networking
         public static UnityWebRequest Get(string uri) { return new UnityWebRequest(uri, kHttpVerbGET, new DownloadHandlerBuffer(), null); }
         public static UnityWebRequest Get(Uri uri) { return Get(uri.AbsoluteUri); }
         public static UnityWebRequest Delete(string uri) { return new UnityWebRequest(uri, kHttpVerbDELETE); }
-        public static UnityWebRequest Head(string uri) { return new UnityWebRequest(uri, kHttpVerbHEAD); }
 
         public static UnityWebRequest Put(string uri, byte[] bodyData)
         {
@@ -201,23 +167,6 @@ namespace UnityEngine.Networking
             return sb.ToString();
         }
 
-        public static string UnEscapeURL(string s) { return UnEscapeURL(s, Encoding.UTF8); }
-        public static string UnEscapeURL(string s, Encoding e)
-        {
-            if (s == null) return null;
-            var bytes = new List<byte>();
-            for (int i = 0; i < s.Length; i++)
-            {
-                if (s[i] == '+') bytes.Add((byte)' ');
-                else if (s[i] == '%' && i + 2 < s.Length && Uri.IsHexDigit(s[i + 1]) && Uri.IsHexDigit(s[i + 2]))
-                {
-                    bytes.Add(Convert.ToByte(s.Substring(i + 1, 2), 16));
-                    i += 2;
-                }
-                else bytes.AddRange(e.GetBytes(s[i].ToString()));
-            }
-            return e.GetString(bytes.ToArray());
-        }
     }
 
     public static class UnityWebRequestTexture
@@ -320,23 +269,10 @@ namespace UnityEngine.Networking
         public static AudioClip GetContent(UnityWebRequest www) { return Of<DownloadHandlerAudioClip>(www).audioClip; }
     }
 
-    public sealed class DownloadHandlerFile : DownloadHandler
-    {
-        readonly string m_Path;
-        public DownloadHandlerFile(string path) { m_Path = path; }
-        public bool removeFileOnAbort { get; set; }
-        internal override void ReceiveData(byte[] body)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(m_Path)));
-            File.WriteAllBytes(m_Path, body);
-        }
-    }
-
     public abstract class UploadHandler : IDisposable
     {
         public byte[] data { get; protected set; }
         public string contentType { get; set; }
-        public float progress => 0f;
         public virtual void Dispose() { }
     }
 

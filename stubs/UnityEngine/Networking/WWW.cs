@@ -36,10 +36,6 @@ namespace UnityEngine
         public string url { get; }
         public bool isDone => m_Result != null;
         public override bool keepWaiting => !isDone && !m_Disposed;
-        public float progress => isDone ? 1f : 0f;
-        public float uploadProgress => isDone ? 1f : 0f;
-        public int bytesDownloaded => m_Result?.Body.Length ?? 0;
-        public int responseCode => (int)(m_Result?.StatusCode ?? 0);
 
         public string error
         {
@@ -77,18 +73,6 @@ namespace UnityEngine
             }
         }
 
-        public Dictionary<string, string> responseHeaders
-        {
-            get
-            {
-                var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                if (m_Result == null) return headers;
-                if (m_Result.StatusLine != null) headers["STATUS"] = m_Result.StatusLine;
-                foreach (var h in m_Result.Headers) headers[h.Key.ToUpperInvariant()] = h.Value;
-                return headers;
-            }
-        }
-
         public Texture2D texture
         {
             get
@@ -101,8 +85,6 @@ namespace UnityEngine
                 return m_Texture;
             }
         }
-
-        public Texture2D textureNonReadable => texture;
 
         public void LoadImageIntoTexture(Texture2D tex)
         {
@@ -132,8 +114,6 @@ namespace UnityEngine
 
         public static string EscapeURL(string s) { return EscapeURL(s, Encoding.UTF8); }
         public static string EscapeURL(string s, Encoding e) { return UnityWebRequest.EscapeURL(s, e); }
-        public static string UnEscapeURL(string s) { return UnEscapeURL(s, Encoding.UTF8); }
-        public static string UnEscapeURL(string s, Encoding e) { return UnityWebRequest.UnEscapeURL(s, e); }
     }
 
     public class WWWForm
@@ -145,13 +125,6 @@ namespace UnityEngine
         public void AddField(string fieldName, string value) { AddField(fieldName, value, Encoding.UTF8); }
         public void AddField(string fieldName, string value, Encoding e) { m_Fields.Add(new KeyValuePair<string, byte[]>(fieldName, e.GetBytes(value ?? ""))); }
         public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-
-        public void AddBinaryData(string fieldName, byte[] contents) { AddBinaryData(fieldName, contents, null, null); }
-        public void AddBinaryData(string fieldName, byte[] contents, string fileName) { AddBinaryData(fieldName, contents, fileName, null); }
-        public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
-        {
-            m_Files.Add((fieldName, contents, fileName ?? fieldName + ".dat", mimeType ?? "application/octet-stream"));
-        }
 
         bool Multipart => m_Files.Count > 0;
 

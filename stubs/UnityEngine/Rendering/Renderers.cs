@@ -11,7 +11,6 @@ namespace UnityEngine
         bool m_Enabled = true;
 
         public bool enabled { get => m_Enabled; set => m_Enabled = value; }
-        public bool isVisible => false;
         public int sortingOrder { get; set; }
         public string sortingLayerName { get; set; } = "Default";
         public int sortingLayerID { get; set; }
@@ -52,15 +51,10 @@ namespace UnityEngine
         }
     }
 
-    public enum SpriteDrawMode { Simple = 0, Sliced = 1, Tiled = 2 }
-
     public sealed class SpriteRenderer : Renderer
     {
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
-        public bool flipX { get; set; }
-        public bool flipY { get; set; }
-        public SpriteDrawMode drawMode { get; set; }
         public Vector2 size { get; set; }
     }
 
@@ -68,8 +62,6 @@ namespace UnityEngine
 
     public sealed class MeshFilter : Component
     {
-        public Mesh sharedMesh { get; set; }
-        public Mesh mesh { get => sharedMesh ?? (sharedMesh = new Mesh()); set => sharedMesh = value; }
     }
 
     public sealed class Mesh : Object
@@ -80,17 +72,9 @@ namespace UnityEngine
         public Color[] colors { get; set; } = new Color[0];
         public Color32[] colors32 { get; set; } = new Color32[0];
         public Bounds bounds { get; set; }
-        public int vertexCount => vertices.Length;
 
         public void Clear() { vertices = new Vector3[0]; triangles = new int[0]; uv = new Vector2[0]; colors = new Color[0]; colors32 = new Color32[0]; }
 
-        public void RecalculateBounds()
-        {
-            if (vertices.Length == 0) { bounds = new Bounds(); return; }
-            var b = new Bounds(vertices[0], Vector3.zero);
-            foreach (var v in vertices) b.Encapsulate(v);
-            bounds = b;
-        }
     }
 
     public class RenderTexture : Texture
@@ -99,26 +83,14 @@ namespace UnityEngine
         public int depth { get; set; }
         public static RenderTexture active { get; set; }
         public bool Create() { return true; }
-        public void Release() { }
     }
 
     /// <summary>A vertex of a UI mesh, as VertexHelper fills it.</summary>
     public struct UIVertex
     {
         public Vector3 position;
-        public Vector3 normal;
-        public Vector4 tangent;
         public Color32 color;
-        public Vector2 uv0;
-        public Vector2 uv1;
-        public Vector2 uv2;
-        public Vector2 uv3;
 
-        public static UIVertex simpleVert = new UIVertex
-        {
-            position = Vector3.zero, normal = Vector3.back, tangent = new Vector4(1f, 0f, 0f, -1f),
-            color = new Color32(255, 255, 255, 255), uv0 = Vector2.zero, uv1 = Vector2.zero,
-        };
     }
 
     /// <summary>Editor gizmos: never drawn in a player.</summary>
@@ -126,7 +98,6 @@ namespace UnityEngine
     {
         public static Color color { get; set; } = Color.white;
         public static void DrawWireCube(Vector3 center, Vector3 size) { }
-        public static void DrawLine(Vector3 from, Vector3 to) { }
     }
 
     /// <summary>Immediate-mode GUI: nothing is drawn.</summary>

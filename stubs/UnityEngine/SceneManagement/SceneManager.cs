@@ -9,9 +9,6 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode { Single = 0, Additive = 1 }
 
-    [Flags]
-    public enum UnloadSceneOptions { None = 0, UnloadAllEmbeddedSceneObjects = 1 }
-
     internal sealed class SceneData
     {
         static int s_NextHandle;
@@ -30,13 +27,10 @@ namespace UnityEngine.SceneManagement
 
         public int handle => m_Data?.handle ?? 0;
         public string name => m_Data?.name;
-        public string path => m_Data == null ? null : "Assets/Scenes/" + m_Data.name + ".unity";
         public int buildIndex => m_Data?.buildIndex ?? -1;
         public bool isLoaded => m_Data != null && m_Data.isLoaded;
-        public int rootCount => m_Data?.roots.Count ?? 0;
         public bool IsValid() { return m_Data != null; }
         public GameObject[] GetRootGameObjects() { return m_Data == null ? new GameObject[0] : m_Data.roots.Where(g => g).ToArray(); }
-        public void GetRootGameObjects(List<GameObject> rootGameObjects) { rootGameObjects.Clear(); rootGameObjects.AddRange(GetRootGameObjects()); }
 
         public static bool operator ==(Scene a, Scene b) { return a.m_Data == b.m_Data; }
         public static bool operator !=(Scene a, Scene b) { return a.m_Data != b.m_Data; }
@@ -109,7 +103,6 @@ namespace UnityEngine.SceneManagement
         }
 
         public static int sceneCount => s_Loaded.Count;
-        public static int sceneCountInBuildSettings => s_BuildScenes.Count;
 
         public static Scene GetActiveScene() { return new Scene(ActiveSceneData); }
 
@@ -124,7 +117,6 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetSceneAt(int index) { return new Scene(s_Loaded[index]); }
         public static Scene GetSceneByName(string name) { return new Scene(s_Loaded.FirstOrDefault(s => s.name == name)); }
-        public static Scene GetSceneByBuildIndex(int buildIndex) { return new Scene(s_Loaded.FirstOrDefault(s => s.buildIndex == buildIndex)); }
 
         static string NameOf(int buildIndex)
         {
@@ -176,7 +168,6 @@ namespace UnityEngine.SceneManagement
             try { EngineLoop.RaiseSceneLoading(load.Name); }
             finally { if (load.Mode == LoadSceneMode.Additive && previous != null && s_Loaded.Contains(previous)) s_Active = previous; }
             scene.isLoaded = true;
-            Time.LevelLoaded();
             if (s_Active == scene) activeSceneChanged?.Invoke(new Scene(previous), new Scene(scene));
             load.Operation.SetDone();
             sceneLoaded?.Invoke(new Scene(scene), load.Mode);
@@ -192,8 +183,6 @@ namespace UnityEngine.SceneManagement
         }
 
         public static AsyncOperation UnloadSceneAsync(string sceneName) { return UnloadNow(s_Loaded.FirstOrDefault(s => s.name == sceneName)); }
-        public static AsyncOperation UnloadSceneAsync(Scene scene) { return UnloadNow(scene.Data); }
-        public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) { return UnloadNow(s_Loaded.FirstOrDefault(s => s.buildIndex == sceneBuildIndex)); }
         [Obsolete] public static bool UnloadScene(string sceneName) { return UnloadNow(s_Loaded.FirstOrDefault(s => s.name == sceneName)) != null; }
         [Obsolete] public static bool UnloadScene(Scene scene) { return UnloadNow(scene.Data) != null; }
 
@@ -212,12 +201,5 @@ namespace UnityEngine.SceneManagement
             return op;
         }
 
-        public static void MoveGameObjectToScene(GameObject go, Scene scene)
-        {
-            if (go.transform.parent != null || !scene.IsValid()) return;
-            go.m_Scene?.roots.Remove(go);
-            SetSceneTree(go.transform, scene.Data);
-            scene.Data.roots.Add(go);
-        }
     }
 }

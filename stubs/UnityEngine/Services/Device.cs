@@ -6,42 +6,17 @@ using System.IO;
 
 namespace UnityEngine
 {
-    public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5, Landscape = 3 }
-
     public struct Resolution
     {
         public int width { get; set; }
         public int height { get; set; }
-        public int refreshRate { get; set; }
     }
 
     public static class Screen
     {
         public static int width { get; private set; } = 1280;
         public static int height { get; private set; } = 720;
-        public static float dpi => 160f;
-        public static bool fullScreen { get; set; } = true;
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
-        public static int sleepTimeout { get; set; }
-        public static bool autorotateToPortrait { get; set; }
-        public static bool autorotateToPortraitUpsideDown { get; set; }
-        public static bool autorotateToLandscapeLeft { get; set; } = true;
-        public static bool autorotateToLandscapeRight { get; set; } = true;
-        public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
-        public static Rect safeArea => new Rect(0f, 0f, width, height);
 
-        public static void SetResolution(int width, int height, bool fullscreen)
-        {
-            Screen.width = width;
-            Screen.height = height;
-            fullScreen = fullscreen;
-        }
-    }
-
-    public static class SleepTimeout
-    {
-        public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
     }
 
     public enum KeyCode
@@ -54,51 +29,22 @@ namespace UnityEngine
         Mouse0 = 323, Mouse1 = 324, Mouse2 = 325,
     }
 
-    public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
-
-    public struct Touch
-    {
-        public int fingerId { get; set; }
-        public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public TouchPhase phase { get; set; }
-        public int tapCount { get; set; }
-    }
-
     public static class Input
     {
         public static Vector3 mousePosition => Vector3.zero;
         public static bool multiTouchEnabled { get; set; } = true;
-        public static int touchCount => 0;
-        public static Touch[] touches => new Touch[0];
-        public static bool anyKey => false;
-        public static bool anyKeyDown => false;
-        public static bool touchSupported => false;
-        public static bool mousePresent => false;
 
-        public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
         public static bool GetMouseButton(int button) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static bool GetMouseButtonUp(int button) { return false; }
-        public static bool GetKey(KeyCode key) { return false; }
         public static bool GetKeyDown(KeyCode key) { return false; }
-        public static bool GetKeyUp(KeyCode key) { return false; }
-        public static bool GetKey(string name) { return false; }
         public static bool GetKeyDown(string name) { return false; }
-        public static bool GetKeyUp(string name) { return false; }
-        public static bool GetButton(string buttonName) { return false; }
-        public static bool GetButtonDown(string buttonName) { return false; }
-        public static bool GetButtonUp(string buttonName) { return false; }
-        public static float GetAxis(string axisName) { return 0f; }
-        public static float GetAxisRaw(string axisName) { return 0f; }
     }
 
     public enum DeviceType { Unknown = 0, Handheld = 1, Console = 2, Desktop = 3 }
 
     public static class SystemInfo
     {
-        public const string unsupportedIdentifier = "n/a";
-
         /// <summary>An id made once per data folder and kept there, as a device keeps its own.</summary>
         public static string deviceUniqueIdentifier
         {
@@ -113,15 +59,6 @@ namespace UnityEngine
             }
         }
 
-        public static string deviceModel => "Desktop";
-        public static string deviceName => Environment.MachineName;
-        public static DeviceType deviceType => DeviceType.Desktop;
-        public static string operatingSystem => Environment.OSVersion.ToString();
-        public static int systemMemorySize => (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024));
-        public static int processorCount => Environment.ProcessorCount;
-        public static string processorType => "";
-        public static string graphicsDeviceName => "";
-        public static int graphicsMemorySize => 0;
     }
 
     [Serializable]
@@ -154,31 +91,11 @@ namespace UnityEngine
             }
         }
 
-        public static string LayerToName(int layer)
-        {
-            lock (s_Layers)
-                foreach (var pair in s_Layers) if (pair.Value == layer) return pair.Key;
-            return "";
-        }
-
-        public static int GetMask(params string[] layerNames)
-        {
-            int mask = 0;
-            foreach (var n in layerNames)
-            {
-                int layer = NameToLayer(n);
-                if (layer >= 0) mask |= 1 << layer;
-            }
-            return mask;
-        }
     }
 
     public static class Random
     {
         static System.Random s_Random = new System.Random();
-
-        public static void InitState(int seed) { s_Random = new System.Random(seed); }
-        [Obsolete] public static int seed { set => InitState(value); }
 
         public static float value => (float)s_Random.NextDouble();
 
@@ -192,26 +109,16 @@ namespace UnityEngine
         /// <summary>A float in [min, max].</summary>
         public static float Range(float min, float max) { return min + (float)s_Random.NextDouble() * (max - min); }
 
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                double angle = s_Random.NextDouble() * Math.PI * 2, r = Math.Sqrt(s_Random.NextDouble());
-                return new Vector2((float)(Math.Cos(angle) * r), (float)(Math.Sin(angle) * r));
-            }
-        }
     }
 
     public class Collider2D : Behaviour
     {
-        public bool isTrigger { get; set; }
     }
 
     public struct RaycastHit2D
     {
         public Collider2D collider { get; set; }
         public Vector2 point { get; set; }
-        public float distance { get; set; }
         public Transform transform => collider != null ? collider.transform : null;
         public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
     }

@@ -7,11 +7,6 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    public class PlayerPrefsException : Exception
-    {
-        public PlayerPrefsException(string error) : base(error) { }
-    }
-
     public static class PlayerPrefs
     {
         sealed class Store
@@ -71,34 +66,6 @@ namespace UnityEngine
         public static void SetString(string key, string value) { Set(s => s.strings, key, value ?? ""); }
         public static string GetString(string key) { return Get(s => s.strings, key, ""); }
         public static string GetString(string key, string defaultValue) { return Get(s => s.strings, key, defaultValue); }
-
-        public static bool HasKey(string key)
-        {
-            lock (s_Lock)
-            {
-                var s = Current;
-                return s.ints.ContainsKey(key) || s.floats.ContainsKey(key) || s.strings.ContainsKey(key);
-            }
-        }
-
-        public static void DeleteKey(string key)
-        {
-            lock (s_Lock)
-            {
-                var s = Current;
-                if (s.ints.Remove(key) | s.floats.Remove(key) | s.strings.Remove(key)) Write();
-            }
-        }
-
-        public static void DeleteAll()
-        {
-            lock (s_Lock)
-            {
-                var s = Current;
-                s.ints.Clear(); s.floats.Clear(); s.strings.Clear();
-                Write();
-            }
-        }
 
         public static void Save() { }
     }
