@@ -17,7 +17,6 @@ namespace UnityEngine
 
         public static event LogCallback logMessageReceived;
         public static event LogCallback logMessageReceivedThreaded;
-        public static event Action quitting;
 
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
@@ -49,9 +48,10 @@ namespace UnityEngine
         /// <summary>Opening a browser is the device's business: logged only.</summary>
         public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
 
+        /// <summary>As Unity: OnApplicationQuit reaches every behaviour; then the host ends its loop.</summary>
         public static void Quit()
         {
-            quitting?.Invoke();
+            foreach (var b in Object.FindObjectsOfType<MonoBehaviour>()) Messages.Send(b, "OnApplicationQuit", null);
             IsQuitRequested = true;
         }
 

@@ -132,7 +132,6 @@ namespace UnityEngine
         internal virtual void OnStart() { }
         internal virtual void OnUpdate() { }
         internal virtual void OnLateUpdate() { }
-        internal virtual void OnFixedUpdate() { }
     }
 
     public class MonoBehaviour : Behaviour
@@ -164,7 +163,6 @@ namespace UnityEngine
         }
         internal override void OnUpdate() { Messages.Call(Messages.Update, this); }
         internal override void OnLateUpdate() { Messages.Call(Messages.LateUpdate, this); }
-        internal override void OnFixedUpdate() { Messages.Call(Messages.FixedUpdate, this); }
         internal void CallParentChanged() { if (m_Awoken) UnityEngine.Messages.Send(this, "OnTransformParentChanged", null); }
 
         // ---- coroutines ----

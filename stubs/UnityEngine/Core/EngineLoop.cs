@@ -54,7 +54,6 @@ namespace UnityEngine
                 Networking.HttpTransport.LandRequests();
                 SceneManager.RunPendingLoads();
                 RunStarts();
-                foreach (var b in LiveBehaviours()) if (b.m_Started && b.m_Live) b.OnFixedUpdate();
                 foreach (var b in LiveBehaviours()) if (b.m_Started && b.m_Live) b.OnUpdate();
                 PollCoroutines(false);
                 RunInvokes();

@@ -9,7 +9,7 @@ namespace UnityEngine
     internal sealed class MessageSet
     {
         static readonly ConcurrentDictionary<Type, MessageSet> s_Cache = new ConcurrentDictionary<Type, MessageSet>();
-        public MethodInfo Awake, OnEnable, Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy;
+        public MethodInfo Awake, OnEnable, Start, Update, LateUpdate, OnDisable, OnDestroy;
 
         public static MessageSet For(object target)
         {
@@ -20,7 +20,6 @@ namespace UnityEngine
                 Start = Messages.Find(t, "Start", 0),
                 Update = Messages.Find(t, "Update", 0),
                 LateUpdate = Messages.Find(t, "LateUpdate", 0),
-                FixedUpdate = Messages.Find(t, "FixedUpdate", 0),
                 OnDisable = Messages.Find(t, "OnDisable", 0),
                 OnDestroy = Messages.Find(t, "OnDestroy", 0),
             });

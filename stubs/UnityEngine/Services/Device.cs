@@ -41,8 +41,6 @@ namespace UnityEngine
         public static bool GetKeyDown(string name) { return false; }
     }
 
-    public enum DeviceType { Unknown = 0, Handheld = 1, Console = 2, Desktop = 3 }
-
     public static class SystemInfo
     {
         /// <summary>An id made once per data folder and kept there, as a device keeps its own.</summary>
@@ -58,7 +56,6 @@ namespace UnityEngine
                 }
             }
         }
-
     }
 
     [Serializable]
@@ -90,7 +87,6 @@ namespace UnityEngine
                 return next;
             }
         }
-
     }
 
     public static class Random
