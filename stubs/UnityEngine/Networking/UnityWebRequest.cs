@@ -50,6 +50,7 @@ namespace UnityEngine.Networking
         public bool isModifiable => m_Operation == null;
         public bool isNetworkError => m_Result?.NetworkError != null;
         public bool isHttpError => m_Result != null && m_Result.NetworkError == null && m_Result.StatusCode >= 400;
+        public float downloadProgress => isDone ? 1f : (m_Operation == null ? -1f : 0f);
         [Obsolete] public bool isError => isNetworkError;
 
         public Result result

@@ -36,6 +36,7 @@ namespace UnityEngine
         public string url { get; }
         public bool isDone => m_Result != null;
         public override bool keepWaiting => !isDone && !m_Disposed;
+        public float progress => isDone ? 1f : 0f;
 
         public string error
         {
