@@ -3,9 +3,7 @@ using uFrame.MVVM;
 using uFrame.Kernel;
 using System.Collections.Generic;
 using UniRx;
-using UniRx.Diagnostics;
 using UniRx.Triggers;
-using UniRx.InternalUtil;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Services;
 

@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using UniRx;
 using System.Reactive;
 using System.Reactive.Linq;
-using UniRx.Async;
 using MiniJSON;
 using uFrame.Localization;
 public class MiscController : MiscControllerBase

@@ -8,7 +8,6 @@ using UnityEngine.UI;
 using UniRx;
 using System.Reactive;
 using System.Reactive.Linq;
-using UniRx.Async;
 using MiniJSON;
 using uFrame.Localization;
 /// <summary>

@@ -5,7 +5,6 @@ using uFrame.Kernel;
 using DG.Tweening;
 using UniRx;
 using UnityEngine.UI;
-using UniRx.Operators;
 using uFrame.MVVM.Views;
 
 /// <summary>

@@ -2,9 +2,7 @@ using UnityEngine;
 using uFrame.MVVM;
 using uFrame.Kernel;
 using UniRx;
-using UniRx.Diagnostics;
 using UniRx.Triggers;
-using UniRx.InternalUtil;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Services;
 
