@@ -1,7 +1,8 @@
 // Replacement of UniRx: ObservableWWW, web requests as sequences, on the engine stand-in's WWW and
-// UnityWebRequest. A request runs in a coroutine on MainThreadDispatcher, reports its progress
-// each frame, gives the finished request (or a WWWErrorException / an exception with the
-// request's error) and is aborted when the subscription is disposed.
+// UnityWebRequest. A request runs in a coroutine on MainThreadDispatcher, reports progress 1 when
+// its answer has come (the engine's requests tell only whether they are done), gives the finished
+// request (or a WWWErrorException / an exception with the request's error) and is aborted when
+// the subscription is disposed.
 extern alias Rx;
 using System;
 using System.Collections;
@@ -54,12 +55,8 @@ namespace UniRx
         static IEnumerator RunWWW(WWW www, IProgress<float> progress, IObserver<WWW> observer, MainThreadRoutine routine)
         {
             routine.OnCancel = www.Dispose;
-            while (!www.isDone)
-            {
-                if (progress != null) progress.Report(www.progress);
-                yield return null;
-            }
-            if (progress != null) progress.Report(www.progress);
+            while (!www.isDone) yield return null;
+            if (progress != null) progress.Report(1f);
             routine.Finish();
             if (!string.IsNullOrEmpty(www.error))
             {
@@ -85,12 +82,8 @@ namespace UniRx
             }
             routine.OnCancel = request.Dispose;
             request.SendWebRequest();
-            while (!request.isDone)
-            {
-                if (progress != null) progress.Report(request.downloadProgress);
-                yield return null;
-            }
-            if (progress != null) progress.Report(request.downloadProgress);
+            while (!request.isDone) yield return null;
+            if (progress != null) progress.Report(1f);
             routine.Finish();
             if (!string.IsNullOrEmpty(request.error))
             {
