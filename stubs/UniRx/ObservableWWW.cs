@@ -1,8 +1,7 @@
 // Replacement of UniRx: ObservableWWW, web requests as sequences, on the engine stand-in's WWW and
-// UnityWebRequest. A request runs in a coroutine on MainThreadDispatcher, reports progress 1 when
-// its answer has come (the engine's requests tell only whether they are done), gives the finished
-// request (or a WWWErrorException / an exception with the request's error) and is aborted when
-// the subscription is disposed.
+// UnityWebRequest. A request runs in a coroutine on MainThreadDispatcher, reports its progress
+// each frame, gives the finished request (or a WWWErrorException / an exception with the
+// request's error) and is aborted when the subscription is disposed.
 extern alias Rx;
 using System;
 using System.Collections;
@@ -55,8 +54,12 @@ namespace UniRx
         static IEnumerator RunWWW(WWW www, IProgress<float> progress, IObserver<WWW> observer, MainThreadRoutine routine)
         {
             routine.OnCancel = www.Dispose;
-            while (!www.isDone) yield return null;
-            if (progress != null) progress.Report(1f);
+            while (!www.isDone)
+            {
+                if (progress != null) progress.Report(www.progress);
+                yield return null;
+            }
+            if (progress != null) progress.Report(www.progress);
             routine.Finish();
             if (!string.IsNullOrEmpty(www.error))
             {
@@ -82,8 +85,12 @@ namespace UniRx
             }
             routine.OnCancel = request.Dispose;
             request.SendWebRequest();
-            while (!request.isDone) yield return null;
-            if (progress != null) progress.Report(1f);
+            while (!request.isDone)
+            {
+                if (progress != null) progress.Report(request.downloadProgress);
+                yield return null;
+            }
+            if (progress != null) progress.Report(request.downloadProgress);
             routine.Finish();
             if (!string.IsNullOrEmpty(request.error))
             {
