@@ -1,8 +1,5 @@
 using System;
 using System.Linq;
-using Effective.Util;
-using Overlap.VFX.Characters;
-using TipOver;
 using UnityEngine;
 using UnityEngine.UI;
 using uFrame.Attributes;
@@ -13,9 +10,7 @@ using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using uGUI.Effects;
 using DG.Tweening;
-using DG.Tweening.Core;
 using TMPro;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using uFrame.MVVM.ViewModels;
-using Commons;
 using uFrame.MVVM;
 using uFrame.Kernel;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using System.Collections;
-using Commons;
 using System.Collections.Generic;
 using UnityEngine;
 using uFrame.MVVM;

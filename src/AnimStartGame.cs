@@ -1,4 +1,3 @@
-using DitzelGames.FastIK;
 using System.Collections;
 using System.Collections.Generic;
 using TMPro;

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Invoke.uFrame;
 using uFrame.TemplateExtensions;
 using uFrame;
 using uFrame.MVVM;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using CreativeSpore.RpgMapEditor;
 
 using DG.Tweening;
 
@@ -17,7 +16,6 @@ using UniRx;
 
 using UnityEngine;
 using JsonFx.Json;
-using ModestTree;
 using UnityEngine.UI;
 
 using Enum = System.Enum;

@@ -7,7 +7,6 @@ using UnityEngine.UI;
 using UniRx;
 using uFrame.Kernel;
 using System;
-using Adapt.Legacy;
 
 /// <summary>
 /// Size, corner points and map position of one background image, held before the image is created.

@@ -2,12 +2,9 @@ using System;
 using UnityEngine;
 using Core.MVVM;
 using UnityEngine.UI;
-using Logic;
 using uFrame.IOC;
-using com.client.message;
 using com.lanbeto.aya2.flatbuffers.common;
 using FlatBuffers;
-using com.lanbeto.split.activity;
 using JsonFx.Json;
 using TMPro;
 

@@ -1,4 +1,3 @@
-using Core.MVVM.Bindings;
 using UnityEngine;
 using uFrame.Kernel;
 

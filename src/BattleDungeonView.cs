@@ -2,13 +2,10 @@ using System;
 using UnityEngine;
 using Core.MVVM;
 using UnityEngine.UI;
-using Logic;
 using uFrame.IOC;
-using com.client.message;
 using com.lanbeto.aya2.flatbuffers.common;
 using FlatBuffers;
 using TMPro;
-using com.lanbeto.split.activity;
 
 /// <summary>
 /// Dungeon screen: turn, wave and time labels plus an out-of-time check against the dungeon window.

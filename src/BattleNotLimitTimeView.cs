@@ -1,12 +1,9 @@
 using UnityEngine;
 using Core.MVVM;
 using UnityEngine.UI;
-using Logic;
 using uFrame.IOC;
-using com.client.message;
 using com.lanbeto.aya2.flatbuffers.common;
 using FlatBuffers;
-using com.lanbeto.mstore.service;
 
 /// <summary>
 /// Battle screen without a time limit; all behaviour comes from the base view.

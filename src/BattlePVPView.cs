@@ -2,13 +2,10 @@ using System;
 using UnityEngine;
 using Core.MVVM;
 using UnityEngine.UI;
-using Logic;
 using uFrame.IOC;
 using uFrame.MVVM.Views;
-using com.client.message;
 using com.lanbeto.aya2.flatbuffers.common;
 using FlatBuffers;
-using com.lanbeto.split.activity;
 
 /// <summary>
 /// Arena screen: forwards turn, time and HP to the arena header and tells the server the battle has

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Win.Common;
 using uFrame.Kernel;
 using UnityEngine;
 using uFrame.MVVM;

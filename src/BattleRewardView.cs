@@ -1,14 +1,10 @@
 using UnityEngine;
 using uFrame.MVVM.Views;
 using System;
-using Logic.Battle;
-using Firebase;
 using Core.MVVM;
-using Core.AssetLoader;
 using DG.Tweening;
 using UnityEngine.UI;
 using uFrame.Kernel;
-using com.mitaro.assetbundle;
 using com.lanbeto.aya2.flatbuffers.multi;
 
 public class BattleRewardView : BattleRewardViewBase {

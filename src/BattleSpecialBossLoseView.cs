@@ -1,14 +1,7 @@
 using uFrame.MVVM.Views;
-using Logic.Battle;
-using Core.AssetLoader;
 using uFrame.Kernel;
 using uFrame.MVVM.ViewModels;
-using Core.Multi.Login;
-using Core.Net;
-using Core.Net.Http;
-using Core.UserAccessToken;
 using UnityEngine;
-using com.mitaro.assetbundle;
 
 public class BattleSpecialBossLoseView : BattleSpecialBossLoseViewBase {
 

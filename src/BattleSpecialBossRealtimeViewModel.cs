@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using com.lanbeto.aya2.flatbuffers.multi;
-using DarkTonic.MasterAudio;
 using FlatBuffers;
 using uFrame.Kernel;
 using UniRx;

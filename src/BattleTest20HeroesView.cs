@@ -1,13 +1,10 @@
 using UnityEngine;
 using Core.MVVM;
 using UnityEngine.UI;
-using Logic;
 using uFrame.IOC;
-using com.client.message;
 using com.lanbeto.aya2.flatbuffers.common;
 using FlatBuffers;
 using TMPro;
-using com.lanbeto.split.activity;
 
 /// <summary>
 /// Test battle screen with twenty heroes; showing turn and time.

@@ -1,4 +1,3 @@
-using cyvezo;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;

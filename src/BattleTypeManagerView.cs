@@ -1,6 +1,5 @@
 using Core.MVVM;
 using UnityEngine;
-using com.mitaro.assetbundle;
 
 public class BattleTypeManagerView : BattleTypeManagerViewBase {
  

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using DG.Tweening;
-using com.mitaro.assetbundle;
 
 public class BuffBattleView : BuffBattleViewBase {
     GameObject _main; 

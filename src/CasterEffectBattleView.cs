@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using DG.Tweening;
-using com.mitaro.assetbundle;
 
 public class CasterEffectBattleView : CasterEffectBattleViewBase {
     protected override void InitializeViewModel(uFrame.MVVM.ViewModels.ViewModel model){

@@ -1,4 +1,3 @@
-using Kernel;
 
 /// <summary>
 /// A typed key for the shared notifier channel that the screen uses for difficulty updates.

@@ -1,5 +1,3 @@
-using Client.Main.Controllers.ViewModels.CastleRush;
-using Client.Main.Models;
 using uFrame.MVVM.Services;
 using UnityEngine;
 using uFrame.IOC;

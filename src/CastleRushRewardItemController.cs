@@ -1,7 +1,4 @@
 using com.lanbeto.aya2.flatbuffers.common;
-using IxnefenLocalization.Core;
-using Kernel;
-using Kernel.DataBinding;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Commands;

@@ -1,10 +1,4 @@
 using com.lanbeto.aya2.flatbuffers.common;
-using DarkTonic.MasterAudio;
-using IxnefenLocalization.Core;
-using Kernel;
-using Kernel.DataBinding;
-using Kernel.Threading;
-using Kernel.UI;
 using System;
 using uFrame.Attributes;
 using uFrame.Kernel;

@@ -1,5 +1,3 @@
-using Client.Main.Controllers.ViewModels.CastleRush;
-using Client.Main.Models;
 using UnityEngine;
 using uFrame.IOC;
 using uFrame.Kernel;

@@ -1,8 +1,4 @@
 using com.lanbeto.aya2.flatbuffers.common;
-using IxnefenLocalization.Core;
-using Kernel;
-using Kernel.DataBinding;
-using Kernel.Threading;
 using System;
 using uFrame.Kernel;
 using uFrame.MVVM;

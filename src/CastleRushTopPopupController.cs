@@ -2,7 +2,6 @@ using UnityEngine;
 using uFrame.MVVM;
 using uFrame.Kernel;
 using uFrame.MVVM.Services;
-using Kernel.Threading;
 
 
 public class CastleRushTopPopupController : CastleRushTopPopupControllerBase

@@ -8,7 +8,6 @@ using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using uUnity.Extensions;
 
 // ReSharper disable once CheckNamespace
 public class CastleTowerListViewBase : uFrame.MVVM.Views.ViewBase {

@@ -1,7 +1,6 @@
 using uFrame.IOC;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
-using IxneNexCommon.View;
 
 /// <summary>
 /// Command carrying a long argument used to choose the currency icon.

@@ -7,10 +7,7 @@ using uFrame.MVVM.Attributes;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using Assets.RoomEnter.Scripts;
 using uFrame.Kernel;
-using UI.uGUICommon.Scripts;
-using Utils.Scripts;
 
 
 

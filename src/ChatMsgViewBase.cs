@@ -1,6 +1,4 @@
 using System;
-using Assets.RoomEnter.Scripts;
-using UI.uGUICommon.Scripts;
 using UniRx;
 using uFrame.Attributes;
 using uFrame.Kernel;

@@ -1,5 +1,3 @@
-using Assets.RoomEnter.Scripts;
-using UI.uGUICommon.Scripts;
 using UniRx;
 using uFrame.Attributes;
 using uFrame.Configuration;
@@ -10,7 +8,6 @@ using uFrame.MVVM.ViewModels;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using Utils.Scripts;
 
 
 /// <summary>

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using Ayakashi2.Config;
-using Ayakashi2.Request;
-using Ayakashi2.Response;
 using com.lanbeto.aya2.flatbuffers.common;
 using UnityEngine.UI;
 using uFrame.Kernel;
@@ -18,11 +15,9 @@ using System.Linq;
 using System.ComponentModel;
 using DG.Tweening;
 using System.IO;
-using Ayakashi2.Background;
 using System.Text;
 using Assets.Ayakashi2.Scripts.ViewBattle;
 using Pathfinding.Serialization.JsonFx;
-using Assets.Ayakashi2.Scripts.ViewBattle.Epic;
 
 public partial class Cheater : MonoBehaviour
 {

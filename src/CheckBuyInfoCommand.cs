@@ -1,4 +1,3 @@
-using Eldarix.Core;
 
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Logic.Battle;
 using Core.MVVM;
 
 /// <summary>

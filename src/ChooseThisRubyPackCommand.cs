@@ -1,7 +1,6 @@
 using uFrame.IOC;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
-using IxneNexCommon.View;
 
 /// <summary>
 /// Plain class, not a ViewModelCommand, so it cannot travel through a Signal.

@@ -1,5 +1,5 @@
 using System.IO;
-using Unity.IO.Compression;
+using System.IO.Compression;
 
 public static class CompressUtil
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using UniRx;
 using uFrame.MVVM;
 using uFrame.Kernel;
-using Assets.Scripts.UFrame.Views;
 
 using uFrame.MVVM.Views;
 using uFrame.MVVM.ViewModels;

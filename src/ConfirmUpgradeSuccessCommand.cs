@@ -1,6 +1,5 @@
 using uFrame.Kernel;
 using UnityEngine;
-using DarkTonic.MasterAudio;
 using uFrame.MVVM.ViewModels;
 
 /// <summary>

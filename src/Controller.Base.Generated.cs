@@ -3,7 +3,6 @@ using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
-using Marker.Cache;
 using StateMachine = uFrame.Kernel.StateMachine;
 using uFrame.Serialization;
 using SystemEvent = uFrame.Kernel.SystemEvent;

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using uFrame.MVVM.Views;
-using com.mitaro.assetbundle;
 
 public class CutInEffectBattleView : CutInEffectBattleViewBase {
 

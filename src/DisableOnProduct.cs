@@ -1,4 +1,3 @@
-using Cylefen.DEV.Generic;
 using UnityEngine;
 
 /// <summary>

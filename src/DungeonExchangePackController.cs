@@ -1,4 +1,3 @@
-using Core.Entities;
 using UniRx;
 using UnityEngine;
 using uFrame.MVVM;

@@ -3,8 +3,6 @@ using UnityEngine;
 using DG.Tweening;
 using uFrame.MVVM.Services;
 using UnityEngine.UI;
-using com.lanbeto.aya2.models;
-using com.lanbeto.aya2.extentions;
 
 public class EditProfilePopupView : EditProfilePopupViewBase {
     public InputField InputField;

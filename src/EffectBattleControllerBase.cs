@@ -4,8 +4,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Events;
 using uFrame.MVVM.ViewModels;
 using uFrame.Serialization;
-using Invert.Core.GraphDesigner;
-using Invert.MVVM;
 
 /// <summary>
 /// Generated controller for battle effects; it binds no commands.

@@ -1,7 +1,5 @@
-using Logic.Battle;
 using UnityEngine;
 using DG.Tweening;
-using com.mitaro.assetbundle;
 
 
 public class EffectBattleView : EffectBattleViewBase {

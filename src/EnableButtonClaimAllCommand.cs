@@ -4,7 +4,6 @@ using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Events;
 using uFrame.Serialization;
-using Gameanalytics.Serialization;
 
 /// <summary>
 /// Enables the claim-all button; it carries no argument.

@@ -13,7 +13,6 @@ using uFrame.MVVM.Views;
 using uFrame.Attributes;
 using UniRx;
 using uFrame.Serialization;
-using Invert.Data;
 using uFrame.MVVM.Attributes;
 using UnityEngine.Serialization;
 

@@ -10,7 +10,6 @@ using uFrame.MVVM.Views;
 using uFrame.IOC;
 using uFrame.Actions;
 using uFrame.ECS;
-using Services;
 
 
 /// <summary>

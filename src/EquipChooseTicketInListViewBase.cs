@@ -1,5 +1,3 @@
-using ExitGames.Client.Photon;
-using ModestTree;
 using Pathfinding;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Off;
 using UniRx;
 
 public class EquipGaChaView : EquipGaChaViewBase

@@ -1,7 +1,6 @@
 using System.Linq.Expressions;
 using Pathfinding.Serialization.JsonFx;
 using UnityEngine;
-using Off;
 using UnityEngine.UI;
 
 public class EquipInHeroView : EquipInHeroViewBase

@@ -4,7 +4,6 @@ using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.Kit;
-using Zenject;
 using UnityEngine.UI;
 using TMPro;
 

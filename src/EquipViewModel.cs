@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SRF;
 using uFrame.MVVM.ViewModels;
 
 using UnityEngine;

@@ -2,13 +2,6 @@ using uFrame.MVVM.Views;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using Core.Net;
-using Core.Net.Http;
-using Logic.Battle;
-using Core.Multi.Login;
-using Core.UserAccessToken;
-using Core.AssetLoader;
-using com.mitaro.assetbundle;
 
 public class FriendRequestView : FriendRequestViewBase {
     public Image Avatar;

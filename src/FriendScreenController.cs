@@ -7,7 +7,6 @@ using UnityEngine;
 using uFrame.IOC;
 using uFrame.MVVM.Services;
 using UniRx;
-using MasterDataTable;
 
 
 /// <summary>

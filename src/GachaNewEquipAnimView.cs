@@ -4,7 +4,6 @@ using UniRx;
 using System;
 using JsonFx.Json;
 using System.Collections.Generic;
-using EasyLocalization.Settings;
 using System.Linq;
 using TMPro;
 using UnityEngine.UI;

@@ -7,7 +7,6 @@ using System;
 using JsonFx.Json;
 using System.Collections;
 using System.Collections.Generic;
-using EasyLocalization.Settings;
 using TMPro;
 using UnityEngine.UI;
 

@@ -7,7 +7,6 @@ using UniRx;
 using JsonFx.Json;
 using System.Collections;
 using System.Collections.Generic;
-using EasyLocalization.Settings;
 using UnityEngine.UI;
 
 /// <summary>

@@ -3,8 +3,6 @@ using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.Services;
 using uFrame.Kernel;
-using FullSerializer;
-using DevionGames.UIWidgets;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;

@@ -4,12 +4,10 @@ using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
-using strange.extensions.signal.impl;
 using UniRx;
 using UnityEngine;
 
 
-using Invi.Common.InviBackButton;
 using UnityEngine.UI;
 using TMPro;
 

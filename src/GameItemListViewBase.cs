@@ -1,9 +1,6 @@
 using System;
-using StrixCore.Action;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Kernel;
-using ModestTree;
-using Zenject;
 using uFrame.Kernel;
 #region Framework
 
@@ -13,7 +10,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.Bindings;
 using UnityEngine.UI;
-using Slate;
 
 #endregion
 

@@ -1,4 +1,3 @@
-using GooglePlayGames;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using com.lanbeto.aya2.flatbuffers.common;
-using Cysharp.Threading.Tasks;
 using TMPro;
 
 /// <summary>

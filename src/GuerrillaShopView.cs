@@ -6,7 +6,6 @@ using uFrame.Kernel;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.ViewModels;
 using com.lanbeto.aya2.flatbuffers.common;
-using Cysharp.Threading.Tasks;
 using DG.Tweening;
 
 /// <summary>

@@ -3,7 +3,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using UniRx;
-using Utils;
 
 public class GuildRewardPopupView : GuildRewardPopupViewBase
 {

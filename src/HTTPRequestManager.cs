@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using UniRx;
 using UnityEngine;
 using UnityEngine.Networking;
-using Assets.scripts.model.game;
 using Spine.Unity;
 
 public class HTTPRequestManager

@@ -2,7 +2,6 @@ using uFrame.MVVM.Views;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using Logic.Battle;
 
 public class HelpUserStrengthenView : HelpUserStrengthenViewBase {
 

@@ -1,5 +1,3 @@
-using strange.extensions.mediation.impl;
-using Game.GameProcess;
 using UnityEngine;
 using TMPro;
 

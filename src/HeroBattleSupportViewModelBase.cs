@@ -1,5 +1,4 @@
 using Core.MVVM;
-using MVVM.Services;
 using UnityEngine;
 
 /// <summary>

@@ -1,11 +1,5 @@
 using Core.MVVM;
-using DanmakuBattle;
-using Zenject;
-using LuaInterface;
 using UniRx;
-using GameRes;
-using LevelUpPackage;
-using DUCK;
 using UnityEngine;
 using Core;
 

@@ -6,7 +6,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.Events;
-using paneldata;
 
 /// <summary>
 /// Sortable hero box that remembers the current team leader icon and keeps at most one subscription

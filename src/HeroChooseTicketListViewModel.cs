@@ -1,4 +1,3 @@
-using coordinator;
 using UnityEngine;
 using uFrame.MVVM.ViewModels;
 using System;

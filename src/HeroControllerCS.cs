@@ -1,6 +1,5 @@
 using uFrame.Kernel;
 using uFrame.MVVM.ViewModels;
-using Boomlagoon.JSON;
 
 /// <summary>
 /// Payload-free commands; the receiving view model decides what to open.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using ComModule;
 using DG.Tweening;
 using TMPro;
 using Tutorial;

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using ComModule;
 using DG.Tweening;
 using Tutorial;
 using uFrame.IOC;

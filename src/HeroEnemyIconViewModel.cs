@@ -1,4 +1,3 @@
-using panelemergence;
 using UnityEngine;
 using uFrame.MVVM.ViewModels;
 public partial class HeroEnemyIconViewModel

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using panelemergence;
 using UnityEngine;
 using uFrame.MVVM.ViewModels;
 using System;
-using extension;
 [Serializable]
 [ViewModelData("HeroEnemyIconViewModel", "HeroEnemyIconViewModel")]
 public partial class HeroEnemyIconViewModelBase

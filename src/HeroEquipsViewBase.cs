@@ -13,8 +13,6 @@ using uFrame.MVVM.Models;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using uFrame.MVVM.Views;
-using Galvolia.Storages.MysqlTest.EquipModels.SystemModels;
-using Zenject;
 public partial class HeroEquipsViewBase : ViewBase {
     /// <summary>
     /// Serialized seed values copied into a fresh view model by InitializeViewModel; they are

@@ -15,7 +15,6 @@ using uFrame.MVVM.Views;
 using uFrame.Selections;
 using uFrame.Logic.MVC;
 using uFrame.Logic;
-using Evravel;
 using UniRx;
 
 /// <summary>

@@ -5,7 +5,6 @@ using uFrame.MVVM.Attributes;
 using uFrame.MVVM.Services;
 using UniRx;
 using UnityEngine.Serialization;
-using Zenject;
 public partial class HeroHomePageViewBase : HeroAnimationView {
     #region Virtual Commands
 

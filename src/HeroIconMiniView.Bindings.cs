@@ -6,7 +6,6 @@ using uFrame.MVVM.Attributes;
 using uFrame.MVVM.Services;
 using UniRx;
 using UnityEngine.Serialization;
-using Zenject;
 public partial class HeroIconMiniViewBase : uFrame.MVVM.Views.ViewBase {
     #region Outled Properties
 

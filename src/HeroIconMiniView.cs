@@ -1,14 +1,11 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using Kernel;
 using uFrame.Kernel;
 using uFrame.IOC;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
-using DradavanMiniGame;
-using DradavanMiniGame.UI;
 
 public class HeroIconMiniView : HeroIconMiniViewBase
 {

@@ -1,5 +1,3 @@
-using panellist;
-using extension;
 using UnityEngine;
 using uFrame.MVVM.ViewModels;
 using System;

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using panellist;
-using extension;
 using UnityEngine;
 using uFrame.MVVM.ViewModels;
 using System;

@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Kernel;
-using DradavanMiniGame;
-using DradavanMiniGame.UI;
 using TMPro;
 using uFrame.IOC;
 using uFrame.Kernel;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UniRx;
 using uFrame.MVVM;
-using Hero;
 
 public class HeroSkinController : HeroSkinControllerBase
 {

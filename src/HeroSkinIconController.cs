@@ -1,5 +1,4 @@
 using UnityEngine;
-using SocialPoint.Attributes;
 using uFrame.Kernel;
 
 public partial class HeroSkinIconController

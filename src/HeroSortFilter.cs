@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using com.Zenromex;
 using System;
 using System.Linq;
 using UnityEngine;
-using com.ootii.Messages;
 /// <summary>
 /// Class HeroSortFilter.
 /// </summary>

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using com.Zenromex;
-using com.ootii.Messages;
 using uFrame.Attributes;
 using uFrame.Serialization.JSon;
 /// <summary>

@@ -1,7 +1,4 @@
 using Core.MVVM;
-using DanmakuBattle;
-using Zenject;
-using LuaInterface;
 using UniRx;
 
 /// <summary>

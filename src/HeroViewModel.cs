@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Extensions;
 using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.Kernel;
@@ -8,7 +7,6 @@ using uFrame.MVVM.ViewModels;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityGameLogic;
 
 /// <summary>
 /// Hand-written part of the hero view-model, holding the sort comparers used for hero icon lists.

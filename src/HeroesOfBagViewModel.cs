@@ -6,7 +6,6 @@ using uFrame.MVVM.ViewModels;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityGameLogic;
 
 /// <summary>
 /// Hand-written part of the hero inventory screen view-model.

@@ -1,6 +1,5 @@
 using uFrame.Kernel;
 using uFrame.MVVM.ViewModels;
-using Boomlagoon.JSON;
 
 /// <summary>
 /// Carries no data; its type is the whole signal.

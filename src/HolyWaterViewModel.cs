@@ -5,7 +5,6 @@ using uFrame.MVVM.ViewModels;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityGameLogic;
 
 /// <summary>
 /// Hand-written part of the upgrade material view-model; it adds nothing to the base.

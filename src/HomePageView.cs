@@ -4,7 +4,6 @@ using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using UnityEngine;
 using UniRx;
-using Classes;
 using DG.Tweening;
 
 /// <summary>

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Package;
 using Pathfinding.Serialization.JsonFx;
 using UniRx;
 using UnityEngine;
 using com.lanbeto.aya2.flatbuffers.common;
-using Cylefen.Utils;
 using System.Text;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using DG.Tweening;
-using Logic.Battle;
-using com.mitaro.assetbundle;
 
 public class ImpactEffectBattleView : ImpactEffectBattleViewBase {
 

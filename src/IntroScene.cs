@@ -3,8 +3,6 @@ using System.IO;
 using com.lanbeto.aya2.flatbuffers.common;
 using DG.Tweening;
 using JsonFx.Json;
-using MovementEffects;
-using UI.Login.Other;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Random = Aya3.Foundation.Random;

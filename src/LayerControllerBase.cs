@@ -1,5 +1,3 @@
-using ServerCommon;
-using ServerSharedCodeUnity;
 using System;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -1,10 +1,8 @@
 using System.Linq;
-using CacheBuilder;
 using DG.Tweening;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using ExitGames.Client.Photon;
 using UniRx;
 using uFrame.Attributes;
 using uFrame.Kernel;
@@ -12,8 +10,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using UnityEngine.UI;
-using Assets.Scripts.Model.LogicQueue;
-using Assets.Scripts.Common.Model;
 
 public class LayerManagerController : LayerManagerControllerBase
 {

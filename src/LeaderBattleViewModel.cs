@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
-using rs.assetbundle;
 using Core.MVVM;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,7 +1,4 @@
 using Core.MVVM;
-using DanmakuBattle;
-using Zenject;
-using LuaInterface;
 
 /// <summary>
 /// Base for a leader in battle and the parent of the hero view model. It holds health, facing and

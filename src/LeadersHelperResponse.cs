@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.taltevia;
 
 [FirstLetterLowercase]
 public class LeaderHelper : BaseModel

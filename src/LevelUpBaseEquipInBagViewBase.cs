@@ -12,8 +12,6 @@ using uFrame.MVVM.Models;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using uFrame.MVVM.Views;
-using Galvolia.Storages.MysqlTest.EquipModels.SystemModels;
-using Zenject;
 public partial class LevelUpBaseEquipInBagViewBase : EquipView {
     /// <summary>
     /// Typed access to the bound EquipViewModel; the cast fails if another model type is attached.

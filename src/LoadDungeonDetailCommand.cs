@@ -1,7 +1,4 @@
 using Core;
-using Core.Entities;
-using Core.Master;
-using Core.Share.Model;
 using UniRx;
 using UnityEngine;
 using uFrame.MVVM;
@@ -11,7 +8,6 @@ using uFrame.Kernel;
 using uFrame.ECS;
 using uFrame.IOC;
 using uFrame.Logging;
-using ReadyPlayerOne;
 using uFrame.Serialization;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using MovementEffects;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,3 @@
-using Modules.Libraries;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CodeStage.AntiCheat.ObscuredTypes;
 using com.lanbeto.aya2.flatbuffers.multi;
 using UnityEngine;
 using MiniJSON;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using MySpace;
 using UnityEngine.UI;
 using TMPro;
 

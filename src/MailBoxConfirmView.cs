@@ -11,7 +11,6 @@ using uFrame.Logging;
 using uFrame.Attributes;
 using uFrame.Kernel.Serialization;
 using uFrame.MVVM;
-using Zenject;
 #region Namespace
 
 #endregion

@@ -6,7 +6,6 @@ using uFrame.MVVM;
 using uFrame.Logic;
 using uFrame.Logic.Events;
 using uFrame.Serialization;
-using Gameanalytics.Serialization;
 
 /// <summary>
 /// Creates the mail controllers on demand and registers them with the container over several

@@ -5,7 +5,6 @@ using uFrame.MVVM;
 using uFrame.Logic;
 using uFrame.Logic.Events;
 using uFrame.Serialization;
-using Gameanalytics.Serialization;
 using System.Collections.Generic;
 
 using UnityEngine;

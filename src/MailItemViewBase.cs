@@ -12,7 +12,6 @@ using uFrame.Logging;
 using uFrame.Attributes;
 using uFrame.Kernel.Serialization;
 using uFrame.MVVM;
-using Zenject;
 #region Namespace
 
 #endregion

@@ -13,8 +13,6 @@ using uFrame.MVVM.Models;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using uFrame.MVVM.Views;
-using Galvolia.Storages.MysqlTest.EquipModels.SystemModels;
-using Zenject;
 public partial class MasterEquipMiniViewBase : ViewBase {
     /// <summary>
     /// Catalogue item copied into the view model at initialization; null is passed through

@@ -13,8 +13,6 @@ using uFrame.MVVM.Models;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using uFrame.MVVM.Views;
-using Galvolia.Storages.MysqlTest.EquipModels.SystemModels;
-using Zenject;
 public partial class MasterEquipViewBase : ViewBase {
     /// <summary>
     /// Seed values for every view model property, applied once in InitializeViewModel; later edits

@@ -1,5 +1,4 @@
 using com.lanbeto.aya2.flatbuffers.common;
-using com.lanbeto.aya2.masterdata;
 using System.Linq;
 
 /// <summary>

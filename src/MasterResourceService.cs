@@ -1,4 +1,3 @@
-using MasterData;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Com.Pririlia.Utils.Model;
-using Com.Pririlia.Utils.Service;
 
 public class MasterSettingService : Service<MasterSettingService>
 {

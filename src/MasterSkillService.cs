@@ -1,4 +1,3 @@
-using Com.Pririlia.Utils.Service;
 using System.Collections.Generic;
 
 public class MasterSkillService : Service<MasterSkillService>

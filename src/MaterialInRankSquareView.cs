@@ -1,6 +1,5 @@
 using UnityEngine;
 using UniRx;
-using Assets.Scripts.UFrame.Views;
 
 /// <summary>
 /// Adds nothing to the base; kept as the concrete view for the square prefab.

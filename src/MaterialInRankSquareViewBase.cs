@@ -1,8 +1,5 @@
-using StrixCore.Action;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Kernel;
-using ModestTree;
-using Zenject;
 using uFrame.Kernel;
 #region Framework
 
@@ -12,7 +9,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.Bindings;
 using UnityEngine.UI;
-using Slate;
 
 #endregion
 

@@ -1,5 +1,4 @@
 using uFrame.MVVM.ViewModels;
-using Commons;
 using System.Collections.Generic;
 using uFrame.MVVM;
 using uFrame.Kernel;

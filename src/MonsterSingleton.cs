@@ -8,10 +8,6 @@ using JsonFx.Json;
 using uFrame.Kernel;
 using uFrame.MVVM.Services;
 
-using MonsterParameter;
-using QuaneRix;
-using BestHTTP;
-using BackEnd;
 
 public class MonsterSingleton : Singleton<MonsterSingleton>
 {

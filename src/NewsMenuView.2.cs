@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using MySpace;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;

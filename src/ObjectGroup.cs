@@ -1,9 +1,5 @@
-using MonsterParameter;
 using UnityEngine;
 using System;
-using QuaneRix;
-using QuaneRix.Data;
-using MySpace;
 
 
 public class ObjectGroup : MonoBehaviour

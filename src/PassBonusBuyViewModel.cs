@@ -5,7 +5,6 @@ using uFrame.Attributes;
 using uFrame.Serialization;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM;
-using Eldarix.Core;
 
 public class PassBonusBuyViewModel : PassBonusBuyViewModelBase
 {

@@ -1,5 +1,4 @@
 using Core.MVVM;
-using Zenject;
 using UniRx;
 
 /// <summary>

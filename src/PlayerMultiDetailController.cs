@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Modules.Libraries;
 using UnityEngine;
 
 public class PlayerMultiDetailController : PlayerMultiDetailControllerBase

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using Modules.Libraries;
 
 public class PlayerMultiPanelDeckController : PlayerMultiPanelDeckControllerBase
 {

@@ -9,7 +9,6 @@ using uFrame.MVVM;
 using UniRx;
 
 using UnityEngine;
-using ModestTree;
 using UnityEngine.UI;
 
 using Enum = System.Enum;

@@ -1,6 +1,5 @@
 using System;
 using DG.Tweening;
-using LuaInterface;
 using UnityEngine.UI;
 using uFrame.Kernel;
 using uFrame.MVVM.Bindings;

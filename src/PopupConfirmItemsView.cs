@@ -14,7 +14,6 @@ using uFrame.Kernel;
 using uFrame.Attributes;
 using uFrame.Serialization;
 using UnityEngine.SceneManagement;
-using ICSharpCode.SharpZipLib.Zip;
 using WebSocketSharp;
 /// <summary>
 /// View for the confirmation popup; each yes/no button is shown only while its label is non-empty.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using TMPro;
 
-using prime31;
 
 public class PopupFixIAP : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using Shared;
 using uFrame;
 using UniRx;
 using uFrame.Kernel;

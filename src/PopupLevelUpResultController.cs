@@ -1,4 +1,3 @@
-using Shared;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Shared;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;

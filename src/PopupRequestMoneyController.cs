@@ -1,6 +1,4 @@
-using IxneNex.PlayerData;
 using UnityEngine;
-using IxneNexCommon.Foundation;
 
 /// <summary>
 /// Controller for the request-money popup; initialization defers to the generated base.

@@ -1,12 +1,9 @@
 using System;
 using UnityEngine;
 using DG.Tweening;
-using Firebase.Messaging;
 using JsonFx.Json;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using SelvirixFirebase;
-using SoundManager;
 using uFrame.MVVM.Localization;
 using uFrame.Kernel;
 using uFrame.Actions;

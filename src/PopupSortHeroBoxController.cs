@@ -1,4 +1,3 @@
-using MessagePack;
 using uFrame.Editor;
 using uFrame.MVVM.EventHandles;
 using uFrame.MVVM.Models;

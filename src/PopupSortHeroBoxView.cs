@@ -9,7 +9,6 @@ using uFrame.MVVM.Views;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
-using Hero;
 using UnityEngine.UI.Extensions;
 
 /// <summary>

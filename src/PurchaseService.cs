@@ -1,8 +1,5 @@
 using System;
 using System.Text;
-using AsyncAwaitUtil;
-using Lanbeto.Ayakashi;
-using Lanbeto.Ayakashi.Localization;
 using com.lanbeto.aya2.flatbuffers.common;
 using UnityEngine;
 using Pathfinding.Serialization.JsonFx;

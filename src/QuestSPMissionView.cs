@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using QuickEngine.Extensions;
 using UniRx;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;

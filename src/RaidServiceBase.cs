@@ -1,11 +1,7 @@
 using uFrame.Attributes;
 using uFrame.Kernel;
-using Zenject;
 using UniRx;
-using ModestTree;
-using ModestTree.Util.Debugging;
 using uFrame.Serialization;
-using OTT.EventAggregator;
 
 /// <summary>
 /// Base service for raid features, registered with the uFrame kernel.

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Collections.Generic;
-using Solvivia;
 
 /// <summary>
 /// Raid stage

@@ -1,4 +1,3 @@
-using Eldarix.Core;
 using uFrame.Attributes;
 using uFrame.Serialization;
 using uFrame.MVVM.ViewModels;

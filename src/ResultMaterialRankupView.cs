@@ -9,7 +9,6 @@ using uFrame.Logging;
 using UnityEngine.UI;
 using Logger = uFrame.Logging.Logger;
 using DG.Tweening;
-using DG.Tweening.Core.Easing;
 
 
 /// <summary>

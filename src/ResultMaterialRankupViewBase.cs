@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using StrixCore.Action;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Kernel;
-using ModestTree;
-using Zenject;
 using uFrame.Kernel;
 #region Framework
 
@@ -14,7 +11,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.Bindings;
 using UnityEngine.UI;
-using Slate;
 
 #endregion
 

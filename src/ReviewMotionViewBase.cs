@@ -14,7 +14,6 @@ using UnityEngine.UI;
 using uFrame.Serialization;
 using UnityEngine;
 using UnityEngine.Serialization;
-using Uniject;
 
 /// <summary>
 /// Base view for one motion entry in the review list.

@@ -1,8 +1,5 @@
-using Asset.Actor;
-using Core.Master;
 using UnityEngine;
 using uFrame.MVVM;
-using Asset.Effect;
 using uFrame.Kernel;
 using uFrame.Components;
 using UniRx;

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Core.Tables;
 using UnityEngine;
 using uFrame.MVVM;
 using uFrame.Kernel;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System;
 using UniRx;
 using UnityEngine.EventSystems;
-using Elements;
 using UnityEngine.SceneManagement;
 using uFrame.MVVM;
 using Random = UnityEngine.Random;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Zoo;
 using UniRx;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.Attributes;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Zoo;
 using UniRx;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.Attributes;

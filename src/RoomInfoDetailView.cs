@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GameDataEditor;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
-using Quadedex;
 using UnityEngine.Serialization;
 using uFrame.Kernel;
 using uFrame.MVVM;
@@ -14,7 +13,6 @@ using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using uFrame.Serialization;
-using Doozy.Engine.UI;
 using UnityEngine.UI.Extensions;
 
 	/// <summary>

@@ -1,13 +1,4 @@
 using UnityEngine;
-using JetEngine;
-using MonsterParameter;
-using QuaneRix;
-using QuaneRix.Data;
-using MySpace;
-using BestHTTP;
-using JetEngine.Data;
-using BackEnd;
-using MySpace.MiniJSON;
 
 /// <summary>
 /// No members of its own; behaviour comes from AutoCreateInstance.

@@ -3,7 +3,6 @@ using TMPro;
 using UnityEngine.UI;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.ViewModels;
-using Hero;
 using System;
 using System.Linq;
 using uFrame.Kernel;

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using LuaInterface;
 using UnityEngine.UI;
 using uFrame.Kernel;
 using uFrame.MVVM.Bindings;

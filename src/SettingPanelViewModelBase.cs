@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using LuaInterface;
 using UnityEngine.UI;
 using uFrame.IOC;
 using uFrame.Kernel;

@@ -1,7 +1,6 @@
 using uFrame.IOC;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
-using IxneNexCommon.View;
 
 /// <summary>
 /// Command carrying an ObjectParam used to set up the gacha confirmation.

@@ -1,4 +1,3 @@
-using IxneNexCommon.Foundation;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using MySpace;
 
 public class ShopBannersHandler : MonoBehaviour
 {

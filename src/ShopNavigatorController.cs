@@ -1,5 +1,3 @@
-using IxneNexCommon.Foundation;
-using IxneNexCommon.Popup;
 using UnityEngine;
 
 /// <summary>

@@ -9,9 +9,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using com.lanbeto.aya2.flatbuffers.common;
 using com.lanbeto.aya2.flatbuffers;
-using com.lanbeto.slg.client.message;
-using com.lanbeto.slg.client.message.request;
-using com.lanbeto.slg.client.message.response;
 using TMPro;
 
 public class ShopPackageData

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using com.lanbeto.aya2.flatbuffers.common;
-using Services;
 using uFrame.Kernel;
 using UnityEngine;
 using System.Linq;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine.UI;
-using MySpace;
 
 
 public class ShopTabButton : MonoBehaviour

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using TMPro;
 using System.Collections.Generic;
-using EasyLocalization.Settings;
 using uFrame.Kernel;
 using UnityEngine.UI;
 

@@ -4,7 +4,6 @@ using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Events;
 using uFrame.Serialization;
-using Gameanalytics.Serialization;
 
 /// <summary>
 /// Redeems the sender's summon ticket; it carries no argument.

@@ -1,7 +1,4 @@
 using Core.MVVM;
-using DanmakuBattle;
-using Zenject;
-using LuaInterface;
 
 /// <summary>
 /// View-model base for the skill-icon bar. It owns a collection of icon view models plus commands

@@ -1,4 +1,3 @@
-using Monster;
 using System;
 using System.Linq;
 using System.Collections;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System;
-using MasterData;
 
 /// <summary>
 /// Resolves skill targets and runs skill actions and state effects through handler maps keyed by

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using SocialPoint.Attributes;
 using System.Collections.Generic;
 using System;
 using System.Linq;

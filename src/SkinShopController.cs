@@ -5,7 +5,6 @@ using UniRx;
 using uFrame.MVVM;
 
 using System.Linq;
-using I2.Loc;
 
 public class SkinShopController : SkinShopControllerBase
 {

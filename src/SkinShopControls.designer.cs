@@ -1,5 +1,4 @@
 using System;
-using ModestTree;
 using UniRx;
 using UnityEngine;
 using UnityEngine.Serialization;
@@ -18,7 +17,6 @@ using uFrame.Kernel.Serialization;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityEngine.Events;
-using Zenject;
 
 public class HeroSkinIconForSaleViewBase : HeroSkinIconView {
 

@@ -4,7 +4,6 @@ using uFrame.Kernel;
 using UnityEngine;
 using uFrame.IOC;
 using uFrame.MVVM.Services;
-using Data;
 using UniRx;
 
 

@@ -1,6 +1,5 @@
 using System;
 using DG.Tweening;
-using com.lanbeto.aya2.models;
 using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.Serialization;
@@ -16,7 +15,6 @@ using UniRx;
 using uFrame.Serialization;
 using uFrame.Serialization.FullSerializer;
 using Assets;
-using com.lanbeto.aya2.services.glichProduce;
 
 
 /// <summary>

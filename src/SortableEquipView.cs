@@ -10,7 +10,6 @@ using uFrame.Kernel;
 using uFrame.Attributes;
 using uFrame.Serialization;
 using UnityEngine.SceneManagement;
-using ICSharpCode.SharpZipLib.Zip;
 using WebSocketSharp;
 /// <summary>
 /// Adds nothing to its base; behaviour comes entirely from SortableEquipViewBase.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Services;
 using uFrame.MVVM;
 using UnityEngine;
 

@@ -13,7 +13,6 @@ using uFrame.Kernel;
 using uFrame.MVVM.ViewModels;
 using uFrame.Attributes;
 using uFrame.Serialization;
-using ModestTree;
 
 
 /// <summary>

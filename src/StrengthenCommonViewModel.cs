@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using tWallet;
 using uFrame.Kernel;
 using uFrame.MVVM.Services;
 using uFrame.Attributes;

@@ -1,7 +1,6 @@
 using uFrame.IOC;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
-using IxneNexCommon.View;
 
 /// <summary>
 /// Parameterless command: submit all input fields at once.

@@ -1,4 +1,3 @@
-using ExternXmlClass;
 using Core.MVVM;
 
 public class SummonFriendViewModel : SummonFriendViewModelBase, IViewModelData

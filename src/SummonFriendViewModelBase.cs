@@ -1,5 +1,4 @@
 using System;
-using ExternXmlClass;
 using Core.MVVM;
 
 public class SummonFriendViewModelBase : ViewModel

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Core.Entities;
 using UniRx;
 using UnityEngine;
 using uFrame.MVVM;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Common.Conversation;
-using ExitGames.Client.Photon;
-using Hero;
 using uFrame.Kernel;
 using UnityEngine;
 using Random = UnityEngine.Random;

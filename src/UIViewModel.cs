@@ -1,4 +1,3 @@
-using Assets.MelneRo.DataMgr.Notifies;
 using System.Collections.Generic;
 using uFrame.MVVM.ViewModels;
 

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using Gaia;
 using uFrame.Kernel;
 using com.lanbeto.aya2.flatbuffers.common;
-using Scry.Modules.DeckModule.Scripts;
 
 
 public class UserFormationService : Service<UserFormationService> {

@@ -13,7 +13,6 @@ using uFrame.Kernel;
 using uFrame.MVVM.ViewModels;
 using uFrame.Attributes;
 using uFrame.Serialization;
-using ModestTree;
 
 /// <summary>
 /// Base view for the player card. Icon is a long id, level an int, and experience and name are

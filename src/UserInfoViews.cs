@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Invoke.uFrame;
 using uFrame.TemplateExtensions;
 using uFrame;
 using uFrame.MVVM;

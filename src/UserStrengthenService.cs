@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using com.lanbeto.aya2.mmo;
 
 /// <summary>
 /// Result of a level-up preview; result 0 means the upgrade may be sent to the server, result 1

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using Candlelight.UI;
 using DG.Tweening;
 using Spine.Unity;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using Candlelight;
 using uFrame.MVVM.ViewModels;
 
 public class Utilities

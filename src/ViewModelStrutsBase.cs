@@ -3,12 +3,9 @@ using uFrame.MVVM.ViewModels;
 using System.Collections.Generic;
 using uFrame.IOC;
 using uFrame.Kernel;
-using strange.extensions.command.impl;
-using strange.extensions.command.api;
 using uFrame.MVVM.Commands;
 using uFrame.Attributes;
 using UnityEngine;
-using strange.extensions.context.api;
 
 /// <summary>
 /// Base class for ProfileScreenViewModel

@@ -1,4 +1,3 @@
-using Gs2.Core.Exception;
 using UnityEngine;
 using UnityEngine.Networking;
 using System;

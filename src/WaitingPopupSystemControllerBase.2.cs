@@ -1,5 +1,3 @@
-using ServerCommon;
-using ServerSharedCodeUnity;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

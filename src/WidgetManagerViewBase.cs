@@ -13,7 +13,6 @@ using uFrame.Kernel;
 using uFrame.MVVM.ViewModels;
 using uFrame.Attributes;
 using uFrame.Serialization;
-using ModestTree;
 
 /// <summary>
 /// Base view for the widget host. Its identifier is fixed as "WidgetManager" rather than taken from

@@ -12,7 +12,6 @@ using uFrame.Kernel;
 using uFrame.Attributes;
 using uFrame.Serialization;
 using UnityEngine.SceneManagement;
-using ICSharpCode.SharpZipLib.Zip;
 using WebSocketSharp;
 public class Z510View : Z510ViewBase {
 	public Z510View () : 

@@ -10,7 +10,6 @@ using uFrame.Kernel.UnityMessageBroker;
 using uFrame.Kernel.WebSockets;
 using UnityEngine;
 using UnityEngine.UI;
-using TutorialCommon;
 using TMPro;
 
 public class RetryPopupSystemView : RetryPopupSystemViewBase

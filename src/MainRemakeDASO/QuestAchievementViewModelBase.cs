@@ -5,7 +5,6 @@ namespace MainRemakeDASO {
     using uFrame.Kernel;
     using uFrame.Serialization;
     using UnityEngine;
-    using Invert.Json;
 
     /// <summary>
     /// Every signal and the QuestItems collection stay null until Bind runs. Reading them or

@@ -5,7 +5,6 @@ namespace MainRemakeDASO {
     using uFrame.Kernel;
     using uFrame.Serialization;
     using UnityEngine;
-    using Invert.Json;
 
     /// <summary>
     /// One quest row. Its values live in observable P&lt;T&gt; wrappers that Bind creates. The

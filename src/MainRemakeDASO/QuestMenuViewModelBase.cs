@@ -5,7 +5,6 @@ namespace MainRemakeDASO {
     using uFrame.Kernel;
     using uFrame.Serialization;
     using UnityEngine;
-    using Invert.Json;
 
     /// <summary>
     /// Declares no properties or commands, and each override only defers to the base class. This

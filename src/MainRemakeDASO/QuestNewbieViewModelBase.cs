@@ -5,7 +5,6 @@ namespace MainRemakeDASO {
     using uFrame.Kernel;
     using uFrame.Serialization;
     using UnityEngine;
-    using Invert.Json;
 
     /// <summary>
     /// Beginner quest panel. As in the quest row model, every wrapper and the LoadQuestData signal

@@ -1,4 +1,3 @@
-using Zallero.Zip.ViewModels;
 using UnityEngine;
 
 namespace Zallero.Zip.Controllers {

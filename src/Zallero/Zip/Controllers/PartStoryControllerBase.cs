@@ -1,5 +1,4 @@
 using System;
-using Zallero.Zip.ViewModels;
 using UnityEngine;
 using uFrame.MVVM.ViewModels;
 

@@ -1,4 +1,3 @@
-using Zallero.Zip.ViewModels;
 using UnityEngine;
 using uFrame.MVVM.ViewModels;
 
