@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using uFrame.IOC;
 using uFrame.MVVM.Views;
 using com.lanbeto.aya2.flatbuffers.common;
-using FlatBuffers;
 
 /// <summary>
 /// Arena screen: forwards turn, time and HP to the arena header and tells the server the battle has

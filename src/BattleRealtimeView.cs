@@ -3,7 +3,6 @@ using Core.MVVM;
 using UnityEngine.UI;
 using uFrame.IOC;
 using com.lanbeto.aya2.flatbuffers.common;
-using FlatBuffers;
 using PState = Logic.STATE;
 
 /// <summary>

@@ -4,7 +4,6 @@ using Core.MVVM;
 using UnityEngine.UI;
 using uFrame.IOC;
 using com.lanbeto.aya2.flatbuffers.common;
-using FlatBuffers;
 
 using LanguageBundle = com.activity.split.datacenter.common.LanguageBundle;
 using SplitActivityService = com.lanbeto.split.activity.SplitActivityService;

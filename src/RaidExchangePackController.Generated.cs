@@ -9,8 +9,6 @@ using System.Linq;
 using uFrame.Systems;
 using UniRx;
 using com.lanbeto.aya2.flatbuffers.common;
-using com.lanbeto.aya2.flatbuffers.request;
-using com.lanbeto.aya2.flatbuffers.response;
 using Pathfinding;
 
 /// <summary>

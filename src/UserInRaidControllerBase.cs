@@ -8,8 +8,6 @@ using uFrame.Serialization;
 using uFrame.Systems;
 using UniRx;
 using com.lanbeto.aya2.flatbuffers.common;
-using com.lanbeto.aya2.flatbuffers.request;
-using com.lanbeto.aya2.flatbuffers.response;
 using Pathfinding;
 
 /// <summary>
