@@ -1,7 +1,6 @@
 using System;
 using DG.Tweening;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
 using uFrame.MVVM;
