@@ -206,6 +206,28 @@ namespace DG.Tweening
                 k => target.anchoredPosition = Lerp(start, endValue, k, snapping));
         }
 
+        public static Tweener DOFade(this CanvasGroup target, float endValue, float duration)
+        {
+            return Float(target, () => target.alpha, a => target.alpha = a, endValue, duration);
+        }
+
+        public static Tweener DOFade(this SpriteRenderer target, float endValue, float duration)
+        {
+            return Float(target, () => target.color.a, a => target.color = Alpha(target.color, a), endValue, duration);
+        }
+
+        public static Tweener DOColor(this SpriteRenderer target, Color endValue, float duration)
+        {
+            return Colour(target, () => target.color, c => target.color = c, endValue, duration);
+        }
+
+        public static Tweener DOOffset(this Material target, Vector2 endValue, float duration)
+        {
+            Vector2 start = default(Vector2);
+            return new Tweener(target, duration, () => start = target.mainTextureOffset,
+                k => target.mainTextureOffset = Lerp(start, endValue, k, false));
+        }
+
         /// <summary>Kills the tweens of this object; gives how many.</summary>
         public static int DOKill(this Component target, bool complete = false)
         {

@@ -8,6 +8,7 @@ namespace Spine.Unity
 {
     public class AtlasAsset : ScriptableObject
     {
+        public TextAsset atlasFile;
         public Material[] materials = new Material[0];
 
         public Atlas GetAtlas()
@@ -18,6 +19,7 @@ namespace Spine.Unity
 
     public class SkeletonDataAsset : ScriptableObject
     {
+        public TextAsset skeletonJSON;
         public AtlasAsset[] atlasAssets = new AtlasAsset[0];
         public float scale = 0.01f;
         private SkeletonData _skeletonData;
