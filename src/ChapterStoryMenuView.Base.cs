@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.Serialization;
 using System;
-using System.Reactive.Linq;
 using uFrame.MVVM.DataStructures;
 using uFrame.Kernel;
 using UnityEngine.Events;

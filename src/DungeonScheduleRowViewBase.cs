@@ -1,5 +1,4 @@
 using System;
-using System.Reactive.Subjects;
 using UnityEngine;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;

@@ -1,5 +1,3 @@
-using System.Reactive;
-using System.Reactive.Subjects;
 using uFrame.ECS;
 using uFrame.IOC;
 using uFrame.Kernel;

@@ -1,7 +1,6 @@
 using uFrame.MVVM;
 using UnityEngine;
 using System.Collections.Generic;
-using System.Reactive.Linq;
 using uFrame.Attributes;
 using uFrame.ECS;
 using uFrame.Kernel;

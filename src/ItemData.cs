@@ -7,8 +7,6 @@ using uFrame.IOC;
 using UniRx;
 using uFrame.Halcyon;
 using uFrame.MVVM.ViewModels;
-using System.Reactive;
-using System.Reactive.Linq;
 
 public class ItemData : ViewModelUframeData
 {

@@ -4,8 +4,6 @@ using uFrame.Kernel;
 using uFrame.IOC;
 using UnityEngine.UI;
 using UniRx;
-using System.Reactive;
-using System.Reactive.Linq;
 using MiniJSON;
 using uFrame.Localization;
 public class MaterialInRankController : MaterialInRankControllerBase

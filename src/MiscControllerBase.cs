@@ -6,8 +6,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using UnityEngine.UI;
 using UniRx;
-using System.Reactive;
-using System.Reactive.Linq;
 using MiniJSON;
 using uFrame.Localization;
 /// <summary>

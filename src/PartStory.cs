@@ -2,7 +2,6 @@ using System;
 using uFrame.MVVM;
 using UnityEngine;
 using System.Collections.Generic;
-using System.Reactive.Linq;
 using uFrame.Attributes;
 using uFrame.ECS;
 using uFrame.Kernel;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM;
 using UnityEngine;
-using System.Reactive.Linq;
 using uFrame.Attributes;
 using uFrame.ECS;
 using uFrame.Kernel;

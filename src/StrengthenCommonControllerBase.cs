@@ -8,11 +8,6 @@ using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using uFrame.Serialization;
 using System;
-using System.Reactive;
-using System.Reactive.Concurrency;
-using System.Reactive.Disposables;
-using System.Reactive.Subjects;
-using System.Reactive.Threading.Tasks;
 
 
 /// <summary>

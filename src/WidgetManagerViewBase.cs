@@ -1,13 +1,11 @@
 using System;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using System.Reactive.Subjects;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Views;
 using UnityEngine.UI;
-using System.Reactive;
 using UniRx;
 using uFrame.Kernel;
 using uFrame.MVVM.ViewModels;
