@@ -2,6 +2,7 @@
 // and the DO* shortcuts that tween a property of an engine object (see Tween.cs).
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace DG.Tweening
 {
@@ -204,6 +205,16 @@ namespace DG.Tweening
             Vector2 start = default(Vector2);
             return new Tweener(target, duration, () => start = target.anchoredPosition,
                 k => target.anchoredPosition = Lerp(start, endValue, k, snapping));
+        }
+
+        public static Tweener DOFade(this Graphic target, float endValue, float duration)
+        {
+            return Float(target, () => target.color.a, a => target.color = Alpha(target.color, a), endValue, duration);
+        }
+
+        public static Tweener DOColor(this Graphic target, Color endValue, float duration)
+        {
+            return Colour(target, () => target.color, c => target.color = c, endValue, duration);
         }
 
         public static Tweener DOFade(this CanvasGroup target, float endValue, float duration)
