@@ -312,6 +312,7 @@ namespace DG.Tweening
                 }
             }
             float time = backwards ? _length - loopTime : loopTime;
+            bool atEnd = !backwards && loopTime >= _length;
             foreach (Item item in _items)
             {
                 if (!active)
@@ -320,9 +321,11 @@ namespace DG.Tweening
                 }
                 if (item.Tween != null)
                 {
-                    if (time >= item.At && (!item.Tween.completed || time - item.At < item.Tween.FullDuration))
+                    // At the end of the line every part is at its end, whatever the rounding of the times.
+                    float local = atEnd ? Math.Max(time - item.At, item.Tween.FullDuration) : time - item.At;
+                    if (local >= 0 && (!item.Tween.completed || local < item.Tween.FullDuration))
                     {
-                        item.Tween.Goto(time - item.At);
+                        item.Tween.Goto(local);
                     }
                 }
                 else if (!backwards && item.At > _played && item.At <= time)
