@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Serialization;
 using UnityEngine.EventSystems;
+using uFrame.MVVM.Bindings;
 
 /// <summary>
 /// Base view for the error alert: copies log text and type set in the inspector into the view

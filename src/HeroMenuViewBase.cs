@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Serialization;
 using UnityEngine.EventSystems;
+using uFrame.MVVM.Bindings;
 
 
 /// <summary>

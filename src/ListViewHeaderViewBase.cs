@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Serialization;
 using UnityEngine.EventSystems;
+using uFrame.MVVM.Bindings;
 
 /// <summary>
 /// Base view for a list header: copies an id and name into the view model, shows the name in a Text

@@ -6,7 +6,6 @@ using uFrame.MVVM.Attributes;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using SmrtFilterTypes = uFrame.MVVM.Services.SmrtFilterTypes;
 
 
 /// <summary>

@@ -6,7 +6,6 @@ using uFrame.MVVM.Bindings;
 using UnityEngine.Serialization;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using SmrtFilterTypes = uFrame.MVVM.Services.SmrtFilterTypes;
 
 
 /// <summary>
