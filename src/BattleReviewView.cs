@@ -3,7 +3,6 @@ using Core.MVVM;
 using UnityEngine.UI;
 using uFrame.IOC;
 using com.lanbeto.aya2.flatbuffers.common;
-using PState = Logic.STATE;
 using com.lanbeto.aya2.flatbuffers;
 
 /// <summary>

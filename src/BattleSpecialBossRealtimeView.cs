@@ -5,8 +5,6 @@ using UnityEngine.UI;
 using uFrame.IOC;
 using com.lanbeto.aya2.flatbuffers.common;
 
-using LanguageBundle = com.activity.split.datacenter.common.LanguageBundle;
-using SplitActivityService = com.lanbeto.split.activity.SplitActivityService;
 /// <summary>
 /// Co-op special boss screen: team panel picking, co-op power bar and speed toggle.
 /// </summary>

@@ -5,7 +5,6 @@ using DG.Tweening;
 using JsonFx.Json;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using Random = Aya3.Foundation.Random;
 
 /// <summary>
 /// Title screen controller. Flags _enableOnClick, _login and _loadCommonScene gate the start
