@@ -33,8 +33,6 @@ namespace UnityEngine
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
     public abstract class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
@@ -64,8 +62,6 @@ namespace UnityEngine
         Action<AsyncOperation> m_Completed;
 
         public bool isDone => m_IsDone;
-        public float progress => m_IsDone ? 1f : m_Progress;
-        public int priority { get; set; }
         public bool allowSceneActivation { get; set; } = true;
 
         public event Action<AsyncOperation> completed
