@@ -39,6 +39,15 @@ namespace uFrame.MVVM
             return viewModel;
         }
 
+        /// <summary>
+        /// A view model of any type, made by the controller registered for it (see
+        /// MVVMKernelExtensions.CreateViewModel).
+        /// </summary>
+        public TViewModel CreateViewModel<TViewModel>(string identifier = null) where TViewModel : ViewModel
+        {
+            return MVVMKernelExtensions.CreateViewModel<TViewModel>(this, identifier);
+        }
+
         public void Publish(object eventMessage)
         {
             uFrameKernel.EventAggregator.Publish(eventMessage);
