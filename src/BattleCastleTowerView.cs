@@ -1,12 +1,9 @@
 using UnityEngine;
 using Core.MVVM;
 using UnityEngine.UI;
-using Logic;
 using uFrame.IOC;
-using com.client.message;
 using com.lanbeto.aya2.flatbuffers.common;
 using TMPro;
-using com.lanbeto.split.activity;
 
 /// <summary>
 /// Tower screen showing turn, wave of total waves and remaining time.

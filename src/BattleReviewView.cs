@@ -1,12 +1,8 @@
 using UnityEngine;
 using Core.MVVM;
 using UnityEngine.UI;
-using Logic;
 using uFrame.IOC;
-using com.client.message;
 using com.lanbeto.aya2.flatbuffers.common;
-using com.lanbeto.mstore.service;
-using PState = Logic.STATE;
 using com.lanbeto.aya2.flatbuffers;
 
 /// <summary>

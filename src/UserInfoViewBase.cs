@@ -1,19 +1,16 @@
 using System;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using System.Reactive.Subjects;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Views;
 using UnityEngine.UI;
-using System.Reactive;
 using UniRx;
 using uFrame.Kernel;
 using uFrame.MVVM.ViewModels;
 using uFrame.Attributes;
 using uFrame.Serialization;
-using ModestTree;
 
 /// <summary>
 /// Base view for the player card. Icon is a long id, level an int, and experience and name are

@@ -1,19 +1,16 @@
 using System;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using System.Reactive.Subjects;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Views;
 using UnityEngine.UI;
-using System.Reactive;
 using UniRx;
 using uFrame.Kernel;
 using uFrame.MVVM.ViewModels;
 using uFrame.Attributes;
 using uFrame.Serialization;
-using ModestTree;
 
 /// <summary>
 /// Base view for the widget host. Its identifier is fixed as "WidgetManager" rather than taken from
