@@ -4,6 +4,7 @@ using uFrame.Attributes;
 using System.Collections.Generic;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
+using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM.Services;
 using UniRx;

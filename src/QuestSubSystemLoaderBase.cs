@@ -1,6 +1,7 @@
 using System.Collections;
 using uFrame.IOC;
 using uFrame.Kernel;
+using uFrame.MVVM;
 using UnityEngine;
 
 public partial class QuestSubSystemLoaderBase : uFrame.Kernel.SystemLoader

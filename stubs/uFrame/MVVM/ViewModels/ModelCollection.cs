@@ -27,6 +27,17 @@ namespace uFrame.MVVM.ViewModels
 
         public string PropertyName { get; private set; }
 
+        /// <summary>
+        /// Adds the items in order, each told as an add.
+        /// </summary>
+        public void AddRange(IEnumerable<T> items)
+        {
+            foreach (var item in items)
+            {
+                Add(item);
+            }
+        }
+
         public IDisposable SubscribeInternal(Action<object> onChanged)
         {
             NotifyCollectionChangedEventHandler handler = (sender, args) => onChanged(this);
