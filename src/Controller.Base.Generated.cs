@@ -4,9 +4,7 @@ using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
 using Marker.Cache;
-using StateMachine = uFrame.Kernel.StateMachine;
 using uFrame.Serialization;
-using SystemEvent = uFrame.Kernel.SystemEvent;
 
 
 public partial class HeroSkinIconControllerBase : Controller {

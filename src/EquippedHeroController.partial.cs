@@ -7,7 +7,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Commands;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using Invoke = uFrame.Kernel.Invoke;
 public partial class EquippedHeroController  {
     /// <summary>
     /// Handles a tap on a hero in the box: marks the new hero selected, clears the old one's mark,

@@ -5,7 +5,6 @@ using System.Linq;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
 using UniRx;
-using Invoke = uFrame.Kernel.Invoke;
 public partial class HeroEquipsController  {
     /// <summary>
     /// The slot view models are created only once, all starting locked with an unknown type. Later

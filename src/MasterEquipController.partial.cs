@@ -4,7 +4,6 @@ using uFrame.MVVM.Commands;
 using uFrame.MVVM.Services;
 using uFrame.Kernel;
 
-using Invoke = uFrame.Kernel.Invoke;
 using uFrame.IOC;
 public partial class MasterEquipController  {
     public override void LoadMasterEquip(MasterEquipViewModel viewModel)

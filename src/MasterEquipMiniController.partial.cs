@@ -3,7 +3,6 @@ using uFrame.MVVM.Commands;
 using uFrame.MVVM.Services;
 using uFrame.Kernel;
 
-using Invoke = uFrame.Kernel.Invoke;
 using uFrame.IOC;
 using uFrame.MVVM.ViewModels;
 public partial class MasterEquipMiniController  {

@@ -8,7 +8,6 @@ using uFrame.MVVM.Views;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
-using ViewComponent = uFrame.MVVM.Views.ViewComponent;
 
 /// <summary>
 /// Generated base view for the go-to-shop prompt; subclasses override the virtual hooks and the

@@ -6,7 +6,6 @@ using uFrame.MVVM.ViewModels;
 using UniRx;
 using UnityEngine;
 using System.Runtime.CompilerServices;
-using IServiceProvider = uFrame.IOC.IServiceProvider;
 
 /// <summary>
 /// Has no argument; the selected chapter is taken from the command's sender.
