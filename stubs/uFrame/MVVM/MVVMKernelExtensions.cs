@@ -1,6 +1,7 @@
 // Replacement of the uFrame framework: registering controllers and view models in the container,
 // and creating view models through the controller registered for their type.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using uFrame.IOC;
 using uFrame.Kernel;
@@ -88,6 +89,19 @@ namespace uFrame.MVVM
         /// (XControllerBase or XController) with "Controller" replaced by "ViewModel".
         /// </summary>
         private static string ViewModelNameOf(Type controllerType)
+        {
+            string known;
+            if (!ViewModelNames.TryGetValue(controllerType, out known))
+            {
+                known = FindViewModelName(controllerType);
+                ViewModelNames[controllerType] = known;
+            }
+            return known;
+        }
+
+        private static readonly Dictionary<Type, string> ViewModelNames = new Dictionary<Type, string>();
+
+        private static string FindViewModelName(Type controllerType)
         {
             for (var type = controllerType; type != null && type != typeof(Controller); type = type.BaseType)
             {
