@@ -3,9 +3,7 @@ using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
-using StateMachine = uFrame.Kernel.StateMachine;
 using uFrame.Serialization;
-using SystemEvent = uFrame.Kernel.SystemEvent;
 
 
 public partial class HeroSkinIconControllerBase : Controller {
