@@ -3,7 +3,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using uFrame.Attributes;
-using uFrame.Specials;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;

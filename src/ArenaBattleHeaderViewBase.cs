@@ -1,11 +1,9 @@
 using System;
 using UnityEngine;
-using uFrame.TemplateExtensions;
 using uFrame;
 using uFrame.MVVM;
 using uFrame.MVVM.Views;
 using uFrame.Json;
-using uFrame.ViewModels;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.ViewModels;
 using Debug = UnityEngine.Debug;

@@ -6,11 +6,8 @@ using DG.Tweening;
 
 using Newtonsoft.Json;
 
-using uFrame.IoC;
 using uFrame.Kernel;
-using uFrame.Actions;
 using uFrame.MVVM.Services;
-using uFrame.Logging;
 using uFrame.MVVM;
 using UniRx;
 

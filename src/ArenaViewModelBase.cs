@@ -9,7 +9,6 @@
 using UnityEngine;
 using uFrame.MVVM.ViewModels;
 using System.Collections.Generic;
-using uFrame.IoC;
 using uFrame.Attributes;
 
 

@@ -2,13 +2,10 @@ using System;
 using UnityEngine;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
-using uFrame.MVVM.Models;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using uFrame.MVVM.Events;
 using uFrame.MVVM.Attributes;
-using uFrame.MVVM.Collections;
 
 
 /// <summary>

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using uFrame.IOC;
-using uFrame.Injections;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
@@ -12,7 +11,6 @@ using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using uFrame.Attributes;
 using UniRx;
-using uFrame.Serialization;
 using uFrame.MVVM.Attributes;
 using UnityEngine.Serialization;
 

@@ -1,9 +1,7 @@
 using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Events;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 
 /// <summary>
 /// Inherits BattleEndStatusController, so a lose screen also gets the end-status commands and the

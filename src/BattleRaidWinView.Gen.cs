@@ -3,18 +3,13 @@ using System;
 using UnityEngine.UI;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
-using uFrame.MVVM.Data;
 using uFrame.Kernel;
 using UniRx;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using uFrame.Unity.MVVM;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Attributes;
-using uFrame.MVVM.Commands;
 using uFrame.Json;
-using uFrame.MVVM.Models;
-using uFrame.Unity.MVVM.UI;
 using UnityEngine.Serialization;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 using uFrame.Kernel;
 
 /// <summary>

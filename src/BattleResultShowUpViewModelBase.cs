@@ -3,7 +3,6 @@ using System.ComponentModel;
 using UnityEngine;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 using uFrame.Kernel;
 
 /// <summary>

@@ -1,9 +1,7 @@
 using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Events;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 
 /// <summary>
 /// Reward screen controller with no commands of its own; it reuses the end-status wiring it

@@ -1,7 +1,6 @@
 using UnityEngine;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 using uFrame.Kernel;
 
 /// <summary>

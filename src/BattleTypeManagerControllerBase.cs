@@ -1,9 +1,7 @@
 using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Events;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 
 /// <summary>
 /// Generated base for the battle type manager. CreateBattleTypeView receives the BattleViewModel

@@ -2,7 +2,6 @@ using uFrame.Attributes;
 using uFrame.Kernel;
 using UnityEngine;
 using UniRx;
-using uFrame.Kernel.Unity;
 using uFrame.MVVM;
 using uFrame.MVVM.Views;
 

@@ -6,9 +6,7 @@ using uFrame.MVVM.ViewModels;
 using uFrame.Kernel;
 using uFrame.MVVM.Bindings;
 using uFrame.Attributes;
-using uFrame.Injection.Attributes;
 using uFrame.IOC;
-using uFrame.Logging;
 
 /// <summary>
 /// Adds nothing to the base guild rank view; both overrides only call the base.

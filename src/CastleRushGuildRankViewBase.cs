@@ -6,7 +6,6 @@ using uFrame.MVVM.ViewModels;
 using System;
 using uFrame.Attributes;
 using uFrame.Kernel;
-using uFrame.Graphs;
 using uFrame.MVVM.Services;
 using UnityEngine.Serialization;
 

@@ -6,9 +6,7 @@ using uFrame.MVVM.ViewModels;
 using uFrame.Kernel;
 using uFrame.MVVM.Bindings;
 using uFrame.Attributes;
-using uFrame.Injection.Attributes;
 using uFrame.IOC;
-using uFrame.Logging;
 
 /// <summary>
 /// Row showing a score band and the points it grants.

@@ -1,7 +1,6 @@
 using com.lanbeto.aya2.flatbuffers.common;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Commands;
 using uFrame.MVVM.Services;
 using UniRx;
 using UnityEngine;

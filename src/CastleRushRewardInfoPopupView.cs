@@ -7,9 +7,7 @@ using uFrame.MVVM.ViewModels;
 using uFrame.Kernel;
 using uFrame.MVVM.Bindings;
 using uFrame.Attributes;
-using uFrame.Injection.Attributes;
 using uFrame.IOC;
-using uFrame.Logging;
 
 /// <summary>
 /// Popup listing rewards for one rank; the title and list load when the reward is set.

@@ -5,15 +5,12 @@ using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.Attributes;
-using uFrame.Serialization;
 using UnityEngine.UI;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Attributes;
-using uFrame.MVVM.Data;
 using uFrame.IOC;
-using uFrame.MVVM.Commands;
 using UnityEngine.Serialization;
 
 

@@ -2,7 +2,6 @@ using com.lanbeto.aya2.flatbuffers.common;
 using System;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Commands;
 using uFrame.MVVM.Services;
 using UniRx;
 using UnityEngine;

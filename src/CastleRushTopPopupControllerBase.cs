@@ -3,7 +3,6 @@ using System;
 using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Commands;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using UniRx;

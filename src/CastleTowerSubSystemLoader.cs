@@ -2,7 +2,6 @@ using UniRx;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.Serialization;
 
 /// <summary>
 /// Adds nothing to the base loader; Load only defers to it.

@@ -4,7 +4,6 @@ using UniRx;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.Serialization;
 
 /// <summary>
 /// Supplies the four tower controllers and registers them with the container in LoadAsync.

@@ -1,13 +1,11 @@
 using UnityEngine;
 using UnityEngine.Serialization;
 using System;
-using uFrame.MVVM.DataStructures;
 using uFrame.Kernel;
 using UnityEngine.Events;
 using uFrame.Attributes;
 using uFrame.MVVM.Attributes;
 using uFrame.MVVM.Bindings;
-using uFrame.MVVM.Extensions;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;

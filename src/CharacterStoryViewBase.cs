@@ -11,7 +11,6 @@ using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 using UnityEngine.Serialization;
 
 

@@ -2,7 +2,6 @@ using System;
 using UniRx;
 using uFrame.Attributes;
 using uFrame.Kernel;
-using uFrame.Logging;
 using uFrame.MVVM;
 using uFrame.MVVM.Attributes;
 using uFrame.MVVM.Bindings;

@@ -1,9 +1,7 @@
 using UniRx;
 using uFrame.Attributes;
-using uFrame.Configuration;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Models;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
 using UnityEngine.EventSystems;

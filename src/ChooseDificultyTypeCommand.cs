@@ -5,10 +5,7 @@ using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.Kernel;
-using uFrame.ECS;
 using uFrame.IOC;
-using uFrame.Logging;
-using uFrame.Serialization;
 
 /// <summary>
 /// Command whose argument is the DifficultyType that was chosen.

@@ -1,7 +1,6 @@
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using uFrame.Serialization;
 using uFrame.Kernel;
 using UniRx;
 /// <summary>

@@ -3,7 +3,6 @@ using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
-using uFrame.Serialization;
 
 
 public partial class HeroSkinIconControllerBase : Controller {

@@ -3,13 +3,9 @@ using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
 using UniRx;
-using uFrame.Specifications;
 using uFrame.Kernel;
-using uFrame.Serialization;
 using uFrame.Attributes;
-using uFrame.IOC.Adapters;
 using uFrame.IOC;
-using uFrame.Logging;
 
 /// <summary>
 /// Connects the CurrentTime view model's LoadCurrentTime command to a virtual method that

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using uFrame.Attributes;
-using uFrame.Specials;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;

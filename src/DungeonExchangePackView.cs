@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using System.ComponentModel;
 using TMPro;
 using uFrame.Attributes;
-using uFrame.Specials;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;

@@ -2,7 +2,6 @@ using uFrame.MVVM.ViewModels;
 using uFrame.IOC;
 using uFrame.MVVM.Services;
 using uFrame.Attributes;
-using uFrame.Serialization;
 using UnityEngine;
 /// <summary>
 /// Generated base with no properties or commands yet; everything it has comes from ViewModel

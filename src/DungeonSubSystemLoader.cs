@@ -1,13 +1,8 @@
 using uFrame.Kernel;
 using uFrame.IOC;
 using uFrame.MVVM;
-using uFrame.MVVM.Models;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Services;
-using uFrame.Kernel.UserData;
-using uFrame.Core.Sequence;
-using uFrame.Configuration;
-using uFrame.ECS;
 using UniRx;
 using Core;
 using UnityEngine;

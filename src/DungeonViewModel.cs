@@ -1,5 +1,4 @@
 using uFrame.Attributes;
-using uFrame.Serialization;
 using uFrame.IOC;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;

@@ -7,12 +7,9 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using uFrame.MVVM.Attributes;
 using uFrame.MVVM;
-using uFrame.MVVM.Commands;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.ViewModels;
 using uFrame.Kernel;
-using uFrame.Kernel.Serialization;
-using uFrame.Serialization;
 using UnityEngine.Serialization;
 using Object = UnityEngine.Object;
 

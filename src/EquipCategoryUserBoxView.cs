@@ -1,15 +1,11 @@
 using UnityEngine;
-using uFrame.Serialization;
 using uFrame.Kernel;
 using uFrame.Attributes;
 using uFrame.MVVM;
-using uFrame.MVVM.Models;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using uFrame.IOC;
-using uFrame.Actions;
-using uFrame.ECS;
 
 
 /// <summary>

@@ -1,7 +1,6 @@
 using Pathfinding;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
-using uFrame.MVVM.Extenstions;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.Views;
 using UniRx;

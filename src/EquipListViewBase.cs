@@ -4,7 +4,6 @@ using UnityEngine.Serialization;
 using uFrame.MVVM;
 using uFrame.MVVM.Attributes;
 using uFrame.Kernel;
-using uFrame.Serialization;
 using uFrame.IOC;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.ViewModels;

@@ -1,4 +1,3 @@
-using uFrame.ECS;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;

@@ -3,7 +3,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.Kit;
 using UnityEngine.UI;
 using TMPro;
 

@@ -2,15 +2,12 @@ using System;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
-using uFrame.MVVM.Commands;
-using uFrame.MVVM.Events;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using UnityEngine;
 using uFrame.MVVM.Services;
 using UnityEngine.UI;
 using UnityEngine.Serialization;
-using uFrame.ECS;
 
 /// <summary>
 /// Base view for an equipment slot type. It pushes the inspector values into the view model and

@@ -4,9 +4,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
 using uFrame.Attributes;
-using uFrame.Serialization;
-using uFrame.Serialization.Surrogates;
-using uFrame.Systems;
 using uFrame.Json;
 using uFrame.IOC;
 

@@ -8,10 +8,8 @@ using UniRx;
 using uFrame.Attributes;
 using uFrame.Kernel;
 using UnityEngine.Events;
-using uFrame.Serialization;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.ViewModels;
 
 /// <summary>
 /// Base view model for the equipment menu; it has only commands, each of which opens one equipment

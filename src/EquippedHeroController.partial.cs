@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Commands;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 public partial class EquippedHeroController  {

@@ -9,10 +9,8 @@ using UniRx;
 using uFrame.Attributes;
 using uFrame.Kernel;
 using UnityEngine.Events;
-using uFrame.Serialization;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.ViewModels;
 
 /// <summary>
 /// Base view model for an alert that shows a log entry's stack trace, its condition text and its

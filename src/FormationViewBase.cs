@@ -1,21 +1,15 @@
 using System;
 using UnityEngine;
 using UnityEngine.Serialization;
-using uFrame.Systems;
 using uFrame.Kernel;
-using uFrame.Systems.ComponentModel;
 using System.ComponentModel;
 using UnityEngine.UI;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Attributes;
-using uFrame.MVVM.Commands;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using uFrame.Selections;
-using uFrame.Logic.MVC;
-using uFrame.Logic;
 using UniRx;
 
 /// <summary>

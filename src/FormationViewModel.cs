@@ -2,7 +2,6 @@ using System;
 
 using UnityEngine;
 using UnityEngine.UI;
-using uFrame.ECS;
 using uFrame.Kernel;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;

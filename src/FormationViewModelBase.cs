@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using uFrame.ECS;
 using uFrame.Kernel;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;

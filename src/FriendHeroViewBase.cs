@@ -6,9 +6,7 @@ using uFrame.IOC;
 using System;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.Views;
-using uFrame.Serialization;
 using UnityEngine.Serialization;
-using uFrame.Injection;
 using uFrame.MVVM.Bindings;
 
 

@@ -1,5 +1,4 @@
 using uFrame.Kernel;
-using uFrame.Kernel.Serialization;
 
 /// <summary>
 /// Setup only defers to the base class.

@@ -6,16 +6,11 @@ using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.ViewModels;
-using uFrame.MVVM.View;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.Attributes;
 using uFrame.Kernel;
-using uFrame.Serialization;
 using uFrame.MVVM.Views;
 using uFrame.IOC;
-using uFrame.Serialization.Surrogates;
-using uFrame.Kernel.Serialization;
-using uFrame.Serialization.Surrogates;
 /// <summary>
 /// Base view for the hero draw animation; the serialized "_" fields seed the view model, and a
 /// subclass overrides the Changed hooks to react.

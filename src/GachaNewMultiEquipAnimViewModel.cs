@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.Services;
 using uFrame.Kernel;
 using DG.Tweening;
 using UnityEngine;

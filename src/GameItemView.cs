@@ -6,7 +6,6 @@ using TMPro;
 using UnityEngine;
 using uFrame.Kernel;
 using DG.Tweening;
-using uFrame.Serialization;
 public class GameItemView : GameItemViewBase, UnityEngine.UI.IScrollItemView   
 {
     public TextMeshProUGUI TmpName;

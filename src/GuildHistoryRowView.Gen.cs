@@ -6,7 +6,6 @@ using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using uFrame.Unity;
 using System;
 using UnityEngine;
 using UnityEngine.Serialization;

@@ -9,7 +9,6 @@ using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using uFrame.Attributes;
 using uFrame.MVVM.Attributes;
-using uFrame.Serialization;
 
 /// <summary>
 /// View base for the guild screen. It copies inspector defaults into a GuildScreenViewModel, wires

@@ -2,7 +2,6 @@ using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
-using uFrame.Unity;
 
 
 /// <summary>

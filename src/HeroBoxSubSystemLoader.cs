@@ -1,6 +1,5 @@
 using uFrame.IOC;
 using uFrame.Kernel;
-using uFrame.Actions;
 public partial class HeroBoxSubSystemLoader : HeroBoxSubSystemLoaderBase
 {
 	/// <summary>

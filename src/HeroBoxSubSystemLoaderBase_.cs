@@ -2,13 +2,11 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using uFrame.Actions;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Services;
-using uFrame.Serialization;
 /// <summary>
 /// Holds references or creates instances of objects referenced by the Hero Box Sub System.
 /// </summary>

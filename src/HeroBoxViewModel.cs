@@ -5,7 +5,6 @@ using UniRx;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Services;
-using uFrame.MVVM.Events;
 
 /// <summary>
 /// Sortable hero box that remembers the current team leader icon and keeps at most one subscription

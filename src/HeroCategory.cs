@@ -2,7 +2,6 @@ using uFrame.MVVM;
 using UnityEngine;
 using System.Collections.Generic;
 using uFrame.Attributes;
-using uFrame.ECS;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;

@@ -4,7 +4,6 @@ using UnityEngine;
 
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Services;
-using uFrame.MVVM.Events;
 
 [Serializable]
 [ViewModelData("HeroChooseTicketListViewModel", "HeroChooseTicketListViewModel")]

@@ -1,5 +1,4 @@
 using uFrame.MVVM;
-using uFrame.MVVM.Commands;
 using uFrame.MVVM.Services;
 using System.Linq;
 using uFrame.MVVM.ViewModels;

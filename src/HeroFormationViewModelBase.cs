@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using uFrame.ECS;
 using uFrame.Kernel;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
-using uFrame.MVVM.Models;
 using uFrame.Attributes;
 using System;
 using System.Collections.Generic;

@@ -7,14 +7,11 @@ using System.Linq.Expressions;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.Attributes;
-using uFrame.Serialization;
 
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.Unity.MVVM;
-using uFrame.Unity.MVVM.Bindings;
 using UniRx;
 
 public partial class HeroInBagController : HeroInBagControllerBase

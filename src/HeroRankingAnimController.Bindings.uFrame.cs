@@ -6,11 +6,8 @@ using UnityEngine.UI;
 using uFrame.IOC;
 using uFrame.Attributes;
 using uFrame.Kernel;
-using uFrame.Serialization;
 
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.Unity.MVVM;
-using uFrame.Unity.MVVM.Bindings;

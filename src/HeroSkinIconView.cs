@@ -3,17 +3,14 @@ using UniRx;
 using UniRx.Triggers;
 using UnityEngine;
 using uFrame.Attributes;
-using uFrame.DynamicListItemViews;
 using uFrame.MVVM;
 using uFrame.MVVM.Attributes;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using uFrame.Serialization;
 using UnityEngine;
 using uFrame.Kernel;
-using uFrame.Kernel.Serialization;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 

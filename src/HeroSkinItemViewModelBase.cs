@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using uFrame.MVVM;
 using UniRx;
-using uFrame.ECS;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using UnityEngine.EventSystems;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using uFrame.Attributes;
-using uFrame.Serialization.JSon;
 /// <summary>
 /// Class HeroSortFilterBase.
 /// </summary>

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using uFrame.MVVM;
 using UniRx;
 using uFrame.Attributes;
-using uFrame.Logic;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 using UnityEngine.UI;
 
 /// <summary>

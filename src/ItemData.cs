@@ -5,7 +5,6 @@ using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.IOC;
 using UniRx;
-using uFrame.Halcyon;
 using uFrame.MVVM.ViewModels;
 
 public class ItemData : ViewModelUframeData

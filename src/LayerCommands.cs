@@ -5,7 +5,6 @@ using UniRx;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
-using uFrame.Serialization;
 using uFrame.MVVM.ViewModels;
 /// <summary>
 /// Base for layer messages. Scheduling is off by default, and the schedule visibility flag is on.

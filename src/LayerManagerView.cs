@@ -10,7 +10,6 @@ using System;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.ViewModels;
 using UnityEngine.UI;
-using uFrame.Utills;
 using TMPro;
 
 public class LayerManagerView : LayerManagerViewBase

@@ -6,10 +6,8 @@ using uFrame.MVVM;
 using uFrame.Kernel;
 using uFrame.MVVM.Services;
 using uFrame.Attributes;
-using uFrame.Serialization;
 using uFrame.IOC;
 using uFrame.MVVM.Bindings;
-using uFrame.MVVM.Commands;
 using uFrame.MVVM.ViewModels;
 
 

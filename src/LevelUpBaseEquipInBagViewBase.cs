@@ -1,14 +1,11 @@
 using UnityEngine;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
-using uFrame.MVVM.Presenters;
-using uFrame.MVVM.Collections;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.Kernel;
 using uFrame.IOC;
 using uFrame.MVVM.Attributes;
-using uFrame.MVVM.Models;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using uFrame.MVVM.Views;

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using uFrame.Kernel;
 using uFrame.MVVM.Bindings;
 using UnityEngine;
-using uFrame.Serialization;
 
 /// <summary>
 /// Empty subclass kept as the place for hand-written additions to the base.

@@ -7,7 +7,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
-using uFrame.Serialization;
 
 /// <summary>
 /// Generated-style base: the backing properties stay null until Bind runs, so Id and Name throw

@@ -4,7 +4,6 @@ using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.Kernel;
 using uFrame.IOC;
-using uFrame.Injection;
 
 /// <summary>
 /// Battle command with no payload, named for loading the hero leader.

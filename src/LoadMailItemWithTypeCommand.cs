@@ -2,8 +2,6 @@ using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Events;
-using uFrame.Serialization;
 
 /// <summary>
 /// Loads only the mails of the tab type given in Argument.

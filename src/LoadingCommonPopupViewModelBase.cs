@@ -7,7 +7,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
-using uFrame.Serialization;
 
 /// <summary>
 /// Loading popup state; LoadingText and Percent throw until Bind has created their backing

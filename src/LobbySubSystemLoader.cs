@@ -1,7 +1,6 @@
 using uFrame.IOC;
 using uFrame.Kernel;
 using UnityEngine;
-using uFrame.Kernel.Systems;
 using uFrame.MVVM;
 
 /// <summary>

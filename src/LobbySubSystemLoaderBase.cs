@@ -2,7 +2,6 @@ using uFrame.IOC;
 using uFrame.Kernel;
 using UnityEngine;
 using System.Collections;
-using uFrame.Kernel.Systems;
 using uFrame.MVVM;
 
 /// <summary>

@@ -2,9 +2,6 @@ using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.Logic;
-using uFrame.Logic.Events;
-using uFrame.Serialization;
 
 
 /// <summary>

@@ -3,14 +3,12 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Serialization;
 using uFrame.MVVM;
-using uFrame.Injection;
 using uFrame.Kernel;
 using uFrame.Attributes;
 using uFrame.MVVM.Attributes;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.Views;
-using uFrame.MVVM.Events;
 using uFrame.MVVM.ViewModels;
 using uFrame.IOC;
 

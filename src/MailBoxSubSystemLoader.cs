@@ -1,5 +1,4 @@
 using uFrame.Kernel;
-using uFrame.Serialization;
 
 /// <summary>
 /// Keeps the generated loading untouched; add setup steps in Load here.

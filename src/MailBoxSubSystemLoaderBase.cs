@@ -3,9 +3,6 @@ using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.Logic;
-using uFrame.Logic.Events;
-using uFrame.Serialization;
 
 /// <summary>
 /// Creates the mail controllers on demand and registers them with the container over several

@@ -4,7 +4,6 @@ using uFrame.Attributes;
 using UnityEngine;
 using uFrame.MVVM.ViewModels;
 using uFrame.Kernel;
-using uFrame.Serialization;
 #pragma warning disable 1591
 #pragma warning disable 0465
 /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using uFrame.Kernel;
-using uFrame.Logging;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using uFrame.MVVM;
-using uFrame.MVVM.Commands;
 using uFrame.MVVM.Services;
 using uFrame.Kernel;
 

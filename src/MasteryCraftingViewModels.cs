@@ -1,23 +1,18 @@
 using System;
 using System.Collections.Generic;
 using uFrame.Attributes;
-using uFrame.ECS;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Canvas;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 using UnityEngine;
 using UnityEngine.Events;
 using uFrame.MVVM.Bindings;
 using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Canvas;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 
 
 /// <summary>

@@ -5,7 +5,6 @@ using uFrame.IOC;
 using UnityEngine.UI;
 using UniRx;
 using MiniJSON;
-using uFrame.Localization;
 public class MaterialController : MaterialControllerBase
 {
 

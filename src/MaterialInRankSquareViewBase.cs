@@ -1,5 +1,4 @@
 using uFrame.MVVM.ViewModels;
-using uFrame.MVVM.Kernel;
 using uFrame.Kernel;
 #region Framework
 

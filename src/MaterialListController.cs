@@ -6,7 +6,6 @@ using uFrame.IOC;
 using UnityEngine.UI;
 using UniRx;
 using MiniJSON;
-using uFrame.Localization;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 public class MaterialListController : MaterialListControllerBase

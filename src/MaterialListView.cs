@@ -6,7 +6,6 @@ using uFrame.Kernel;
 using UniRx;
 using uFrame.IOC;
 using uFrame.MVVM.Services;
-using uFrame.Logging;
 using Logger = uFrame.Logging.Logger;
 
 

@@ -8,7 +8,6 @@ using uFrame.IOC;
 using UnityEngine.UI;
 using UniRx;
 using MiniJSON;
-using uFrame.Localization;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using com.lanbeto.aya2.flatbuffers.common;

@@ -8,7 +8,6 @@ using uFrame.MVVM.ViewModels;
 using UnityEngine.UI;
 using UniRx;
 using MiniJSON;
-using uFrame.Localization;
 /// <summary>
 /// Put any implementation code in the class MaterialRankupController in the MaterialRankupController.cs file. 
 /// </summary>	

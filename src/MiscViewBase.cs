@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using uFrame.MVVM.ViewModels;
-using uFrame.MVVM.Kernel;
 using uFrame.Kernel;
 #region Framework
 

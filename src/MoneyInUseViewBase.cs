@@ -4,16 +4,13 @@ using DG.Tweening;
 using JsonFx.Json;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using uFrame.MVVM.Localization;
 using uFrame.Kernel;
-using uFrame.Actions;
 using uFrame.IOC;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Attributes;
-using uFrame.Signals;
 using UniRx;
 using uFrame.Attributes;
 #pragma warning disable AccessToDisposedClosure

@@ -2,9 +2,7 @@ using UniRx;
 using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.Kernel;
-using uFrame.Logic;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 
 /// <summary>
 /// Question is a plain field, not a P property, so views are not told when it changes.

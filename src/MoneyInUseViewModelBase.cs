@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using uFrame.MVVM;
 using UniRx;
 using uFrame.Attributes;
-using uFrame.Logic;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 
 /// <summary>
 /// One spendable entry in the money use popup: an item id, a currency type, an amount and a

@@ -2,8 +2,6 @@ using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Events;
-using uFrame.Serialization;
 
 /// <summary>
 /// Opens the Honor tab; it carries no argument.

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using uFrame.Kernel;
 using uFrame.Attributes;
-using uFrame.Serialization;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM;
 

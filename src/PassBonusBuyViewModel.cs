@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using uFrame.Kernel;
 using uFrame.Attributes;
-using uFrame.Serialization;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM;
 

@@ -3,7 +3,6 @@ using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 
 public class PassBonusEndController : PassBonusEndControllerBase
 {

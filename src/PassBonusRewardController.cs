@@ -3,7 +3,6 @@ using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 
 /// <summary>
 /// Adds nothing to the base controller for the reward popup.

@@ -1,10 +1,7 @@
 using System;
 
-using uFrame.IoC;
 using uFrame.Kernel;
-using uFrame.Actions;
 using uFrame.MVVM.Services;
-using uFrame.Logging;
 using uFrame.MVVM;
 using UniRx;
 

@@ -10,7 +10,6 @@ using UnityEngine;
 using uFrame.MVVM.ViewModels;
 using System.Collections.Generic;
 using System;
-using uFrame.IoC;
 using uFrame.Attributes;
 
 

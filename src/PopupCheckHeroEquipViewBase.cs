@@ -10,7 +10,6 @@ using uFrame.MVVM.Views;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.Attributes;
-using uFrame.Serialization;
 /// <summary>
 /// This class is used on the 'PopupCheckHeroEquip' view.
 /// </summary>

@@ -3,9 +3,7 @@ using UniRx;
 using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.Kernel;
-using uFrame.Logic;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 
 /// <summary>
 /// The callbacks are plain delegates, so they may be null unless whoever opens the popup assigns

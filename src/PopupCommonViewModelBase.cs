@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using uFrame.MVVM;
 using UniRx;
 using uFrame.Attributes;
-using uFrame.Logic;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 
 /// <summary>
 /// Yes/no popup holding only texts; the actions for each answer sit in the derived class.

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using uFrame.Kernel;
 using uFrame.MVVM.Bindings;
 using UnityEngine;
-using uFrame.Serialization;
 
 /// <summary>
 /// Adds callback and parameter fields that are not observable properties, so changing them notifies

@@ -7,7 +7,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
-using uFrame.Serialization;
 
 /// <summary>
 /// Confirmation popup with four text properties and three commands; every member is null until

@@ -9,10 +9,8 @@ using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using uFrame.MVVM.Commands;
 using uFrame.Kernel;
 using uFrame.Attributes;
-using uFrame.Serialization;
 using UnityEngine.SceneManagement;
 using WebSocketSharp;
 /// <summary>

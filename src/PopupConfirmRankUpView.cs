@@ -6,11 +6,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
 using uFrame.MVVM.Views;
-using uFrame.Serialization;
 using uFrame.Kernel;
 using uFrame.Attributes;
 using uFrame.IOC;
-using uFrame.Logging;
 using uFrame.MVVM.Services;
 
 /// <summary>

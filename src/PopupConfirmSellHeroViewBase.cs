@@ -7,7 +7,6 @@ using UnityEngine.UI;
 using uFrame.Kernel;
 using TMPro;
 using uFrame.MVVM.Views;
-using uFrame.MVVM.Commands;
 using UnityEngine.Serialization;
 using uFrame.Attributes;
 

@@ -4,7 +4,6 @@ using UnityEngine.Serialization;
 using UniRx;
 using uFrame.Attributes;
 using uFrame.Kernel;
-using uFrame.Serialization;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;

@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
-using uFrame.Editor;
-using uFrame.MVVM.EventHandles;
-using uFrame.MVVM.Models;
 using uFrame.MVVM.Services;
 using UniRx;
 using UnityEngine;
 using uFrame.Attributes;
-using uFrame.Packages.MVVM.CommandsAndEvents;
 using uFrame.MVVM.Commands;using uFrame.MVVM;using uFrame.MVVM.ViewModels;
 
 using uFrame.Kernel;

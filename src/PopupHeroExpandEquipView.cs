@@ -2,11 +2,9 @@ using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
 using uFrame.MVVM.Views;
-using uFrame.Serialization;
 using uFrame.Kernel;
 using uFrame.Attributes;
 using uFrame.IOC;
-using uFrame.Logging;
 using UnityEngine.UI;
 /// <summary>
 /// Shows the rainbow material cost for expanding hero equipment.

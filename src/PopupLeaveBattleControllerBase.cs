@@ -1,9 +1,7 @@
 using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Events;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 
 /// <summary>
 /// Generated base for the leave-battle pop-up; only its OK button is bound.

@@ -4,11 +4,9 @@ using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
 using uFrame.MVVM.Views;
-using uFrame.Serialization;
 using uFrame.Kernel;
 using uFrame.Attributes;
 using uFrame.IOC;
-using uFrame.Logging;
 using UnityEngine.UI;
 /// <summary>
 /// Shows a hero's level and stats before and after a level-up, with how much each one grew.

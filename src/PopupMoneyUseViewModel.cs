@@ -3,9 +3,7 @@ using UniRx;
 using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.Kernel;
-using uFrame.Logic;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 
 /// <summary>
 /// CallbackYes receives the chosen MoneyInUseViewModel, so the confirming side must pass the

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using uFrame.MVVM;
 using UniRx;
 using uFrame.Attributes;
-using uFrame.Logic;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 
 /// <summary>
 /// Popup listing the entries the player can spend from, with yes and no texts.

@@ -4,11 +4,9 @@ using uFrame.MVVM.ViewModels;
 using UnityEngine;
 using UniRx;
 using uFrame.MVVM.Views;
-using uFrame.Serialization;
 using uFrame.Kernel;
 using uFrame.Attributes;
 using uFrame.IOC;
-using uFrame.Logging;
 
 /// <summary>
 /// Shows rank-up info with left, center and right hero animations and up to two panels of required

@@ -9,7 +9,6 @@ using uFrame.MVVM.Views;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI.Extensions;
 
 /// <summary>
 /// Drives the hero sort and filter popup. Toggle order under goGroupFilter and goGroupSort must

@@ -3,11 +3,9 @@ using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
 using uFrame.MVVM.Views;
-using uFrame.Serialization;
 using uFrame.Kernel;
 using uFrame.Attributes;
 using uFrame.IOC;
-using uFrame.Logging;
 
 /// <summary>
 /// Every handler here is empty, so the popup shows only what the base class and the prefab bind.

@@ -4,7 +4,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.Kit;
 using UnityEngine.UI;
 /// <summary>
 /// Base view for the strengthen confirm popup. It copies inspector values into its view model, then

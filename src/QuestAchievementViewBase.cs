@@ -3,12 +3,10 @@ using UnityEngine;
 using uFrame.MVVM.Attributes;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
-using uFrame.MVVM.Models;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using uFrame.Kernel;
-using uFrame.Kernel.ViewModels;
 /// <summary>
 /// Base view for the achievement panel; it renders QuestAchievementViewModel and builds a child
 /// view for each quest entry.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using uFrame.Contexts;
 using uFrame.Kernel;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;

@@ -3,12 +3,10 @@ using UnityEngine;
 using uFrame.MVVM.Attributes;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
-using uFrame.MVVM.Models;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using uFrame.Kernel;
-using uFrame.Kernel.ViewModels;
 /// <summary>
 /// Base view for a single quest entry, with one optional property binding per displayed field and
 /// one command binding for claiming the reward.

@@ -3,12 +3,10 @@ using UnityEngine;
 using uFrame.MVVM.Attributes;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
-using uFrame.MVVM.Models;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using uFrame.Kernel;
-using uFrame.Kernel.ViewModels;
 /// <summary>
 /// Base view for the quest menu; it binds nothing beyond what ViewBase binds and only fixes the
 /// view model type to QuestMenuViewModel.

@@ -4,12 +4,10 @@ using System.Linq;
 using com.lanbeto.aya2.flatbuffers.common;
 using UnityEngine;
 using uFrame.Attributes;
-using uFrame.ECS;
 using uFrame.MVVM;
 using uFrame.Kernel;
 
 using UnityEngine.UI; 
-using uFrame.Serialization;
 
 public class QuestNewbieView : QuestNewbieViewBase
 {

@@ -5,8 +5,6 @@ using uFrame.IOC;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
-using uFrame.ServiceLocator;
 using UnityEngine;
 
 

@@ -5,7 +5,6 @@ using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 using UnityEngine;
 using uFrame.IOC;
 

@@ -4,8 +4,6 @@ using uFrame.MVVM;
 using uFrame.Kernel;
 using uFrame.MVVM.Services;
 using uFrame.Attributes;
-using uFrame.Serialization;
-using uFrame.Systems;
 using UniRx;
 using com.lanbeto.aya2.flatbuffers.common;
 using Pathfinding;

@@ -1,7 +1,6 @@
 using uFrame.Attributes;
 using uFrame.Kernel;
 using UniRx;
-using uFrame.Serialization;
 
 /// <summary>
 /// Base service for raid features, registered with the uFrame kernel.

@@ -7,7 +7,6 @@ using UnityEngine.Serialization;
 using uFrame.IOC;
 using uFrame.MVVM;
 using uFrame.MVVM.Attributes;
-using uFrame.MVVM.Models;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;

@@ -4,10 +4,8 @@ using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using uFrame.Serialization;
 using UnityEngine;
 using uFrame.Attributes;
-using uFrame.Kernel.Serialization;
 using UniRx;
 #region Namespace
 

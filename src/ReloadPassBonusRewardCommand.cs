@@ -1,5 +1,4 @@
 using uFrame.Attributes;
-using uFrame.Serialization;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM;
 

@@ -7,7 +7,6 @@ using uFrame.MVVM.ViewModels;
 using UnityEngine.UI;
 using UniRx;
 using MiniJSON;
-using uFrame.Localization;
 /// <summary>
 /// Put any implementation code in the class ResultMaterialRankupController in the ResultMaterialRankupController.cs file. 
 /// </summary>	

@@ -5,7 +5,6 @@ using uFrame.Kernel;
 using UniRx;
 using uFrame.IOC;
 using uFrame.MVVM.Services;
-using uFrame.Logging;
 using UnityEngine.UI;
 using Logger = uFrame.Logging.Logger;
 using DG.Tweening;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using uFrame.MVVM.ViewModels;
-using uFrame.MVVM.Kernel;
 using uFrame.Kernel;
 #region Framework
 

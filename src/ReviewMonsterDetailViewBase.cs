@@ -2,16 +2,13 @@ using System;
 using UniRx;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM;
-using uFrame.Kit;
 using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.MVVM.Attributes;
-using uFrame.MVVM.Events;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using UnityEngine.UI;
-using uFrame.Serialization;
 using UnityEngine;
 using UnityEngine.Serialization;
 

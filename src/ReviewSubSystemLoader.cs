@@ -1,7 +1,6 @@
 using UnityEngine;
 using uFrame.MVVM;
 using uFrame.Kernel;
-using uFrame.Components;
 using UniRx;
 
 public partial class ReviewSubSystemLoader : ReviewSubSystemLoaderBase

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using uFrame.MVVM;
 using uFrame.Kernel;
-using uFrame.Components;
 using UniRx;
 
 /// <summary>

@@ -2,7 +2,6 @@ using com.lanbeto.aya2.flatbuffers.common;
 using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Commands;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using UniRx;

@@ -8,12 +8,9 @@ using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Attributes;
 using uFrame.MVVM.Bindings;
-using uFrame.MVVM.Commands;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using uFrame.Serialization;
-using UnityEngine.UI.Extensions;
 
 	/// <summary>
 	/// A ViewModel wrapper class that is used in view bindings for RoomInfoDetailViewModel.

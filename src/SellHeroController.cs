@@ -10,7 +10,6 @@ using uFrame.Kernel;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.Attributes;
-using uFrame.ECS;
 using DG.Tweening;
 
 /// <summary>

@@ -4,7 +4,6 @@ using uFrame.MVVM.ViewModels;
 using uFrame.MVVM;
 using UnityEngine;
 using uFrame.Attributes;
-using uFrame.ECS;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;

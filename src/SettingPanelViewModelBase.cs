@@ -7,7 +7,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
-using uFrame.Serialization;
 
 /// <summary>
 /// Panel with seven parameterless commands and no properties; signals are null until Bind, so

@@ -7,10 +7,7 @@ using uFrame.IOC;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.MVVM.ViewComponents;
-using uFrame.Serialization;
 using uFrame.MVVM.Views;
-using uFrame.MVVM.Templates;
 using UnityEngine.Serialization;
 using uFrame.MVVM.Attributes;
 		

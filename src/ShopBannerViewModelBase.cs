@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using uFrame.MVVM;
 using UniRx;
 using uFrame.Attributes;
-using uFrame.Logic;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 
 /// <summary>
 /// Wraps one MasterShopBanner record; the view reacts when the record is swapped, not when its

@@ -1,5 +1,4 @@
 using uFrame.MVVM.Bindings;
-using uFrame.MVVM.Models;
 using uFrame.MVVM.Services;
 using System.Collections.Generic;
 using uFrame.MVVM.ViewModels;

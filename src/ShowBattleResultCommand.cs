@@ -4,7 +4,6 @@ using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.Kernel;
 using uFrame.IOC;
-using uFrame.Injection;
 
 /// <summary>
 /// The only command here that carries data. Argument holds the battle result to be shown.

@@ -1,6 +1,5 @@
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.Services;
 using uFrame.Kernel;
 using DG.Tweening;
 using UnityEngine;

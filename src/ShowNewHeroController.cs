@@ -1,13 +1,10 @@
 using uFrame.MVVM.ViewModels;
 using uFrame.Attributes;
 using uFrame.Kernel;
-using uFrame.Serialization;
 using uFrame.MVVM.Services;
 using uFrame.IOC;
 using uFrame.MVVM;
 using JsonFx.Json;
-using uFrame.Actions;
-using uFrame.Injections;
 
 /// <summary>
 /// Controller for the new-hero screen. It gives each screen its own hero animation model and tears

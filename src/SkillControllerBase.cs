@@ -3,8 +3,6 @@ using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
-using uFrame.Serialization;
-using uFrame.Serialization.Surrogates.UnityStandard;
 
 /// <summary>
 /// Sets up the base skill controller. It routes the view model's click and init signals to

@@ -3,8 +3,6 @@ using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
-using uFrame.Serialization;
-using uFrame.Serialization.Surrogates.UnityStandard;
 
 /// <summary>
 /// A controller base for the skill description popup. No signals are wired here, so initialisation

@@ -4,9 +4,6 @@ using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.MVVM.UnityMessages.ViewModels;
-using uFrame.MVVM.UnityMessages;
-using uFrame.MVVM.UnityServices;
 public class SkinBoxViewModel : SkinBoxViewModelBase
 {
 

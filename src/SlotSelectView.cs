@@ -5,9 +5,6 @@ using uFrame.MVVM;
 using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.MVVM.Services;
-using uFrame.Logic;
-using uFrame.Logic.Events;
-using uFrame.Serialization;
 
 /// <summary>
 /// Slot picker for one lobby room: loads slot data when shown, enables the password field only when

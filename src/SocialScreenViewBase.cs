@@ -11,8 +11,6 @@ using uFrame.Attributes;
 using uFrame.MVVM.Attributes;
 using uFrame.Kernel;
 using UniRx;
-using uFrame.Serialization;
-using uFrame.Serialization.FullSerializer;
 using Assets;
 
 

@@ -1,8 +1,6 @@
 using uFrame.Kernel;  
 using uFrame.MVVM; 
 using uFrame.MVVM.Services;
-using uFrame.MVVM.Commands;
-using uFrame.MVVM.Collections; 
 /// <summary>
 /// SocialScreenViewModel
 /// </summary>

@@ -6,8 +6,6 @@ using uFrame.MVVM.ViewModels;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
-using uFrame.MVVM.Commands;
-using uFrame.MVVM.Collections;
 
 /// <summary>
 /// Social screen view model base: reactive properties for counts, flags and sort state, three row

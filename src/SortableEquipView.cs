@@ -5,10 +5,8 @@ using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.Views;
-using uFrame.MVVM.Commands;
 using uFrame.Kernel;
 using uFrame.Attributes;
-using uFrame.Serialization;
 using UnityEngine.SceneManagement;
 using WebSocketSharp;
 /// <summary>

@@ -1,14 +1,11 @@
 using uFrame.MVVM.ViewModels;
 using uFrame.Attributes;
 using uFrame.Kernel;
-using uFrame.Serialization;
 using uFrame.MVVM.Services;
 using uFrame.IOC;
 using uFrame.MVVM;
 using JsonFx.Json;
-using uFrame.Actions;
 using DG.Tweening;
-using uFrame.Injections;
 
 /// <summary>
 /// Controller for soul strengthening. It only defers to the generated base behaviour.

@@ -10,7 +10,6 @@ using UniRx;
 using uFrame.Kernel;
 using uFrame.MVVM.ViewModels;
 using uFrame.Attributes;
-using uFrame.Serialization;
 
 
 /// <summary>

@@ -2,13 +2,11 @@ using System;
 using uFrame.MVVM.ViewModels;
 using uFrame.Attributes;
 using uFrame.Kernel;
-using uFrame.Serialization;
 using uFrame.MVVM.Services;
 using uFrame.IOC;
 using uFrame.MVVM;
 using JsonFx.Json;
 using System.Linq;
-using uFrame.Actions;
 using UniRx;
 
 /// <summary>

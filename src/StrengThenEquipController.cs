@@ -1,12 +1,10 @@
 using uFrame.MVVM.ViewModels;
 using uFrame.Attributes;
 using uFrame.Kernel;
-using uFrame.Serialization;
 using uFrame.MVVM.Services;
 using uFrame.IOC;
 using uFrame.MVVM;
 using JsonFx.Json;
-using uFrame.Actions;
 
 /// <summary>
 /// Controller for equipment strengthening. It only defers to the generated base behaviour.

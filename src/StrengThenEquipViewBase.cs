@@ -5,7 +5,6 @@ using uFrame.MVVM;
 using uFrame.IOC;
 using System;
 using UniRx;
-using uFrame.Serialization;
 using uFrame.Attributes;
 #pragma warning disable CS0067
 #pragma warning disable CS0169

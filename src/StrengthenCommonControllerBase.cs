@@ -1,4 +1,3 @@
-using uFrame.ECS;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
@@ -6,7 +5,6 @@ using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using uFrame.Serialization;
 using System;
 
 

@@ -3,12 +3,10 @@ using System.Linq;
 using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.Kernel;
-using uFrame.Logging;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using uFrame.Serialization;
 using UnityEngine;
 
 /// <summary>

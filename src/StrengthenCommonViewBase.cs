@@ -4,7 +4,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.Kit;
 using UnityEngine.UI;
 /// <summary>
 /// Base view for the main strengthen screen. It holds the base hero, the hero box, price, success

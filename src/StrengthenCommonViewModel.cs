@@ -5,12 +5,9 @@ using uFrame.MVVM.Services;
 using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
-using uFrame.MVVM.Commands;
-using uFrame.MVVM.Events;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
-using uFrame.ECS;
 
 /// <summary>
 /// Screen model for strengthening a hero: a base hero, material heroes, a price, a success rate,

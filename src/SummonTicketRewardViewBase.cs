@@ -7,10 +7,7 @@ using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Services;
 using uFrame.IOC;
 using uFrame.Kernel;
-using uFrame.Serialization;
-using uFrame.Logging;
 using uFrame.Attributes;
-using uFrame.Kernel.Serialization;
 using uFrame.MVVM;
 #region Namespace
 

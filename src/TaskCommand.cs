@@ -4,7 +4,6 @@ using UniRx;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
-using uFrame.Serialization;
 using uFrame.MVVM.ViewModels;
 /// <summary>
 /// Base request in the sequenced check chain. Each request type is paired with a Done type that

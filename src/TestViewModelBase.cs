@@ -2,7 +2,6 @@ using uFrame.MVVM.ViewModels;
 using uFrame.IOC;
 using uFrame.MVVM.Services;
 using uFrame.Attributes;
-using uFrame.Serialization;
 using UnityEngine;
 using System.Collections.Generic;
 /// <summary>

@@ -3,13 +3,9 @@ using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
 using UniRx;
-using uFrame.Specifications;
 using uFrame.Kernel;
-using uFrame.Serialization;
 using uFrame.Attributes;
-using uFrame.IOC.Adapters;
 using uFrame.IOC;
-using uFrame.Logging;
 
 /// <summary>
 /// Connects the TimeManager view model's three commands to virtual methods; every one of those

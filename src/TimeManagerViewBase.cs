@@ -7,17 +7,8 @@ using uFrame.MVVM.ViewModels;
 using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM.Bindings;
-using uFrame.MVVM.Commands;
-using uFrame.MVVM.Data;
-using uFrame.MVVM.Events;
-using uFrame.MVVM.Bindings.Commands;
-using uFrame.MVVM.Bindings.Properties;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.Views;
-using uFrame.Serialization;
-using uFrame.Serialization.FullSerializer;
-using uFrame.ECS;
-using uFrame.Systems;
 #pragma warning disable
 /// <summary>
 /// Base view for the time manager. Each serialized field seeds the matching view model property at

@@ -2,8 +2,6 @@
 	using uFrame.MVVM;
 	using uFrame.MVVM.Attributes;
 	using uFrame.MVVM.Bindings;
-	using uFrame.MVVM.Configuration.Components;
-	using uFrame.MVVM.Factories;
 	using uFrame.MVVM.Services;
 	using uFrame.MVVM.Views;
 	using UniRx;

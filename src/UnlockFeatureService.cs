@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using uFrame.Kernel;
-using uFrame.Kernel.Serialization;
 
 /// <summary>
 /// Tracks the last level the player was shown, to detect level-ups, and runs the unlock,

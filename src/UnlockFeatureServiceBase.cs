@@ -1,5 +1,4 @@
 using uFrame.Kernel;
-using uFrame.Serialization;
 using UnityEngine;
 using UnityEngine.EventSystems;
 

@@ -3,14 +3,12 @@ using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.Views;
-using uFrame.MVVM.Commands;
 /// <summary>
 /// Routes the upgrade popup's close, confirm and hide commands to empty virtual methods meant to be
 /// overridden.

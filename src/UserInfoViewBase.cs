@@ -10,7 +10,6 @@ using UniRx;
 using uFrame.Kernel;
 using uFrame.MVVM.ViewModels;
 using uFrame.Attributes;
-using uFrame.Serialization;
 
 /// <summary>
 /// Base view for the player card. Icon is a long id, level an int, and experience and name are

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using uFrame.TemplateExtensions;
 using uFrame;
 using uFrame.MVVM;
 using uFrame.MVVM.Views;
 using uFrame.Json;
-using uFrame.ViewModels;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.ViewModels;
 using Debug = UnityEngine.Debug;

@@ -3,7 +3,6 @@ using uFrame.MVVM.ViewModels;
 using System.Collections.Generic;
 using uFrame.IOC;
 using uFrame.Kernel;
-using uFrame.MVVM.Commands;
 using uFrame.Attributes;
 using UnityEngine;
 

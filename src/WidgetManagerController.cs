@@ -3,13 +3,9 @@ using UnityEngine;
 #region uFrame
 using uFrame.Attributes;
 using uFrame.Kernel;
-using uFrame.Actions;
 using uFrame.IOC;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
-using uFrame.MonoBehaviours;
-using uFrame.Serialization;
-using uFrame.Kernel.Serialization;
 #endregion
 
 /// <summary>

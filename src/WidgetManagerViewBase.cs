@@ -10,7 +10,6 @@ using UniRx;
 using uFrame.Kernel;
 using uFrame.MVVM.ViewModels;
 using uFrame.Attributes;
-using uFrame.Serialization;
 
 /// <summary>
 /// Base view for the widget host. Its identifier is fixed as "WidgetManager" rather than taken from

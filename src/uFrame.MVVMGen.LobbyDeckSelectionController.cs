@@ -1,13 +1,9 @@
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
-using uFrame.MVVM.Models;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using uFrame.MVVM;
 using uFrame.Kernel;
-using uFrame.Kernel.Serialization;
-using uFrame.Kernel.UnityMessageBroker;
-using uFrame.Kernel.WebSockets;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -3,7 +3,6 @@ namespace MainRemakeDASO {
     using uFrame.Attributes;
     using uFrame.MVVM.ViewModels;
     using uFrame.Kernel;
-    using uFrame.Serialization;
     using UnityEngine;
 
     /// <summary>
