@@ -8,7 +8,6 @@ using uFrame.IOC;
 using uFrame.MVVM.Services;
 using UnityEngine.UI;
 using DG.Tweening;
-using Logger = uFrame.Logging.Logger;
 
 
 /// <summary>

@@ -6,7 +6,6 @@ using uFrame.Kernel;
 using UniRx;
 using uFrame.IOC;
 using uFrame.MVVM.Services;
-using Logger = uFrame.Logging.Logger;
 
 
 /// <summary>

@@ -7,7 +7,6 @@ using UniRx;
 using uFrame.IOC;
 using uFrame.MVVM.Services;
 using UnityEngine.UI;
-using Logger = uFrame.Logging.Logger;
 using TMPro;
 
 

@@ -4,7 +4,7 @@ using uFrame.MVVM.Services;
 using UniRx;
 using UnityEngine;
 using uFrame.Attributes;
-using uFrame.MVVM.Commands;using uFrame.MVVM;using uFrame.MVVM.ViewModels;
+using uFrame.MVVM;using uFrame.MVVM.ViewModels;
 
 using uFrame.Kernel;
 

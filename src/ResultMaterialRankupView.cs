@@ -6,7 +6,6 @@ using UniRx;
 using uFrame.IOC;
 using uFrame.MVVM.Services;
 using UnityEngine.UI;
-using Logger = uFrame.Logging.Logger;
 using DG.Tweening;
 
 
