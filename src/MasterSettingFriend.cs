@@ -1,3 +1,5 @@
+using System.ComponentModel;
+
 public class MasterSettingFriend : MasterModel
 {
     public int MaxFriend { get; private set; }

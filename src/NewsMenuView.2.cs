@@ -9,7 +9,7 @@ using uFrame.MVVM.Views;
 /// <summary>
 /// Paged news list above an endless banner strip that three pooled banner views keep filled.
 /// </summary>
-public class NewsMenuView : NewsMenuViewBase {
+public partial class NewsMenuView : NewsMenuViewBase {
 
 	public const int PageSize = 10;
 	public const int TopPadding = 190;

@@ -7,7 +7,7 @@ using uFrame.MVVM.Views;
 /// <summary>
 /// Extension point for the news menu; currently adds nothing.
 /// </summary>
-public class NewsMenuView : NewsMenuViewBase
+public partial class NewsMenuView : NewsMenuViewBase
 {
 
 }

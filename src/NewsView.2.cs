@@ -4,7 +4,7 @@ using uFrame.MVVM.Views;
 /// <summary>
 /// One news row: banner image, title and category.
 /// </summary>
-public class NewsView : NewsViewBase
+public partial class NewsView : NewsViewBase
 {
 	public Text LbTitle;
     public Image ImgBanner;

@@ -10,7 +10,7 @@ using uFrame.MVVM.Views;
 /// <summary>
 /// News item view with UI references for date, detail text and a toggle button.
 /// </summary>
-public class NewsView : NewsViewBase
+public partial class NewsView : NewsViewBase
 {
     public GameObject ObjTrans;
     public Text TextDate;

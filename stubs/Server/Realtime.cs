@@ -1,8 +1,9 @@
 // Stand-in of the game server: the realtime sockets, on the game's own FlatBuffers tables (src/com).
 // AUTH is acknowledged for a token this stand-in issued and refused with SOCKET_TOKEN_TIME_OUT for
 // any other; PING is answered; API and guild requests get a reply of the same message id carrying
-// the envelope for their SubCmd (gzip where the request accepts it); one-way sends, acks and chat
-// are taken. The battle socket answers PING and takes the rest: no battle is played here.
+// the envelope for their SubCmd (gzip where the request accepts it); a chat join, leave or send
+// (ChatTalkReq) is acknowledged under its message id; one-way sends and acks are taken. The battle
+// socket answers PING and takes the rest: no battle is played here.
 using System.IO.Compression;
 using System.Net.WebSockets;
 using System.Text;
@@ -68,6 +69,12 @@ public sealed class Realtime(Answers answers, CancellationToken stopping)
             var issued = answers.Users.Issued(msg.Data<AuthReq>()?.Token);
             Console.WriteLine($"Server: AUTH -> {(issued ? "acknowledged" : "refused")}");
             return Build(msg, issued ? ErrorCode.NONE : ErrorCode.SOCKET_TOKEN_TIME_OUT, null, false);
+        }
+        if ((msg.Cmd == Cmd.CHAT_GLOBAL || msg.Cmd == Cmd.CHAT_GUILD) && msg.DataType == AnyApiMsg.ChatTalkReq)
+        {
+            var talk = msg.Data<ChatTalkReq>();
+            Console.WriteLine($"Server: chat {msg.SubCmd} {talk?.DestType} {talk?.DestId} acknowledged");
+            return Build(msg, ErrorCode.NONE, null, false);
         }
         if (msg.Cmd != Cmd.API) return null;
         var name = "subcmd/" + msg.SubCmd;

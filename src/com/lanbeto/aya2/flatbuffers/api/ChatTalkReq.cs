@@ -21,19 +21,23 @@ public struct ChatTalkReq : IFlatbufferObject
 
   public com.lanbeto.aya2.flatbuffers.api.DestType DestType { get { int o = __p.__offset(4); return o != 0 ? (com.lanbeto.aya2.flatbuffers.api.DestType)__p.bb.GetSbyte(o + __p.bb_pos) : com.lanbeto.aya2.flatbuffers.api.DestType.USER; } }
   public long DestId { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetLong(o + __p.bb_pos) : (long)0; } }
+  public string Content { get { int o = __p.__offset(8); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
 
   public static Offset<com.lanbeto.aya2.flatbuffers.api.ChatTalkReq> CreateChatTalkReq(FlatBufferBuilder builder,
       com.lanbeto.aya2.flatbuffers.api.DestType destType = com.lanbeto.aya2.flatbuffers.api.DestType.USER,
-      long destId = 0) {
-    builder.StartTable(2);
+      long destId = 0,
+      StringOffset contentOffset = default(StringOffset)) {
+    builder.StartTable(3);
     ChatTalkReq.AddDestId(builder, destId);
+    ChatTalkReq.AddContent(builder, contentOffset);
     ChatTalkReq.AddDestType(builder, destType);
     return ChatTalkReq.EndChatTalkReq(builder);
   }
 
-  public static void StartChatTalkReq(FlatBufferBuilder builder) { builder.StartTable(2); }
+  public static void StartChatTalkReq(FlatBufferBuilder builder) { builder.StartTable(3); }
   public static void AddDestType(FlatBufferBuilder builder, com.lanbeto.aya2.flatbuffers.api.DestType destType) { builder.AddSbyte(0, (sbyte)destType, 0); }
   public static void AddDestId(FlatBufferBuilder builder, long destId) { builder.AddLong(1, destId, 0); }
+  public static void AddContent(FlatBufferBuilder builder, StringOffset contentOffset) { builder.AddOffset(2, contentOffset.Value, 0); }
   public static Offset<com.lanbeto.aya2.flatbuffers.api.ChatTalkReq> EndChatTalkReq(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<com.lanbeto.aya2.flatbuffers.api.ChatTalkReq>(o);
