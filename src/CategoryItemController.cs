@@ -1,4 +1,5 @@
 using UnityEngine;
+using uFrame.MVVM.ViewModels;
 /// <summary>
 /// Controller for one category entry; it only copies the category name onto the view model.
 /// </summary>

@@ -4,6 +4,7 @@ using UnityEngine;
 using UniRx;
 using uFrame.MVVM;
 using uFrame.MVVM.Views;
+using uFrame.MVVM.ViewModels;
 
 
 

@@ -1,4 +1,5 @@
 using Core.MVVM;
+using uFrame.Attributes;
 using UniRx;
 
 /// <summary>

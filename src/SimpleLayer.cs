@@ -1,20 +1,6 @@
 using UnityEngine;
 using TMPro;
 
-public interface ISimpleLayer
-{
-    ConfirmPopupNonUFrame ConfirmPopup
-    { get; }
-    RetryPopupNonUFrame NotifyPopup
-    { get; }
-    LoadingNonUFrame Loading
-    { get; }
-    UpdateAppPopup UpdateAppPopup
-    { get; }
-    void ForceDestroy();
-    bool IsShowingSystemPopup();
-}
-
 /// <summary>
 /// Persistent holder for system popups and the loading indicator, each created on first access
 /// under its parent object.

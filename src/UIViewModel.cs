@@ -66,9 +66,6 @@ public class OnConfirmYesCommand : ViewModelCommand
 public class OnConfirmNoCommand : ViewModelCommand
 {
 }
-public class OnHeroExpandEquipCommand : ViewModelCommand
-{
-}
 public class SelectThisEquipTypeCommand : ViewModelCommand
 {
 }

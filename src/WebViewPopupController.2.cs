@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class WebViewPopupController : WebViewPopupControllerBase
+public partial class WebViewPopupController : WebViewPopupControllerBase
 {
     /// <summary>
     /// Closing the web view only publishes the close for its own content type.

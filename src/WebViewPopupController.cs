@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Close remains an empty base hook.
 /// </summary>
-public class WebViewPopupController : WebViewPopupControllerBase
+public partial class WebViewPopupController : WebViewPopupControllerBase
 {
     public override void InitializeWebViewPopup(WebViewPopupViewModel viewModel)
     {

@@ -1,0 +1,6 @@
+public class InitCommand {
+    public InitCommand()
+    {
+        
+    }
+}

@@ -1,0 +1,6 @@
+public class InitDoneCommand {
+    public InitDoneCommand()
+    {
+        
+    }
+}

@@ -1,0 +1,7 @@
+using uFrame.MVVM.ViewModels;
+
+public class LoadWidgetDoneCommand : uFrame.MVVM.ViewModels.ViewModelCommand {
+    
+    public LoadWidgetDoneCommand() {
+    }
+}

@@ -1,0 +1,7 @@
+using uFrame.MVVM.ViewModels;
+
+public class OpenChallengeMenuCommand : uFrame.MVVM.ViewModels.ViewModelCommand {
+    
+    public OpenChallengeMenuCommand() {
+    }
+}

@@ -1,0 +1,7 @@
+using uFrame.MVVM.ViewModels;
+
+public class OpenHeroMenuCommand : uFrame.MVVM.ViewModels.ViewModelCommand {
+    
+    public OpenHeroMenuCommand() {
+    }
+}

@@ -1,0 +1,7 @@
+using uFrame.MVVM.ViewModels;
+
+public class OpenQuestMenuCommand : uFrame.MVVM.ViewModels.ViewModelCommand {
+    
+    public OpenQuestMenuCommand() {
+    }
+}

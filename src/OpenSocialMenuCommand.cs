@@ -1,0 +1,7 @@
+using uFrame.MVVM.ViewModels;
+
+public class OpenSocialMenuCommand : uFrame.MVVM.ViewModels.ViewModelCommand {
+    
+    public OpenSocialMenuCommand() {
+    }
+}

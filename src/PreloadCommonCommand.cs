@@ -1,0 +1,6 @@
+public class PreloadCommonCommand {
+    public PreloadCommonCommand()
+    {
+        
+    }
+}
