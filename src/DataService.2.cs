@@ -265,7 +265,7 @@ public partial class DataService<TKey, TClass> : IDataService<TKey> where TClass
 		// 3. Notify all data change
 		var dataChangeInfo = new DataChangeInfo<TKey>
 		{
-			ChangeType = isNew ? DataChangeType.Add : DataChangeType.Change,
+			ChangeType = isNew ? DataChangeType.Add : DataChangeType.Update,
 			Id = id,
 			ModelType = type,
 			Obj = (Model<TKey>)obj

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -114,5 +116,29 @@ public static class MonoBehaviourExtension {
   {
     if (renderer != null)
       renderer.sprite = spr;
+  }
+
+  /// <summary>
+  /// Runs the action when the behaviour's game object is destroyed, after the actions queued
+  /// before it.
+  /// </summary>
+  public static void QueueOnDestroy(this MonoBehaviour m, Action action)
+  {
+    var queue = m.GetComponent<DestroyQueue>();
+    if (queue == null)
+      queue = m.gameObject.AddComponent<DestroyQueue>();
+
+    queue.Actions.Add(action);
+  }
+
+  private class DestroyQueue : MonoBehaviour
+  {
+    public readonly List<Action> Actions = new List<Action>();
+
+    private void OnDestroy()
+    {
+      foreach (var action in Actions)
+        ActionUtil.Execute(action);
+    }
   }
 }

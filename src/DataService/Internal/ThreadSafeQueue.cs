@@ -14,12 +14,12 @@ namespace DataService.Internal
         [Conditional("SHOW_DEBUG_LOG")]
         public static void Log(string msg)
         {
-            ThreadHelper.RunOnMainThread(() => Debug.Log(msg));
+            ThreadHelper.RunOnMainThread(() => UnityEngine.Debug.Log(msg));
         }
         [Conditional("SHOW_DEBUG_LOG")]
         public static void LogError(string msg)
         {
-            ThreadHelper.RunOnMainThread(() => Debug.LogError(msg));
+            ThreadHelper.RunOnMainThread(() => UnityEngine.Debug.LogError(msg));
         }
     }
 
