@@ -1,6 +1,9 @@
 // Stand-in of the Unity engine: Animator and its kin. No controller assets ship, so an Animator
 // keeps its parameters and the state last played; a state lasts as long as its clip (none known:
-// it is over at once), on game time. StateMachineBehaviour is the base scripts derive from.
+// it is over at once), on game time. A controller shipped with a prefab (ClipsController) names its
+// clips and default state: the Animator plays that state from when it is enabled and sends each clip
+// event's function to its GameObject when game time passes the event. StateMachineBehaviour is the
+// base scripts derive from.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -41,6 +44,17 @@ namespace UnityEngine
         public virtual AnimationClip[] animationClips => new AnimationClip[0];
     }
 
+    /// <summary>A prefab's controller: its clips by state name, and the state played first.</summary>
+    internal sealed class ClipsController : RuntimeAnimatorController
+    {
+        readonly AnimationClip[] m_Clips;
+        public readonly string DefaultState;
+
+        public ClipsController(AnimationClip[] clips, string defaultState) { m_Clips = clips; DefaultState = defaultState; }
+
+        public override AnimationClip[] animationClips => m_Clips;
+    }
+
     public class AnimatorOverrideController : RuntimeAnimatorController
     {
         readonly Dictionary<string, AnimationClip> m_Overrides = new Dictionary<string, AnimationClip>();
@@ -73,6 +87,8 @@ namespace UnityEngine
         int m_State;
         string m_StateName;
         double m_StateStart;
+        float m_EventsDoneUntil;
+        [SerializeField] RuntimeAnimatorController m_Controller;
 
         public static int StringToHash(string name)
         {
@@ -85,7 +101,24 @@ namespace UnityEngine
             }
         }
 
-        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+        public RuntimeAnimatorController runtimeAnimatorController { get => m_Controller; set => m_Controller = value; }
+
+        internal override void OnBecameLive()
+        {
+            if (m_Controller is ClipsController c && c.DefaultState != null) Play(c.DefaultState);
+        }
+
+        /// <summary>Sends the events of the state's clip that game time has passed since the last frame.</summary>
+        internal override void OnUpdate()
+        {
+            var clip = m_StateName != null ? ClipOf(m_StateName) : null;
+            if (clip == null) return;
+            float elapsed = (float)(Time.s_Time - m_StateStart) * speed;
+            foreach (var e in clip.events)
+                if (e.time > m_EventsDoneUntil && e.time <= elapsed + 1e-4f)
+                    gameObject.SendMessage(e.functionName, SendMessageOptions.DontRequireReceiver);
+            m_EventsDoneUntil = elapsed + 1e-4f;
+        }
         public float speed { get; set; } = 1f;
 
         public AnimatorControllerParameter[] parameters => new AnimatorControllerParameter[0];
@@ -115,6 +148,7 @@ namespace UnityEngine
             m_State = StringToHash(stateName);
             float length = ClipOf(stateName)?.length ?? 0f;
             m_StateStart = Time.s_Time - (float.IsInfinity(normalizedTime) ? 0f : normalizedTime) * length;
+            m_EventsDoneUntil = (float.IsInfinity(normalizedTime) ? 0f : normalizedTime * length) - 1e-4f;
         }
         public void Play(int stateNameHash) { Play(stateNameHash, -1, 0f); }
         public void Play(int stateNameHash, int layer) { Play(stateNameHash, layer, 0f); }

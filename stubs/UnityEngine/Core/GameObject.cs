@@ -49,6 +49,13 @@ namespace UnityEngine
         internal void SetActiveQuiet(bool value) { m_ActiveSelf = value; }
 
         internal static IEnumerable<GameObject> AllGameObjects() { return s_All.ToArray(); }
+
+        /// <summary>Makes this tree a prefab asset: never awake, in no scene, found by no Find.</summary>
+        internal void MakeAsset()
+        {
+            m_Scene?.roots.Remove(this);
+            foreach (var g in SelfAndDescendants(true).ToList()) { g.m_Scene = null; s_All.Remove(g); }
+        }
         internal static void ForgetAll() { s_All.Clear(); }
 
         public Transform transform => m_Transform;

@@ -1,7 +1,9 @@
 // Stand-in of the Unity engine: UnityEvent and UnityAction. Listeners added from code are called in
-// the order added; an Invoke calls the listeners present when it starts.
+// the order added; an Invoke calls the listeners present when it starts, after the persistent calls
+// (a method of an object, set in a prefab, copied by Instantiate onto the copy's objects).
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine.Events
 {
@@ -12,9 +14,38 @@ namespace UnityEngine.Events
     public delegate void UnityAction<T0, T1, T2, T3>(T0 arg0, T1 arg1, T2 arg2, T3 arg3);
 
     [Serializable]
+    internal sealed class PersistentCall
+    {
+        public Object m_Target;
+        public string m_MethodName;
+    }
+
+    [Serializable]
     public abstract class UnityEventBase
     {
         readonly List<Delegate> m_Calls = new List<Delegate>();
+        [SerializeField] List<PersistentCall> m_PersistentCalls = new List<PersistentCall>();
+
+        internal void AddPersistentCall(Object target, string methodName)
+        {
+            m_PersistentCalls.Add(new PersistentCall { m_Target = target, m_MethodName = methodName });
+        }
+
+        /// <summary>Calls each persistent call's method (with the event's arguments if it takes them) on its live target.</summary>
+        protected void InvokePersistent(params object[] args)
+        {
+            foreach (var call in (m_PersistentCalls ?? new List<PersistentCall>()).ToArray())
+            {
+                if (!call.m_Target) continue;
+                var method = call.m_Target.GetType().GetMethod(call.m_MethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
+                    ?? call.m_Target.GetType().GetMethod(call.m_MethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                try { method.Invoke(call.m_Target, method.GetParameters().Length == 0 ? null : args); }
+                catch (TargetInvocationException e) when (e.InnerException != null)
+                {
+                    System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                }
+            }
+        }
 
         protected void AddCall(Delegate call)
         {
@@ -40,6 +71,7 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
+            InvokePersistent();
             foreach (UnityAction call in Calls()) call();
         }
     }
@@ -52,6 +84,7 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0)
         {
+            InvokePersistent(arg0);
             foreach (UnityAction<T0> call in Calls()) call(arg0);
         }
     }
@@ -64,6 +97,7 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0, T1 arg1)
         {
+            InvokePersistent(arg0, arg1);
             foreach (UnityAction<T0, T1> call in Calls()) call(arg0, arg1);
         }
     }
@@ -76,6 +110,7 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0, T1 arg1, T2 arg2)
         {
+            InvokePersistent(arg0, arg1, arg2);
             foreach (UnityAction<T0, T1, T2> call in Calls()) call(arg0, arg1, arg2);
         }
     }
@@ -88,6 +123,7 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0, T1 arg1, T2 arg2, T3 arg3)
         {
+            InvokePersistent(arg0, arg1, arg2, arg3);
             foreach (UnityAction<T0, T1, T2, T3> call in Calls()) call(arg0, arg1, arg2, arg3);
         }
     }
