@@ -1,6 +1,6 @@
 // Replacement of the uFrame framework: the kernel. A MonoBehaviour that, on its first frame,
 // creates the container, loads every SystemLoader and sets up every service found on its object
-// and its children, then tells them the kernel is loaded.
+// and its children, then tells them the kernel is loaded; the log tells each loader loaded.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -119,6 +119,7 @@ namespace uFrame.Kernel
                 container.Inject(loader);
                 loader.Load();
                 yield return StartCoroutine(loader.LoadAsync());
+                Debug.Log("uFrame: " + loader.GetType().Name + " loaded");
             }
 
             foreach (var service in _services)
@@ -138,6 +139,7 @@ namespace uFrame.Kernel
                 service.Loaded();
             }
             aggregator.Publish(new KernelLoadedEvent { Kernel = this });
+            Debug.Log("uFrame: kernel loaded (" + _systemLoaders.Count + " system loaders, " + _services.Count + " services)");
         }
 
         public void Publish(object eventMessage)

@@ -11,6 +11,11 @@ using global::System.Collections.Generic;
 public enum StatusCode : short
 {
   NONE = 0,
+  NULL = 0,
+  UserKickedOut = 32,
+  SC_SESSION_MULTI = 32,
+  TokenTimeout = 36,
+  SC_SESSION_TIMEOUT = 36,
   SYSTEM_OK = 200,
   SYSTEM_NOT_MODIFIED = 303,
   SYSTEM_BAD_REQUEST = 400,
