@@ -60,17 +60,17 @@ public class MasterCRMEvent : MasterModel {
 	}
 
 	/// <summary>
-	/// Both counts as reception, and it also counts as attracting below.
+	/// ALL counts as reception, and it also counts as attracting below.
 	/// </summary>
 	public bool IsReception {
 		get {
-			return EventType == MasterCRMEventType.Reception || EventType == MasterCRMEventType.Both;
+			return EventType == MasterCRMEventType.Reception || EventType == MasterCRMEventType.ALL;
 		}
 	}
 
 	public bool IsAttracing {
 		get {
-			return EventType == MasterCRMEventType.Attracting || EventType == MasterCRMEventType.Both;
+			return EventType == MasterCRMEventType.Attracting || EventType == MasterCRMEventType.ALL;
 		}
 	}
 
