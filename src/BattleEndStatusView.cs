@@ -47,7 +47,7 @@ public class BattleEndStatusView : BattleEndStatusViewBase
                 PopupAnimator.gameObject.SetActive(true);
                 // Win view model covers both win and draw; the result picks which animator state
                 // runs, and the same name is matched on completion below.
-                string anim = BattleEndStatus.BattleResultData.BattleResult == BattleResult.WIN ? "SHOW" : "DRAW";
+                string anim = BattleEndStatus.BattleResultData.BattleResult == BattleResult.Win ? "SHOW" : "DRAW";
                 if (PopupAnimator.Play(anim))
                 {
                     if (BattleManager.Instance.battleViewModel != null)

@@ -81,7 +81,7 @@ public class HeroBattleDeckView : HeroBattleDeckViewBase
         SetText(_TxtNameDeck, arg1);
 
         // Raid battles hide the previous and next deck buttons.
-        if (Service<UserBattleDeckService>.Instance.CurrentBattleType == BattleType.Raid)
+        if (Service<UserBattleDeckService>.Instance.CurrentBattleType == MasterBattleType.BattleRaid)
         {
             PreviousButton.SetActive(false);
             NextButton.SetActive(false);

@@ -25,7 +25,7 @@ public class UserFormationService : Service<UserFormationService> {
 		// The waiting popup is closed on both success and failure, so every request leaves it
 		// closed.
 		uFrameKernel.Instance.Publish(new OpenWaitingPopupCommand(){Transparent = true, Threshold = 0});
-		request.Request(
+		request.Request<DeckUpgrateFormationResponse>(
 			res =>
 			{
 				uFrameKernel.Instance.Publish(new CloseWaitingPopupCommand());

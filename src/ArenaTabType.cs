@@ -1,0 +1,5 @@
+public enum ArenaTabType
+{
+    Pool,
+    Rank
+}

@@ -1,0 +1,6 @@
+public enum BattleResult
+{
+    Win,
+    Lose,
+    Draw
+}

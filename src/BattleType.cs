@@ -1,0 +1,16 @@
+public enum BattleType
+{
+    BattleCampaign,
+    BattleDungeon,
+    BattleCastleTower,
+    BattleCastleRush,
+    BattleRaid,
+    BattleArenaFriend,
+    BattlePVP,
+    BattleReplayPVP,
+    BattleSpecialBossRealtime,
+    BattleReview,
+    BattleTutorial,
+    BattleTest20Heroes,
+    BattleTestMissionBalance
+}

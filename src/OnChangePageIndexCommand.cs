@@ -1,0 +1,5 @@
+using uFrame.MVVM.ViewModels;
+
+public class OnChangePageIndexCommand : ViewModelCommand
+{
+}
