@@ -6,7 +6,7 @@ using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-public partial class EquippedHeroController  {
+public partial class EquippedHeroController : EquippedHeroControllerBase {
     /// <summary>
     /// Handles a tap on a hero in the box: marks the new hero selected, clears the old one's mark,
     /// and stores a clone as the current hero before running selection.

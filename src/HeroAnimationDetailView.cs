@@ -3,6 +3,7 @@ using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Views;
 using UnityEngine;
 using UnityEngine.UI;
+using uFrame.MVVM.ViewModels;
 
 /// <summary>
 /// Hero detail panel with stats; it can show max-level values with the gain over the previous

@@ -15,7 +15,7 @@ public class HeroBoxController : HeroBoxControllerBase
         viewModel.EmptyDescription = Localize.Get("HeroBox_Empty");
         viewModel.OnInitSort();
 
-        int totalSlot = viewModel.CurrentExpandSlotType == HeroSlotExpandType.Normal
+        int totalSlot = viewModel.CurrentExpandSlotType == ExpandSlotType.Hero
             ? Service<UserInfoService>.Instance.UserInfo.TotalHeroSlot
             : Service<UserInfoService>.Instance.UserInfo.TotalHeroMaterialSlot;
         viewModel.MaxHeroBoxSlot = totalSlot;
@@ -133,7 +133,7 @@ public class HeroBoxController : HeroBoxControllerBase
         viewModel.IsListEmpty = number < 1;
         viewModel.NumberOfHero = number;
 
-        int totalSlot = viewModel.CurrentExpandSlotType == HeroSlotExpandType.Normal
+        int totalSlot = viewModel.CurrentExpandSlotType == ExpandSlotType.Hero
             ? Service<UserInfoService>.Instance.UserInfo.TotalHeroSlot
             : Service<UserInfoService>.Instance.UserInfo.TotalHeroMaterialSlot;
         viewModel.MaxHeroBoxSlot = totalSlot;
@@ -320,7 +320,7 @@ public class HeroBoxController : HeroBoxControllerBase
         viewModel.NumberOfHero = list.Count;
         // Material slots and normal slots have separate capacities, chosen by
         // CurrentExpandSlotType. The same choice is repeated wherever MaxHeroBoxSlot is set.
-        int totalSlot = viewModel.CurrentExpandSlotType == HeroSlotExpandType.Normal
+        int totalSlot = viewModel.CurrentExpandSlotType == ExpandSlotType.Hero
             ? Service<UserInfoService>.Instance.UserInfo.TotalHeroSlot
             : Service<UserInfoService>.Instance.UserInfo.TotalHeroMaterialSlot;
         viewModel.MaxHeroBoxSlot = totalSlot;
@@ -899,7 +899,7 @@ public class HeroBoxController : HeroBoxControllerBase
         // succeeds.
         Service<HeroService>.Instance.ShowExpandHeroBox(() =>
         {
-            int totalSlot = viewModel.CurrentExpandSlotType == HeroSlotExpandType.Normal
+            int totalSlot = viewModel.CurrentExpandSlotType == ExpandSlotType.Hero
                 ? Service<UserInfoService>.Instance.UserInfo.TotalHeroSlot
                 : Service<UserInfoService>.Instance.UserInfo.TotalHeroMaterialSlot;
             viewModel.MaxHeroBoxSlot = totalSlot;

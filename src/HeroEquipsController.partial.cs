@@ -4,7 +4,7 @@ using System.Linq;
 using uFrame.MVVM.ViewModels;
 using UnityEngine;
 using UniRx;
-public partial class HeroEquipsController  {
+public partial class HeroEquipsController : HeroEquipsControllerBase {
     /// <summary>
     /// The slot view models are created only once, all starting locked with an unknown type. Later
     /// calls refresh them in place.

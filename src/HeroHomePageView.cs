@@ -5,6 +5,7 @@ using UniRx;
 using uFrame.MVVM.Views;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using uFrame.MVVM.ViewModels;
 
 /// <summary>
 /// Home page hero that walks to random points, idles for 1 to 4 seconds, and plays a random

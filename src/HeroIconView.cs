@@ -10,6 +10,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using uFrame.MVVM.ViewModels;
 using Publish = uFrame.Kernel.uFrameKernelExtensions;
 
 public class HeroIconView : HeroIconViewBase, IPointerClickHandler, IPointerDownHandler,

@@ -1,5 +1,6 @@
 using DG.Tweening;
 using uFrame.Kernel;
+using uFrame.MVVM.ViewModels;
 
 public partial class HeroListView : HeroListViewBase
 {

@@ -1,5 +1,6 @@
 using UniRx;
 using uFrame.Kernel;
+using uFrame.MVVM.ViewModels;
 
 public partial class HeroNewGachaResultView : HeroNewGachaResultViewBase
 {

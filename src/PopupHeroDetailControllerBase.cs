@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using uFrame.MVVM.ViewModels;
 /// <summary>
 /// Controller for the hero detail popup: wires each command on the view model to a virtual handler
 /// that subclasses override.

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using uFrame.MVVM.ViewModels;
 /// <summary>
 /// Sell screen controller; it extends the hero box container controller, so hero box binding and
 /// clicks come from there.

@@ -7,6 +7,7 @@ using uFrame.MVVM.Views;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
 using uFrame.MVVM.Services;
+using uFrame.MVVM.ViewModels;
 
 /// <summary>
 /// Base view for the sell-hero screen: the serialized fields seed the view model, and each _Bind

@@ -626,6 +626,3 @@ public class OnShowMaterialRequestRank1Command : ViewModelCommand
 {
 }
 
-public class OnHeroExpandEquipCommand : ViewModelCommand 
-{
-}

@@ -22,5 +22,6 @@ namespace UnityEngine.EventSystems
         public GameObject pointerPress { get; set; }
         public bool eligibleForClick { get; set; }
         public bool dragging { get; set; }
+        public Camera pressEventCamera { get; set; }
     }
 }

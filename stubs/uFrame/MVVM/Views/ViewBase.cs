@@ -121,6 +121,14 @@ namespace uFrame.MVVM.Views
             }
         }
 
+        /// <summary>
+        /// The layer manager's call when it drops the view's layer: the view's bindings go.
+        /// </summary>
+        public virtual void Dispose()
+        {
+            Unbind();
+        }
+
         internal void AddBinding(IDisposable binding)
         {
             _bindings.Add(binding);
