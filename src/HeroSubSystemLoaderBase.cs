@@ -21,6 +21,18 @@ public class HeroSubSystemLoaderBase : SystemLoader {
     
     private HeroesOfBagController _HeroesOfBagController;
     
+    private HeroMenuController _HeroMenuController;
+    
+    private HeroStrengthenMenuController _HeroStrengthenMenuController;
+    
+    private HeroEquipController _HeroEquipController;
+    
+    private FriendHeroController _FriendHeroController;
+    
+    private FriendHeroScreenController _FriendHeroScreenController;
+    
+    private UserLevelUpController _UserLevelUpController;
+    
     /// <summary>
     /// Each controller property creates its instance from the container on first read unless
     /// injection has already set one. The same instance is then reused for every later read.
@@ -118,6 +130,84 @@ public class HeroSubSystemLoaderBase : SystemLoader {
         }
     }
     
+    [InjectAttribute()]
+    public virtual HeroMenuController HeroMenuController {
+        get {
+            if ((this._HeroMenuController == null)) {
+                this._HeroMenuController = (this.Container.CreateInstance(typeof(HeroMenuController)) as HeroMenuController);
+            }
+            return this._HeroMenuController;
+        }
+        set {
+            this._HeroMenuController = value;
+        }
+    }
+    
+    [InjectAttribute()]
+    public virtual HeroStrengthenMenuController HeroStrengthenMenuController {
+        get {
+            if ((this._HeroStrengthenMenuController == null)) {
+                this._HeroStrengthenMenuController = (this.Container.CreateInstance(typeof(HeroStrengthenMenuController)) as HeroStrengthenMenuController);
+            }
+            return this._HeroStrengthenMenuController;
+        }
+        set {
+            this._HeroStrengthenMenuController = value;
+        }
+    }
+    
+    [InjectAttribute()]
+    public virtual HeroEquipController HeroEquipController {
+        get {
+            if ((this._HeroEquipController == null)) {
+                this._HeroEquipController = (this.Container.CreateInstance(typeof(HeroEquipController)) as HeroEquipController);
+            }
+            return this._HeroEquipController;
+        }
+        set {
+            this._HeroEquipController = value;
+        }
+    }
+    
+    [InjectAttribute()]
+    public virtual FriendHeroController FriendHeroController {
+        get {
+            if ((this._FriendHeroController == null)) {
+                this._FriendHeroController = (this.Container.CreateInstance(typeof(FriendHeroController)) as FriendHeroController);
+            }
+            return this._FriendHeroController;
+        }
+        set {
+            this._FriendHeroController = value;
+        }
+    }
+    
+    [InjectAttribute()]
+    public virtual FriendHeroScreenController FriendHeroScreenController {
+        get {
+            if ((this._FriendHeroScreenController == null)) {
+                this._FriendHeroScreenController = (this.Container.CreateInstance(typeof(FriendHeroScreenController)) as FriendHeroScreenController);
+            }
+            return this._FriendHeroScreenController;
+        }
+        set {
+            this._FriendHeroScreenController = value;
+        }
+    }
+    
+    [InjectAttribute()]
+    public virtual UserLevelUpController UserLevelUpController {
+        get {
+            if ((this._UserLevelUpController == null)) {
+                this._UserLevelUpController = (this.Container.CreateInstance(typeof(UserLevelUpController)) as UserLevelUpController);
+            }
+            return this._UserLevelUpController;
+        }
+        set {
+            this._UserLevelUpController = value;
+        }
+    }
+    
     /// <summary>
     /// No synchronous work; all registration happens in LoadAsync.
     /// </summary>
@@ -152,5 +242,17 @@ public class HeroSubSystemLoaderBase : SystemLoader {
         yield return null;
         // End
         this.Container.RegisterController<HeroesOfBagController>(this.HeroesOfBagController);
+        this.Container.RegisterController<HeroMenuController>(this.HeroMenuController);
+        
+        yield return null;
+        this.Container.RegisterController<HeroStrengthenMenuController>(this.HeroStrengthenMenuController);
+        this.Container.RegisterController<HeroEquipController>(this.HeroEquipController);
+        
+        yield return null;
+        this.Container.RegisterController<FriendHeroController>(this.FriendHeroController);
+        this.Container.RegisterController<FriendHeroScreenController>(this.FriendHeroScreenController);
+        
+        yield return null;
+        this.Container.RegisterController<UserLevelUpController>(this.UserLevelUpController);
     }
 }
