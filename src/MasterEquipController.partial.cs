@@ -4,7 +4,7 @@ using uFrame.MVVM.Services;
 using uFrame.Kernel;
 
 using uFrame.IOC;
-public partial class MasterEquipController  {
+public partial class MasterEquipController : MasterEquipControllerBase {
     public override void LoadMasterEquip(MasterEquipViewModel viewModel)
     {
         base.LoadMasterEquip(viewModel);

@@ -4,7 +4,7 @@ using uFrame.Kernel;
 
 using uFrame.IOC;
 using uFrame.MVVM.ViewModels;
-public partial class MasterEquipMiniController  {
+public partial class MasterEquipMiniController : MasterEquipMiniControllerBase {
     /// <summary>
     /// Only calls the base initializer and adds no behaviour here.
     /// </summary>

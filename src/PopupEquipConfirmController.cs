@@ -1,8 +1,29 @@
+using System;
 using uFrame.MVVM.ViewModels;
 
 /// <summary>
-/// Adds nothing to its base; it exists so the loader can create and register it.
+/// The popup that confirms equipping, taking off or selling: yes and no close it, then run the
+/// callback passed in PassParam with the popup as the argument.
 /// </summary>
 public class PopupEquipConfirmController : PopupEquipConfirmControllerBase
 {
+    public override void PopupConfirmYes(PopupEquipConfirmViewModel viewModel)
+    {
+        base.PopupConfirmYes(viewModel);
+        Publish(new ClosePopupCommand { ContentType = typeof(PopupEquipConfirmViewModel), AfterClose = new Action<ViewModel>(model =>
+        {
+            if (viewModel.CallbackYes != null)
+                viewModel.CallbackYes(viewModel);
+        })});
+    }
+
+    public override void PopupConfirmNo(PopupEquipConfirmViewModel viewModel)
+    {
+        base.PopupConfirmNo(viewModel);
+        Publish(new ClosePopupCommand { ContentType = typeof(PopupEquipConfirmViewModel), AfterClose = new Action<ViewModel>(model =>
+        {
+            if (viewModel.CallbackNo != null)
+                viewModel.CallbackNo(viewModel);
+        })});
+    }
 }

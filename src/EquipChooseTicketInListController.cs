@@ -1,0 +1,6 @@
+/// <summary>
+/// An equip offered by a ticket; it behaves as any equip entry.
+/// </summary>
+public class EquipChooseTicketInListController : EquipChooseTicketInListControllerBase
+{
+}
