@@ -626,3 +626,6 @@ public class OnShowMaterialRequestRank1Command : ViewModelCommand
 {
 }
 
+public class OnHeroExpandEquipCommand : ViewModelCommand 
+{
+}
