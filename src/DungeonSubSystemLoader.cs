@@ -7,9 +7,6 @@ using UniRx;
 using Core;
 using UnityEngine;
 using DG.Tweening;
-using static BonusPackControllerPartial;
-using static BikeOptionControllerPartial;
-using static WinNotificationControllerPartial;
 
 /// <summary>
 /// Loader for the dungeon subsystem; all registration comes from the base class.

@@ -9,9 +9,6 @@ using UniRx;
 using Core;
 using UnityEngine;
 using DG.Tweening;
-using static BonusPackControllerPartial;
-using static BikeOptionControllerPartial;
-using static WinNotificationControllerPartial;
 /// <summary>
 /// Holds one instance of each dungeon and test controller and registers them with the container at
 /// startup.

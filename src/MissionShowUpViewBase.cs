@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-using UnityEngine.UI;using UnityEngine.Events;using UnityEngine.EventSystems;using System.Reflection;using uFrame.MVVM.Attributes;using uFrame.MVVM.Adapters;using UnityEngine;using uFrame.Kernel;using UniRx;using uFrame.MVVM.Bindings;using Adapt.Legacy.Kernel;using uFrame.MVVM;using uFrame.MVVM.Events;using uFrame.MVVM.Services;using uFrame.MVVM.ViewModels;using uFrame.MVVM.Views;
+using UnityEngine.UI;using UnityEngine.Events;using UnityEngine.EventSystems;using System.Reflection;using uFrame.MVVM.Attributes;using UnityEngine;using uFrame.Kernel;using UniRx;using uFrame.MVVM.Bindings;using uFrame.MVVM;using uFrame.MVVM.Services;using uFrame.MVVM.ViewModels;using uFrame.MVVM.Views;
 using UnityEngine.Serialization;
 
 /// <summary>

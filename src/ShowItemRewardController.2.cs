@@ -13,7 +13,7 @@ using UniRx;
 /// <summary>
 /// Client Controller class for defining the behaviours for the ShowItemReward ViewModel
 /// </summary>
-public class ShowItemRewardController : ShowItemRewardControllerBase
+public partial class ShowItemRewardController : ShowItemRewardControllerBase
 {
 	public ShowItemRewardController()
 	{

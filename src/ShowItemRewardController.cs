@@ -4,9 +4,9 @@ using UnityEngine;
 using com.lanbeto.aya2.flatbuffers.common;
 
 /// <summary>
-/// Adds no behaviour to the generated base; LoadRewardData stays empty here.
+/// This part keeps the initialisation; LoadRewardData is in ShowItemRewardController.2.cs.
 /// </summary>
-public class ShowItemRewardController : ShowItemRewardControllerBase
+public partial class ShowItemRewardController : ShowItemRewardControllerBase
 {
     public override void InitializeShowItemReward(ShowItemRewardViewModel viewModel)
     {

@@ -65,6 +65,13 @@ namespace uFrame.MVVM.Views
         {
         }
 
+        /// <summary>
+        /// Called just before Bind, once the view has its view model.
+        /// </summary>
+        protected virtual void PreBind()
+        {
+        }
+
         public virtual void VisibleChanged(bool arg1)
         {
         }
@@ -89,8 +96,8 @@ namespace uFrame.MVVM.Views
         }
 
         /// <summary>
-        /// Gets a view model if it has none (see ViewService.FetchViewModel), then Bind and
-        /// AfterBind.
+        /// Gets a view model if it has none (see ViewService.FetchViewModel), then PreBind, Bind
+        /// and AfterBind.
         /// </summary>
         public void SetupBindings()
         {
@@ -103,6 +110,7 @@ namespace uFrame.MVVM.Views
             {
                 ViewModelObject = ViewService.FetchViewModel(this);
             }
+            PreBind();
             Bind();
             AfterBind();
         }

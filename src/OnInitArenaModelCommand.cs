@@ -1,0 +1,9 @@
+using uFrame.IOC;
+using uFrame.MVVM;
+using uFrame.MVVM.ViewModels;
+
+/// <summary>
+/// Command with no argument.
+/// </summary>
+public class OnInitArenaModelCommand : ViewModelCommand {
+}
