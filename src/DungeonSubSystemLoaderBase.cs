@@ -172,6 +172,63 @@ public class DungeonSubSystemLoaderBase : SystemLoader
             }
         }
 
+    	private DungeonSchedulePopupController _DungeonSchedulePopupController;
+    	[Inject]
+    	public virtual DungeonSchedulePopupController DungeonSchedulePopupController
+    	{
+    	    get
+            {
+                if (_DungeonSchedulePopupController == null)
+                {
+    				this._DungeonSchedulePopupController = this.Container.CreateInstance(typeof(DungeonSchedulePopupController)) as DungeonSchedulePopupController;
+                }
+                
+                return _DungeonSchedulePopupController;
+            }
+            set
+            {
+                _DungeonSchedulePopupController = value;
+            }
+        }
+
+    	private DungeonScheduleDayButtonController _DungeonScheduleDayButtonController;
+    	[Inject]
+    	public virtual DungeonScheduleDayButtonController DungeonScheduleDayButtonController
+    	{
+    	    get
+            {
+                if (_DungeonScheduleDayButtonController == null)
+                {
+    				this._DungeonScheduleDayButtonController = this.Container.CreateInstance(typeof(DungeonScheduleDayButtonController)) as DungeonScheduleDayButtonController;
+                }
+                
+                return _DungeonScheduleDayButtonController;
+            }
+            set
+            {
+                _DungeonScheduleDayButtonController = value;
+            }
+        }
+
+    	private DungeonScheduleRowController _DungeonScheduleRowController;
+    	[Inject]
+    	public virtual DungeonScheduleRowController DungeonScheduleRowController
+    	{
+    	    get
+            {
+                if (_DungeonScheduleRowController == null)
+                {
+    				this._DungeonScheduleRowController = this.Container.CreateInstance(typeof(DungeonScheduleRowController)) as DungeonScheduleRowController;
+                }
+                
+                return _DungeonScheduleRowController;
+            }
+            set
+            {
+                _DungeonScheduleRowController = value;
+            }
+        }
+
         public override void Load()
         {
             
@@ -197,6 +254,11 @@ public class DungeonSubSystemLoaderBase : SystemLoader
             yield return null;
             this.RegisterController<DungeonCommonExchangeController>(this.DungeonCommonExchangeController);
             this.RegisterController<TestItemController>(this.TestItemController);
+            yield return null;
+            this.RegisterController<DungeonSchedulePopupController>(this.DungeonSchedulePopupController);
+            this.RegisterController<DungeonScheduleDayButtonController>(this.DungeonScheduleDayButtonController);
+            yield return null;
+            this.RegisterController<DungeonScheduleRowController>(this.DungeonScheduleRowController);
             yield return null;
         }
 }

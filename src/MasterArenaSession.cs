@@ -27,4 +27,13 @@ public class MasterArenaSession  {
 			return status;
 		}
 	}
+
+	/// <summary>
+	/// True unless the session is under way now.
+	/// </summary>
+	public bool IsOutOfSession {
+		get {
+			return SessionStatus != EventStatusType.Going;
+		}
+	}
 }

@@ -104,6 +104,25 @@ public partial class QuestSubSystemLoaderBase : uFrame.Kernel.SystemLoader
             }
         }
     
+    private ClearQuestController _ClearQuestController;
+    
+    [Inject]
+        public virtual ClearQuestController ClearQuestController
+        {
+            get
+            {
+                if (_ClearQuestController == null)
+                {
+                    _ClearQuestController = Container.CreateInstance(typeof(ClearQuestController)) as ClearQuestController;
+                }
+                return _ClearQuestController;
+            }
+            set
+            {
+                _ClearQuestController = value;
+            }
+        }
+    
         public override void Load()
         {
         }
@@ -125,6 +144,7 @@ public partial class QuestSubSystemLoaderBase : uFrame.Kernel.SystemLoader
             
             yield return null;
             Container.RegisterController<QuestSPMissionController>(this.QuestSPMissionController);
+            Container.RegisterController<ClearQuestController>(this.ClearQuestController);
             
         }
 }

@@ -20,6 +20,7 @@ public class RewardSubSystemLoaderBase : SystemLoader
     private LoginDayController _LoginDayController;
     private LoginEventRewardController _LoginEventRewardController;
     private LoginDayEventController _LoginDayEventController;
+    private ShowItemRewardController _ShowItemRewardController;
 
     [Inject]
     public virtual RewardPackageController RewardPackageController { get { return _RewardPackageController ?? (_RewardPackageController = Container.CreateInstance(typeof(RewardPackageController)) as RewardPackageController); } set { _RewardPackageController = value; } }
@@ -48,6 +49,9 @@ public class RewardSubSystemLoaderBase : SystemLoader
     [Inject]
     public virtual LoginDayEventController LoginDayEventController { get { return _LoginDayEventController ?? (_LoginDayEventController = Container.CreateInstance(typeof(LoginDayEventController)) as LoginDayEventController); } set { _LoginDayEventController = value; } }
 
+    [Inject]
+    public virtual ShowItemRewardController ShowItemRewardController { get { return _ShowItemRewardController ?? (_ShowItemRewardController = Container.CreateInstance(typeof(ShowItemRewardController)) as ShowItemRewardController); } set { _ShowItemRewardController = value; } }
+
     public override void Load()
     {
     }
@@ -72,5 +76,6 @@ public class RewardSubSystemLoaderBase : SystemLoader
         Container.RegisterController<LoginEventRewardController>(LoginEventRewardController);
         yield return null;
         Container.RegisterController<LoginDayEventController>(LoginDayEventController);
+        Container.RegisterController<ShowItemRewardController>(ShowItemRewardController);
     }
 }
