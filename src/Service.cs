@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 /// <summary>
 /// The one instance of a service, made on first use.
 /// </summary>
@@ -20,6 +23,41 @@ public class Service<T> where T : class, new()
                 }
                 return _instance;
             }
+        }
+    }
+
+    private readonly List<Action> _releaseActions = new List<Action>();
+
+    /// <summary>
+    /// Sets the service up from the loaded data; the game calls it once the user data is in.
+    /// </summary>
+    public void Init()
+    {
+        OnInit();
+    }
+
+    protected virtual void OnInit()
+    {
+    }
+
+    /// <summary>
+    /// Keeps an action to run when the service is released (a listener to remove, say).
+    /// </summary>
+    protected void ExecuteOnRelease(Action action)
+    {
+        _releaseActions.Add(action);
+    }
+
+    /// <summary>
+    /// Runs and forgets the actions kept by ExecuteOnRelease.
+    /// </summary>
+    public virtual void OnRelease()
+    {
+        var actions = _releaseActions.ToArray();
+        _releaseActions.Clear();
+        foreach (var action in actions)
+        {
+            action();
         }
     }
 }
