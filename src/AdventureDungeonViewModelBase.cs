@@ -528,13 +528,13 @@ public class AdventureDungeonViewModelBase : ViewModel
     {
         base.FillProperties(list);
         list.Add(new ViewModelPropertyInfo(_ShowOpenOnlyProperty,false,false,false,false));
-        list.Add(new ViewModelPropertyInfo(_DungeonRewardTypeProperty,false,false,false,false));
-        list.Add(new ViewModelPropertyInfo(_DungeonTypeProperty,false,false,false,false));
+        list.Add(new ViewModelPropertyInfo(_DungeonRewardTypeProperty,false,false,true,false));
+        list.Add(new ViewModelPropertyInfo(_DungeonTypeProperty,false,false,true,false));
         list.Add(new ViewModelPropertyInfo(_NextX2EventScheduleProperty,false,false,false,false));
         list.Add(new ViewModelPropertyInfo(_Current2EventScheduleProperty,false,false,false,false));
         list.Add(new ViewModelPropertyInfo(_CurrentDungeonProperty,true,false,false,false));
         list.Add(new ViewModelPropertyInfo(_ContentProperty,false,false,false,false));
-        list.Add(new ViewModelPropertyInfo(_DifficultyTypeProperty,false,false,false,false));
+        list.Add(new ViewModelPropertyInfo(_DifficultyTypeProperty,false,false,true,false));
         list.Add(new ViewModelPropertyInfo(_Dungeons,true,true,false,false));
         list.Add(new ViewModelPropertyInfo(_Enemies,true,true,false,false));
         list.Add(new ViewModelPropertyInfo(_Rewards,true,true,false,false));

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using com.lanbeto.aya2.flatbuffers.common;
 
 /// <summary>
 /// Rewards: the reward packages of the master data, the rewards a response reports, their names,
