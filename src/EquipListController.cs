@@ -29,14 +29,13 @@ public partial class EquipListController : EquipListControllerBase
     {
         if (viewModel.Categories.Count == 0)
         {
-            var masterCategories = MasterDataService<MasterEquipCategory>.Instance.GetTable().ToList();
+            var masterCategories = DataService<long, MasterData>.Instance.GetAll<MasterEquipCategory>();
             int l = masterCategories.Count;
             for (int i = 0; i < l; i++)
             {
                 MasterEquipCategory category = masterCategories[i];
                 EquipCategoryViewModel cateModel = this.CreateViewModel<EquipCategoryViewModel>();
                 cateModel.Master = category;
-                cateModel.Equips.Clear();
                 // The first category starts selected so the list never opens with none chosen.
                 cateModel.IsSelect = i == 0;
                 cateModel.SelectThisEquipCategory.Subscribe((com) =>
@@ -48,6 +47,8 @@ public partial class EquipListController : EquipListControllerBase
             }
         }
 
+        // One list holds the equips of every tab; the tab shown picks its own from it.
+        viewModel.Equips.Clear();
         List<UserEquip> allEquips = Service<EquipService>.Instance.GetAllUserEquipsClone();
         // Example: categories {3,7} sort before {5}, since 3 is lower; equal minimums fall back to
         // the item comparer.
@@ -57,7 +58,7 @@ public partial class EquipListController : EquipListControllerBase
             int result = x.Master.Categories.Min().CompareTo(y.Master.Categories.Min());
             if (result == 0)
             {
-                var comparer = new EquipViewModel.UserEquipComparer();
+                var comparer = new EquipViewModel.UserEquipComparer(viewModel.SortDirection);
                 result = comparer.CompareUserEquip(x, y);
             }
             return result;
@@ -66,8 +67,8 @@ public partial class EquipListController : EquipListControllerBase
         for (int i = 0; i < count; i++)
         {
             UserEquip item = allEquips[i];
-            int categoryLength = item.Master.Categories.Length;
-            // An item with several categories gets its own entry in each matching tab.
+            int categoryLength = item.Master.Categories.Count;
+            // An item with several categories is listed once.
             for (int j = 0; j < categoryLength; j++)
             {
                 long categoryId = item.Master.Categories[j];
@@ -76,9 +77,13 @@ public partial class EquipListController : EquipListControllerBase
                 {
                     // The existing entries are copied and re-added around the new one, so the list
                     // is rebuilt with the new entry appended last.
-                    List<EquipInHeroViewModel> backupList = category.Equips.ToList();
+                    List<EquipInHeroViewModel> backupList = viewModel.Equips.ToList();
                     UserEquip userEquip = item;
-                    EquipInHeroViewModel cache = category.Equips.FirstOrDefault(x => x.UserEquip == userEquip);
+                    EquipInHeroViewModel cache = viewModel.Equips.FirstOrDefault(x => x.UserEquip == userEquip);
+                    if (cache != null)
+                    {
+                        break;
+                    }
 
                     EquipInHeroViewModel equipInCategory = this.CreateViewModel<EquipInHeroViewModel>();
                     if (cache != null)
@@ -91,15 +96,15 @@ public partial class EquipListController : EquipListControllerBase
                     }
                     // An item counts as worn whenever it has a hero id, even if no owner hero is
                     // then found for the icon.
-                    equipInCategory.IsEquipped = !string.IsNullOrEmpty(equipInCategory.UserEquip.UserHeroId);
-                    if (equipInCategory.IsEquipped)
+                    equipInCategory.SlotType = equipInCategory.UserEquip.IsUsed ? EquipInHeroType.Equipped : EquipInHeroType.UnLock;
+                    if (equipInCategory.SlotType == EquipInHeroType.Equipped)
                     {
                         UserHero owner = Service<HeroService>.Instance.GetHeroByUserEquipId(equipInCategory.UserEquip.Id);
                         if (owner != null)
                         {
                             var ownerVm = this.CreateViewModel<HeroIconViewModel>();
-                            ownerVm.UserHero = owner;
-                            equipInCategory.Owner = ownerVm;
+                            ownerVm.Hero = owner;
+                            equipInCategory.Hero = ownerVm;
                         }
                     }
                     equipInCategory.SelectEquip.Subscribe((clickEvent) =>
@@ -109,12 +114,12 @@ public partial class EquipListController : EquipListControllerBase
                     // The final UserEquip is always this pass's item, whatever the cached entry
                     // held.
                     equipInCategory.UserEquip = userEquip;
-                    category.Equips.Clear();
+                    viewModel.Equips.Clear();
                     for (int k = 0; k < backupList.Count; k++)
                     {
-                        category.Equips.Add(backupList[k]);
+                        viewModel.Equips.Add(backupList[k]);
                     }
-                    category.Equips.Add(equipInCategory);
+                    viewModel.Equips.Add(equipInCategory);
                     yield return null;
                 }
             }
@@ -131,6 +136,15 @@ public partial class EquipListController : EquipListControllerBase
             cate.IsSelect = cate.Master.Id.Equals(category.Master.Id);
         }
         viewModel.CurrentCategory = category;
+    }
+
+    public void OnSelectEquipInList(EquipListViewModel viewModel, EquipInHeroViewModel equip)
+    {
+        foreach (EquipInHeroViewModel each in viewModel.Equips)
+        {
+            each.IsSelect = each == equip;
+        }
+        viewModel.CurrentEquip = equip;
     }
 
     public override void ChangeSortDirectionEquipList(EquipListViewModel viewModel, SortDirection arg)

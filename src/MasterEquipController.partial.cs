@@ -67,7 +67,7 @@ public partial class MasterEquipController : MasterEquipControllerBase {
         {
             MasterStat each = listStat[j];
             var valueType = EquipService.ValueTypeOf(each.StatType);
-            if (valueType == StatValueType.Direct)
+            if (valueType == StatValueType.Unit)
             {
                 result += FormatStatValue(each.From, each.To, true) + "\n";
             }
@@ -83,7 +83,7 @@ public partial class MasterEquipController : MasterEquipControllerBase {
         {
             MasterStat each = listStat[j];
             var valueType = EquipService.ValueTypeOf(each.StatType);
-            if (valueType == StatValueType.Direct)
+            if (valueType == StatValueType.Unit)
             {
                 result += FormatStatValue(each.From, each.To, false) + "\n";
             }

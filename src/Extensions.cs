@@ -1,0 +1,25 @@
+using System;
+
+/// <summary>
+/// Helpers the game calls on its own types.
+/// </summary>
+public static class Extensions
+{
+    /// <summary>
+    /// The enum member's number, e.g. RarityType.Six gives 6.
+    /// </summary>
+    public static int ToInt(this Enum value)
+    {
+        return Convert.ToInt32(value);
+    }
+
+    /// <summary>
+    /// The whole number the text holds, e.g. "12" gives 12; text that holds none gives 0.
+    /// </summary>
+    public static int ToInt(this string value)
+    {
+        int result;
+        int.TryParse(value, out result);
+        return result;
+    }
+}
