@@ -41,7 +41,7 @@ public class AuthRequest : BaseRequest
                     ProcessTokenTimeout();
                     return;
                 }
-                ProcessRetry(error, requestCallback);
+                ProcessRetry(error, requestCallback, null);
             });
 		};
         // The first attempt; later attempts come only through ProcessRetry.

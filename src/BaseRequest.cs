@@ -234,7 +234,7 @@ public abstract class BaseRequest
 		{
 			WebViewElement.Instance.Close();
 		}
-		EventNotifier<TutorialEvent>.Instance.Notify(TutorialEvent.OnNetworkError);
+		EventNotifier<TutorialEvent>.Instance.Notify(TutorialEventType.OnNetworkError);
 		if (error == 31)
 		{
 			string timeoutLogMessage = string.Format("Request timeout: {0}", GetType());

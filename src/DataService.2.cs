@@ -518,7 +518,7 @@ public partial class DataService<TKey, TClass> : IDataService<TKey> where TClass
 		return listener;
 	}
 
-	public EventListener OnDataChange<T>(Action<T> onChange, MonoBehaviour eventHolder) where T : Model<TKey>
+	public EventListener OnDataChange<T>(Action<T> onChange, MonoBehaviour eventHolder = null) where T : Model<TKey>
 	{
 		string model = typeof (T).Name;
 		string key = GetKeyChange(model);

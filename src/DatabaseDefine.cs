@@ -116,7 +116,7 @@ public interface IDataService<TKey>
     /// </summary>
     EventListener OnDataChange<T>(TKey id, Action<T> onChange, UnityEngine.MonoBehaviour eventHolder) where T : Model<TKey>;
 
-    EventListener OnDataChange<T>(Action<T> onChange, UnityEngine.MonoBehaviour eventHolder) where T : Model<TKey>;
+    EventListener OnDataChange<T>(Action<T> onChange, UnityEngine.MonoBehaviour eventHolder = null) where T : Model<TKey>;
 
     EventListener OnDataDelete<T>(Action<TKey> onDelete, UnityEngine.MonoBehaviour eventHolder) where T : Model<TKey>;
 

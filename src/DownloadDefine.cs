@@ -11,6 +11,7 @@ public enum DownloadErrorType
     Timeout,
     Checksum,
     WriteFile,
+    Extract,
 }
 
 public interface IDownloadManager

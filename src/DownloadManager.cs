@@ -7,26 +7,6 @@ using UniRx;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
 
-public interface IDownloadManager
-{
-    void SetRetryHandler(Action<DownloadErrorType, Action> retryHandler);
-    void Download(DownloadInfo downloadInfo, Action onSuccess);
-    void Download(Queue<DownloadInfo> queue, Action onSuccess, Action<int, int> onUpdate = null);
-    void Pause(bool pause);
-    void Stop(Action onSuccess = null);
-    void DownloadInBackground(bool inBackground);
-}
-
-public enum DownloadErrorType
-{
-    None,
-    Connection,
-    Timeout,
-    Checksum,
-    WriteFile,
-    Extract,
-}
-
 public class DownloadManager : MonoBehaviour, IDownloadManager
 {
     private static IDownloadManager _instance;

@@ -248,9 +248,9 @@ public class MasterSettingService : Service<MasterSettingService>
 	public float GetEquipLevelUpParam(EquipType equipType, RarityType rarity)
 	{
 		List<EquipLevelUpStatReceive> data = null;
-		// None is treated the same as PWeapon and reads the weapon table. Any other type leaves
+		// Both weapon types read the weapon table and armor the armor table; any other type leaves
 		// data null and the method returns 0.
-		if (equipType == EquipType.None || equipType == EquipType.PWeapon)
+		if (equipType == EquipType.MWeapon || equipType == EquipType.PWeapon)
 		{
 			data = SettingEquip.LevelUpWeaponStatReceives;
 		}

@@ -12,7 +12,7 @@ public class RemoveGmailRequest : SocketRequest
         {
             { "userId", Service<UserMetaService>.Instance.GetUserId() },
             { "uniqueId", Service<UserMetaService>.Instance.GetUniqueId() },
-            { "loginMethod", (int)LoginMethodType.GMAIL }
+            { "loginMethod", (int)com.lanbeto.aya2.flatbuffers.api.LoginMethod.GMAIL }
         };
         return data;
     }

@@ -2,9 +2,43 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
+/// What every service's instance is kept in: ReleaseInstances, at the game's reset, releases each
+/// instance made so far (OnRelease) and forgets it, so the next Instance makes a new one.
+/// </summary>
+public class Service
+{
+    private static readonly object ReleaseLock = new object();
+
+    private static readonly List<Action> Releases = new List<Action>();
+
+    protected static void AddRelease(Action release)
+    {
+        lock (ReleaseLock)
+        {
+            Releases.Add(release);
+        }
+    }
+
+    public static void ReleaseInstances()
+    {
+        Action[] releases;
+        lock (ReleaseLock)
+        {
+            releases = Releases.ToArray();
+            Releases.Clear();
+        }
+
+        foreach (var release in releases)
+        {
+            release();
+        }
+    }
+}
+
+/// <summary>
 /// The one instance of a service, made on first use.
 /// </summary>
-public class Service<T> where T : class, new()
+public class Service<T> : Service where T : class, new()
 {
     private static T _instance;
 
@@ -20,9 +54,26 @@ public class Service<T> where T : class, new()
                 if (_instance == null)
                 {
                     _instance = new T();
+                    AddRelease(Release);
                 }
                 return _instance;
             }
+        }
+    }
+
+    private static void Release()
+    {
+        T instance;
+        lock (_lock)
+        {
+            instance = _instance;
+            _instance = null;
+        }
+
+        var service = instance as Service<T>;
+        if (service != null)
+        {
+            service.OnRelease();
         }
     }
 

@@ -74,7 +74,7 @@ public class SettingPanelController : SettingPanelControllerBase
 		// The daily check is made after the reward action is queued. ProcessQueue then runs the
 		// queued actions.
 		Service<DailyService>.Instance.CheckLoginEventRewardQueue(false);
-		Service<HomeService>.Instance.ProcessQueue();
+		Service<HomeService>.Instance.ProcessQueue(null);
 	}
 	public override void OpenDungeonSchedule(SettingPanelViewModel viewModel)
 	{

@@ -2,17 +2,6 @@ using System;
 using UnityEngine;
 using System.Linq;
 
-public enum CurrencyType
-{
-    Ruby,
-    Stamina,
-    CastlePoint,
-    Gold,
-    Topaz,
-    Exp,
-    Honor
-}
-
 /// <summary>
 /// Reads of profile and currency data go through the shared user data store on every access, so
 /// each property call returns whatever record the store holds at that moment.

@@ -56,6 +56,15 @@ namespace UnityEngine
                 }
             }
         }
+
+        public static string deviceName => Environment.MachineName;
+        public static string deviceModel => "PC";
+        public static string operatingSystem => Environment.OSVersion.ToString();
+        public static string processorType => System.Runtime.InteropServices.RuntimeInformation.ProcessArchitecture.ToString();
+        /// <summary>Megabytes of memory the process may use.</summary>
+        public static int systemMemorySize => (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024));
+        /// <summary>No graphics device: nothing is drawn.</summary>
+        public static string graphicsDeviceVersion => "Null Device";
     }
 
     [Serializable]

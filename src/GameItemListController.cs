@@ -1,0 +1,6 @@
+/// <summary>
+/// Adds nothing to its base; it exists so the loader can create and register it.
+/// </summary>
+public class GameItemListController : GameItemListControllerBase
+{
+}
