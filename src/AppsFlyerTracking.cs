@@ -32,7 +32,7 @@ public partial class AppsFlyerTracking
     {
         Dictionary<string, object> values = new Dictionary<string, object>();
         values.Add(TrackingKeys.CONTENT_ID, userId);
-        AppsFlyerTrackEvent(eventName, values);
+        AppsFlyerTrackEvent(eventName, MiniJSON.Json.Serialize(values));
     }
     
     private static void AppsFlyerTrackEvent(string eventName, string eventValues)

@@ -1446,7 +1446,9 @@ public enum LocationType : int {
 	Loading,
     Home,
     Screen,
-    Battle
+    Battle,
+    Oak,
+    None
 }
 
 public enum MainScreenEnum {

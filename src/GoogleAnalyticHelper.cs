@@ -373,7 +373,7 @@ public class GoogleAnalyticHelper : MonoBehaviour {
 	private void DebugLog(string log)
 	{
 		SimpleLog.Log(log+"\n");
-		Debug.Log(log + "\n");
+		UnityEngine.Debug.Log(log + "\n");
 	}
 
 }

@@ -70,4 +70,23 @@ public static class LoopScrollRectExtension
         scrollRect.RefreshCells();
         scrollRect.enabled = true;
     }
+
+    /// <summary>
+    /// Runs the action now when the rect is active and enabled, else on the first frame it is.
+    /// </summary>
+    public static void ExecuteOnEnable(this LoopScrollRect scrollRect, System.Action action)
+    {
+        if (scrollRect.isActiveAndEnabled)
+        {
+            action();
+            return;
+        }
+        Runner.UpdateUntil(() => scrollRect == null || scrollRect.isActiveAndEnabled, () =>
+        {
+            if (scrollRect != null)
+            {
+                action();
+            }
+        });
+    }
 }

@@ -41,4 +41,15 @@ public static class RunnerExtension
     {
         return Runner.UpdateValue(behaviour.gameObject, from, to, time, update, onSuccess);
     }
+
+    /// <summary>
+    /// Stops the runner when there is one.
+    /// </summary>
+    public static void StopWithoutNull(this Runner runner)
+    {
+        if (runner != null)
+        {
+            runner.Stop();
+        }
+    }
 }

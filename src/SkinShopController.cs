@@ -6,7 +6,7 @@ using uFrame.MVVM;
 
 using System.Linq;
 
-public class SkinShopController : SkinShopControllerBase
+public partial class SkinShopController : SkinShopControllerBase
 {
 		public SkinShopController()
 		{

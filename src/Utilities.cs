@@ -480,7 +480,7 @@ public static class Utilities
   });
  }
 
- public static string CamelToUnderScore(string input)
+ public static string CamelToUnderScore(this string input)
  {
   // Inserts an underscore before a capital that follows a lowercase letter or digit, without
   // changing case. "HeroLevel2Up" becomes "Hero_Level2_Up", and "HPText" stays as it is.
@@ -645,5 +645,18 @@ public static class Utilities
   {
    sprRender.sprite = spr;
   }
+ }
+
+ /// <summary>
+ /// The part after the whole number: 2.3 gives 0.3.
+ /// </summary>
+ public static double GetResidual(this double value)
+ {
+  return value - Math.Floor(value);
+ }
+
+ public static void SetWidth(this RectTransform rectTransform, float width)
+ {
+  rectTransform.sizeDelta = new Vector2(width, rectTransform.sizeDelta.y);
  }
 }

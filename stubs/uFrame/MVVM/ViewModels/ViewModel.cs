@@ -106,6 +106,18 @@ namespace uFrame.MVVM.ViewModels
             }
         }
 
+        /// <summary>
+        /// The view model is done with: what was disposed with it is disposed.
+        /// </summary>
+        public virtual void Dispose()
+        {
+            foreach (var disposable in _disposables.ToArray())
+            {
+                disposable.Dispose();
+            }
+            _disposables.Clear();
+        }
+
         internal void AddDisposable(IDisposable disposable)
         {
             _disposables.Add(disposable);

@@ -121,6 +121,22 @@ namespace uFrame.MVVM.Views
             }
         }
 
+        /// <summary>
+        /// Drops every binding, so the view can be bound to another view model.
+        /// </summary>
+        public void DisposeBindings()
+        {
+            Unbind();
+        }
+
+        /// <summary>
+        /// The view is done with: its bindings are dropped (the object stays until destroyed).
+        /// </summary>
+        public virtual void Dispose()
+        {
+            Unbind();
+        }
+
         internal void AddBinding(IDisposable binding)
         {
             _bindings.Add(binding);
