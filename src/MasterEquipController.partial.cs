@@ -4,7 +4,7 @@ using uFrame.MVVM.Services;
 using uFrame.Kernel;
 
 using uFrame.IOC;
-public partial class MasterEquipController  {
+public partial class MasterEquipController : MasterEquipControllerBase {
     public override void LoadMasterEquip(MasterEquipViewModel viewModel)
     {
         base.LoadMasterEquip(viewModel);
@@ -67,7 +67,7 @@ public partial class MasterEquipController  {
         {
             MasterStat each = listStat[j];
             var valueType = EquipService.ValueTypeOf(each.StatType);
-            if (valueType == StatValueType.Direct)
+            if (valueType == StatValueType.Unit)
             {
                 result += FormatStatValue(each.From, each.To, true) + "\n";
             }
@@ -83,7 +83,7 @@ public partial class MasterEquipController  {
         {
             MasterStat each = listStat[j];
             var valueType = EquipService.ValueTypeOf(each.StatType);
-            if (valueType == StatValueType.Direct)
+            if (valueType == StatValueType.Unit)
             {
                 result += FormatStatValue(each.From, each.To, false) + "\n";
             }

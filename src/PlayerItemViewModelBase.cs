@@ -1,5 +1,4 @@
 using Core.MVVM;
-using uFrame.Attributes;
 using UniRx;
 
 /// <summary>

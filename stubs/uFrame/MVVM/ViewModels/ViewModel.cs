@@ -107,7 +107,7 @@ namespace uFrame.MVVM.ViewModels
         }
 
         /// <summary>
-        /// The view model is done with: what was disposed with it is disposed.
+        /// Done with: what was disposed with it is disposed.
         /// </summary>
         public virtual void Dispose()
         {
