@@ -130,6 +130,14 @@ namespace uFrame.MVVM.Views
         }
 
         /// <summary>
+        /// Drops every binding, so the view can be bound to another view model.
+        /// </summary>
+        public void DisposeBindings()
+        {
+            Unbind();
+        }
+
+        /// <summary>
         /// The layer manager's call when it drops the view's layer: the view's bindings go.
         /// </summary>
         public virtual void Dispose()
