@@ -6,8 +6,8 @@
 set -euo pipefail
 cd "$(dirname "$0")/../.."
 port="${GAME_SERVER_PORT:-5080}"
-dotnet build stubs/Server/Server.csproj -v q -nologo -clp:ErrorsOnly
-dotnet build stubs/Player/Player.csproj -v q -nologo -clp:ErrorsOnly
+dotnet build stubs/Server/Server.csproj -v q -nologo '-clp:ErrorsOnly;NoSummary'
+dotnet build stubs/Player/Player.csproj -v q -nologo '-clp:ErrorsOnly;NoSummary'
 GAME_SERVER_PORT="$port" dotnet stubs/Server/bin/Debug/net10.0/Server.dll &
 server=$!
 trap 'kill "$server" 2>/dev/null' EXIT
