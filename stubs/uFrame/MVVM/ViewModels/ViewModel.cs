@@ -107,11 +107,7 @@ namespace uFrame.MVVM.ViewModels
         }
 
         /// <summary>
-<<<<<<< HEAD
         /// Done with: what was disposed with it is disposed.
-=======
-        /// The view model is done with: what was disposed with it is disposed.
->>>>>>> start
         /// </summary>
         public virtual void Dispose()
         {

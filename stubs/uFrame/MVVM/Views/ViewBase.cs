@@ -138,11 +138,7 @@ namespace uFrame.MVVM.Views
         }
 
         /// <summary>
-<<<<<<< HEAD
         /// The layer manager's call when it drops the view's layer: the view's bindings go.
-=======
-        /// The view is done with: its bindings are dropped (the object stays until destroyed).
->>>>>>> start
         /// </summary>
         public virtual void Dispose()
         {
