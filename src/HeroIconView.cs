@@ -160,7 +160,7 @@ public class HeroIconView : HeroIconViewBase, IPointerClickHandler, IPointerDown
 
         if (HeroIcon.Hero != null && HeroIcon.Data != null && !HeroIcon.Data.IsAvatar)
         {
-            Publish.Publish(uFrameKernel.Instance, new OpenPopupCommand()
+            uFrameKernelExtensions.Publish(uFrameKernel.Instance, new OpenPopupCommand()
             {
                 ContentType = typeof(PopupHeroDetailViewModel),
                 OnCreatedViewModel = vm =>
