@@ -517,6 +517,75 @@ public class EquipSubSystemLoaderBase : SystemLoader {
         }
     }
     #endregion
+    #region EquipmentMenuController
+
+    /// <summary>
+    /// Same lazy pattern as above.
+    /// </summary>
+    private EquipmentMenuController _EquipmentMenuController;
+    [Inject]
+    public virtual EquipmentMenuController EquipmentMenuController
+    {
+        get
+        {
+            if (_EquipmentMenuController == null)
+            {
+                _EquipmentMenuController = Container.CreateInstance(typeof(EquipmentMenuController)) as EquipmentMenuController;
+            }
+            return _EquipmentMenuController;
+        }
+        set
+        {
+            _EquipmentMenuController = value;
+        }
+    }
+    #endregion
+    #region PopupConfirmExpandEquipController
+
+    /// <summary>
+    /// Same lazy pattern as above.
+    /// </summary>
+    private PopupConfirmExpandEquipController _PopupConfirmExpandEquipController;
+    [Inject]
+    public virtual PopupConfirmExpandEquipController PopupConfirmExpandEquipController
+    {
+        get
+        {
+            if (_PopupConfirmExpandEquipController == null)
+            {
+                _PopupConfirmExpandEquipController = Container.CreateInstance(typeof(PopupConfirmExpandEquipController)) as PopupConfirmExpandEquipController;
+            }
+            return _PopupConfirmExpandEquipController;
+        }
+        set
+        {
+            _PopupConfirmExpandEquipController = value;
+        }
+    }
+    #endregion
+    #region EquipTypeSlotController
+
+    /// <summary>
+    /// Same lazy pattern as above.
+    /// </summary>
+    private EquipTypeSlotController _EquipTypeSlotController;
+    [Inject]
+    public virtual EquipTypeSlotController EquipTypeSlotController
+    {
+        get
+        {
+            if (_EquipTypeSlotController == null)
+            {
+                _EquipTypeSlotController = Container.CreateInstance(typeof(EquipTypeSlotController)) as EquipTypeSlotController;
+            }
+            return _EquipTypeSlotController;
+        }
+        set
+        {
+            _EquipTypeSlotController = value;
+        }
+    }
+    #endregion
 
     /// <summary>
     /// Empty on purpose; all registration happens in LoadAsync.
@@ -525,8 +594,8 @@ public class EquipSubSystemLoaderBase : SystemLoader {
     }
 
     /// <summary>
-    /// Registers the twenty controllers two at a time, yielding between pairs so the work is spread
-    /// over several frames.
+    /// Registers the twenty-three controllers two or three at a time, yielding between the groups so
+    /// the work is spread over several frames.
     /// </summary>
     public override IEnumerator LoadAsync() {
         // Yields once before the first registration, so nothing is registered in the frame where
@@ -566,6 +635,10 @@ public class EquipSubSystemLoaderBase : SystemLoader {
         yield return null;
         Container.RegisterController(EquipLevelUpConfirmController);
         Container.RegisterController(EquipCategoryController);
+        yield return null;
+        Container.RegisterController(EquipmentMenuController);
+        Container.RegisterController(PopupConfirmExpandEquipController);
+        Container.RegisterController(EquipTypeSlotController);
         // The last yield gives one more frame after the final pair is registered before loading is
         // treated as finished.
         yield return null;
