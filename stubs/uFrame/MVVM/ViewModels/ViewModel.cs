@@ -107,7 +107,7 @@ namespace uFrame.MVVM.ViewModels
         }
 
         /// <summary>
-        /// Done with: what was disposed with it is disposed.
+        /// The view model is done with: what was disposed with it is disposed.
         /// </summary>
         public virtual void Dispose()
         {

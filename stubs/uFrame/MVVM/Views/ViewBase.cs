@@ -130,7 +130,15 @@ namespace uFrame.MVVM.Views
         }
 
         /// <summary>
-        /// The layer manager's call when it drops the view's layer: the view's bindings go.
+        /// Drops every binding, so the view can be bound to another view model.
+        /// </summary>
+        public void DisposeBindings()
+        {
+            Unbind();
+        }
+
+        /// <summary>
+        /// The view is done with: its bindings are dropped (the object stays until destroyed).
         /// </summary>
         public virtual void Dispose()
         {
