@@ -138,7 +138,7 @@ namespace uFrame.MVVM.Views
         }
 
         /// <summary>
-        /// The view is done with: its bindings are dropped (the object stays until destroyed).
+        /// The layer manager's call when it drops the view's layer: the view's bindings go.
         /// </summary>
         public virtual void Dispose()
         {
