@@ -3,6 +3,7 @@ using UniRx;
 using UnityEngine;
 using uFrame.Kernel;
 using uFrame.MVVM;
+using uFrame.MVVM.ViewModels;
 using System.Collections.Generic;
 using System.Collections;
 using System;

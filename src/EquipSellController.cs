@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UniRx;
 using UnityEngine;
+using uFrame.MVVM.ViewModels;
 
 public class EquipSellController : EquipSellControllerBase
 {

@@ -378,7 +378,7 @@ public static class Utilities
   }
  }
 
- public static void ClearListViewModel<T>(ModelCollection<T> ls)
+ public static void ClearListViewModel<T>(this ModelCollection<T> ls)
  {
   while (ls.Count > 0)
   {

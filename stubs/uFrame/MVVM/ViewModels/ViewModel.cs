@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using uFrame.Kernel;
 
 namespace uFrame.MVVM.ViewModels
@@ -126,6 +127,46 @@ namespace uFrame.MVVM.ViewModels
 
     public static class ViewModelExtensions
     {
+        /// <summary>
+        /// A new view model of the same type, made as any other (by its controller), holding the
+        /// values of this one's properties and fields; the values are shared, except that with
+        /// deep the view models among them are cloned too. Its signals, collections and identifier
+        /// are its own.
+        /// </summary>
+        public static TViewModel Clone<TViewModel>(this TViewModel viewModel, bool deep = false) where TViewModel : ViewModel
+        {
+            return (TViewModel)CloneViewModel(viewModel, deep);
+        }
+
+        private static ViewModel CloneViewModel(ViewModel viewModel, bool deep)
+        {
+            var type = viewModel.GetType();
+            var clone = MVVMKernelExtensions.CreateViewModel(null, type);
+            foreach (var property in type.GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (!property.CanRead || property.GetSetMethod() == null || property.GetIndexParameters().Length > 0 || property.Name == "Identifier"
+                    || typeof(IObservableProperty).IsAssignableFrom(property.PropertyType) || typeof(ISignal).IsAssignableFrom(property.PropertyType))
+                {
+                    continue;
+                }
+                property.SetValue(clone, CloneValue(property.GetValue(viewModel), deep));
+            }
+            for (var t = type; t != null && t != typeof(ViewModel); t = t.BaseType)
+            {
+                foreach (var field in t.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                {
+                    field.SetValue(clone, CloneValue(field.GetValue(viewModel), deep));
+                }
+            }
+            return clone;
+        }
+
+        private static object CloneValue(object value, bool deep)
+        {
+            var nested = value as ViewModel;
+            return deep && nested != null ? CloneViewModel(nested, true) : value;
+        }
+
         /// <summary>
         /// Disposes the subscription when the view model is refreshed (RefreshData).
         /// </summary>
