@@ -1,0 +1,352 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// A hero in battle: the leader's battle state with the hero's own data (Hero), its movement on the
+/// field, its buffs, its summons and supports, and its death.
+/// </summary>
+public class HeroBattleViewModel : HeroBattleViewModelBase
+{
+    /// <summary>
+    /// Why the hero is moving: it decides what the hero does once it reaches its target point.
+    /// </summary>
+    public enum MoveType
+    {
+        None,
+        MovePassTarget,
+        MoveToAnchorPointWhenPrepare,
+        MoveToAnchorPointWhenSummon
+    }
+
+    public HeroBattleViewModel()
+    {
+        CanUse = true;
+        CanSelect = true;
+        ListEffectsOnView = new List<EffectBattle>();
+    }
+
+    public HeroBase Hero { get; set; }
+
+    public MoveType MoveState { get; protected set; }
+
+    public float MoveSpeed { get; protected set; }
+
+    /// <summary>
+    /// The battle tick the hero last acted on.
+    /// </summary>
+    public int Tick { get; set; }
+
+    /// <summary>
+    /// False while a summon stands in the hero's place: the hero neither acts nor is targeted.
+    /// </summary>
+    public bool CanUse { get; set; }
+
+    public bool CanSelect { get; set; }
+
+    /// <summary>
+    /// The summon that stands in this hero's place, if any.
+    /// </summary>
+    public HeroBattleViewModel HeroChild { get; set; }
+
+    public bool IsSummonFriend { get; set; }
+
+    public bool IsBoss { get; set; }
+
+    public bool HasAnimationAppear { get; set; }
+
+    public SkillBattle SkillNormal { get; set; }
+
+    /// <summary>
+    /// Overall turns left before the hero can be brought back again.
+    /// </summary>
+    public int CooldownWhenRebornOverallTurn { get; set; }
+
+    public HeroBasicStatsCompute HeroStatsInfoDefault { get; set; }
+
+    public List<EffectBattle> ListEffectsOnView { get; private set; }
+
+    public override void InitHero()
+    {
+        base.InitHero();
+        HeroStatsInfoDefault = new HeroBasicStatsCompute();
+        InitSkill();
+    }
+
+    public override int GetLevel()
+    {
+        return Hero != null ? Hero.Level : base.GetLevel();
+    }
+
+    public override RarityType GetRarity()
+    {
+        return Hero != null ? Hero.Rarity : base.GetRarity();
+    }
+
+    public override Vector3 GetPosition()
+    {
+        return PositionModel;
+    }
+
+    public override SkillBattle GetSkillNormal()
+    {
+        return SkillNormal;
+    }
+
+    /// <summary>
+    /// The normal attack the hero casts next: its normal skill, or its first normal-type active
+    /// skill when it has none.
+    /// </summary>
+    public SkillBattle GetSkillNormalWillCast()
+    {
+        if (SkillNormal != null)
+        {
+            return SkillNormal;
+        }
+        return SkillsActive.FirstOrDefault(x => x.IsNormal);
+    }
+
+    public bool HaveStun()
+    {
+        return BuffsEffect != null && BuffsEffect.ContainsKey(BuffControlEffectType.Stun) && BuffsEffect[BuffControlEffectType.Stun] > 0;
+    }
+
+    /// <summary>
+    /// Each tick the hero moves toward its target point while it has one to reach, and stops on
+    /// arrival.
+    /// </summary>
+    public virtual void AI()
+    {
+        if (MoveState == MoveType.None)
+        {
+            return;
+        }
+        if (!IsInTargetPosition(PositionModel))
+        {
+            MoveToTarget();
+        }
+        if (IsInTargetPosition(PositionModel))
+        {
+            MoveState = MoveType.None;
+            ActionIdle();
+        }
+    }
+
+    public override void ActionMove(float speed, Vector3 targetPoint, MoveType moveType, bool isChangeAnim = true)
+    {
+        MoveSpeed = speed;
+        TargetPoint = targetPoint;
+        MoveState = moveType;
+        Direction = GetDirection(PositionModel, targetPoint);
+        if (isChangeAnim)
+        {
+            Execute(new MoveCommand());
+        }
+    }
+
+    /// <summary>
+    /// One step of MoveSpeed toward the target point, never past it.
+    /// </summary>
+    public void MoveToTarget()
+    {
+        NextPositionModel = Vector3.MoveTowards(PositionModel, TargetPoint, MoveSpeed);
+        PositionModel = NextPositionModel;
+        PositionView = PositionModel;
+    }
+
+    public bool IsInTargetPosition(Vector3 position)
+    {
+        return IsEqualPoint(position, TargetPoint);
+    }
+
+    public bool IsInAnchorPoint()
+    {
+        return IsEqualPoint(PositionModel, AnchorPosition);
+    }
+
+    /// <summary>
+    /// The anchor follows the default anchor of the hero's slot, raised by its BonusZ.
+    /// </summary>
+    public void CheckUpdateAnchorPoint()
+    {
+        AnchorPosition = AnchorPositionDefault + new Vector3(0, 0, BonusZ);
+    }
+
+    public void SetHP(int hp)
+    {
+        CurrentHP = Mathf.Clamp(hp, 0, GetTotalHP());
+    }
+
+    /// <summary>
+    /// Creates the buff the command carries, keeps it in ListBuffs and asks the view to show it.
+    /// </summary>
+    public override void CreateBuffBattle(CreateBuffBattleCommand command)
+    {
+        base.CreateBuffBattle(command);
+        var buff = new BuffBattle(command);
+        ListBuffs.Add(buff);
+        Execute(new CreateBuffBattleViewCommand { BuffBattle = buff, Owner = this });
+    }
+
+    /// <summary>
+    /// Shows again the buffs the hero carries (a view made again, as after a reconnect).
+    /// </summary>
+    public void CheckCreateBuffView()
+    {
+        foreach (var buff in ListBuffs)
+        {
+            Execute(new CreateBuffBattleViewCommand { BuffBattle = buff, Owner = this });
+        }
+    }
+
+    /// <summary>
+    /// Removes the buffs that can be removed; with isRemoveNeverRemove the whole-battle ones go too.
+    /// </summary>
+    public void RemoveAllBuff(bool isRemoveNeverRemove)
+    {
+        ListBuffs.RemoveAll(x => isRemoveNeverRemove || !x.IsNeverRemoved);
+        if (ListBuffs.Count == 0)
+        {
+            BuffsEffect.Clear();
+        }
+    }
+
+    public void RemoveAllDeBuff()
+    {
+        ListBuffs.RemoveAll(x => !x.IsNeverRemoved && x.Master.StateEffectType == BuffType.Debuff);
+    }
+
+    /// <summary>
+    /// Creates the supports the hero's master data names, through the factory the caller gives
+    /// (the supports' data and the team they join).
+    /// </summary>
+    public void CheckCreateHeroSupport(Func<HeroBase, bool, HeroBattleSupportViewModel> createSupport)
+    {
+        if (Hero == null)
+        {
+            return;
+        }
+        var masterSupports = Hero.Supports();
+        if (masterSupports == null)
+        {
+            return;
+        }
+        foreach (var masterSupport in masterSupports)
+        {
+            var heroSupport = new HeroEnemy();
+            heroSupport.MasterId = masterSupport.EnemyId;
+            heroSupport.Level = GetLevel();
+            heroSupport.Rarity = GetRarity();
+            var support = createSupport(heroSupport, IsTeam1);
+            support.InitHeroSupport(this, masterSupport);
+        }
+    }
+
+    /// <summary>
+    /// Plays the main sound of the hero's animation of that type, if it has one.
+    /// </summary>
+    protected void PlayVoice(AnimationType animationType)
+    {
+        var animation = BattleViewModel.GetHeroBattleAnimationByAnimationType(_animations, animationType);
+        if (animation == null)
+        {
+            return;
+        }
+        var voice = animation.MasterAnimation.AllEvents.FirstOrDefault(x => x.Type == MasterEventType.MainSound);
+        if (voice != null)
+        {
+            BattleManager.Instance.battleViewModel.PlaySoundEffectWithSoundId(voice.SoundId, false);
+        }
+    }
+
+    /// <summary>
+    /// The dead hero is knocked out of the battle: no target, no move, its health bar off.
+    /// </summary>
+    protected void KnockOut()
+    {
+        ClearTarget();
+        MoveState = MoveType.None;
+        Execute(new DisableHealthBarCommand());
+    }
+
+    /// <summary>
+    /// Death holds the next action until DeathDone; the hero's skill stops, its buffs go, and its
+    /// supports die with it.
+    /// </summary>
+    public override void ActionDeath()
+    {
+        BattleManager.Instance.battleViewModel.ListHeroesDeathInTurn.Add(this);
+        BattleManager.Instance.battleViewModel.CallBackNextAction.Increase();
+        if (State == HeroBattleState.Hit)
+        {
+            BattleManager.Instance.battleViewModel.CallBackNextAction.Decrease();
+        }
+        if (State == HeroBattleState.Attack)
+        {
+            BattleManager.Instance.battleViewModel.CallBackNextAction.Decrease();
+        }
+        if (SkillWillCast != null)
+        {
+            SkillWillCast.ResetSkill();
+        }
+        IsDead = true;
+        RemoveAllBuff(false);
+        Rebuild();
+        State = HeroBattleState.Death;
+
+        Velocity = Vector3.zero;
+        PositionModel = NextPositionModel;
+        _targetPoint = PositionModel;
+
+        ResetCurrentAnimation();
+        CurrentAnimation = BattleViewModel.GetHeroBattleAnimationByAnimationTypeAndCheckCallback(_animations, AnimationType.Death);
+        PlayVoice(AnimationType.Death);
+        Execute(new DeathCommand());
+        KnockOut();
+        foreach (var support in Supports)
+        {
+            support.ActionDeath();
+        }
+        BattleManager.Instance.battleViewModel.RemoveHeroDead(this);
+    }
+
+    /// <summary>
+    /// Called once the hero's death has played out: the hold taken in ActionDeath is released.
+    /// </summary>
+    protected virtual void DeathDone()
+    {
+        BattleManager.Instance.battleViewModel.CallBackNextAction.Decrease();
+    }
+
+    /// <summary>
+    /// Whether a death passive of the hero brings it back.
+    /// </summary>
+    public override bool CanRebornSelf()
+    {
+        return SkillsPassvie.Any(x => x.CanRebornSelf());
+    }
+
+    /// <summary>
+    /// Whether the hero can still bring itself back on a later death.
+    /// </summary>
+    public virtual bool CanRebornSelfNextTime()
+    {
+        return CanRebornSelf();
+    }
+
+    /// <summary>
+    /// Takes this hero, once dead, out of the lists of heroes that can attack.
+    /// </summary>
+    public virtual void RemoveHeroDead(List<HeroBattleViewModel> heroesCanAttack, List<HeroBattleViewModel> heroesCanAttackWhenDeath)
+    {
+        if (heroesCanAttack.Contains(this))
+        {
+            heroesCanAttack.Remove(this);
+        }
+        if (!CanRebornSelfNextTime() && heroesCanAttackWhenDeath.Contains(this))
+        {
+            heroesCanAttackWhenDeath.Remove(this);
+        }
+    }
+}
