@@ -150,7 +150,10 @@ public class HeroBattleViewModel : HeroBattleViewModelBase
     /// </summary>
     public void MoveToTarget()
     {
-        NextPositionModel = Vector3.MoveTowards(PositionModel, TargetPoint, MoveSpeed);
+        var distance = Vector3.Distance(PositionModel, TargetPoint);
+        NextPositionModel = distance <= MoveSpeed
+            ? TargetPoint
+            : PositionModel + (TargetPoint - PositionModel) * (MoveSpeed / distance);
         PositionModel = NextPositionModel;
         PositionView = PositionModel;
     }
@@ -171,6 +174,47 @@ public class HeroBattleViewModel : HeroBattleViewModelBase
     public void CheckUpdateAnchorPoint()
     {
         AnchorPosition = AnchorPositionDefault + new Vector3(0, 0, BonusZ);
+    }
+
+    /// <summary>
+    /// The dead hero shown as a soul until it is brought back.
+    /// </summary>
+    public bool IsSoul { get; set; }
+
+    /// <summary>
+    /// A hero brought back while not attacking goes back to its idle pose.
+    /// </summary>
+    public void CheckChangeBackActionIdle()
+    {
+        if (State != HeroBattleState.Attack)
+        {
+            ActionIdle();
+        }
+    }
+
+    /// <summary>
+    /// A hero brought back on its own walks to its anchor; a speed of zero or less would never
+    /// reach it, so 1 is used instead.
+    /// </summary>
+    public void MoveBackToAnchorPointWhenReborn()
+    {
+        if (IsInAnchorPoint())
+        {
+            return;
+        }
+        ActionMove(MoveSpeed > 0 ? MoveSpeed : 1f, AnchorPosition, MoveType.MoveToAnchorPointWhenPrepare);
+    }
+
+    /// <summary>
+    /// The hero stands on its anchor at once.
+    /// </summary>
+    public void ResetPositionToAnchorPoint()
+    {
+        MoveState = MoveType.None;
+        TargetPoint = AnchorPosition;
+        NextPositionModel = AnchorPosition;
+        PositionModel = AnchorPosition;
+        PositionView = PositionModel;
     }
 
     public void SetHP(int hp)
@@ -248,7 +292,7 @@ public class HeroBattleViewModel : HeroBattleViewModelBase
     /// </summary>
     protected void PlayVoice(AnimationType animationType)
     {
-        var animation = BattleViewModel.GetHeroBattleAnimationByAnimationType(_animations, animationType);
+        HeroBattleAnimation animation = BattleViewModel.GetHeroBattleAnimationByAnimationType(_animations, animationType);
         if (animation == null)
         {
             return;

@@ -48,7 +48,7 @@ public class SkillBattleBase
         }
         else if (output.SkillStateEffectID != 0)
         {
-            var stateEffect = DataService.Instance.Get<MasterSkillStateEffect>(output.SkillStateEffectID);
+            var stateEffect = DataService<long, MasterData>.Instance.Get<MasterSkillStateEffect>(output.SkillStateEffectID);
             if (stateEffect != null)
             {
                 Caster.CreateBuffBattleOnTarget(Caster, sink, this, stateEffect);
