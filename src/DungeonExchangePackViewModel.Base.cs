@@ -7,6 +7,7 @@ using uFrame.MVVM.ViewModels;
 /// One entry in a pack list. It carries display text, selection state, the source exchange data and
 /// a select command. Every field is null until Bind.
 /// </summary>
+[uFrame.Attributes.uFrameIgnoreOption(true)]
 public class DungeonExchangePackViewModelBase : ViewModel
 {
     
