@@ -1,7 +1,7 @@
 using UnityEngine;
 using uFrame.MVVM.Views;
 using System;
-using Core.MVVM;
+using uFrame.MVVM.ViewModels;
 using DG.Tweening;
 using UnityEngine.UI;
 using uFrame.Kernel;

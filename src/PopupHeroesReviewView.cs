@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using uFrame.MVVM;
+using uFrame.MVVM.ViewModels;
 using uFrame.Kernel;
 using DG.Tweening;
 using UniRx;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using uFrame.MVVM;
+using uFrame.MVVM.ViewModels;
 using uFrame.Kernel;
 using DG.Tweening;
 using UniRx;

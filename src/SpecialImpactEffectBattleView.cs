@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using uFrame.MVVM;
+using uFrame.MVVM.ViewModels;
 using uFrame.Kernel;
 using DG.Tweening;
 using UniRx;
