@@ -35,6 +35,11 @@ public partial class AppsFlyerTracking
         AppsFlyerTrackEvent(eventName, MiniJSON.Json.Serialize(values));
     }
     
+    public static void AppsFlyerTrackEvent(string eventName, Dictionary<string, object> values)
+    {
+        AppsFlyerTrackEvent(eventName, MiniJSON.Json.Serialize(values));
+    }
+
     private static void AppsFlyerTrackEvent(string eventName, string eventValues)
     {
 #if UNITY_IOS && !UNITY_EDITOR

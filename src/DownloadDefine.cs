@@ -24,9 +24,9 @@ public interface IDownloadManager
     void Download(DownloadInfo downloadInfo, Action onSuccess);
 
     /// <summary>
-    /// onUpdate gets two progress counts; it is optional.
+    /// onUpdate gets two progress counts and onUpdatePercent the share done, 0 to 100; both are optional.
     /// </summary>
-    void Download(Queue<DownloadInfo> queue, Action onSuccess,  Action<int, int> onUpdate = null);
+    void Download(Queue<DownloadInfo> queue, Action onSuccess = null,  Action<int, int> onUpdate = null, Action<float> onUpdatePercent = null);
 
     void Pause(bool pause);
 

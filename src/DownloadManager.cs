@@ -12,6 +12,7 @@ public class DownloadManager : MonoBehaviour, IDownloadManager
     private static IDownloadManager _instance;
     private Action _onAllSuccess;
     private Action<int, int> _onUpdate;
+    private Action<float> _onUpdatePercent;
     private int _current;
     private int _total;
     
@@ -66,11 +67,12 @@ public class DownloadManager : MonoBehaviour, IDownloadManager
         _downloadQueue.Enqueue(new DownloadItem(downloadInfo, onSuccess, null));
     }
     
-    public void Download(Queue<DownloadInfo> queue, Action onSuccess, Action<int, int> onUpdate = null)
+    public void Download(Queue<DownloadInfo> queue, Action onSuccess = null, Action<int, int> onUpdate = null, Action<float> onUpdatePercent = null)
     {
         // A new batch replaces the previous batch's callbacks and restarts progress from zero.
         _onAllSuccess = onSuccess;
         _onUpdate = onUpdate;
+        _onUpdatePercent = onUpdatePercent;
         _current = 0;
         _total = queue.Count;
         UpdatePercent();
@@ -142,6 +144,7 @@ public class DownloadManager : MonoBehaviour, IDownloadManager
     {
         _inBackground = false;
         _onUpdate = null;
+        _onUpdatePercent = null;
         _onAllSuccess = null;
     }
     
@@ -154,6 +157,8 @@ public class DownloadManager : MonoBehaviour, IDownloadManager
     {
         if (_onUpdate != null)
             _onUpdate(_current, _total);
+        if (_onUpdatePercent != null)
+            _onUpdatePercent(_total > 0 ? 100f * _current / _total : 100f);
     }
 
     public void Download(DownloadInfo info)

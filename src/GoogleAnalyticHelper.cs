@@ -286,7 +286,7 @@ public class GoogleAnalyticHelper : MonoBehaviour {
 		Service<GADataService>.Instance.SetStartTime(tutorial, TimeHelper.CurrentTimeStamp());
 	}
 
-	public void LogTiming(string timingCategory, string timingName, long timingValue, string timingLabel,IDictionary<int, string> customDimensions = null, IDictionary<int, string> customMetrics = null)
+	public void LogTiming(string timingCategory, string timingName, long timingValue, string timingLabel = "",IDictionary<int, string> customDimensions = null, IDictionary<int, string> customMetrics = null)
 	{
 		DebugLog(string.Format(FormatTiming, timingCategory, timingName, timingValue, timingLabel));
 		TimingHitBuilder timingBuilder = new TimingHitBuilder()

@@ -174,8 +174,8 @@ public class HeroBase : UserModel
     {
         foreach (var item in HeroEquips)
         {
-            // Only the first locked slot of type All is unlocked and retyped per call.
-            if (item.TypeEquip == EquipSlotType.All && item.Type == EquipInHeroType.Locked)
+            // Only the first locked slot of type Unknown is unlocked and retyped per call.
+            if (item.TypeEquip == EquipSlotType.Unknown && item.Type == EquipInHeroType.Lock)
             {
                 item.TypeEquip = equipType;
                 item.Type = EquipInHeroType.UnLock;

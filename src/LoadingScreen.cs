@@ -207,6 +207,23 @@ public partial class LoadingScreen : MonoBehaviour
         }
     }
     
+    /// <summary>
+    /// A resource whose file was kept under the bundle extension gets its plain name back, so the
+    /// download check finds it; then onSuccess runs.
+    /// </summary>
+    private void CheckRenameFile(Action onSuccess)
+    {
+        foreach (var resource in DataService<long, MasterData>.Instance.GetAll<MasterResource>())
+        {
+            var path = PathHelper.GetResourcePath(resource);
+            if (!string.IsNullOrEmpty(path) && !File.Exists(path) && File.Exists(path + AssetManager.AssetBundleExtension))
+            {
+                RenameFile(path + AssetManager.AssetBundleExtension, AssetManager.AssetBundleExtension);
+            }
+        }
+        ActionUtil.Execute(onSuccess);
+    }
+
     private void RenameFile(string file, string extension)
     {
         try

@@ -63,6 +63,14 @@ public class SettingService : Service<SettingService>
     }
 
     /// <summary>
+    /// Applies the stored settings when the game starts.
+    /// </summary>
+    public void ApplySettingOnStart()
+    {
+        ApplyAudioSetting();
+    }
+
+    /// <summary>
     /// The stored record, or a new one with the defaults until one is stored.
     /// </summary>
     public UserSetting GetSetting()

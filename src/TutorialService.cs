@@ -385,7 +385,7 @@ public class TutorialService : Service<TutorialService>
     /// <summary>
     /// The finish flag is copied to PlayerPrefs only after the server confirms it.
     /// </summary>
-    public void SetFinishTutorial(Action onSuccess)
+    public void SetFinishTutorial(Action onSuccess = null)
     {
         SetFinish(TutorialDefine.FirstTutorial, () =>
         {
@@ -699,7 +699,7 @@ public class TutorialService : Service<TutorialService>
     /// <summary>
     /// Never lowers progress: a checkpoint at or below the saved one only invokes onSuccess.
     /// </summary>
-    public void SetFinishCheckPoint(TutorialCheckPoint checkPoint, Action onSuccess)
+    public void SetFinishCheckPoint(TutorialCheckPoint checkPoint, Action onSuccess = null)
     {
         if (IsFinishCheckPoint(checkPoint))
         {

@@ -557,7 +557,7 @@ public class UserHero : HeroBase
             _physicAttack = InitFormulaOverlimit(HeroAttr.OverLimitMaxAtk - HeroAttr.MaxAtk) + HeroAttr.MaxAtk;
             _heathPoint = InitFormulaOverlimit(HeroAttr.OverLimitMaxHp - HeroAttr.MaxHp) + HeroAttr.MaxHp;
         }
-        _speed = (float)HeroBaseAttr.Speed;
+        _speed = HeroBaseAttr.Speed;
         _counterPercent = HeroBaseAttr.CounterRate;
         _critPercent = HeroBaseAttr.CriticalRate;
         _lethalPercent = HeroBaseAttr.LethalRate;
@@ -651,8 +651,8 @@ public class UserHero : HeroBase
     {
         get
         {
-            int countNormalEquip = HeroEquips.Count(x => (int)x.Type == (int)EquipInHeroType.Normal && x.TypeEquip == EquipSlotType.Unknown);
-            // Only rarity Six can expand, and only with more than two Normal equips in the
+            int countNormalEquip = HeroEquips.Count(x => (int)x.Type == (int)EquipInHeroType.Lock && x.TypeEquip == EquipSlotType.Unknown);
+            // Only rarity Six can expand, and only with more than two locked equip slots among the
             // unassigned slots.
             return Rarity == RarityType.Six && countNormalEquip > 2;
         }
