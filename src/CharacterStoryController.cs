@@ -2,6 +2,7 @@ using uFrame.MVVM;
 using uFrame.Kernel;
 using UniRx;
 using UnityEngine;
+using Zallero.Zip.Controllers;
 
 public class CharacterStoryController : CharacterStoryControllerBase
 {

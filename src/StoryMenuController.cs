@@ -1,6 +1,7 @@
 using uFrame.MVVM;
 using uFrame.Kernel;
 using UniRx;
+using Zallero.Zip.Controllers;
 
 public class StoryMenuController : StoryMenuControllerBase
 {

@@ -2,6 +2,7 @@ using uFrame.IOC;
 using uFrame.Kernel;  
 using uFrame.MVVM;
 using System.Collections;
+using Zallero.Zip.Controllers;
 
 /// <summary>
 /// Holds one instance of each story controller and registers them with the container while the game

@@ -804,7 +804,7 @@ namespace Assets.Scripts.Common.Conversation {
             // not support char action on movie char screen
             if (_currentScreenType != StorySceneType.Map2Char
                 && character != null
-                && character.CharAction != CharAction.None) {
+                && character.CharAction != StoryActionType.None) {
                 Transform target = character.Side == MasterAlign.Left ? LeftChar.transform : RightChar.transform;
                 target.DOScale(new Vector3(target.localScale.x * ACTION_SCALE_UP_FACTOR, target.localScale.y * ACTION_SCALE_UP_FACTOR, 1f), ACTION_DURATION).SetLoops(2, LoopType.Yoyo).OnComplete(() => {
                     if (action != null) {
