@@ -41,7 +41,7 @@ public class AdventureDungeonController : AdventureDungeonControllerBase
         {
             this.UpdateData(viewModel);
         });
-        Kernel.Publish(new CloseWaitingPopupCommand());
+        this.Publish(new CloseWaitingPopupCommand());
     }
 
     public override void LoadDungeonDetail(AdventureDungeonViewModel viewModel)
@@ -81,7 +81,7 @@ public class AdventureDungeonController : AdventureDungeonControllerBase
         base.GoToDungeon(viewModel);
         if (viewModel.CurrentDungeon == null || viewModel.CurrentDungeon.UserDungeon == null)
         {
-            Kernel.Publish(new OpenAlertPopupCommand()
+            this.Publish(new OpenAlertPopupCommand()
             {
                 Content = Localize.Get("PleaseChooseDungeon")
             });
@@ -159,7 +159,7 @@ public class AdventureDungeonController : AdventureDungeonControllerBase
             Service<UserBattleDeckService>.Instance.Index = 0;
             Service<UserBattleDeckService>.Instance.IsReviewAllDeck = false;
 
-            Kernel.Publish(new OpenScreenCommand()
+            this.Publish(new OpenScreenCommand()
             {
                 ContentType = typeof(HeroBattleDeckPrepareViewModel),
                 OnCreatedViewModel = vm =>
@@ -211,7 +211,7 @@ public class AdventureDungeonController : AdventureDungeonControllerBase
 
     private IEnumerator LoadComponents(AdventureDungeonViewModel viewModel)
     {
-        Kernel.Publish(new OpenWaitingPopupCommand());
+        this.Publish(new OpenWaitingPopupCommand());
         viewModel.Dungeons.ClearListViewModel();
         // Waiting a frame after the clear lets the view drop the old items before the new ones are
         // added.
@@ -704,7 +704,7 @@ public class AdventureDungeonController : AdventureDungeonControllerBase
 
     private void ShowDialogUseTicketX2(AdventureDungeonViewModel viewModel, MasterTicket masterTicket)
     {
-        Kernel.Publish(new OpenPopupCommand
+        this.Publish(new OpenPopupCommand
         {
             ContentType = typeof(PopupMoneyUseViewModel),
             AfterShow = (vm) =>
@@ -764,7 +764,7 @@ public class AdventureDungeonController : AdventureDungeonControllerBase
 
     private void ShowDialogUseTicketOpen(AdventureDungeonViewModel viewModel, MasterTicket masterTicket)
     {
-        Kernel.Publish(new OpenPopupCommand
+        this.Publish(new OpenPopupCommand
         {
             ContentType = typeof(PopupMoneyUseViewModel),
             AfterShow = (vm) =>

@@ -87,7 +87,7 @@ public class AdventureMapMissionController : AdventureMapMissionControllerBase
             Service<UserChapterService>.Instance.HasCurrentPosition = true;
         }
         // Bosses appear only on uncleared, non-normal missions that the hero is not standing on.
-        if (viewModel.Status == MissionStatus.NonClear && viewModel.MissionType != MasterMissionType.Normal && !viewModel.IsCurrentPosition)
+        if (viewModel.Status == MissionStatus.NonClear && viewModel.MissionType != AdventureMapMissionBossType.Normal && !viewModel.IsCurrentPosition)
         {
             var wave = Service<UserChapterService>.Instance.GetFinalMasterWaveOfMission(viewModel.MissionId);
             var heroEnemy = new HeroEnemy();

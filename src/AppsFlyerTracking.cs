@@ -35,6 +35,14 @@ public partial class AppsFlyerTracking
         AppsFlyerTrackEvent(eventName, MiniJSON.Json.Serialize(values));
     }
     
+    /// <summary>
+    /// Reports a join of a partner's CRM campaign: an event named by the campaign's code, with the user.
+    /// </summary>
+    public static void JoinCRMEvent(string userId, string campaignCode)
+    {
+        AppsFlyerTrackEventWithUserId(campaignCode, userId);
+    }
+
     public static void AppsFlyerTrackEvent(string eventName, Dictionary<string, object> values)
     {
         AppsFlyerTrackEvent(eventName, MiniJSON.Json.Serialize(values));

@@ -94,7 +94,7 @@ public class CRMService : Service<CRMService>
         // Current events are open for reception, not full, inside their time window, not fully
         // rewarded for this player and passing the user filters; higher priority first, then
         // earliest start.
-        List<MasterCRMEvent> arrMasterCrm = DataService.Instance.GetAll<MasterCRMEvent>()
+        List<MasterCRMEvent> arrMasterCrm = DataService<long, MasterData>.Instance.GetAll<MasterCRMEvent>()
             .Where(e => e.IsReception && !e.IsFullMemberReception && e.IsTimeAvailable() && !IsFullReward(e) && IsFilterEvent(e))
             .OrderByDescending(e => e.Priority).ThenBy(e => e.StartDate).ToList();
 
@@ -116,7 +116,7 @@ public class CRMService : Service<CRMService>
     {
         // Ended events are still in their time window but are either full or already fully
         // rewarded for this player, the complement of GetCurrentEvents within that window.
-        List<MasterCRMEvent> arrMasterCrm = DataService.Instance.GetAll<MasterCRMEvent>()
+        List<MasterCRMEvent> arrMasterCrm = DataService<long, MasterData>.Instance.GetAll<MasterCRMEvent>()
             .Where(e => e.IsReception && e.IsTimeAvailable() && (e.IsFullMemberReception || IsFullReward(e)) && IsFilterEvent(e))
             .OrderByDescending(e => e.Priority).ThenBy(e => e.StartDate).ToList();
 
@@ -125,7 +125,7 @@ public class CRMService : Service<CRMService>
 
     public List<MasterCRMEvent> GetAttractingEvents()
     {
-        List<MasterCRMEvent> arrMasterCrm = DataService.Instance.GetAll<MasterCRMEvent>()
+        List<MasterCRMEvent> arrMasterCrm = DataService<long, MasterData>.Instance.GetAll<MasterCRMEvent>()
             .Where(e => e.IsAttracing && TimeHelper.CheckNowIsInTime(e.StartDate, e.EndDate) && IsFilterEvent(e))
             .OrderByDescending(e => e.Priority).ThenBy(e => e.StartDate).ToList();
 

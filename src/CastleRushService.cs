@@ -44,7 +44,7 @@ public class CastleRushService : Service<CastleRushService>
         TimeSpan endTime = new TimeSpan(23, 30, 0);
         // TryParse writes its out value even on failure, so an unparsable setting leaves endTime
         // at zero rather than the 23:30 default.
-        TimeSpan.TryParse(DataService.Instance.GetOne<MasterSettingRush>().EndPlayTime, out endTime);
+        TimeSpan.TryParse(DataService<long, MasterData>.Instance.GetOne<MasterSettingRush>().EndPlayTime, out endTime);
 
         return endTime;
     }
@@ -76,7 +76,7 @@ public class CastleRushService : Service<CastleRushService>
     
     public long GetEndBattleTime()
     {
-        MasterSettingRush masterRush = DataService.Instance.GetOne<MasterSettingRush>();
+        MasterSettingRush masterRush = DataService<long, MasterData>.Instance.GetOne<MasterSettingRush>();
         DateTime serverTime = TimeUtil.CurrentServerTime();
         DateTime date = new DateTime(serverTime.Year, serverTime.Month, serverTime.Day);
         TimeSpan time = GetEndTime();
@@ -89,12 +89,12 @@ public class CastleRushService : Service<CastleRushService>
 
     public List<RewardInRush> GetListRewardEasy()
     {
-        return DataService.Instance.GetOne<MasterSettingRush>().Rewards.Where(item => item.Difficulty == CastleRushDifficulty.Easy).ToList();
+        return DataService<long, MasterData>.Instance.GetOne<MasterSettingRush>().Rewards.Where(item => item.Difficulty == CastleRushDifficulty.Easy).ToList();
     }
     
     public List<RewardInRush> GetListRewardNormal()
     {
-        return DataService.Instance.GetOne<MasterSettingRush>().Rewards.Where(item => item.Difficulty == CastleRushDifficulty.Normal).ToList();
+        return DataService<long, MasterData>.Instance.GetOne<MasterSettingRush>().Rewards.Where(item => item.Difficulty == CastleRushDifficulty.Normal).ToList();
     }
     
     public void GetListMemberRank(Action<List<CastleRushMemberRankInfo>> onSuccess)
@@ -172,27 +172,27 @@ public class CastleRushService : Service<CastleRushService>
 
     public int GetPlayMoreRubyPrice()
     {
-        return DataService.Instance.GetOne<MasterSettingRush>().PlayMoreRubyPrice;
+        return DataService<long, MasterData>.Instance.GetOne<MasterSettingRush>().PlayMoreRubyPrice;
     }
     
     public int GetMaxPlayPerDay()
     {
-        return DataService.Instance.GetOne<MasterSettingRush>().MaxPlayPerDay;
+        return DataService<long, MasterData>.Instance.GetOne<MasterSettingRush>().MaxPlayPerDay;
     }
 
     public List<RushDifficultyArgument> GetListScorePointEasy()
     {
-        return DataService.Instance.GetOne<MasterSettingRush>().CRPByGuildScore.Where(item => item.Difficulty == CastleRushDifficulty.Easy).ToList();
+        return DataService<long, MasterData>.Instance.GetOne<MasterSettingRush>().CRPByGuildScore.Where(item => item.Difficulty == CastleRushDifficulty.Easy).ToList();
     }
 
     public List<RushDifficultyArgument> GetListScorePointNormal()
     {
-        return DataService.Instance.GetOne<MasterSettingRush>().CRPByGuildScore.Where(item => item.Difficulty == CastleRushDifficulty.Normal).ToList();
+        return DataService<long, MasterData>.Instance.GetOne<MasterSettingRush>().CRPByGuildScore.Where(item => item.Difficulty == CastleRushDifficulty.Normal).ToList();
     }
 
     public RushRankPoint GetRankScoreByScore(long score)
     {
-        List<RushRankPoint> listRankPoints = DataService.Instance.GetOne<MasterSettingRush>().RankPointRequires;
+        List<RushRankPoint> listRankPoints = DataService<long, MasterData>.Instance.GetOne<MasterSettingRush>().RankPointRequires;
         foreach (RushRankPoint rankPoints in listRankPoints)
         {
             // A To of zero marks the open-ended top bracket, so order in the list decides which
@@ -218,7 +218,7 @@ public class CastleRushService : Service<CastleRushService>
     public long GetIconByRank(CastleRushRank rank)
     {
         // First throws if no icon is configured for the rank.
-        return DataService.Instance.GetOne<MasterSettingRush>().RankIcons.First(item => item.Rank == rank).Icon;
+        return DataService<long, MasterData>.Instance.GetOne<MasterSettingRush>().RankIcons.First(item => item.Rank == rank).Icon;
     }
 
     public float GetRankPercent(RushRankPoint rankScore, long curScore)
@@ -239,34 +239,34 @@ public class CastleRushService : Service<CastleRushService>
 
     public int GetSpecialHeroPointExchange()
     {
-        return DataService.Instance.GetOne<MasterSettingRush>().SKPToExchange;
+        return DataService<long, MasterData>.Instance.GetOne<MasterSettingRush>().SKPToExchange;
     }
 
     public List<long> GetExchangeTickets()
     {
-        return DataService.Instance.GetOne<MasterSettingRush>().SKPExchanges;
+        return DataService<long, MasterData>.Instance.GetOne<MasterSettingRush>().SKPExchanges;
     }
 
     public List<RushRankPoint> GetListRankScore()
     {
-        return DataService.Instance.GetOne<MasterSettingRush>().RankPointRequires;
+        return DataService<long, MasterData>.Instance.GetOne<MasterSettingRush>().RankPointRequires;
     }
 
     public MasterRushStage GetCastleRushEasyByDay(QuestDay day)
     {
-        MasterCastleRush masterCastleRush = DataService.Instance.GetOne<MasterCastleRush>();
+        MasterCastleRush masterCastleRush = DataService<long, MasterData>.Instance.GetOne<MasterCastleRush>();
         RushStageInWeek rushStageInWeek = masterCastleRush.Stages.FirstOrDefault(item => item.Day == day);
         // If no stage is set for the day, rushStageInWeek is null and reading its stage id throws.
-        MasterRushStage rushStage = DataService.Instance.Get<MasterRushStage>(rushStageInWeek.EasyStageId);
+        MasterRushStage rushStage = DataService<long, MasterData>.Instance.Get<MasterRushStage>(rushStageInWeek.EasyStageId);
         
         return rushStage;
     }
     
     public MasterRushStage GetCastleRushNormalByDay(QuestDay day)
     {
-        MasterCastleRush masterCastleRush = DataService.Instance.GetOne<MasterCastleRush>();
+        MasterCastleRush masterCastleRush = DataService<long, MasterData>.Instance.GetOne<MasterCastleRush>();
         RushStageInWeek rushStageInWeek = masterCastleRush.Stages.FirstOrDefault(item => item.Day == day);
-        MasterRushStage rushStage = DataService.Instance.Get<MasterRushStage>(rushStageInWeek.NormalStageId);
+        MasterRushStage rushStage = DataService<long, MasterData>.Instance.Get<MasterRushStage>(rushStageInWeek.NormalStageId);
         
         return rushStage;
     }
@@ -319,7 +319,7 @@ public class CastleRushService : Service<CastleRushService>
 
     public int GetCrPointByJoin(CastleRushDifficulty difficulty)
     {
-        RushDifficultyArgument item = DataService.Instance.GetOne<MasterSettingRush>().CRPByJoin.FirstOrDefault(x => x.Difficulty == difficulty);
+        RushDifficultyArgument item = DataService<long, MasterData>.Instance.GetOne<MasterSettingRush>().CRPByJoin.FirstOrDefault(x => x.Difficulty == difficulty);
         // A difficulty with no configured entry earns zero points; the configured number is
         // truncated to int.
         return item != null ? (int)item.Number : 0;
@@ -327,7 +327,7 @@ public class CastleRushService : Service<CastleRushService>
 
     public List<RushStageInWeek> GetListStage()
     {
-        MasterCastleRush masterCastleRush = DataService.Instance.GetOne<MasterCastleRush>();
+        MasterCastleRush masterCastleRush = DataService<long, MasterData>.Instance.GetOne<MasterCastleRush>();
         return masterCastleRush.Stages.OrderBy(x => x.Day).ToList();
     }
 }

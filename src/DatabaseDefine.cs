@@ -77,7 +77,7 @@ public interface IDataService<TKey>
 
     void Put<T>(T obj, Action onSuccess) where T : Model<TKey>;
 
-    void PutList<T>(List<T> list, Action onSuccess) where T : Model<TKey>;
+    void PutList<T>(List<T> list, Action onSuccess = null) where T : Model<TKey>;
 
     void Get<T>(TKey id, Action<T> onSuccess) where T : Model<TKey>;
 

@@ -243,22 +243,22 @@ public class DungeonSubSystemLoaderBase : SystemLoader
             // Yields once before the first registration, so no controller is registered in the
             // same frame that the load starts.
             yield return null;
-            this.RegisterController<TestController>(this.TestController);
-            this.RegisterController<HeroDetailController>(this.HeroDetailController);
+            this.Container.RegisterController<TestController>(this.TestController);
+            this.Container.RegisterController<HeroDetailController>(this.HeroDetailController);
             yield return null;
-            this.RegisterController<DungeonEventExchangeController>(this.DungeonEventExchangeController);
-            this.RegisterController<DungeonExchangePackController>(this.DungeonExchangePackController);
+            this.Container.RegisterController<DungeonEventExchangeController>(this.DungeonEventExchangeController);
+            this.Container.RegisterController<DungeonExchangePackController>(this.DungeonExchangePackController);
             yield return null;
-            this.RegisterController<AdventureDungeonController>(this.AdventureDungeonController);
-            this.RegisterController<DungeonController>(this.DungeonController);
+            this.Container.RegisterController<AdventureDungeonController>(this.AdventureDungeonController);
+            this.Container.RegisterController<DungeonController>(this.DungeonController);
             yield return null;
-            this.RegisterController<DungeonCommonExchangeController>(this.DungeonCommonExchangeController);
-            this.RegisterController<TestItemController>(this.TestItemController);
+            this.Container.RegisterController<DungeonCommonExchangeController>(this.DungeonCommonExchangeController);
+            this.Container.RegisterController<TestItemController>(this.TestItemController);
             yield return null;
-            this.RegisterController<DungeonSchedulePopupController>(this.DungeonSchedulePopupController);
-            this.RegisterController<DungeonScheduleDayButtonController>(this.DungeonScheduleDayButtonController);
+            this.Container.RegisterController<DungeonSchedulePopupController>(this.DungeonSchedulePopupController);
+            this.Container.RegisterController<DungeonScheduleDayButtonController>(this.DungeonScheduleDayButtonController);
             yield return null;
-            this.RegisterController<DungeonScheduleRowController>(this.DungeonScheduleRowController);
+            this.Container.RegisterController<DungeonScheduleRowController>(this.DungeonScheduleRowController);
             yield return null;
         }
 }

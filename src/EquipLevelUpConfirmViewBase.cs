@@ -118,7 +118,7 @@ public class EquipLevelUpConfirmViewBase : ViewBase {
         if ( this._BindBaseEquip ){
             // The last argument comes from _BaseEquipOnlyWhenChanged and controls whether
             // BaseEquipChanged fires on every assignment or only when the value differs.
-            this.BindProperty<EquipViewModel>(((IBindable)(this)), EquipLevelUpConfirm.BaseEquipProperty, BaseEquipChanged, this._BaseEquipOnlyWhenChanged);
+            this.BindProperty<EquipViewModel>(EquipLevelUpConfirm.BaseEquipProperty, BaseEquipChanged, this._BaseEquipOnlyWhenChanged);
         }
         if ( this._BindReloadEquipLevelUpConfirm ){
             // Only observes the reload command. Nothing here sends it except
@@ -131,10 +131,10 @@ public class EquipLevelUpConfirmViewBase : ViewBase {
         if ( this._BindMaterialEquips ){
             // Only the add and remove handlers are bound here. No child views are created for the
             // material items, unlike the upgrade page.
-            this.BindCollection<EquipViewModel>(((IBindable)(this)), EquipLevelUpConfirm.MaterialEquips, MaterialEquipsOnAdd, MaterialEquipsOnRemove);
+            this.BindCollection<EquipViewModel>(EquipLevelUpConfirm.MaterialEquips, MaterialEquipsOnAdd, MaterialEquipsOnRemove);
         }
         if ( this._BindGold ){
-            this.BindProperty<System.Int32>(((IBindable)(this)), EquipLevelUpConfirm.GoldProperty, GoldChanged, this._GoldOnlyWhenChanged);
+            this.BindProperty<System.Int32>(EquipLevelUpConfirm.GoldProperty, GoldChanged, this._GoldOnlyWhenChanged);
         }
     }
     public virtual void BaseEquipChanged(EquipViewModel arg1) {

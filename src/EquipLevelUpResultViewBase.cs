@@ -84,10 +84,10 @@ public class EquipLevelUpResultViewBase : ViewBase {
     public override void Bind(){
         base.Bind();
         if ( this._BindResultEquip ){
-            this.BindProperty<EquipViewModel>(((IBindable)(this)), EquipLevelUpResult.ResultEquipProperty, ResultEquipChanged, this._ResultEquipOnlyWhenChanged);
+            this.BindProperty<EquipViewModel>(EquipLevelUpResult.ResultEquipProperty, ResultEquipChanged, this._ResultEquipOnlyWhenChanged);
         }
         if ( this._BindBaseEquip ){
-            this.BindProperty<EquipViewModel>(((IBindable)(this)), EquipLevelUpResult.BaseEquipProperty, BaseEquipChanged, this._BaseEquipOnlyWhenChanged);
+            this.BindProperty<EquipViewModel>(EquipLevelUpResult.BaseEquipProperty, BaseEquipChanged, this._BaseEquipOnlyWhenChanged);
         }
     }
     public virtual void ResultEquipChanged(EquipViewModel arg1) {

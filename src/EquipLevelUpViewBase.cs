@@ -144,18 +144,18 @@ public class EquipLevelUpViewBase : ViewBase {
     public override void Bind(){
         base.Bind();
         if ( this._BindMaterialBag ){
-            this.BindProperty<BagOfEquipViewModel>(((IBindable)(this)), EquipLevelUp.MaterialBagProperty, MaterialBagChanged, this._MaterialBagOnlyWhenChanged);
+            this.BindProperty<BagOfEquipViewModel>(EquipLevelUp.MaterialBagProperty, MaterialBagChanged, this._MaterialBagOnlyWhenChanged);
         }
         if ( this._BindNextTotalExp ){
-            this.BindProperty<System.Int32>(((IBindable)(this)), EquipLevelUp.NextTotalExpProperty, NextTotalExpChanged, this._NextTotalExpOnlyWhenChanged);
+            this.BindProperty<System.Int32>(EquipLevelUp.NextTotalExpProperty, NextTotalExpChanged, this._NextTotalExpOnlyWhenChanged);
         }
         if ( this._BindBaseEquip ){
-            this.BindProperty<EquipViewModel>(((IBindable)(this)), EquipLevelUp.BaseEquipProperty, BaseEquipChanged, this._BaseEquipOnlyWhenChanged);
+            this.BindProperty<EquipViewModel>(EquipLevelUp.BaseEquipProperty, BaseEquipChanged, this._BaseEquipOnlyWhenChanged);
         }
         // _BindMaterialEquips drives two bindings: plain add and remove callbacks here, and child
         // view creation further down. Turning it off drops both.
         if ( this._BindMaterialEquips ){
-            this.BindCollection<EquipViewModel>(((IBindable)(this)), EquipLevelUp.MaterialEquips, MaterialEquipsOnAdd, MaterialEquipsOnRemove);
+            this.BindCollection<EquipViewModel>(EquipLevelUp.MaterialEquips, MaterialEquipsOnAdd, MaterialEquipsOnRemove);
         }
         if ( this._BindStartLevelUpEquip ){
             // Wires the button to send the command. The same flag also subscribes
@@ -163,7 +163,7 @@ public class EquipLevelUpViewBase : ViewBase {
             this.BindButtonToCommand<StartLevelUpEquipCommand>(this._StartLevelUpEquipButton, EquipLevelUp.StartLevelUpEquip);
         }
         if ( this._BindRequireGold ){
-            this.BindProperty<System.Int32>(((IBindable)(this)), EquipLevelUp.RequireGoldProperty, RequireGoldChanged, this._RequireGoldOnlyWhenChanged);
+            this.BindProperty<System.Int32>(EquipLevelUp.RequireGoldProperty, RequireGoldChanged, this._RequireGoldOnlyWhenChanged);
         }
         if ( this._BindMaterialEquips ){
             // Creates one child view per material item under _MaterialEquipsParent.
@@ -172,7 +172,7 @@ public class EquipLevelUpViewBase : ViewBase {
             this.BindToViewCollection<EquipViewModel>(EquipLevelUp.MaterialEquips, MaterialEquipsCreateView, MaterialEquipsAdded, MaterialEquipsRemoved, _MaterialEquipsParent, _MaterialEquipsViewFirst);
         }
         if ( this._BindDataFlag ){
-            this.BindProperty<System.Int32>(((IBindable)(this)), EquipLevelUp.DataFlagProperty, DataFlagChanged, this._DataFlagOnlyWhenChanged);
+            this.BindProperty<System.Int32>(EquipLevelUp.DataFlagProperty, DataFlagChanged, this._DataFlagOnlyWhenChanged);
         }
         if ( this._BindStartLevelUpEquip ){
             this.BindCommandExecuted<StartLevelUpEquipCommand>(EquipLevelUp.StartLevelUpEquip, StartLevelUpEquipExecuted);

@@ -58,7 +58,7 @@ public class GuerrillaShopView : GuerrillaShopViewBase
     public override void AfterShow()
 	{
 		base.AfterShow();
-        EventNotifier<TutorialEvent>.Instance.Notify(nameof(TutorialEvent.ShowGuerrillaScreen));
+        EventNotifier<TutorialEvent>.Instance.Notify(nameof(TutorialEventType.ShowGuerrillaScreen));
 		if (Service<GuerrillaShopService>.Instance.CanShowGuerrillaStory())
 		{
 			Service<GuerrillaShopService>.Instance.UpdateGuerrillaStoryTime();

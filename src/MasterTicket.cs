@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// A ticket: what it is used for (stamina, opening a dungeon, doubling a dungeon event's rewards),
 /// for a dungeon ticket which dungeon and event it opens, and for a doubling ticket how many
@@ -7,6 +9,7 @@ public class MasterTicket : MasterModel
 {
     public MasterTicket()
     {
+        ExceptDungeons = new List<long>();
     }
 
     public string Title { get; private set; }
@@ -24,4 +27,9 @@ public class MasterTicket : MasterModel
     public int Minute { get; private set; }
 
     public int MinuteBonus { get; private set; }
+
+    /// <summary>
+    /// The dungeons a dungeon ticket does not open.
+    /// </summary>
+    public List<long> ExceptDungeons { get; private set; }
 }

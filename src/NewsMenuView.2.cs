@@ -188,7 +188,7 @@ public partial class NewsMenuView : NewsMenuViewBase {
             ViewBase.SetActive(ObjDetail, true);
             // URL news shows its page in the web view and hides the text panel. Other news shows
             // its Content as text.
-            if (masterNews.MessageType == MessageType.Url)
+            if (masterNews.MessageType == MessageTypeEnum.HTML)
             {
 				var page = Service<NewsService>.Instance.GetPageById(masterNews.Page);
 				ShowHTML(page);
@@ -589,13 +589,13 @@ public partial class NewsMenuView : NewsMenuViewBase {
 				// Visible rows are updated, and every master news item for the page is also
 				// marked, including items on other pages.
 				var listNewsOfPage = listNews
-				.Where(x => x.News != null && x.News.MessageType == MessageType.Url && x.News.Page == pageId).ToList();
+				.Where(x => x.News != null && x.News.MessageType == MessageTypeEnum.HTML && x.News.Page == pageId).ToList();
 				foreach (var newsHandler in listNewsOfPage)
 				{
 					newsHandler.SetViewed();
 				}
 				var listMasterNewsOfPage = DataService<long, MasterData>.Instance.GetAll<MasterNews>()
-				.Where(x => x.MessageType == MessageType.Url && x.Page == pageId).ToList();
+				.Where(x => x.MessageType == MessageTypeEnum.HTML && x.Page == pageId).ToList();
 				foreach (var newsMaster in listMasterNewsOfPage)
 				{
 					NewsService.SetViewedNews(newsMaster);

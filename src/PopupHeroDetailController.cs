@@ -28,16 +28,16 @@ public partial class PopupHeroDetailController : PopupHeroDetailControllerBase
             viewModel.HeroAnim = this.CreateViewModel<HeroAnimationViewModel>();
         }
         viewModel.HeroAnim.Hero = viewModel.UserHero;
-        // A hero found in the local user data is owned (BijoInBox); otherwise it is treated as
-        // BijoIsPresening, which also skips equipment loading below.
+        // A hero found in the local user data is owned (UserHero); otherwise it is treated as
+        // MasterHero, which also skips equipment loading below.
         var userHero = (DataService<Int64, UserData>.Instance).Get<UserHero>(viewModel.UserHero.Id);
-        viewModel.HeroAnim.DataType = userHero != null ? HeroIconDataType.BijoInBox : HeroIconDataType.BijoIsPresening;
+        viewModel.HeroAnim.DataType = userHero != null ? HeroIconDataType.UserHero : HeroIconDataType.MasterHero;
         viewModel.HeroAnim.ExecuteOnInitHeroIcon();
         viewModel.HeroAnim = viewModel.HeroAnim;
         viewModel.CharacterVoice = viewModel.UserHero.MasterHero.CharacterVoice;
         // The lock button mirrors the hero's own flag, not the animation view model's.
         viewModel.IsLockButton = viewModel.HeroAnim.Hero.IsLock;
-        if (viewModel.HeroAnim.DataType == HeroIconDataType.BijoInBox)
+        if (viewModel.HeroAnim.DataType == HeroIconDataType.UserHero)
         {
             // Equipment is built in a coroutine spread over frames; the empty subscriber is what
             // starts it.
@@ -321,7 +321,7 @@ public partial class PopupHeroDetailController : PopupHeroDetailControllerBase
         }
         // LoadListHeroCommand quá nặng
         if (viewModel.RefIcon != null && viewModel.RefIcon.Data != null
-            && viewModel.HeroAnim != null && viewModel.HeroAnim.DataType == HeroIconDataType.BijoInBox)
+            && viewModel.HeroAnim != null && viewModel.HeroAnim.DataType == HeroIconDataType.UserHero)
         {
             var boxViewModel = LayerManagerViewModel.GetCommonViewModel(PreloadScreenEnum.HeroBoxViewModel) as HeroBoxViewModel;
             if (boxViewModel != null)

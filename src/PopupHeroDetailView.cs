@@ -1,3 +1,5 @@
+using uFrame.MVVM.ViewModels;
+
 public partial class PopupHeroDetailView : PopupHeroDetailViewBase
 {
 	public UnityEngine.GameObject goHeroAnimPrefab;

@@ -318,7 +318,7 @@ public class QuestAchievementView : QuestAchievementViewBase, IItemDelegate {
                     UserQuestId = userQuestId,
                     QuestItemId = questItem.QuestItemMasterData.Id
                 };
-                request.Request(respone =>
+                request.Request<QuestClaimRewardResponse>(respone =>
                 {
                     RefeshData();
 

@@ -171,7 +171,7 @@ public class QuestItemView : QuestItemViewBase, IScrollItemView
 
         RecieveReward reward = rewards[0];
 
-        if (reward.Type != RewardType.Character && reward.Type != RewardType.Equip && reward.Type != RewardType.Material)
+        if (reward.Type != RewardType.Hero && reward.Type != RewardType.Equip && reward.Type != RewardType.Material)
         {
             uFrameKernel.Instance.Publish(new OpenPopupCommand
             {
@@ -199,7 +199,7 @@ public class QuestItemView : QuestItemViewBase, IScrollItemView
                     },
                 });
             }
-            else if (reward.Type == RewardType.Character)
+            else if (reward.Type == RewardType.Hero)
             {
                 uFrameKernel.Instance.Publish(new OpenScreenCommand
                 {
@@ -244,7 +244,7 @@ public class QuestItemView : QuestItemViewBase, IScrollItemView
         // Saved before the request so currency gained from the claim shows up as a difference.
         QuantityData lastData = QuantityData.Current();
 
-        request.Request(respone =>
+        request.Request<QuestClaimRewardResponse>(respone =>
         {
             // The owning screen is refreshed first so badges and the Claim All button match the
             // new state.

@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Pathfinding.Serialization.JsonFx;
 using UnityEngine.Events;
+using uFrame.MVVM;
 
 public class ShopMenuView : ShopMenuViewBase {
     public Transform TabParent;
@@ -96,7 +97,7 @@ public class ShopMenuView : ShopMenuViewBase {
             var countTab = 0;
             foreach (ShopTabType tab in Enum.GetValues(typeof(ShopTabType)))
             {
-                var count = DataService.Instance.GetAll<MasterShopPackage>().Count(x => x.Tab == tab);
+                var count = DataService<long, MasterData>.Instance.GetAll<MasterShopPackage>().Count(x => x.Tab == tab);
                 if (count > 0 || tab == ShopTabType.Ruby || tab == ShopTabType.Other || tab == ShopTabType.Special)
                 {
                     countTab += 1;

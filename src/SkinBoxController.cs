@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System;
 using System.Linq;
 using uFrame.Kernel;
+using uFrame.MVVM.ViewModels;
 
 public partial class SkinBoxController
 {
@@ -101,7 +102,7 @@ public partial class SkinBoxController
                     hero.LimitTimeToDate = shopSaleItem.ToDate;
                     hero.NewInAvatarShop = shopSaleItem.IsNew;
                     hero.Level = 1;
-                    hero.Rarity = Rarity.RarityType.One;
+                    hero.Rarity = RarityType.One;
                     avatarShopList.Add(hero);
                     // Links the shop item back to the hero built for it.
                     shopSaleItem.heroTarget = hero;

@@ -100,12 +100,12 @@ public class SkinParamInfo : MonoBehaviour {
                 // Max HP and current HP share one row; if both appear, the later stat in the list
                 // overwrites the text.
                 case StatType.CurrentHP:
-                    TxtHPPlus.text = statType == StatValueType.None ? "+" + stat.From : "+" + stat.From + "%";
+                    TxtHPPlus.text = statType == StatValueType.Unit ? "+" + stat.From : "+" + stat.From + "%";
                     countStat++;
                     SetActivePlusInfoText(TxtHPPlus.transform, true);
                     break;
                 case StatType.Def:
-                    TxtDEFPlus.text = statType == StatValueType.None ? "+" + stat.From : "+" + stat.From + "%";
+                    TxtDEFPlus.text = statType == StatValueType.Unit ? "+" + stat.From : "+" + stat.From + "%";
                     countStat++;
                     SetActivePlusInfoText(TxtDEFPlus.transform, true);
                     break;
@@ -114,7 +114,7 @@ public class SkinParamInfo : MonoBehaviour {
                 case StatType.MagicAtk:
                     if (isMagic)
                     {
-                        TxtATKPlus1.text = statType == StatValueType.None ? "+" + stat.From : "+" + stat.From + "%";
+                        TxtATKPlus1.text = statType == StatValueType.Unit ? "+" + stat.From : "+" + stat.From + "%";
                         countStat++;
                         SetActivePlusInfoText(TxtATKPlus1.transform, true);
                     }
@@ -122,13 +122,13 @@ public class SkinParamInfo : MonoBehaviour {
                 case StatType.PhysicAtk:
                     if (!isMagic)
                     {
-                        TxtATKPlus.text = statType == StatValueType.None ? "+" + stat.From : "+" + stat.From + "%";
+                        TxtATKPlus.text = statType == StatValueType.Unit ? "+" + stat.From : "+" + stat.From + "%";
                         countStat++;
                         SetActivePlusInfoText(TxtATKPlus.transform, true);
                     }
                     break;
                 case StatType.Speed:
-                    TxtSPDPlus.text = statType == StatValueType.None ? "+" + stat.From : "+" + stat.From + "%";
+                    TxtSPDPlus.text = statType == StatValueType.Unit ? "+" + stat.From : "+" + stat.From + "%";
                     countStat++;
                     SetActivePlusInfoText(TxtSPDPlus.transform, true);
                     break;

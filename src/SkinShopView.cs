@@ -494,12 +494,12 @@ public class SkinShopView : SkinShopViewBase
             {
                 case StatType.MaxHP:
                 case StatType.CurrentHP:
-                    TxtHPPlus.text = (statType == StatValueType.Value) ? "+" + stat.From : "+" + stat.From + "%";
+                    TxtHPPlus.text = (statType == StatValueType.Unit) ? "+" + stat.From : "+" + stat.From + "%";
                     SetActivePlusInfoText(TxtHPPlus.transform, true);
                     count++;
                     break;
                 case StatType.Def:
-                    TxtDEFPlus.text = (statType == StatValueType.Value) ? "+" + stat.From : "+" + stat.From + "%";
+                    TxtDEFPlus.text = (statType == StatValueType.Unit) ? "+" + stat.From : "+" + stat.From + "%";
                     SetActivePlusInfoText(TxtDEFPlus.transform, true);
                     count++;
                     break;
@@ -508,21 +508,21 @@ public class SkinShopView : SkinShopViewBase
                     // only for physical ones. Each uses its own row.
                     if (SkinShop.UserHero.Master.SubType == HeroSubType.Magic)
                     {
-                        TxtATKPlus1.text = (statType == StatValueType.Value) ? "+" + stat.From : "+" + stat.From + "%";
+                        TxtATKPlus1.text = (statType == StatValueType.Unit) ? "+" + stat.From : "+" + stat.From + "%";
                         SetActivePlusInfoText(TxtATKPlus1.transform, true);
                         count++;
                     }
                     break;
                 case StatType.PhysicAtk:
-                    if (SkinShop.UserHero.Master.SubType == HeroSubType.Physical)
+                    if (SkinShop.UserHero.Master.SubType == HeroSubType.Physic)
                     {
-                        TxtATKPlus.text = (statType == StatValueType.Value) ? "+" + stat.From : "+" + stat.From + "%";
+                        TxtATKPlus.text = (statType == StatValueType.Unit) ? "+" + stat.From : "+" + stat.From + "%";
                         SetActivePlusInfoText(TxtATKPlus.transform, true);
                         count++;
                     }
                     break;
                 case StatType.Speed:
-                    TxtSPDPlus.text = (statType == StatValueType.Value) ? "+" + stat.From : "+" + stat.From + "%";
+                    TxtSPDPlus.text = (statType == StatValueType.Unit) ? "+" + stat.From : "+" + stat.From + "%";
                     SetActivePlusInfoText(TxtSPDPlus.transform, true);
                     count++;
                     break;
@@ -538,34 +538,34 @@ public class SkinShopView : SkinShopViewBase
             {
                 case StatType.MaxHP:
                 case StatType.CurrentHP:
-                    TxtHPPlus.text = (statType == StatValueType.Value) ? "+" + stat.From : "+" + stat.From + "%";
+                    TxtHPPlus.text = (statType == StatValueType.Unit) ? "+" + stat.From : "+" + stat.From + "%";
                     SetActivePlusInfoText(TxtHPPlus.transform, true);
                     count++;
                     break;
                 case StatType.Def:
-                    TxtDEFPlus.text = (statType == StatValueType.Value) ? "+" + stat.From : "+" + stat.From + "%";
+                    TxtDEFPlus.text = (statType == StatValueType.Unit) ? "+" + stat.From : "+" + stat.From + "%";
                     SetActivePlusInfoText(TxtDEFPlus.transform, true);
                     count++;
                     break;
                 case StatType.MagicAtk:
                     if (SkinShop.UserHero.Master.SubType == HeroSubType.Magic)
                     {
-                        TxtATKPlus1.text = (statType == StatValueType.Value) ? "+" + stat.From : "+" + stat.From + "%";
+                        TxtATKPlus1.text = (statType == StatValueType.Unit) ? "+" + stat.From : "+" + stat.From + "%";
                         SetActivePlusInfoText(TxtATKPlus1.transform, true);
                         count++;
                     }
                     
                     break;
                 case StatType.PhysicAtk:
-                    if (SkinShop.UserHero.Master.SubType == HeroSubType.Physical)
+                    if (SkinShop.UserHero.Master.SubType == HeroSubType.Physic)
                     {
-                        TxtATKPlus.text = (statType == StatValueType.Value) ? "+" + stat.From : "+" + stat.From + "%";
+                        TxtATKPlus.text = (statType == StatValueType.Unit) ? "+" + stat.From : "+" + stat.From + "%";
                         SetActivePlusInfoText(TxtATKPlus.transform, true);
                         count++;
                     }
                     break;
                 case StatType.Speed:
-                    TxtSPDPlus.text = (statType == StatValueType.Value) ? "+" + stat.From : "+" + stat.From + "%";
+                    TxtSPDPlus.text = (statType == StatValueType.Unit) ? "+" + stat.From : "+" + stat.From + "%";
                     SetActivePlusInfoText(TxtSPDPlus.transform, true);
                     count++;
                     break;

@@ -743,7 +743,7 @@ public class TutorialService : Service<TutorialService>
         }
     }
 
-    public void ShowStory(long storyId, Action onSuccess)
+    public void ShowStory(long storyId, Action onSuccess = null)
     {
         var story = DataService<long, MasterData>.Instance.Get<MasterStory>(storyId);
         if (story != null)

@@ -62,13 +62,13 @@ public class UserFriendService : Service<UserFriendService> {
     }
 
     /// <summary>
-    /// A NONE record is a pending request in either direction, so it blocks a new add just like
+    /// A REQUEST record is a pending request in either direction, so it blocks a new add just like
     /// FRIEND does; with no record, or any other status, the add is allowed.
     /// </summary>
     public bool CanAddFriend(long friendId) {
         var friend = GetUserFriend(friendId);
         if (friend != null) {
-            if (friend.FriendStatus == FriendStatusTypeEnum.NONE ||
+            if (friend.FriendStatus == FriendStatusTypeEnum.REQUEST ||
                 friend.FriendStatus == FriendStatusTypeEnum.FRIEND) {
                 return false;
             }
@@ -90,14 +90,14 @@ public class UserFriendService : Service<UserFriendService> {
     }
 
     /// <summary>
-    /// Received requests are NONE records with Invited true, newest first. The order is only kept
+    /// Received requests are REQUEST records with Invited true, newest first. The order is only kept
     /// when every profile is already cached, because GetUserInfos appends fetched ones after cached
     /// ones.
     /// </summary>
     public void GetReceivingList(Action<List<UserInfo>> onSuccess) {
         var list =
             DataService<long, UserData>.Instance.GetAll<UserFriend>()
-                .Where(friend => friend.FriendStatus == FriendStatusTypeEnum.NONE &&
+                .Where(friend => friend.FriendStatus == FriendStatusTypeEnum.REQUEST &&
                                  friend.Invited == true)
                 .OrderByDescending(friend => friend.CreatedDate)
                 .Select(friend => friend.FriendId)
@@ -111,12 +111,12 @@ public class UserFriendService : Service<UserFriendService> {
     }
 
     /// <summary>
-    /// Sent requests are NONE records with Invited false, newest first. This list is also used for
+    /// Sent requests are REQUEST records with Invited false, newest first. This list is also used for
     /// the request-out limit.
     /// </summary>
     public List<long> GetSendingListId() {
         return DataService<long, UserData>.Instance.GetAll<UserFriend>()
-                .Where(friend => friend.FriendStatus == FriendStatusTypeEnum.NONE &&
+                .Where(friend => friend.FriendStatus == FriendStatusTypeEnum.REQUEST &&
                                  friend.Invited == false)
                 .OrderByDescending(friend => friend.CreatedDate)
                 .Select(friend => friend.FriendId)
@@ -321,7 +321,7 @@ public class UserFriendService : Service<UserFriendService> {
 
     public bool IsSendingRequest(long friendId) {
         var friend = GetUserFriend(friendId);
-        return friend != null && friend.FriendStatus == FriendStatusTypeEnum.NONE &&
+        return friend != null && friend.FriendStatus == FriendStatusTypeEnum.REQUEST &&
                friend.Invited == false;
     }
 

@@ -206,7 +206,7 @@ public static class Utilities
   return isActive;
  }
 
- public static bool SetActiveScale(GameObject go, bool isActive)
+ public static bool SetActiveScale(this GameObject go, bool isActive)
  {
   if (go != null)
   {
@@ -658,5 +658,20 @@ public static class Utilities
  public static void SetWidth(this RectTransform rectTransform, float width)
  {
   rectTransform.sizeDelta = new Vector2(width, rectTransform.sizeDelta.y);
+ }
+
+ public static void SetHeight(this RectTransform rectTransform, float height)
+ {
+  rectTransform.sizeDelta = new Vector2(rectTransform.sizeDelta.x, height);
+ }
+
+ public static float GetWidth(this RectTransform rectTransform)
+ {
+  return rectTransform.rect.width;
+ }
+
+ public static float GetHeight(this RectTransform rectTransform)
+ {
+  return rectTransform.rect.height;
  }
 }
