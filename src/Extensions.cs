@@ -22,4 +22,12 @@ public static class Extensions
         int.TryParse(value, out result);
         return result;
     }
+
+    /// <summary>
+    /// Logs the message to the console under the caller's type name.
+    /// </summary>
+    public static void JLog(this object source, string message)
+    {
+        UnityEngine.Debug.Log("[" + source.GetType().Name + "] " + message);
+    }
 }

@@ -15,4 +15,20 @@ public static class Formatter
     {
         return number.ToString("#,0", System.Globalization.CultureInfo.InvariantCulture);
     }
+
+    /// <summary>
+    /// A span in its two largest units, as TimeHelper writes them: 90 seconds gives "01分 30秒".
+    /// </summary>
+    public static string FormatTimeSpan(System.TimeSpan span)
+    {
+        return TimeHelper.ConvertFromSecondsToFormatTimeJPLanguage((long)span.TotalSeconds);
+    }
+
+    /// <summary>
+    /// The time gone since the timestamp (milliseconds), as FormatTimeSpan writes it.
+    /// </summary>
+    public static string FormatDeltaTimeByTimeStamp(long timeStamp)
+    {
+        return FormatTimeSpan(System.TimeSpan.FromMilliseconds(TimeHelper.CurrentTimeStamp() - timeStamp));
+    }
 }

@@ -148,7 +148,7 @@ public class FriendHeroScreenController : FriendHeroScreenControllerBase
         //Get all active skills except basic skill;
         foreach (var skill in heroAttr.ListSkillActive)
         {
-            if (skill.SkillType != MasterActiveSkillType.Basic)
+            if (skill.SkillType != SkillType.Atk1)
             {
                 listSkill.Add(skill);
             }

@@ -1,6 +1,7 @@
 using System.Collections;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
+using uFrame.MVVM.Views;
 using UnityEngine;
 using UniRx;
 using DG.Tweening;

@@ -79,11 +79,11 @@ public class GachaNewEquipAnimView : GachaNewEquipAnimViewBase
 
 	private static string GetStatName(StatType stat, EquipType equipType)
 	{
-		// On a Wand, PhysicAtk is labelled with the MAtk key; every other stat uses its enum name
+		// On a magic weapon, PhysicAtk is labelled with the MAtk key; every other stat uses its enum name
 		// as the localization key.
 		if (stat == StatType.PhysicAtk)
 		{
-			if (equipType == EquipType.Wand)
+			if (equipType == EquipType.MWeapon)
 			{
 				return Localize.Get("MAtk");
 			}
@@ -100,7 +100,7 @@ public class GachaNewEquipAnimView : GachaNewEquipAnimViewBase
 		for (var i = 0; i < length; i++)
 		{
 			var stat = stats[i];
-			if (EquipService.ValueTypeOf(stat.StatType) == AttrValueType.Number)
+			if (EquipService.ValueTypeOf(stat.StatType) == StatValueType.Unit)
 			{
 				result += FormatStatValue(stat.ValueInt, stat.IsFixed) + "\n";
 			}

@@ -137,7 +137,7 @@ public class GachaResultView : GachaResultViewBase {
     {
         base.StateChanged(arg1);
 
-        if (arg1 == GachaResultStep.None)
+        if (arg1 == GachaResultStep.Init)
         {
             return;
         }

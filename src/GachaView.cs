@@ -408,8 +408,8 @@ public class GachaView : GachaViewBase
     public override void ResultTypeChanged(GachaResultType arg1)
     {
         base.ResultTypeChanged(arg1);
-        ImageMidHero.SetActive(arg1 == GachaResultType.Hero);
-        ImageMidEquip.SetActive(arg1 == GachaResultType.Equip);
+        ImageMidHero.gameObject.SetActive(arg1 == GachaResultType.Hero);
+        ImageMidEquip.gameObject.SetActive(arg1 == GachaResultType.Equip);
         if (arg1 == GachaResultType.Hero)
             TmpPageDetail.SetText(Localize.Get("GachaPageHero"), "{0}");
         else

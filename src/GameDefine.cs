@@ -30,12 +30,17 @@ public class GameDefine
     public static readonly float TRANSITION_DURATION = 0.2f;
 
     public static readonly int MAX_HERO_RARITY = 6;
+    public static readonly int MIN_LEVEL = 1;
     public static readonly int MAX_LEVEL_NORMAL = 30;
     /// <summary>
     /// Ten levels above MAX_LEVEL_NORMAL: 30 becomes 40.
     /// </summary>
     public static readonly int MAX_LEVEL_OVERLIMIT = 40;
     public static readonly int MIN_EQUIP_LEVEL = 0;
+    /// <summary>
+    /// The error code UserStrengthenService gives when the gold falls short.
+    /// </summary>
+    public static readonly int ERROR_CODE_NOT_ENOUGH_GOLD = 101;
     /// <summary>
     /// Together with MIN_EQUIP_LEVEL this gives levels 0 to 5 inclusive, six steps.
     /// </summary>

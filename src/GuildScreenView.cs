@@ -121,7 +121,7 @@ public class GuildScreenView : GuildScreenViewBase
                     }
                 }
             }
-        }, cast:this);
+        }, eventHolder:this);
         
         // These sorts apply only to the request-in and edit list. Any sort name other than
         // "CheckIn" or "Login" is ignored.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UniRx;
 using UnityEngine;
+using uFrame.MVVM.ViewModels;
 using com.lanbeto.aya2.flatbuffers.common;
 
 public class HeroExpandEquipController:HeroExpandEquipControllerBase

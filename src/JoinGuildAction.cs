@@ -35,7 +35,7 @@ public class JoinGuildAction : UserAction<GuildMember.MemberStatus>
         {
             // A pending request needs no local guild data; it waits for a guild officer to
             // approve.
-            if (joinResponse.JoinStatus == GuildMember.MemberStatus.Pending)
+            if (joinResponse.JoinStatus == GuildMember.MemberStatus.Requested)
             {
                 ShowMessage(string.Format(Localize.Get("SUCCESS_JOIN_NORMAL_GUILD"), GuildInfo.Name),
                             () => OnSuccess(joinResponse.JoinStatus));

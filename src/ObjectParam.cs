@@ -9,4 +9,17 @@ using System.Collections.Generic;
 public class ObjectParam
 {
     public Dictionary<string, object> data = new Dictionary<string, object>();
+
+    /// <summary>
+    /// The value held under the name, or defaultValue when there is none of that type.
+    /// </summary>
+    public T Get<T>(string key, T defaultValue)
+    {
+        object value;
+        if (data != null && data.TryGetValue(key, out value) && value is T)
+        {
+            return (T)value;
+        }
+        return defaultValue;
+    }
 }

@@ -78,13 +78,13 @@ public class ShowNewEquipAnimView : ShowNewEquipAnimViewBase
     }
 
     /// <summary>
-    /// PhysicAtk on a Wand shows as MAtk; other stats use their enum name as the localization key.
+    /// PhysicAtk on a magic weapon shows as MAtk; other stats use their enum name as the localization key.
     /// </summary>
     private static string GetStatName(StatType stat, EquipType equipType)
     {
         if (stat == StatType.PhysicAtk)
         {
-            if (equipType == EquipType.Wand)
+            if (equipType == EquipType.MWeapon)
             {
                 return Localize.Get("MAtk");
             }
@@ -101,7 +101,7 @@ public class ShowNewEquipAnimView : ShowNewEquipAnimViewBase
         for (var i = 0; i < length; i++)
         {
             var stat = stats[i];
-            if (EquipService.ValueTypeOf(stat.StatType) == AttrValueType.Number)
+            if (EquipService.ValueTypeOf(stat.StatType) == StatValueType.Unit)
             {
                 result += FormatStatValue(stat.ValueInt, stat.IsFixed) + "\n";
             }

@@ -12,7 +12,7 @@ public abstract class UserAction : BaseUserAction
     /// The callback must be stored before OnExecute, since OnSuccess reads it and may be reached
     /// synchronously.
     /// </summary>
-    public void Execute(Action onSuccess)
+    public void Execute(Action onSuccess = null)
     {
         this.onSuccess = onSuccess;
         Lock();

@@ -263,7 +263,7 @@ public class UserDungeon : UserMasterModel {
                 KeyValuePair<UserDungeonSchedule, DungeonSchedule> kf =
                     new KeyValuePair<UserDungeonSchedule, DungeonSchedule>(userSchedule, minTID.DungeonSchedule);
 
-                if (Master.Type == DungeonType.Common) {
+                if (Master.Type == DungeonType.Weekly) {
                     return kf;
                 }
                 if (TimeHelper.CheckNowIsInTime(Master.FromDate, Master.ToDate)) {

@@ -115,8 +115,8 @@ public class UserGacha : UserMasterModel {
     }
 
     private bool CheckDiscountPrice() {
-        if (Master.CampaignType == GachaCampaignType.Normal) {
-            // With no window, a Normal campaign always uses the discount price.
+        if (Master.CampaignType == GachaCampaignType.Discount) {
+            // With no window, a Discount campaign always uses the discount price.
             if (Master.DiscountPrice.StartTime.Equals("0") && Master.DiscountPrice.EndTime.Equals("0")) {
                 return true; 
             } else {

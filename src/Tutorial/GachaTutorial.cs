@@ -34,7 +34,7 @@ namespace Tutorial
                 {
                     this.LockUntilTrigger(TutorialTrigger.ShowGachaScreen, () =>
                     {
-                        var gachaButton = FindObjectsOfType<GachaPackButtonView>().FirstOrDefault(x => Service<TutorialService>.Instance.IsGachaTutorialPackage(x));
+                        var gachaButton = UnityEngine.Object.FindObjectsOfType<GachaPackButtonView>().FirstOrDefault(x => Service<TutorialService>.Instance.IsGachaTutorialPackage(x));
                         if (gachaButton != null)
                         {
                             // The price label is changed only on screen so the tutorial pack looks
