@@ -1,0 +1,1455 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Core.MVVM;
+using UnityEngine;
+
+/// <summary>
+/// The battle engine shared by every mode: loads the input, builds both teams wave by wave, runs
+/// the tick loop (callbacks, global cooldowns, auto picks, the skill stacks and turns) and ends the
+/// battle. Each mode overrides the steps it does differently.
+/// </summary>
+public class BattleViewModel : BattleViewModelBase
+{
+    public enum SummonLeaderType
+    {
+        None,
+        Will,
+        Used
+    }
+
+    class TickCallBack
+    {
+        public int Tick;
+        public Action Callback;
+    }
+
+    #region Public variables
+
+    public BattleInputData BattleInputData { get; set; }
+
+    public MasterSettingBattle BattleConfigData { get; set; }
+
+    public BattleMultiInputData BattleMultiInputData { get; set; }
+
+    public WaitingForNextAction CallBackNextAction { get; set; }
+
+    public List<HeroBattleViewModel> AllHeroes { get; set; }
+
+    public List<HeroBattleViewModel> HeroesCanAttack { get; set; }
+
+    public List<HeroBattleViewModel> HeroesCanAttackWhenDeath { get; set; }
+
+    public List<HeroBattleViewModel> HeroesWillBeCache { get; set; }
+
+    public List<HeroBattleViewModel> ListHeroesDeathInTurn { get; set; }
+
+    public List<HeroBattleViewModel> HeroesAttackNormal { get; set; }
+
+    public List<HeroBattleViewModel> HeroesPrepareAttackNormal { get; set; }
+
+    public HeroBattleViewModel HeroIsReflectedDamageAndDeathInTurnHero { get; set; }
+
+    public HeroBattleViewModel CurrentHeroUseTurn { get; set; }
+
+    public List<TeamBattlePlayerViewModel> TeamPlayers { get; set; }
+
+    public List<WaveBattleBase> WavesTeam1 { get; set; }
+
+    public List<WaveBattleBase> WavesTeam2 { get; set; }
+
+    public List<HeroBattleViewModel> ListMosterDeath { get; set; }
+
+    public List<HeroBattleViewModel> ListBossDeath { get; set; }
+
+    public List<long> BackgroundAssetBundles { get; set; }
+
+    public List<long> GroundAssetBundles { get; set; }
+
+    public List<long> FrontgroundAssetBundles { get; set; }
+
+    public List<long> MidgroundAssetBundles { get; set; }
+
+    public long BackgroundEnvironmentId { get; set; }
+
+    public long BackgroundMusicId { get; set; }
+
+    public UserHero LeaderOfTeam1 { get; set; }
+
+    public UserHero SummonLeader { get; set; }
+
+    public LeaderHelper LeaderHelper { get; set; }
+
+    public SummonLeaderType SummonLeaderState { get; set; }
+
+    public BattleResultData battleResultData;
+
+    public float PowerTeam1 { get; set; }
+    public float PowerTeam2Atk { get; set; }
+    public float PowerTeam2Hp { get; set; }
+    public float PowerTeam2Spd { get; set; }
+    public float PowerTeam2Def { get; set; }
+
+    public int AtkDefault { get; set; }
+    public int DefDefault { get; set; }
+    public int SkillRate { get; set; }
+    public int CounterRate { get; set; }
+    public int SpeedAttackRate { get; set; }
+
+    public int Tick { get; set; }
+
+    public float TickInterval { get; set; }
+
+    public float CurrentTick { get; set; }
+
+    public int LimitTickWhenReconnect { get; set; }
+
+    public int TickOverlocking { get; set; }
+
+    public bool IsOverclocking { get; set; }
+
+    public bool IsReconnecting { get; set; }
+
+    public bool IsBattleRealtime { get; set; }
+
+    public bool IsLoadDataBattleDone { get; set; }
+
+    public List<Operation> Operations { get; set; }
+
+    public int OperationIndex { get; set; }
+
+    public Operation CurrentOperation { get; set; }
+
+    public bool IsFastBattle { get; set; }
+
+    public bool IsRunning { get; set; }
+
+    public bool IsStarting { get { return _isStarting; } }
+
+    public bool CanResume { get; set; }
+
+    public bool CanUseCameraWord { get; set; }
+
+    public bool CanShowPickSkill { get; set; }
+
+    public bool IsShowPickSkill { get; set; }
+
+    public bool CanClickSkill { get; set; }
+
+    public bool IsVerifyFail { get; set; }
+
+    public bool IsVerifying { get; set; }
+
+    public VerifyResource VerifyResource { get; set; }
+
+    public bool IsTestResume { get; set; }
+
+    public bool TestOvertime { get; set; }
+
+    public bool CheatBattle { get; set; }
+
+    public string TestStuckBattle { get; set; }
+
+    public string TestStuckResult { get; set; }
+
+    public string TestStuckLayer { get; set; }
+
+    public OptimizeUIType OptimizeUIType { get; set; }
+
+    public Action BattleOvertime { get; set; }
+
+    public Action ResetEffects { get; set; }
+
+    public LoadingForBattleViewModel LoadingForBattle { get; set; }
+
+    public bool IsTurnTeam1 { get; set; }
+
+    public bool IsAutoCastForTeam1 { get; set; }
+
+    public bool IsAutoCastForTeam2 { get; set; }
+
+    public float GlobalCDConstant { get; set; }
+
+    public float GlobalCDFirstConstant { get; set; }
+
+    public float GlobalCDTeam1 { get; set; }
+
+    public int HeroTurn { get; set; }
+
+    public int QueueSkill { get; set; }
+
+    public int CurrentTeam { get; set; }
+
+    public int IndexAutoIncrease { get; set; }
+
+    public bool IsHeroDefaultStandAtAnchorPoint { get; set; }
+
+    public virtual bool IsForceBattle
+    {
+        get { return false; }
+    }
+
+    #endregion
+
+    #region Protected variables
+
+    protected bool _isStarting;
+    protected int _bufferTick;
+    protected float _globalCDTeam2;
+    protected bool _canUseSkillTeam1;
+    protected bool _canUseSkillTeam2;
+    protected bool _isPassFirstGlobalCDTeam1;
+    protected bool _isPassFirstGlobalCDTeam2;
+    protected List<SkillBattle> _team1StackSkill;
+    protected List<SkillBattle> _team2StackSkill;
+    protected int _defaultLimitTickToOverlocking = 100;
+    protected float _defaultTimeScaleToReconnect = 10f;
+    protected System.Random _random;
+
+    List<TickCallBack> _callbacks;
+
+    #endregion
+
+    #region Init and load
+
+    public override void InitViewModel()
+    {
+        base.InitViewModel();
+        CallBackNextAction = new WaitingForNextAction();
+        _callbacks = new List<TickCallBack>();
+    }
+
+    /// <summary>
+    /// Resets the clock, lists and turn gates, then reads the input and builds both sides.
+    /// </summary>
+    public virtual void InitBattle()
+    {
+        BattleConfigData = Service<MasterSettingService>.Instance.GetBattleSetting();
+        CallBackNextAction = new WaitingForNextAction();
+        _callbacks = new List<TickCallBack>();
+        AllHeroes = new List<HeroBattleViewModel>();
+        HeroesCanAttack = new List<HeroBattleViewModel>();
+        HeroesCanAttackWhenDeath = new List<HeroBattleViewModel>();
+        HeroesWillBeCache = new List<HeroBattleViewModel>();
+        ListHeroesDeathInTurn = new List<HeroBattleViewModel>();
+        HeroesAttackNormal = new List<HeroBattleViewModel>();
+        HeroesPrepareAttackNormal = new List<HeroBattleViewModel>();
+        TeamPlayers = new List<TeamBattlePlayerViewModel>();
+        WavesTeam1 = new List<WaveBattleBase>();
+        WavesTeam2 = new List<WaveBattleBase>();
+        ListMosterDeath = new List<HeroBattleViewModel>();
+        ListBossDeath = new List<HeroBattleViewModel>();
+        BackgroundAssetBundles = new List<long>();
+        GroundAssetBundles = new List<long>();
+        FrontgroundAssetBundles = new List<long>();
+        MidgroundAssetBundles = new List<long>();
+        Operations = new List<Operation>();
+        _team1StackSkill = new List<SkillBattle>();
+        _team2StackSkill = new List<SkillBattle>();
+
+        Tick = 0;
+        _bufferTick = 0;
+        TickInterval = GameDefine.TICK_INTERVAL;
+        _isStarting = false;
+        IsRunning = false;
+        IsFinishBattle = false;
+        BattleState = BattleState.BattleIsNone;
+        CurrentWave = 0;
+        CurrentTurn = 1;
+        CurrentTeam = 0;
+        HeroTurn = 0;
+        IsTurnTeam1 = true;
+        QueueSkill = GameDefine.MAX_QUEUE_SKILL;
+        GlobalCDConstant = BattleConfigData.GlobalCD;
+        GlobalCDFirstConstant = BattleConfigData.GlobalCDFirst;
+        GlobalCDTeam1 = GlobalCDFirstConstant;
+        _globalCDTeam2 = GlobalCDFirstConstant;
+        _canUseSkillTeam1 = true;
+        _canUseSkillTeam2 = false;
+        _isPassFirstGlobalCDTeam1 = false;
+        _isPassFirstGlobalCDTeam2 = false;
+        IsAutoCastForTeam1 = false;
+        IsAutoCastForTeam2 = true;
+        CanUseCameraWord = true;
+        CanShowPickSkill = true;
+        CanClickSkill = true;
+        SummonLeaderState = SummonLeaderType.None;
+        AtkDefault = 100;
+        DefDefault = 100;
+        SkillRate = 100;
+        CounterRate = 100;
+        SpeedAttackRate = 100;
+
+        LoadInputData();
+        if (BattleInputData != null)
+        {
+            BattleType = BattleInputData.BattleType;
+            IsFastBattle = BattleInputData.IsFastBattle;
+            Seed = BattleInputData.Seed;
+            if (BattleInputData.Operations != null)
+            {
+                Operations = BattleInputData.Operations;
+            }
+        }
+        LoadOtherData();
+        _random = new System.Random(Seed);
+        AddBackgroundData();
+        LoadBGMusic();
+        CreateTotalAlly();
+        CreateTotalEnemy();
+        PrepareFirstTime();
+    }
+
+    protected virtual void LoadInputData()
+    {
+        BattleInputData = BattleManager.Instance.BattleInputData;
+        PowerTeam1 = BattleInputData.PowerTeam1;
+        PowerTeam2Atk = BattleInputData.PowerTeam2Atk;
+        PowerTeam2Hp = BattleInputData.PowerTeam2Hp;
+        PowerTeam2Spd = BattleInputData.PowerTeam2Spd;
+        PowerTeam2Def = BattleInputData.PowerTeam2Def;
+    }
+
+    protected virtual void LoadOtherData()
+    {
+    }
+
+    protected virtual void AddBackgroundData()
+    {
+    }
+
+    public virtual void LoadBGMusic()
+    {
+        if (BackgroundMusicId == 0)
+        {
+            BackgroundMusicId = Service<MasterSettingService>.Instance.GetMusicByType("NormalBattle");
+        }
+    }
+
+    protected virtual List<long> GetWavesId()
+    {
+        return new List<long>();
+    }
+
+    protected virtual void CreateTotalAlly()
+    {
+    }
+
+    /// <summary>
+    /// One enemy wave a master wave id, in the order GetWavesId gives.
+    /// </summary>
+    protected virtual void CreateTotalEnemy()
+    {
+        foreach (var waveId in GetWavesId())
+        {
+            var masterWave = DataService<long, MasterData>.Instance.Get<MasterWave>(waveId);
+            var wave = new WaveBattleEnemy();
+            wave.MasterWave = masterWave;
+            foreach (var hero in masterWave.GetHeroes())
+            {
+                wave.HeroesData.Add(hero);
+            }
+            for (int i = 0; i < wave.HeroesData.Count; i++)
+            {
+                var heroViewModel = CreateHeroViewModel(wave.HeroesData[i], false);
+                heroViewModel.SlotIndex = i + 1;
+                wave.Heroes.Add(heroViewModel);
+            }
+            WavesTeam2.Add(wave);
+        }
+    }
+
+    protected virtual void PrepareFirstTime()
+    {
+        PrepareHeroesForTeamAlly();
+        PrepareHeroesForTeamEnemy();
+        PrepareHeroesCanAttack();
+    }
+
+    /// <summary>
+    /// The player's wave from the deck: each hero in its slot of the deck's formation.
+    /// </summary>
+    protected void CreateWaveForTeam1(UserDeck userDeck, UserInfo userInfo)
+    {
+        var wave = new WaveBattlePlayer();
+        wave.Deck = userDeck;
+        wave.UserInfo = userInfo;
+        wave.Formation = userDeck.UserFormation;
+        foreach (var slot in userDeck.UserHeroSlots)
+        {
+            var userHero = userDeck.GetUserHero(slot.UserHeroId);
+            if (userHero == null)
+            {
+                continue;
+            }
+            wave.HeroesData.Add(userHero);
+            var heroViewModel = CreateHeroViewModel(userHero, true);
+            heroViewModel.SlotIndex = slot.SlotIndex;
+            wave.Heroes.Add(heroViewModel);
+            if (LeaderOfTeam1 == null)
+            {
+                LeaderOfTeam1 = userHero;
+            }
+        }
+        WavesTeam1.Add(wave);
+    }
+
+    protected void CreateListUserFormation(WaveBattleBase wave, UserFormation formation)
+    {
+        wave.Formation = formation;
+        wave.Formations.Add(formation);
+    }
+
+    protected void CreateListUserFormationForPlayer(WaveBattleBase wave, UserFormation formation)
+    {
+        CreateListUserFormation(wave, formation);
+    }
+
+    protected void AddHeroEnemy(WaveBattleBase wave, HeroBase hero, int level, int slotIndex, bool isBoss)
+    {
+        wave.HeroesData.Add(hero);
+        var heroViewModel = CreateHeroViewModel(hero, false);
+        heroViewModel.SlotIndex = slotIndex;
+        heroViewModel.IsBoss = isBoss;
+        wave.Heroes.Add(heroViewModel);
+    }
+
+    public HeroBattleViewModel CreateHeroViewModel(HeroBase hero, bool isTeam1)
+    {
+        var heroViewModel = MVVM.CreateViewModel<HeroBattleViewModel>();
+        heroViewModel.Hero = hero;
+        heroViewModel.IsTeam1 = isTeam1;
+        heroViewModel.Camp = isTeam1 ? 1 : 2;
+        heroViewModel.FoeCamp = isTeam1 ? 2 : 1;
+        heroViewModel.Index = ++IndexAutoIncrease;
+        return heroViewModel;
+    }
+
+    /// <summary>
+    /// The current wave of team 1 joins the battle at its anchor points.
+    /// </summary>
+    protected virtual void PrepareHeroesForTeamAlly()
+    {
+        if (WavesTeam1.Count <= CurrentTeam)
+        {
+            return;
+        }
+        var wave = WavesTeam1[CurrentTeam];
+        foreach (var hero in wave.Heroes)
+        {
+            hero.UserFormation = wave.Formation;
+            hero.InitHero();
+            Heroes.Add(hero);
+            AllHeroes.Add(hero);
+            hero.AnchorPositionDefault = GetAnchorPointForTeam1(wave.Formation, hero.SlotIndex - 1);
+            hero.CheckUpdateAnchorPoint();
+            hero.NextPositionModel = hero.AnchorPosition;
+            hero.PositionModel = hero.NextPositionModel;
+            hero.Tick = Tick;
+            if (IsShowHPOfAlly())
+            {
+                hero.Execute(new LoadHealthBarCommand());
+                hero.Execute(new DisableHealthBarCommand());
+            }
+        }
+        ListSkillBattleIconManager.Clear();
+        Execute(new CreateListSkillBattleIconManagerCommand());
+    }
+
+    /// <summary>
+    /// The current wave of team 2 joins the battle at its anchor points.
+    /// </summary>
+    protected virtual void PrepareHeroesForTeamEnemy()
+    {
+        if (WavesTeam2.Count <= CurrentWave)
+        {
+            return;
+        }
+        var wave = WavesTeam2[CurrentWave];
+        foreach (var hero in wave.Heroes)
+        {
+            hero.UserFormation = wave.Formation;
+            hero.InitHero();
+            HeroesEnemy.Add(hero);
+            AllHeroes.Add(hero);
+            hero.AnchorPositionDefault = GetAnchorPointForTeam2(wave.Formation, hero.SlotIndex - 1);
+            hero.CheckUpdateAnchorPoint();
+            hero.NextPositionModel = hero.AnchorPosition;
+            hero.PositionModel = hero.NextPositionModel;
+            hero.Tick = Tick;
+            if (IsShowHPOfEnemy())
+            {
+                hero.Execute(new LoadHealthBarCommand());
+                hero.Execute(new DisableHealthBarCommand());
+            }
+        }
+        PlayMusicOfBoss(wave is WaveBattleEnemy ? ((WaveBattleEnemy)wave).MasterWave : null);
+    }
+
+    protected virtual void PrepareHeroesCanAttack()
+    {
+        HeroesCanAttack.Clear();
+        HeroesCanAttack.AddRange(AllHeroes.Where(x => !x.IsDead));
+        SortListHeroes();
+    }
+
+    public virtual void PlayMusicOfBoss(MasterWave wave)
+    {
+    }
+
+    public virtual void LoadBattle()
+    {
+        foreach (var hero in Heroes)
+        {
+            hero.Direction = 1;
+        }
+        foreach (var hero in HeroesEnemy)
+        {
+            hero.Direction = -1;
+        }
+        IsLoadDataBattleDone = true;
+        Execute(new LoadBattleDoneCommand());
+        Execute(new PrepareBattleCommand());
+    }
+
+    protected virtual void PrepareCamera()
+    {
+        Execute(new FadeInCameraBattleCommand() { Argument = 0f });
+    }
+
+    protected virtual Vector3 GetPositionCameraDefault()
+    {
+        return GameDefine.CameraPositionDefault;
+    }
+
+    public virtual Vector3 GetAnchorPointForTeam1(UserFormation userFormation, int heroIndex, int teamIndex = 0)
+    {
+        return PositionManager.Instance.GetPositionForTeam(true, userFormation, heroIndex);
+    }
+
+    public virtual Vector3 GetAnchorPointForTeam2(UserFormation userFormation, int heroIndex, int teamIndex = 0)
+    {
+        return PositionManager.Instance.GetPositionForTeam(false, userFormation, heroIndex);
+    }
+
+    public virtual long GetBossIcon()
+    {
+        return 0;
+    }
+
+    protected virtual List<long> GetHeroIcons()
+    {
+        return Heroes.Select(x => x.Hero.MasterId).ToList();
+    }
+
+    #endregion
+
+    #region Tick loop
+
+    /// <summary>
+    /// One frame: the tick's work and due callbacks; the clock moves only while the battle is
+    /// preparing, running or between waves.
+    /// </summary>
+    public virtual void Update()
+    {
+        if (BattleState != BattleState.BattleIsNone)
+        {
+            UpdateTick();
+            UpdateCallBack();
+            if (BattleState == BattleState.BattleIsStart || BattleState == BattleState.BattleIsFinishWave ||
+                BattleState == BattleState.BattleIsPrepare)
+            {
+                Tick++;
+            }
+        }
+        else
+        {
+            UpdateCallBack();
+        }
+    }
+
+    public virtual void UpdateTick()
+    {
+        CheckForEachTick();
+        CheckStartFightWhenUpdateTick();
+        CheckGlobalCDWhenUpdateTick();
+        CheckAIAutoPickSkill();
+        CheckUpdateHeroesAndProjectilesWhenUpdateTick();
+        CheckChangeBattleStateDone();
+    }
+
+    /// <summary>
+    /// Runs the callbacks whose tick has come, in the order they were added.
+    /// </summary>
+    public void UpdateCallBack()
+    {
+        for (int i = 0; i < _callbacks.Count; i++)
+        {
+            var item = _callbacks[i];
+            if (item.Tick <= Tick)
+            {
+                _callbacks.RemoveAt(i--);
+                item.Callback();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Calls back after the given seconds of battle time.
+    /// </summary>
+    public void AddCallBack(float time, Action callback)
+    {
+        _callbacks.Add(new TickCallBack
+        {
+            Tick = Tick + Mathf.CeilToInt(time / TickInterval),
+            Callback = callback
+        });
+    }
+
+    protected virtual void CheckForEachTick()
+    {
+    }
+
+    protected virtual void CheckStartFightWhenUpdateTick()
+    {
+    }
+
+    protected virtual void CheckGlobalCDWhenUpdateTick()
+    {
+        if (!_isStarting)
+        {
+            return;
+        }
+        if (GlobalCDTeam1 > 0)
+        {
+            GlobalCDTeam1 -= TickInterval;
+            if (GlobalCDTeam1 <= 0)
+            {
+                _isPassFirstGlobalCDTeam1 = true;
+            }
+        }
+        if (_globalCDTeam2 > 0)
+        {
+            _globalCDTeam2 -= TickInterval;
+            if (_globalCDTeam2 <= 0)
+            {
+                _isPassFirstGlobalCDTeam2 = true;
+            }
+        }
+    }
+
+    protected virtual void CheckAIAutoPickSkill()
+    {
+        if (!_isStarting)
+        {
+            return;
+        }
+        CheckUpdateAIAutoPickSkillRealtime();
+    }
+
+    /// <summary>
+    /// An auto team picks its castable skills into its stack, lowest cooldown first.
+    /// </summary>
+    public virtual void CheckUpdateAIAutoPickSkillRealtime(bool isImmediate = false, bool isOnlyTeam1 = false)
+    {
+        if (IsAutoCastForTeam1 && (isImmediate || GlobalCDTeam1 <= 0))
+        {
+            AutoPickSkill(true);
+        }
+        if (!isOnlyTeam1 && IsAutoCastForTeam2 && (isImmediate || _globalCDTeam2 <= 0))
+        {
+            AutoPickSkill(false);
+        }
+    }
+
+    void AutoPickSkill(bool isTeam1)
+    {
+        var stack = GetStackSkillByTeam(isTeam1);
+        foreach (var skill in GetSkillsCanCast(isTeam1))
+        {
+            if (!stack.Contains(skill) && CanPickSkillIntoStack(stack, skill, isTeam1))
+            {
+                stack.Add(skill);
+            }
+        }
+    }
+
+    protected virtual List<SkillBattle> GetSkillsCanCast(bool isTeam1)
+    {
+        var skills = new List<SkillBattle>();
+        foreach (var hero in AllHeroes)
+        {
+            if (hero.IsTeam1 != isTeam1 || hero.IsDead || !hero.CanUse)
+            {
+                continue;
+            }
+            foreach (var skill in hero.SkillsActive)
+            {
+                if (skill.CanCast() && CanUseSkillActive(hero, skill))
+                {
+                    skills.Add(skill);
+                }
+            }
+        }
+        skills.Sort((x, y) => x.CurrentCD.CompareTo(y.CurrentCD));
+        return skills;
+    }
+
+    protected virtual void CheckUpdateHeroesAndProjectilesWhenUpdateTick()
+    {
+        for (int i = 0; i < AllHeroes.Count; i++)
+        {
+            AllHeroes[i].Update(TickInterval);
+        }
+        for (int i = 0; i < Projectiles.Count; i++)
+        {
+            var projectile = Projectiles[i];
+            projectile.Update(TickInterval);
+            if (projectile.IsRemove)
+            {
+                Projectiles.RemoveAt(i--);
+            }
+        }
+        for (int i = 0; i < AllHeroes.Count; i++)
+        {
+            if (AllHeroes[i].IsRemoved)
+            {
+                AllHeroes.RemoveAt(i--);
+            }
+        }
+    }
+
+    protected virtual void CheckChangeBattleStateDone()
+    {
+    }
+
+    public virtual void LogicOverlocking()
+    {
+        if (IsOverclocking && Tick >= TickOverlocking)
+        {
+            EndReconnect();
+        }
+    }
+
+    public virtual void EndReconnect()
+    {
+        IsOverclocking = false;
+        IsReconnecting = false;
+    }
+
+    #endregion
+
+    #region Fight and turns
+
+    public virtual void StartFight()
+    {
+        Execute(new FightCommand());
+        BattleState = BattleState.BattleIsStart;
+        IsRunning = true;
+        CallBackNextAction.SetActionCallBack(StartFightWhenStartPassiveDone, true);
+        CallBackNextAction.Increase();
+        foreach (var unit in HeroesCanAttack.ToList())
+        {
+            unit.AnchorPosition = unit.PositionModel;
+            unit.ActionIdle();
+            unit.CheckStartSkillPassiveWhenStartBattle(() =>
+            {
+                unit.StartSkillPassiveWhenStartBattleForFirst();
+                unit.StartSkillPassiveWhenStartBattleForSecond();
+            });
+        }
+        CallBackNextAction.Decrease();
+    }
+
+    protected virtual void StartFightWhenStartPassiveDone()
+    {
+        _isStarting = true;
+        _bufferTick = Tick;
+        CheckHeroesCanInvisible();
+        CheckTurnForTeam();
+    }
+
+    /// <summary>
+    /// The first skill of the stack of the team whose turn it is casts, once its gate is open;
+    /// with an empty stack the next hero in line attacks normally.
+    /// </summary>
+    protected virtual void CheckTurnForTeam()
+    {
+        CheckAddHeroesIntoCache();
+        var stack = GetStackSkillByTeam(IsTurnTeam1);
+        var canUse = IsTurnTeam1 ? _canUseSkillTeam1 : _canUseSkillTeam2;
+        if (canUse && stack.Count > 0)
+        {
+            var skillBattle = stack[0];
+            stack.RemoveAt(0);
+            Execute(new ChangeStackSkillCommand { Argument = true });
+            CurrentHeroUseTurn = skillBattle.Caster as HeroBattleViewModel;
+            if (skillBattle.Caster.FindTargets(skillBattle))
+            {
+                skillBattle.Caster.PrepareToStartTurn();
+            }
+            else
+            {
+                skillBattle.ResetSkill();
+                AddCallBack(TickInterval, CheckTurnForTeam);
+            }
+            return;
+        }
+        CheckAttackNormal();
+    }
+
+    protected virtual void CheckAttackNormal()
+    {
+        CheckEndOverallTurn();
+        var hero = HeroesCanAttack.FirstOrDefault(x => x.IsTeam1 == IsTurnTeam1 && !x.IsDead && x.CanUse)
+            ?? HeroesCanAttack.FirstOrDefault(x => !x.IsDead && x.CanUse);
+        if (hero == null)
+        {
+            AddCallBack(TickInterval, CheckTurnForTeam);
+            return;
+        }
+        HeroesCanAttack.Remove(hero);
+        CurrentHeroUseTurn = hero;
+        IsTurnTeam1 = hero.IsTeam1;
+        HandleHeroTurn(hero);
+    }
+
+    protected void HandleHeroTurn()
+    {
+        if (CurrentHeroUseTurn != null)
+        {
+            HandleHeroTurn(CurrentHeroUseTurn);
+        }
+    }
+
+    protected void HandleHeroTurn(HeroBattleViewModel hero)
+    {
+        hero.IsUsingAttackNormal = true;
+        hero.PrepareToStartTurn();
+    }
+
+    protected void HandleOverallTurn(List<HeroBattleViewModel> heroes)
+    {
+        foreach (var hero in heroes)
+        {
+            if (!hero.IsDead)
+            {
+                hero.HandleOverallTurn();
+            }
+        }
+    }
+
+    protected virtual void CheckEndOverallTurn()
+    {
+        if (HeroesCanAttack.Count == 0)
+        {
+            CurrentTurn++;
+            CheckCurrentTurn();
+            HandleOverallTurn(AllHeroes.ToList());
+            ResetOverallTurn();
+        }
+    }
+
+    protected virtual void CheckCurrentTurn()
+    {
+    }
+
+    public virtual void ResetOverallTurn()
+    {
+        HeroesCanAttack.Clear();
+        HeroesCanAttackWhenDeath.Clear();
+        foreach (var hero in AllHeroes)
+        {
+            if (hero.IsDead)
+            {
+                HeroesCanAttackWhenDeath.Add(hero);
+            }
+            else
+            {
+                HeroesCanAttack.Add(hero);
+            }
+        }
+        SortListHeroes();
+    }
+
+    /// <summary>
+    /// Faster heroes act first.
+    /// </summary>
+    public virtual void SortListHeroes()
+    {
+        SortListHeroesForTeam(HeroesCanAttack);
+    }
+
+    public void SortListHeroesForTeam(List<HeroBattleViewModel> heroes)
+    {
+        heroes.Sort((x, y) => y.HeroStatsInfo.Speed.CompareTo(x.HeroStatsInfo.Speed));
+    }
+
+    public List<HeroBattleViewModel> AllHeroesAreSorted()
+    {
+        var heroes = AllHeroes.Where(x => !x.IsDead).ToList();
+        SortListHeroesForTeam(heroes);
+        return heroes;
+    }
+
+    public virtual void EndTurnForUnit(bool isAttackNormal = true)
+    {
+        CallBackNextAction.SetActionCallBack(ChangeTurnForTeam, true);
+        CallBackNextAction.Increase();
+        HeroTurn++;
+        CheckBeforeChangeTurnForTeam();
+        CallBackNextAction.Decrease();
+    }
+
+    public virtual void EndTurnForTeamBattlePlayer()
+    {
+        EndTurnForUnit(false);
+    }
+
+    protected void CheckBeforeChangeTurnForTeam()
+    {
+        foreach (var hero in ListHeroesDeathInTurn.ToList())
+        {
+            RemoveHeroDead(hero);
+        }
+        ListHeroesDeathInTurn.Clear();
+        HeroIsReflectedDamageAndDeathInTurnHero = null;
+    }
+
+    /// <summary>
+    /// Ends the wave or the battle when a side is gone, else passes the turn to the other team.
+    /// </summary>
+    protected void ChangeTurnForTeam()
+    {
+        CurrentHeroUseTurn = null;
+        if (CheckChangeBattleState())
+        {
+            return;
+        }
+        IsTurnTeam1 = !IsTurnTeam1;
+        if (IsTurnTeam1)
+        {
+            GlobalCDTeam1 = Math.Max(GlobalCDTeam1, GlobalCDConstant);
+        }
+        else
+        {
+            _globalCDTeam2 = Math.Max(_globalCDTeam2, GlobalCDConstant);
+        }
+        AddCallBack(TickInterval, CheckTurnForTeam);
+    }
+
+    /// <summary>
+    /// True when the battle or the wave has ended.
+    /// </summary>
+    protected bool CheckChangeBattleState()
+    {
+        if (BattleState == BattleState.BattleIsWin || BattleState == BattleState.BattleIsLose)
+        {
+            return true;
+        }
+        if (GetAllHeroesAreLiveByTeam(true).Count == 0)
+        {
+            BattleState = BattleState.BattleIsLose;
+            PrepareSaveData();
+            return true;
+        }
+        if (GetAllHeroesAreLiveByTeam(false).Count == 0)
+        {
+            CheckEndWaveBattle();
+            return true;
+        }
+        return false;
+    }
+
+    protected void CheckEndWaveBattle()
+    {
+        OnFinishWave(CurrentWave);
+        if (CurrentWave + 1 < WavesTeam2.Count)
+        {
+            BattleState = BattleState.BattleIsFinishWave;
+            Execute(new MoveNextWaveCommand());
+        }
+        else
+        {
+            BattleState = BattleState.BattleIsWin;
+            PrepareSaveData();
+        }
+    }
+
+    protected virtual void OnFinishWave(int waveIndex)
+    {
+    }
+
+    /// <summary>
+    /// The next enemy wave comes in and the fight goes on.
+    /// </summary>
+    public override void MoveNextWave(MoveNextWaveCommand command)
+    {
+        base.MoveNextWave(command);
+        foreach (var hero in HeroesEnemy.ToList())
+        {
+            AllHeroes.Remove(hero);
+        }
+        HeroesEnemy.Clear();
+        CurrentWave++;
+        PrepareHeroesForTeamEnemy();
+        ResetOverallTurn();
+        ResetAllGlobalCD();
+        IsTurnTeam1 = true;
+        BattleState = BattleState.BattleIsPrepare;
+        AddCallBack(0.5f, StartFight);
+    }
+
+    public virtual void ResetAllGlobalCD()
+    {
+        GlobalCDTeam1 = GlobalCDFirstConstant;
+        _globalCDTeam2 = GlobalCDFirstConstant;
+        _isPassFirstGlobalCDTeam1 = false;
+        _isPassFirstGlobalCDTeam2 = false;
+    }
+
+    public virtual void Recover()
+    {
+        IsFinishBattle = false;
+        IsRunning = true;
+        Execute(new SetEnableForOverlayCommand { Argument = false });
+        GlobalCDTeam1 = GlobalCDFirstConstant;
+        foreach (var hero in Heroes)
+        {
+            hero.ActionBuyBack();
+        }
+        foreach (var hero in HeroesEnemy)
+        {
+            if (!hero.IsDead)
+            {
+                hero.ActionIdle();
+            }
+        }
+        ResetOverallTurn();
+        IsTurnTeam1 = true;
+        BattleState = BattleState.BattleIsPrepare;
+        AddCallBack(0.5f, StartFight);
+    }
+
+    #endregion
+
+    #region Skill stack
+
+    public List<SkillBattle> GetStackSkillByTeam(bool isTeam1)
+    {
+        return isTeam1 ? _team1StackSkill : _team2StackSkill;
+    }
+
+    public bool HasExistedSkill(int heroIndex, int skillIndex)
+    {
+        return _team1StackSkill.Any(x => x.Caster.Index == heroIndex && x.Index == skillIndex);
+    }
+
+    public bool CheckSkillInStack(SkillBattle skillBattle)
+    {
+        return _team1StackSkill.Contains(skillBattle) || _team2StackSkill.Contains(skillBattle);
+    }
+
+    public virtual bool CanPickSkillIntoStack(List<SkillBattle> skillsWillCast, SkillBattle skillBattle, bool isTeam1)
+    {
+        return skillsWillCast.Count < QueueSkill;
+    }
+
+    public virtual bool CanUseSkillActive(HeroBattleViewModel hero, SkillBattle skillBattle)
+    {
+        return true;
+    }
+
+    /// <summary>
+    /// A player's pick: a skill already picked is withdrawn, another goes in while the queue has room.
+    /// </summary>
+    public virtual void AddSkillWillBeStack(int heroIndex, int skillIndex, bool canChangeIndex = true)
+    {
+        var hero = AllHeroes.FirstOrDefault(x => x.Index == heroIndex);
+        if (hero != null && hero.CanUse)
+        {
+            if (HasExistedSkill(heroIndex, skillIndex) || _team1StackSkill.Count < QueueSkill)
+            {
+                CreateSkillPick(heroIndex, skillIndex);
+            }
+        }
+    }
+
+    protected void CreateSkillPick(int heroIndex, int skillIndex)
+    {
+        AddSkillToStack(heroIndex, skillIndex);
+        if (!IsReconnecting)
+        {
+            Execute(new ChangeStackSkillCommand { Argument = true });
+        }
+    }
+
+    public virtual void AddSkillToStack(int heroIndex, int skillIndex)
+    {
+        var hero = AllHeroes.FirstOrDefault(x => x.Index == heroIndex);
+        if (hero == null || !hero.CanUse)
+        {
+            return;
+        }
+        var stack = GetStackSkillByTeam(hero.IsTeam1);
+        var skill = hero.SkillsActive.FirstOrDefault(x => x.Index == skillIndex);
+        if (skill == null)
+        {
+            return;
+        }
+        if (stack.Remove(skill))
+        {
+            return;
+        }
+        stack.Add(skill);
+    }
+
+    public void CastUltimateDone(SkillBattle skillBattle, bool isTeam1)
+    {
+        GetStackSkillByTeam(isTeam1).Remove(skillBattle);
+        if (!IsReconnecting)
+        {
+            Execute(new ChangeStackSkillCommand { Argument = true });
+        }
+    }
+
+    public virtual void ClearSkillOnUI()
+    {
+        foreach (var manager in ListSkillBattleIconManager)
+        {
+            manager.Execute(new ClearSkillBattleIconCommand());
+        }
+    }
+
+    public virtual void LoadSkillBattleIconData(SkillBattleIconManagerViewModel viewModel, List<SkillBattle> skills, bool isUse)
+    {
+        foreach (var skill in skills)
+        {
+            viewModel.Execute(new CreateSkillBattleIconCommand() { Skill = skill, IsUse = isUse });
+        }
+    }
+
+    public override void CreateListSkillBattleIconManager(CreateListSkillBattleIconManagerCommand command)
+    {
+        if (IsFastBattle)
+        {
+            return;
+        }
+        foreach (var hero in Heroes)
+        {
+            var manager = MVVM.CreateViewModel<SkillBattleIconManagerViewModel>();
+            manager.Index = hero.SlotIndex;
+            manager.Owner = hero;
+            ListSkillBattleIconManager.Add(manager);
+            LoadSkillBattleIconData(manager, hero.SkillsActive, true);
+        }
+    }
+
+    #endregion
+
+    #region Heroes
+
+    public List<HeroBattleViewModel> GetAllHeroesAreLiveByTeam(bool isTeam1)
+    {
+        return AllHeroes.Where(x => x.IsTeam1 == isTeam1 && !x.IsDead && x.CanUse).ToList();
+    }
+
+    public virtual int GetTeamIndexByHero(HeroBattleViewModel hero)
+    {
+        return 0;
+    }
+
+    public virtual void AddHeroCanAttack(HeroBattleViewModel hero)
+    {
+        HeroesCanAttack.Add(hero);
+    }
+
+    public virtual void RemoveHeroDead(HeroBattleViewModel heroBattle)
+    {
+        heroBattle.RemoveHeroDead(HeroesCanAttack, HeroesCanAttackWhenDeath);
+        if (!heroBattle.IsTeam1)
+        {
+            if (heroBattle.IsBoss)
+            {
+                ListBossDeath.Add(heroBattle);
+            }
+            else
+            {
+                ListMosterDeath.Add(heroBattle);
+            }
+        }
+        var stack = GetStackSkillByTeam(heroBattle.IsTeam1);
+        for (int i = 0; i < stack.Count; i++)
+        {
+            if (stack[i].Caster == heroBattle)
+            {
+                stack[i].ResetSkill();
+                stack.RemoveAt(i--);
+            }
+        }
+        CheckDeadForTeam(heroBattle);
+    }
+
+    public virtual void RebornHero(HeroBattleViewModel hero)
+    {
+        if (HeroesCanAttackWhenDeath.Remove(hero))
+        {
+            HeroesCanAttack.Add(hero);
+        }
+    }
+
+    public virtual void RebuildForTeam(HeroBattleViewModel hero)
+    {
+    }
+
+    public virtual void CheckDeadForTeam(HeroBattleViewModel heroBattle)
+    {
+    }
+
+    public virtual void CheckAttackCounterForHero(HeroBattleViewModel hero, HeroBattleViewModel caster)
+    {
+        hero.CheckAttackCounter(caster);
+    }
+
+    public virtual void CheckDoubleAttackForHero(HeroBattleViewModel hero)
+    {
+        hero.CheckDoubleAttack();
+    }
+
+    public virtual void ActionTakeDamagedForHero(HeroBattleViewModel hero, int damage, int currentHp)
+    {
+        hero.SetHP(currentHp - damage);
+    }
+
+    public virtual bool IsLastHitOfTurn(LeaderBattleViewModel caster, bool isLastHit)
+    {
+        return isLastHit;
+    }
+
+    public virtual void LastHit(LeaderBattleViewModel caster, HeroBattleViewModel target, bool isTargetDead)
+    {
+        if (isTargetDead)
+        {
+            ListHeroesDeathInTurn.Add(target);
+        }
+    }
+
+    public virtual float CritBonus()
+    {
+        return 1f;
+    }
+
+    public virtual List<int> GetSlotEmptyInTeam(LeaderBattleViewModel caster)
+    {
+        var used = AllHeroes.Where(x => x.IsTeam1 == caster.IsTeam1 && !x.IsRemoved).Select(x => x.SlotIndex).ToList();
+        var slots = new List<int>();
+        for (int i = 1; i <= GameDefine.MAX_SLOT_IN_TEAM; i++)
+        {
+            if (!used.Contains(i))
+            {
+                slots.Add(i);
+            }
+        }
+        return slots;
+    }
+
+    public virtual HeroBattleViewModel GetSlotHeroEmptyBySlotIndex(LeaderBattleViewModel caster, int slotIndex)
+    {
+        return AllHeroes.FirstOrDefault(x => x.IsTeam1 == caster.IsTeam1 && x.SlotIndex == slotIndex);
+    }
+
+    public virtual bool FindTargets(LeaderBattleViewModel caster, SkillBattle skillBattle)
+    {
+        return caster.FindTargets(skillBattle);
+    }
+
+    protected void CheckHeroesCanInvisible()
+    {
+        foreach (var hero in AllHeroes)
+        {
+            hero.CheckInvisible();
+        }
+    }
+
+    protected void CheckAddHeroesIntoCache()
+    {
+        foreach (var hero in HeroesWillBeCache)
+        {
+            if (!AllHeroes.Contains(hero))
+            {
+                AllHeroes.Add(hero);
+            }
+        }
+        HeroesWillBeCache.Clear();
+    }
+
+    protected void CheckCreateHeroSupport(bool isTeam1)
+    {
+        foreach (var hero in AllHeroes.Where(x => x.IsTeam1 == isTeam1).ToList())
+        {
+            hero.CheckCreateHeroSupport();
+        }
+    }
+
+    protected void ClearBuffOfTeam1()
+    {
+        foreach (var hero in Heroes)
+        {
+            hero.RemoveAllBuff(true);
+        }
+    }
+
+    public virtual void CalculateTotalHPOfTeam(HeroBattleViewModel hero)
+    {
+        CalculateTotalHPOfTeam(hero.IsTeam1);
+    }
+
+    public virtual void CalculateTotalHPOfTeam(bool isTeam1)
+    {
+    }
+
+    public virtual bool IsShowHPOfEnemy()
+    {
+        return true;
+    }
+
+    public virtual bool IsShowHPOfAlly()
+    {
+        return true;
+    }
+
+    public virtual void CreateZs()
+    {
+    }
+
+    public virtual void CheckUpdateZForBuffsOnView(HeroBattleViewModel hero)
+    {
+    }
+
+    public virtual float GetZForBuffOnView(HeroBattleViewModel hero)
+    {
+        return hero.PositionModel.y;
+    }
+
+    #endregion
+
+    #region Random
+
+    public System.Random GetRandom()
+    {
+        return _random;
+    }
+
+    /// <summary>
+    /// A roll from 1 to 100 of the battle's seeded generator.
+    /// </summary>
+    public int GetRate()
+    {
+        return _random.Next(1, 101);
+    }
+
+    public int GetRange(int min, int max)
+    {
+        return _random.Next(min, max);
+    }
+
+    public HeroBattleViewModel GetRandomTarget(List<HeroBattleViewModel> targets)
+    {
+        return targets[GetRange(0, targets.Count)];
+    }
+
+    #endregion
+
+    #region Conversations
+
+    public virtual bool HasShowConversationOpening(Action callback) { return false; }
+
+    public virtual bool HasShowConversationStart(Action callback) { return false; }
+
+    public virtual bool HasShowConversationAppear(Action callback) { return false; }
+
+    public virtual bool HasShowConversationEnemyAppear(Action callback) { return false; }
+
+    public virtual bool HasShowConversationClear(Action callback) { return false; }
+
+    public virtual bool HasShowConversationAfterClear(Action callback) { return false; }
+
+    public virtual bool HasShowConversationCheer(Action callback) { return false; }
+
+    public virtual bool HasShowConversationEnding(Action callback) { return false; }
+
+    protected virtual void CheckOpenWaitingScene(Action callback)
+    {
+        callback();
+    }
+
+    #endregion
+
+    #region End
+
+    /// <summary>
+    /// Every hero stops and the mode's result is built and saved.
+    /// </summary>
+    public void PrepareSaveData()
+    {
+        IsRunning = false;
+        _isStarting = false;
+        foreach (var hero in AllHeroes)
+        {
+            if (hero.CanUse && !hero.IsDead)
+            {
+                hero.ActionIdle();
+            }
+        }
+        SaveData();
+    }
+
+    protected virtual void SaveData()
+    {
+        Execute(new FinishBattleCommand());
+    }
+
+    public BattleResult ConvertFromBattleStateToBattleResult(BattleState state)
+    {
+        switch (state)
+        {
+            case BattleState.BattleIsWin:
+                return BattleResult.Win;
+            case BattleState.BattleIsLose:
+                return BattleResult.Lose;
+            default:
+                return BattleResult.Draw;
+        }
+    }
+
+    public override void FinishBattle(FinishBattleCommand command)
+    {
+        base.FinishBattle(command);
+        IsFinishBattle = true;
+        EndBattle();
+    }
+
+    public virtual void EndBattle()
+    {
+        Execute(new AnimationForEndBattleCommand());
+    }
+
+    public virtual void BackToMainScene()
+    {
+        uFrameKernel.Instance.Publish(new CloseTopLayerCommand());
+        uFrameKernel.Instance.Publish(new UnloadBattleLayerCommand());
+    }
+
+    public void PauseBattle(bool isPause = true)
+    {
+        IsRunning = !isPause;
+        BattleManager.Instance.TimeScale = isPause ? 0f : 1f;
+    }
+
+    public void ResumeBattle()
+    {
+        PauseBattle(false);
+    }
+
+    #endregion
+}
