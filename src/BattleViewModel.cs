@@ -1440,6 +1440,15 @@ public class BattleViewModel : BattleViewModelBase
         uFrameKernel.Instance.Publish(new UnloadBattleLayerCommand());
     }
 
+    /// <summary>
+    /// Leaving a battle from the pause menu gives it up: it ends as a loss.
+    /// </summary>
+    public virtual void BackBattle()
+    {
+        BattleState = BattleState.BattleIsLose;
+        PrepareSaveData();
+    }
+
     public void PauseBattle(bool isPause = true)
     {
         IsRunning = !isPause;
