@@ -98,7 +98,7 @@ public class SenarioStoryMenuView : SenarioStoryMenuViewBase
 
     public void Close()
     {
-        PublishCommand(new ClosePopupCommand()
+        Publish(new ClosePopupCommand()
         {
             ContentType = typeof(SenarioStoryMenuViewModel)
         });

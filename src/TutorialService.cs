@@ -474,7 +474,7 @@ public class TutorialService : Service<TutorialService>
     /// Sends no request when the status is already Finished, so repeat calls are cheap and log no
     /// second end event. Without a server reply, onSuccess never runs.
     /// </summary>
-    public void SetFinish(TutorialDefine tutorial, Action onSuccess)
+    public void SetFinish(TutorialDefine tutorial, Action onSuccess = null)
     {
         var userTutorial = GetUserTutorial(tutorial);
 

@@ -206,7 +206,7 @@ public static class Utilities
   return isActive;
  }
 
- public static bool SetActiveScale(GameObject go, bool isActive)
+ public static bool SetActiveScale(this GameObject go, bool isActive)
  {
   if (go != null)
   {
@@ -234,6 +234,13 @@ public static class Utilities
   }
 
   return isActive;
+ }
+
+ public static void SwapVector(ref Vector3 a, ref Vector3 b)
+ {
+  Vector3 temp = a;
+  a = b;
+  b = temp;
  }
 
  public static void SetPosition(GameObject go, Vector3 pos, bool isLocal = true)

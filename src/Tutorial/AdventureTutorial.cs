@@ -46,7 +46,7 @@ namespace Tutorial
                     // not have spawned yet.
                     LockUntil(() =>
                     {
-                        mission = FindObjectsOfType<AdventureMapMissionView>().FirstOrDefault(x => x.AdventureMapMission.IsCurrentPosition);
+                        mission = GameObject.FindObjectsOfType<AdventureMapMissionView>().FirstOrDefault(x => x.AdventureMapMission.IsCurrentPosition);
                         return mission != null;
                     }, () =>
                     {
@@ -106,7 +106,7 @@ namespace Tutorial
                     {
                         // Picks the friend with the lowest sibling index, that is the first one in
                         // the list.
-                        SummonFriendView summonFriend = FindObjectsOfType<SummonFriendView>().OrderBy(x => x.transform.GetSiblingIndex()).FirstOrDefault();
+                        SummonFriendView summonFriend = GameObject.FindObjectsOfType<SummonFriendView>().OrderBy(x => x.transform.GetSiblingIndex()).FirstOrDefault();
                         if (summonFriend != null)
                         {
                             // Scrolling is turned off on the list's grandparent so the pointed
@@ -119,7 +119,7 @@ namespace Tutorial
                                 pointer.SetTextPosition(-35).LocalTranslate(0, 0, 0);
                             }, () =>
                             {
-                                EnableScrolls(summonFriend.transform.parent.parent.gameObject);
+                                EnableScrolls(summonFriend.transform.parent.parent.gameObject, true);
 
                                 PointToPrepareButton();
                             });
@@ -148,7 +148,7 @@ namespace Tutorial
 
             WaitTrigger(TutorialTrigger.ShowBattleCampaign, () =>
             {
-                BattleCampaignView battle = FindObjectOfType<BattleCampaignView>();
+                BattleCampaignView battle = GameObject.FindObjectOfType<BattleCampaignView>();
                 if (battle != null)
                 {
                     // Pause and chat are disabled with a white disabled tint so they look normal;
@@ -197,7 +197,7 @@ namespace Tutorial
                 {
                     LockUntilTrigger(TutorialTrigger.ShowWinBoxComplete, () =>
                     {
-                        BattleCampaignWinView winView = FindObjectsOfType<BattleCampaignWinView>().FirstOrDefault();
+                        BattleCampaignWinView winView = GameObject.FindObjectsOfType<BattleCampaignWinView>().FirstOrDefault();
                         // With no win view found, the tutorial stops here without calling Finish
                         // or OnEnd.
                         if (winView != null)

@@ -32,7 +32,7 @@ namespace Tutorial
                             {
                                 ShowStory("CastleTowerTutorialStory", () =>
                                 {
-                                    CastleTowerView tower = FindObjectsOfType<CastleTowerView>().FirstOrDefault();
+                                    CastleTowerView tower = GameObject.FindObjectsOfType<CastleTowerView>().FirstOrDefault();
                                     // With no tower view present, the tutorial stops after the
                                     // story.
                                     if (tower != null)
@@ -93,7 +93,7 @@ namespace Tutorial
                 {
                     LockUntilTrigger(TutorialTrigger.ShowWinBoxComplete, () =>
                     {
-                        BattleCastleTowerWinView winView = FindObjectsOfType<BattleCastleTowerWinView>().FirstOrDefault();
+                        BattleCastleTowerWinView winView = GameObject.FindObjectsOfType<BattleCastleTowerWinView>().FirstOrDefault();
                         if (winView != null)
                         {
                             ShowPointerTarget("CastleTowerWinBox", Localize.Get("TUTORIAL_CASTLE_TOWER_WIN_BOX"), pointer =>

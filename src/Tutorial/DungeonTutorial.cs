@@ -29,7 +29,7 @@ namespace Tutorial
                                     // Takes the first view whose user dungeon is a tutorial
                                     // dungeon; views without dungeon data are skipped to avoid
                                     // null dereferences.
-                                    var view = FindObjectsOfType<DungeonView>().FirstOrDefault(x => x.Dungeon != null && x.Dungeon.UserDungeon != null && Service<TutorialService>.Instance.IsTutorialDungeon(x.Dungeon.UserDungeon.MasterId));
+                                    var view = GameObject.FindObjectsOfType<DungeonView>().FirstOrDefault(x => x.Dungeon != null && x.Dungeon.UserDungeon != null && Service<TutorialService>.Instance.IsTutorialDungeon(x.Dungeon.UserDungeon.MasterId));
                                     // If no tutorial dungeon view exists, the chain stops here and
                                     // the walkthrough is neither finished nor saved.
                                     if (view != null)
@@ -75,7 +75,7 @@ namespace Tutorial
                 {
                     this.LockUntilTrigger(TutorialTrigger.ShowWinBoxComplete, () =>
                     {
-                        var winView = FindObjectsOfType<BattleDungeonWinView>().FirstOrDefault();
+                        var winView = GameObject.FindObjectsOfType<BattleDungeonWinView>().FirstOrDefault();
                         // With no win view present, the remaining reward steps are skipped and
                         // OnFinish and OnEnd never run.
                         if (winView != null)

@@ -11,7 +11,7 @@ namespace Tutorial
     {
         public override void Execute()
         {
-            var view = FindObjectOfType<MenuBarView>();
+            var view = GameObject.FindObjectOfType<MenuBarView>();
             if (view != null)
             {
                 // The footer has to be visible, since the hero menu button the pointer targets is
@@ -37,7 +37,7 @@ namespace Tutorial
             {
                 this.ShowStory("EditDeckScreenTutorialStory", () =>
                 {
-                    var iconParent = FindObjectOfType<HeroDeckView>().HeroBoxView as HeroBoxView;
+                    var iconParent = GameObject.FindObjectOfType<HeroDeckView>().HeroBoxView as HeroBoxView;
                     // Without a hero box view, the chain stops here and the walkthrough never
                     // finishes.
                     if (iconParent == null)
@@ -61,7 +61,7 @@ namespace Tutorial
                             this.EnableScrolls(iconParent.gameObject, true);
                             // The deck slot with the lowest sibling index is taken as the first
                             // slot.
-                            var deckSlotView = FindObjectsOfType<HeroDeckSlotView>().OrderBy(x => x.transform.GetSiblingIndex()).FirstOrDefault();
+                            var deckSlotView = GameObject.FindObjectsOfType<HeroDeckSlotView>().OrderBy(x => x.transform.GetSiblingIndex()).FirstOrDefault();
                             if (deckSlotView != null)
                             {
                                 deckSlotView.HeroDeckSlot.SetForceClickOneTime();

@@ -13,7 +13,7 @@ namespace Tutorial
                 this.ShowStory("BeginOverlimitStory", () =>
                 {
                     var setting = Service<TutorialService>.Instance.GetSetting();
-                    var iconParent = FindObjectOfType<HeroOverLimitNewView>().HeroBoxView as HeroBoxView;
+                    var iconParent = UnityEngine.Object.FindObjectOfType<HeroOverLimitNewView>().HeroBoxView as HeroBoxView;
                     if (iconParent == null)
                     {
                         return;

@@ -25,8 +25,8 @@ namespace Tutorial
                 // message is shown instead of the raid steps.
                 EventSystemManager.Instance.Reset();
                 Service<TutorialService>.Instance.SetFinishCurrentTutorial();
-                var message = ApiTranslator.TranslateStatus(com.lanbeto.aya2.flatbuffers.common.StatusCode.INCORRECT_PARAMETER);
-                RequestHelper.ShowMessage(message);
+                var message = ApiTranslator.TranslateStatus(com.lanbeto.aya2.flatbuffers.common.StatusCode.SYSTEM_PARAM_INVALID);
+                RequestHelper.ShowMessage(message, null);
             });
             this.ShowUnlockStory(UnlockFeatureType.Raid, () =>
             {
@@ -70,7 +70,7 @@ namespace Tutorial
         {
             // Takes the first raid, by sibling order, that the player found; the tutorial raid
             // created earlier should be one of these.
-            var buttonView = FindObjectsOfType<RaidStageItemView>().OrderBy(x => x.transform.GetSiblingIndex()).FirstOrDefault(x =>
+            var buttonView = GameObject.FindObjectsOfType<RaidStageItemView>().OrderBy(x => x.transform.GetSiblingIndex()).FirstOrDefault(x =>
             {
                 return x.RaidStageItem.UserRaid.IsMyFoundRaid();
             });

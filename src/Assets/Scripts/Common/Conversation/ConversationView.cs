@@ -577,7 +577,7 @@ namespace Assets.Scripts.Common.Conversation {
                 Vector3 target = image.transform.localPosition + new Vector3(CharSlideDistance * factor, 0, 0);
                 if (!isFadeIn)
                 {
-                    SwapVector(ref current, ref target);
+                    Utilities.SwapVector(ref current, ref target);
                 }
                 image.transform.localPosition = target;
                 image.transform.DOLocalMoveX(current.x, CharSlideDuration).SetEase(Ease.OutQuart).SetUpdate(true);
