@@ -236,6 +236,13 @@ public static class Utilities
   return isActive;
  }
 
+ public static void SwapVector(ref Vector3 a, ref Vector3 b)
+ {
+  Vector3 temp = a;
+  a = b;
+  b = temp;
+ }
+
  public static void SetPosition(GameObject go, Vector3 pos, bool isLocal = true)
  {
   if (go != null && go.transform != null)
