@@ -47,7 +47,7 @@ public class BuffBattleView : BuffBattleViewBase {
     /// <summary>
     /// Destroys the loaded visual before pooling so a reused view does not carry an old effect.
     /// </summary>
-    public override void RemoveBuffBattleExecuted(Logic.Battle.RemoveBuffBattleCommand command)
+    public override void RemoveBuffBattleExecuted(RemoveBuffBattleCommand command)
     {
         if (_main != null){
             UnityEngine.Object.Destroy(_main);

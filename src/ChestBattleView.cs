@@ -7,7 +7,7 @@ using Core.MVVM;
 /// </summary>
 public class ChestBattleView : ChestBattleViewBase {
 
-    public override void OnClickChestBattleExecuted(Logic.Battle.OnClickChestBattleCommand command)
+    public override void OnClickChestBattleExecuted(OnClickChestBattleCommand command)
     {
     }
 

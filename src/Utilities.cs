@@ -667,13 +667,6 @@ public static class Utilities
   rectTransform.sizeDelta = new Vector2(width, rectTransform.sizeDelta.y);
  }
 
- public static void SwapVector(ref Vector3 a, ref Vector3 b)
- {
-  Vector3 temp = a;
-  a = b;
-  b = temp;
- }
-
  public static void SetHeight(this RectTransform rectTransform, float height)
  {
   rectTransform.sizeDelta = new Vector2(rectTransform.sizeDelta.x, height);
