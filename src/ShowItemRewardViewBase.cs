@@ -104,9 +104,9 @@ public partial class ShowItemRewardViewBase : uFrame.MVVM.Views.ViewBase
         base.Bind();
         if ((this._BindItems == true))
         {
-            // The item list is typed as plain ViewModel, so each item gets whatever view
-            // InstantiateView resolves for its own type.
-            this.BindToViewCollection<uFrame.MVVM.ViewModels.ViewModel>(this.ShowItemReward.Items, this.ItemsCreateView, this.ItemsAdded, this.ItemsRemoved, this._ItemsParent, this._ItemsViewFirst);
+            // The item list is typed as object (the view model's collection), so each item gets
+            // whatever view InstantiateView resolves for its own type.
+            this.BindToViewCollection<object>(this.ShowItemReward.Items, this.ItemsCreateView, this.ItemsAdded, this.ItemsRemoved, this._ItemsParent, this._ItemsViewFirst);
         }
         if ((this._BindRewardName == true))
         {
