@@ -123,6 +123,14 @@ public enum TriggerName : int {
 
 #region Battle
 public enum BattleState {
+    BattleIsNone,
+    Loading,
+    BattleIsPrepare,
+    BattleIsStart,
+    BattleIsFinishWave,
+    BattleIsWin,
+    BattleIsLose,
+    BattleIsDraw,
     Train,
     Battle,
     Win,

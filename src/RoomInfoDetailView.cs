@@ -295,7 +295,7 @@ public class RoomInfoDetailView : RoomInfoDetailViewBase
         {
             if (player.IsOwner)
             {
-                playerState = player.PlayerMulti.State;
+                playerState = (PlayerState)player.PlayerMulti.State;
             }
         }
 
@@ -349,7 +349,7 @@ public class RoomInfoDetailView : RoomInfoDetailViewBase
         for (int i = 0; i < RoomInfoDetail.RoomMsg.RoomInfo.Value.SlotsLength; i++)
         {
             var slot = RoomInfoDetail.RoomMsg.RoomInfo.Value.Slots(i).Value;
-            if (slot.State == PlayerState.READY)
+            if ((PlayerState)slot.State == PlayerState.READY)
             {
                 countReady++;
             }

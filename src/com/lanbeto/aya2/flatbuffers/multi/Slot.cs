@@ -20,28 +20,36 @@ public struct Slot : IFlatbufferObject
   public Slot __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public sbyte Index { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetSbyte(o + __p.bb_pos) : (sbyte)0; } }
-  public com.lanbeto.aya2.flatbuffers.multi.PlayerState State { get { int o = __p.__offset(6); return o != 0 ? (com.lanbeto.aya2.flatbuffers.multi.PlayerState)__p.bb.GetSbyte(o + __p.bb_pos) : com.lanbeto.aya2.flatbuffers.multi.PlayerState.NONE; } }
+  public sbyte State { get { int o = __p.__offset(6); return o != 0 ? __p.bb.GetSbyte(o + __p.bb_pos) : (sbyte)0; } }
   public com.lanbeto.aya2.flatbuffers.multi.PlayerType PlayerType { get { int o = __p.__offset(8); return o != 0 ? (com.lanbeto.aya2.flatbuffers.multi.PlayerType)__p.bb.GetSbyte(o + __p.bb_pos) : com.lanbeto.aya2.flatbuffers.multi.PlayerType.USER; } }
   public com.lanbeto.aya2.flatbuffers.multi.Player? Player { get { int o = __p.__offset(10); return o != 0 ? (com.lanbeto.aya2.flatbuffers.multi.Player?)(new com.lanbeto.aya2.flatbuffers.multi.Player()).__assign(__p.__indirect(o + __p.bb_pos), __p.bb) : null; } }
+  public long DisconnectedTime { get { int o = __p.__offset(12); return o != 0 ? __p.bb.GetLong(o + __p.bb_pos) : (long)0; } }
+  public short WaitingTime { get { int o = __p.__offset(14); return o != 0 ? __p.bb.GetShort(o + __p.bb_pos) : (short)0; } }
 
   public static Offset<com.lanbeto.aya2.flatbuffers.multi.Slot> CreateSlot(FlatBufferBuilder builder,
       sbyte index = 0,
       com.lanbeto.aya2.flatbuffers.multi.PlayerState state = com.lanbeto.aya2.flatbuffers.multi.PlayerState.NONE,
       com.lanbeto.aya2.flatbuffers.multi.PlayerType playerType = com.lanbeto.aya2.flatbuffers.multi.PlayerType.USER,
-      Offset<com.lanbeto.aya2.flatbuffers.multi.Player> playerOffset = default(Offset<com.lanbeto.aya2.flatbuffers.multi.Player>)) {
-    builder.StartTable(4);
+      Offset<com.lanbeto.aya2.flatbuffers.multi.Player> playerOffset = default(Offset<com.lanbeto.aya2.flatbuffers.multi.Player>),
+      long disconnectedTime = 0,
+      short waitingTime = 0) {
+    builder.StartTable(6);
+    Slot.AddDisconnectedTime(builder, disconnectedTime);
     Slot.AddPlayer(builder, playerOffset);
+    Slot.AddWaitingTime(builder, waitingTime);
     Slot.AddPlayerType(builder, playerType);
     Slot.AddState(builder, state);
     Slot.AddIndex(builder, index);
     return Slot.EndSlot(builder);
   }
 
-  public static void StartSlot(FlatBufferBuilder builder) { builder.StartTable(4); }
+  public static void StartSlot(FlatBufferBuilder builder) { builder.StartTable(6); }
   public static void AddIndex(FlatBufferBuilder builder, sbyte index) { builder.AddSbyte(0, index, 0); }
   public static void AddState(FlatBufferBuilder builder, com.lanbeto.aya2.flatbuffers.multi.PlayerState state) { builder.AddSbyte(1, (sbyte)state, 0); }
   public static void AddPlayerType(FlatBufferBuilder builder, com.lanbeto.aya2.flatbuffers.multi.PlayerType playerType) { builder.AddSbyte(2, (sbyte)playerType, 0); }
   public static void AddPlayer(FlatBufferBuilder builder, Offset<com.lanbeto.aya2.flatbuffers.multi.Player> playerOffset) { builder.AddOffset(3, playerOffset.Value, 0); }
+  public static void AddDisconnectedTime(FlatBufferBuilder builder, long disconnectedTime) { builder.AddLong(4, disconnectedTime, 0); }
+  public static void AddWaitingTime(FlatBufferBuilder builder, short waitingTime) { builder.AddShort(5, waitingTime, 0); }
   public static Offset<com.lanbeto.aya2.flatbuffers.multi.Slot> EndSlot(FlatBufferBuilder builder) {
     int o = builder.EndTable();
     return new Offset<com.lanbeto.aya2.flatbuffers.multi.Slot>(o);
