@@ -509,15 +509,15 @@ public class BattleSpecialBossRealtimeViewModel : BattleSpecialBossRealtimeViewM
 
     public override void SendEndBattle()
     {
-        sbyte result = (sbyte) RealtimeBattleResult.WIN;
+        sbyte result = (sbyte) BattleResultType.WIN;
         Debug.Log("End Battle: " + Tick);
         if (BattleState == BattleState.BattleIsLose)
         {
-            result = (sbyte) RealtimeBattleResult.LOSE;
+            result = (sbyte) BattleResultType.LOSE;
         }
         else
         {
-            result = (sbyte) RealtimeBattleResult.WIN;
+            result = (sbyte) BattleResultType.WIN;
             // On a win, disconnect and reconnect notices are unregistered so that a late
             // disconnect cannot open reconnect UI over the victory flow.
             Service<BattleRealtimeClient>.Instance.RemoveNotifyId(SubCmd.BATTLE_RECEIVE_DISCONNECT);

@@ -124,6 +124,8 @@ public class BattleViewModel : BattleViewModelBase
 
     public bool IsRunning { get; set; }
 
+    public bool IsInitiated { get; set; }
+
     public bool IsStarting { get { return _isStarting; } }
 
     public bool CanResume { get; set; }
@@ -400,9 +402,12 @@ public class BattleViewModel : BattleViewModelBase
         wave.Formations.Add(formation);
     }
 
-    protected void CreateListUserFormationForPlayer(WaveBattleBase wave, UserFormation formation)
+    /// <summary>
+    /// Adds every formation of the player to the wave; the wave's own Formation is left as set.
+    /// </summary>
+    protected void CreateListUserFormationForPlayer(WaveBattleBase wave, List<UserFormation> formations)
     {
-        CreateListUserFormation(wave, formation);
+        wave.Formations.AddRange(formations);
     }
 
     protected void AddHeroEnemy(WaveBattleBase wave, HeroBase hero, int level, int slotIndex, bool isBoss)
@@ -1038,6 +1043,46 @@ public class BattleViewModel : BattleViewModelBase
     public List<SkillBattle> GetStackSkillByTeam(bool isTeam1)
     {
         return isTeam1 ? _team1StackSkill : _team2StackSkill;
+    }
+
+    /// <summary>
+    /// Whether the hero is under the control effect: a count above zero, as HeroBattleViewModel
+    /// reads its own stun.
+    /// </summary>
+    public static bool HaveBuffAffects(Dictionary<BuffControlEffectType, int> buffsEffect, BuffControlEffectType type)
+    {
+        return buffsEffect != null && buffsEffect.ContainsKey(type) && buffsEffect[type] > 0;
+    }
+
+    /// <summary>
+    /// The centre of the targets: the mean of their model positions (zero for no target).
+    /// </summary>
+    public Vector3 GetPointOfTargets(List<HeroBattleViewModel> targets)
+    {
+        if (targets == null || targets.Count == 0)
+        {
+            return Vector3.zero;
+        }
+        Vector3 sum = Vector3.zero;
+        foreach (var target in targets)
+        {
+            sum += target.PositionModel;
+        }
+        return sum / targets.Count;
+    }
+
+    public List<SkillBattle> GetTeam1StackSkill()
+    {
+        return _team1StackSkill;
+    }
+
+    /// <summary>
+    /// The skill an attack or skill animation plays, matched by name as GetSkillBattleByAnimationType
+    /// matches them (Atk1 to Atk1, Skill3 to Skill3).
+    /// </summary>
+    public static SkillType GetSkillTypeByAnimationType(AnimationType animationType)
+    {
+        return (SkillType)Enum.Parse(typeof(SkillType), animationType.ToString(), true);
     }
 
     public bool HasExistedSkill(int heroIndex, int skillIndex)

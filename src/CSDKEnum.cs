@@ -1122,7 +1122,15 @@ public enum AnimationType : int {
     Combine, 
     Seperate,
     EquipMove,
-    Raid
+    Raid,
+    Atk1,
+    Atk2,
+    Skill1,
+    Skill2,
+    Skill3,
+    Skill4,
+    Skill5,
+    Death
 }
 
 public enum RemoveType : int {

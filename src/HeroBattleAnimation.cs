@@ -22,7 +22,7 @@ public class HeroBattleAnimation
     }
 
     //----------CONSTRUCTORS
-    public HeroBattleAnimation(MasterAnimation animation, bool isLoop)
+    public HeroBattleAnimation(MasterAnimation animation, bool isLoop = false)
     {
         _isLoop = isLoop;
         _applyAnimationTime = 0;
