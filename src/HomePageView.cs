@@ -66,7 +66,7 @@ public class HomePageView : HomePageViewBase
         if (Service<GuerrillaShopService>.Instance.IsAvailable())
             uFrameKernel.Instance.Publish(new OpenScreenCommand() { ContentType = typeof(GuerrillaShopViewModel) });
         else
-            RequestHelper.ShowMessage(Localize.Get("GUERRILLA_END_TIME_TITLE"), Localize.Get("GUERRILLA_END_TIME_MSG"));
+            RequestHelper.ShowMessage(Localize.Get("GUERRILLA_END_TIME_TITLE"), Localize.Get("GUERRILLA_END_TIME_MSG"), null);
     }
     
     public override ViewBase HeroListCreateView(ViewModel viewModel)

@@ -203,7 +203,7 @@ public class HomeService : Service<HomeService>
             CheckShowGuerrillaShop(() =>
             {
                 string notifyContent = Localize.Get("GUILD_NOTIFY_AUTO_DISBAND_GUILD");
-                Service<GuildService>.Instance.CheckNotifyGuildState(GuildState.ANNOUNCEMENT, notifyContent, () =>
+                Service<GuildService>.Instance.CheckNotifyGuildState(GuildState.AUTO_DISBANDED_MASTER, notifyContent, () =>
                 {
                     uFrameKernel.Instance.Publish(new CheckUserLevelUpCommand());
                     uFrameKernel.Instance.Publish(new RefeshUnlockFeatureCommand());

@@ -1,4 +1,5 @@
 using UnityEngine;
+using uFrame.Kernel;
 
 public class InitialService : InitialServiceBase
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using uFrame.Kernel;
 
 public class MasterResourceService:Service<MasterResourceService>
 {

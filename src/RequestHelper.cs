@@ -51,7 +51,7 @@ public static class RequestHelper
 		return (Localize.GetCurrentLangue() == Language.Japanese);
 	}
 
-	public static void ShowMessage(string message, Action onOk)
+	public static void ShowMessage(string message, Action onOk = null)
 	{
 		ShowMessage(message, TextAlign.Mid, onOk);
 	}

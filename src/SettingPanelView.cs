@@ -442,7 +442,7 @@ public class SettingPopupView : SettingPopupViewBase {
                     Service<UserMetaService>.Instance.LinkGmail(token, UpdateButtonGoogle);
                 }, () =>
                 {
-                    string message = Localize.GetCurrentLangue() == Localize.Langue.Japan
+                    string message = Localize.GetCurrentLangue() == Language.Japanese
                                         ? "ログイン認証に失敗、もしくはキャンセルされました。"
                                         : "User cancel or login fail";
                     RequestHelper.ShowMessage(message);

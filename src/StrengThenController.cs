@@ -115,7 +115,7 @@ public class StrengThenController : StrengThenControllerBase
          
 		// Only the list matching the strengthen type is emptied. Other types leave both lists
 		// untouched.
-		if (viewModel.StrengThenType == StrengThenType.LevelUp)
+		if (viewModel.StrengThenType == StrengThenType.CharLevelUp)
 		{
 			var count = viewModel.HeroIcons.Count;
 			// Removal runs from the end so the remaining indices stay valid.

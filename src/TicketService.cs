@@ -25,12 +25,12 @@ public class TicketService : Service<TicketService>
     }
 
     /// <summary>
-    /// Only Story and Event dungeons have opening tickets. Event tickets must also match the event
+    /// Only Weekly and Event dungeons have opening tickets. Event tickets must also match the event
     /// type. Any other dungeon type gets an empty list.
     /// </summary>
     public List<MasterTicket> GetTicketForDungeon(DungeonType dungeonType, DungeonEventType eventType)
     {
-        if(dungeonType == DungeonType.Story)
+        if(dungeonType == DungeonType.Weekly)
         {
             return DataService<long, MasterData>.Instance.GetAll<MasterTicket>().Where(x => x.Type == TicketType.DungeonOpen && x.TypeDungeon == dungeonType).ToList();
         }else if(dungeonType == DungeonType.Event)

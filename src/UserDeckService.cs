@@ -287,7 +287,7 @@ public class UserDeckService : Service<UserDeckService>
             HeroId   = heroId,
             Position = slotIndex
         };
-        request.Request(
+        request.Request<DeckUpdateSlotResponse>(
             res =>
             {
                 // The select voice plays only when a hero newly enters the deck, not when it moves
@@ -326,7 +326,7 @@ public class UserDeckService : Service<UserDeckService>
             var userHeroSlot = userDeck.UserHeroIdList[i];
             request.HeroIds.Add(userHeroSlot.UserHeroId);
         }
-        request.Request(
+        request.Request<DeckRemoveHeroResponse>(
             res =>
             {
                 onComplete(res);
@@ -349,7 +349,7 @@ public class UserDeckService : Service<UserDeckService>
             var userHeroSlot = heroes[i];
             request.HeroIds.Add(userHeroSlot.Id);
         }
-        request.Request(
+        request.Request<HeroesLeaveAllDeckResponse>(
             res =>
             {
                 onComplete(res);
@@ -373,7 +373,7 @@ public class UserDeckService : Service<UserDeckService>
             DeckId  = userDeck.Id,
             HeroIds = new List<long> {long.Parse(heroId)}
         };
-        request.Request(
+        request.Request<DeckRemoveHeroResponse>(
             res =>
             {
                 onComplete(res);
@@ -394,7 +394,7 @@ public class UserDeckService : Service<UserDeckService>
             DeckId      = userDeck.Id,
             FormationId = userFormation.Id
         };
-        request.Request(
+        request.Request<DeckChangeFormationResponse>(
             res =>
             {
                 onComplete(res);
@@ -416,7 +416,7 @@ public class UserDeckService : Service<UserDeckService>
             DeckId     = userDeck.Id,
             BattleType = battleType
         };
-        request.Request(
+        request.Request<DeckOptimizeResponse>(
             res =>
             {
                 onComplete(res);

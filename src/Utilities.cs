@@ -224,7 +224,7 @@ public static class Utilities
  /// <summary>
  /// Hides the group and stops its input without deactivating the object.
  /// </summary>
- public static bool SetActiveCanvasGroup(CanvasGroup canvasGroup, bool isActive)
+ public static bool SetActiveCanvasGroup(this CanvasGroup canvasGroup, bool isActive)
  {
   if (canvasGroup != null)
   {
@@ -270,7 +270,7 @@ public static class Utilities
   return Vector3.SqrMagnitude(a - b) < 0.0001f;
  }
 
- public static bool Vector2Equal(Vector2 a, Vector2 b)
+ public static bool Vector2Equal(this Vector2 a, Vector2 b)
  {
   return Vector2.SqrMagnitude(a - b) < 0.0001f;
  }

@@ -26,6 +26,8 @@ namespace UnityEngine
 
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
         public static bool isPlaying => true;
+        /// <summary>Frames a second the game asks for; -1, the platform's own.</summary>
+        public static int targetFrameRate { get; set; } = -1;
         public static string version => "1.0";
         public static string productName => "Game";
         public static string identifier => "com.game.client";

@@ -17,6 +17,21 @@ namespace UnityEngine
         public static int width { get; private set; } = 1280;
         public static int height { get; private set; } = 720;
 
+        /// <summary>How long the idle device waits before it dims: SleepTimeout's values.</summary>
+        public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+
+        /// <summary>The game draws at this size from now on.</summary>
+        public static void SetResolution(int width, int height, bool fullscreen)
+        {
+            Screen.width = width;
+            Screen.height = height;
+        }
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+        public const int SystemSetting = -2;
     }
 
     public enum KeyCode
