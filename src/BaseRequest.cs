@@ -336,7 +336,7 @@ public abstract class BaseRequest
 		}
 	}
 
-	public void Request(Action onSuccess, Action<StatusCode> onError = null)
+	public void Request(Action onSuccess = null, Action<StatusCode> onError = null)
 	{
 		Request<EmptyApiResponse>(delegate { if (onSuccess != null) onSuccess(); }, onError);
 	}

@@ -693,7 +693,7 @@ public partial class Cheater : MonoBehaviour
 			{"Cheat Recieve Material",()=>{
 					List<RecieveReward> lst = new List<RecieveReward> ();
 					UserMaterial userMaterial1 = Service<MaterialService>.Instance.GetOrCreateUserModel(1);
-					Service<MaterialService>.Instance.AddQuantity(userMaterial1, 10);
+					Service<MaterialService>.Instance.AddQuantity(userMaterial1, 10, "Cheat Recieve Material");
 					lst.Add(new RecieveReward(RewardType.Material, userMaterial1));
 
 					// Open popup
@@ -3337,7 +3337,7 @@ public partial class Cheater : MonoBehaviour
     {
         // Writes the current quest record back unchanged, to exercise the put path.
         var userQuest = DataService<long, UserData>.Instance.GetOne<UserQuest>();
-        DataService<long, UserData>.Instance.Put(userQuest);
+        DataService<long, UserData>.Instance.Put(userQuest, null);
     }
 
     public void TestActionCallback(Action callback)
@@ -3603,7 +3603,7 @@ public partial class Cheater : MonoBehaviour
         // The end time is two minutes from now, in milliseconds (120 × 1000). The change is
         // written to the local master data only.
         current.EndTime = TimeUtil.CurrentTimeStamp() + 120 * 1000;
-        DataService<long, MasterData>.Instance.Put(current);
+        DataService<long, MasterData>.Instance.Put(current, null);
     }
 
     void ResetUserData()
@@ -3760,7 +3760,7 @@ public partial class Cheater : MonoBehaviour
 			all[2].Tab = PassBonusTab.Three;
 		}
 
-		DataService<long, MasterData>.Instance.PutList(all);
+		DataService<long, MasterData>.Instance.PutList(all, null);
 	}
     #endregion
 
