@@ -65,7 +65,7 @@ public class BattleReviewView : BattleReviewViewBase
     {
         if (this.Battle != null)
         {
-            this.Battle.Pause();
+            this.Battle.PauseBattle();
             Utilities.SetActive(BtnPause, false);
             Utilities.SetActive(BtnUnPause, true);
             Utilities.SetActive(Overlay, true);
@@ -75,7 +75,7 @@ public class BattleReviewView : BattleReviewViewBase
     {
         if (this.Battle != null)
         {
-            this.Battle.Resume();
+            this.Battle.ResumeBattle();
             Utilities.SetActive(BtnPause, true);
             Utilities.SetActive(BtnUnPause, false);
             Utilities.SetActive(Overlay, false);

@@ -25,6 +25,14 @@ public static class Formatter
     }
 
     /// <summary>
+    /// A span given in milliseconds, as FormatTimeSpan writes it.
+    /// </summary>
+    public static string FormatDeltaTime(long milliseconds)
+    {
+        return FormatTimeSpan(System.TimeSpan.FromMilliseconds(milliseconds));
+    }
+
+    /// <summary>
     /// The time gone since the timestamp (milliseconds), as FormatTimeSpan writes it.
     /// </summary>
     public static string FormatDeltaTimeByTimeStamp(long timeStamp)

@@ -39,7 +39,7 @@ public class LeaderHelper : BaseModel
 				_masterHero = DataService<long, MasterData>.Instance.Get<MasterHero>(HeroMasterId);
 			
 			if (_masterHeroStat == null && _masterHero != null) 
-				_masterHeroStat = _masterHero.GetAttrs(HeroRarity);
+				_masterHeroStat = (MasterHeroStat)_masterHero.GetAttrs(HeroRarity);
 
 			return _masterHeroStat;
 		}

@@ -25,7 +25,7 @@ public class LoadingForBattleController : LoadingForBattleControllerBase
         LoadingBattleType arg)
     {
         base.LoadDataForLoading(viewModel, arg);
-        var listLoadingInfos = DataService.Instance.GetAll<MasterLoadingInfo>();
+        var listLoadingInfos = DataService<long, MasterData>.Instance.GetAll<MasterLoadingInfo>();
         List<MasterLoadingInfo> listCurrentInfos = new List<MasterLoadingInfo>();
 
         // Keeps only the entries whose Type matches the requested loading type.
@@ -43,9 +43,9 @@ public class LoadingForBattleController : LoadingForBattleControllerBase
             // The int overload excludes the upper bound, so the index is always valid; with 3
             // entries it is 0, 1 or 2.
             int index = UnityEngine.Random.Range(0, listCurrentInfos.Count);
-            // Only Char and Tips fill fields; any other type selects an entry and leaves the view
+            // Only CharIntro and Tips fill fields; any other type selects an entry and leaves the view
             // model unchanged.
-            if (arg == LoadingBattleType.Char)
+            if (arg == LoadingBattleType.CharIntro)
             {
                 viewModel.CharName = listCurrentInfos[index].CharName;
                 viewModel.CharDes = listCurrentInfos[index].CharDescription;

@@ -33,7 +33,7 @@ public class  MailItemController : MailItemControllerBase {
         // Redeems the ticket for the reward item, labelled by sender type, before any screen
         // opens; the screen only shows the result.
         var summonTicketRewardItem = Service<RewardService>.Instance.ReceiveSummonTicket(mail.Reward.ItemId,
-            mail.SenderType.SenderToLabel());
+            GameDefine.SenderToLabel(mail.SenderType));
         
         // Heroes get a full screen; every other reward type goes to the item reward popup.
         if (summonTicketRewardItem.Type == RewardType.Hero)

@@ -47,7 +47,7 @@ public class PopupHeroesReviewController : PopupHeroesReviewControllerBase
     IEnumerator LoadHeroAsync(HeroBoxViewModel viewModel)
     {
         int currentIndex = 0;
-        List<MasterHero> masterHeroes = DataService.Instance.GetAll<MasterHero>();
+        List<MasterHero> masterHeroes = DataService<long, MasterData>.Instance.GetAll<MasterHero>();
         int i = 1;
 
         foreach (var master in masterHeroes)
@@ -62,7 +62,7 @@ public class PopupHeroesReviewController : PopupHeroesReviewControllerBase
                 hero.MasterId = master.Id;
                 // The stat is looked up by the id stored in Stats; its rarity is copied to the
                 // preview hero.
-                var heroStatBase = DataService.Instance.Get<MasterHeroStat>(attr);
+                var heroStatBase = DataService<long, MasterData>.Instance.Get<MasterHeroStat>(attr);
                 hero.Rarity = heroStatBase.Rarity;
                 i = i + 1;
                 // This view model is created but not used.
@@ -92,7 +92,7 @@ public class PopupHeroesReviewController : PopupHeroesReviewControllerBase
     IEnumerator LoadEnemyAsync(HeroBoxViewModel viewModel)
     {
         int currentIndex = 0;
-        List<MasterEnemy> masterHeroes = DataService.Instance.GetAll<MasterEnemy>();
+        List<MasterEnemy> masterHeroes = DataService<long, MasterData>.Instance.GetAll<MasterEnemy>();
         int i = 1;
 
         foreach (var master in masterHeroes)
@@ -103,7 +103,7 @@ public class PopupHeroesReviewController : PopupHeroesReviewControllerBase
                 hero.Level = 1;
                 hero.Id = i;
                 hero.MasterId = master.Id;
-                var enemyStatBase = DataService.Instance.Get<MasterEnemyStat>(attr);
+                var enemyStatBase = DataService<long, MasterData>.Instance.Get<MasterEnemyStat>(attr);
                 hero.Rarity = enemyStatBase.Rarity;
                 i = i + 1;
                 HeroEnemyIconViewModel itemModelOut = CreateViewModel<HeroEnemyIconViewModel>();

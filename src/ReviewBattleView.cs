@@ -127,7 +127,7 @@ public class ReviewBattleView : ReviewBattleViewBase
                     {
                         // Layer 0 here, while effects go to layer 5, so heroes and effects are
                         // drawn by different cameras.
-                        objHero.gameObject.ChangeLayerAllChild(0);
+                        Utilities.SetLayerOnAll(objHero.gameObject, 0);
                         // Slots 0 to 4 hold one team and 5 and up the other; the second team is
                         // mirrored on x to face the first.
                         if (index >= 5)
@@ -269,7 +269,7 @@ public class ReviewBattleView : ReviewBattleViewBase
                 _objCurrentEffect = curObj;
 
                 // Layer 5 matches the layer used for effects on the common effect screen.
-                _objCurrentEffect.ChangeLayerAllChild(5);
+                Utilities.SetLayerOnAll(_objCurrentEffect, 5);
             }
         } );
     }

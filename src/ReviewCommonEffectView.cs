@@ -96,7 +96,7 @@ public class ReviewCommonEffectView : ReviewCommonEffectViewBase
 
         if (_heroAnimation != null)
         {
-            _heroAnimation.gameObject.ChangeLayerAllChild(5);
+            Utilities.SetLayerOnAll(_heroAnimation.gameObject, 5);
         }
     }
 

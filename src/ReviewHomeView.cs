@@ -104,7 +104,7 @@ public class ReviewHomeView : ReviewHomeViewBase
                    {
                        // Layer 5 is applied to every child so the whole hero renders with the UI
                        // layer.
-                       heroAnim.gameObject.ChangeLayerAllChild(5);
+                       Utilities.SetLayerOnAll(heroAnim.gameObject, 5);
                    }
                }
                    );

@@ -223,7 +223,7 @@ public class ReviewMonsterDetailController : ReviewMonsterDetailControllerBase
         foreach (var skin in viewModel.Skins)
         {
             skin.IsSelect = (skin == item);
-            skin.Status = skin == item ? EquipInHeroType.USE : EquipInHeroType.UNUSE;
+            skin.Status = skin == item ? EquipInHeroType.Equipped : EquipInHeroType.UnLock;
         }
 
         viewModel.CurrentSkin = item;

@@ -67,7 +67,7 @@ public class ReviewMonsterDetailView : ReviewMonsterDetailViewBase
 
         if (_heroAnimation != null)
         {
-            _heroAnimation.gameObject.ChangeLayerAllChild(5);
+            Utilities.SetLayerOnAll(_heroAnimation.gameObject, 5);
             // Called now and again from the load callback, because skeleton data may arrive later
             // and bone count would show "Error" until then.
             UpdateHeroInfo();

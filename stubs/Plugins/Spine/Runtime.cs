@@ -180,7 +180,8 @@ namespace Spine
 
     public class Skeleton
     {
-        public SkeletonData Data { get; private set; }
+        internal SkeletonData data;
+        public SkeletonData Data { get { return data; } }
         public List<Bone> Bones { get; private set; }
         public List<Slot> Slots { get; private set; }
         public Skin Skin { get; set; }
@@ -189,7 +190,7 @@ namespace Spine
 
         public Skeleton(SkeletonData data)
         {
-            Data = data;
+            this.data = data;
             Bones = data.Bones.ConvertAll(b => new Bone(b));
             Slots = data.Slots.ConvertAll(s => new Slot(s));
         }

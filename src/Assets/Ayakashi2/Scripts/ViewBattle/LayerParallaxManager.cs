@@ -440,7 +440,7 @@ namespace Assets.Ayakashi2.Scripts.ViewBattle
                 go.transform.localPosition = Vector3.zero;
                 go.transform.localScale = Vector3.one;
                 GameUtil.FixMaterialShader(go, false);
-                go.SetLayerOnAll(LayerMask.NameToLayer("FogLayer"));
+                Utilities.SetLayerOnAll(go, LayerMask.NameToLayer("FogLayer"));
             }
         }
 
