@@ -1071,6 +1071,14 @@ public class BattleViewModel : BattleViewModelBase
         return sum / targets.Count;
     }
 
+    /// <summary>
+    /// Whether the side may cast from its skill stack now, as CheckTurnForTeam reads it.
+    /// </summary>
+    public bool CanUseSkill(bool isTeam1)
+    {
+        return isTeam1 ? _canUseSkillTeam1 : _canUseSkillTeam2;
+    }
+
     public List<SkillBattle> GetTeam1StackSkill()
     {
         return _team1StackSkill;
