@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Core.MVVM;
+using uFrame.Kernel;
 using UnityEngine;
 
 /// <summary>
@@ -226,7 +227,7 @@ public class BattleViewModel : BattleViewModelBase
     /// </summary>
     public virtual void InitBattle()
     {
-        BattleConfigData = Service<MasterSettingService>.Instance.GetBattleSetting();
+        BattleConfigData = Service<MasterSettingService>.Instance.SettingBattle;
         CallBackNextAction = new WaitingForNextAction();
         _callbacks = new List<TickCallBack>();
         AllHeroes = new List<HeroBattleViewModel>();
@@ -261,7 +262,7 @@ public class BattleViewModel : BattleViewModelBase
         CurrentTeam = 0;
         HeroTurn = 0;
         IsTurnTeam1 = true;
-        QueueSkill = GameDefine.MAX_QUEUE_SKILL;
+        QueueSkill = GetQueueSkillOfSetting();
         GlobalCDConstant = BattleConfigData.GlobalCD;
         GlobalCDFirstConstant = BattleConfigData.GlobalCDFirst;
         GlobalCDTeam1 = GlobalCDFirstConstant;
@@ -300,6 +301,20 @@ public class BattleViewModel : BattleViewModelBase
         CreateTotalAlly();
         CreateTotalEnemy();
         PrepareFirstTime();
+    }
+
+    /// <summary>
+    /// The skill queue the player chose in the settings; 4 and 5 count only during the pass bonus
+    /// X5 period, as the settings popup shows them, else 3.
+    /// </summary>
+    int GetQueueSkillOfSetting()
+    {
+        var queueSkill = Service<SettingService>.Instance.GetSetting().QueueSkill;
+        if (queueSkill > 3 && !(queueSkill <= 5 && Service<PassBonusService>.Instance.IsDuringPassBonusBookX5))
+        {
+            return 3;
+        }
+        return queueSkill;
     }
 
     protected virtual void LoadInputData()
@@ -347,15 +362,16 @@ public class BattleViewModel : BattleViewModelBase
             var masterWave = DataService<long, MasterData>.Instance.Get<MasterWave>(waveId);
             var wave = new WaveBattleEnemy();
             wave.MasterWave = masterWave;
-            foreach (var hero in masterWave.GetHeroes())
+            foreach (var enemyOfWave in masterWave.Enemies)
             {
+                var hero = new HeroEnemy
+                {
+                    MasterId = enemyOfWave.EnemyId,
+                    Level = enemyOfWave.Level,
+                    Rarity = enemyOfWave.Rarity,
+                };
                 wave.HeroesData.Add(hero);
-            }
-            for (int i = 0; i < wave.HeroesData.Count; i++)
-            {
-                var heroViewModel = CreateHeroViewModel(wave.HeroesData[i], false);
-                heroViewModel.SlotIndex = i + 1;
-                wave.Heroes.Add(heroViewModel);
+                AddHeroEnemy(wave, hero, enemyOfWave.Level, enemyOfWave.SlotIndex, enemyOfWave);
             }
             WavesTeam2.Add(wave);
         }
@@ -377,9 +393,9 @@ public class BattleViewModel : BattleViewModelBase
         wave.Deck = userDeck;
         wave.UserInfo = userInfo;
         wave.Formation = userDeck.UserFormation;
-        foreach (var slot in userDeck.UserHeroSlots)
+        foreach (var slot in userDeck.UserHeroIdList.OrderBy(x => x.SlotIndex))
         {
-            var userHero = userDeck.GetUserHero(slot.UserHeroId);
+            var userHero = DataService<long, UserData>.Instance.Get<UserHero>(slot.UserHeroId);
             if (userHero == null)
             {
                 continue;
@@ -410,12 +426,14 @@ public class BattleViewModel : BattleViewModelBase
         wave.Formations.AddRange(formations);
     }
 
-    protected void AddHeroEnemy(WaveBattleBase wave, HeroBase hero, int level, int slotIndex, bool isBoss)
+    /// <summary>
+    /// The enemy's view model in its slot; the caller has put the hero in the wave's data.
+    /// </summary>
+    protected void AddHeroEnemy(WaveBattleBase wave, HeroBase hero, int level, int slotIndex, EnemyOfWave enemyOfWave)
     {
-        wave.HeroesData.Add(hero);
         var heroViewModel = CreateHeroViewModel(hero, false);
         heroViewModel.SlotIndex = slotIndex;
-        heroViewModel.IsBoss = isBoss;
+        heroViewModel.IsBoss = enemyOfWave.IsBoss;
         wave.Heroes.Add(heroViewModel);
     }
 
@@ -529,12 +547,12 @@ public class BattleViewModel : BattleViewModelBase
 
     public virtual Vector3 GetAnchorPointForTeam1(UserFormation userFormation, int heroIndex, int teamIndex = 0)
     {
-        return PositionManager.Instance.GetPositionForTeam(true, userFormation, heroIndex);
+        return PositionManager.Instance.GetPositionForTeamByDeck(true, userFormation.MasterFormation.Type, heroIndex);
     }
 
     public virtual Vector3 GetAnchorPointForTeam2(UserFormation userFormation, int heroIndex, int teamIndex = 0)
     {
-        return PositionManager.Instance.GetPositionForTeam(false, userFormation, heroIndex);
+        return PositionManager.Instance.GetPositionForTeamByDeck(false, userFormation.MasterFormation.Type, heroIndex);
     }
 
     public virtual long GetBossIcon()
@@ -690,7 +708,7 @@ public class BattleViewModel : BattleViewModelBase
             }
             foreach (var skill in hero.SkillsActive)
             {
-                if (skill.CanCast() && CanUseSkillActive(hero, skill))
+                if (skill.CurrentCD <= 0 && CanUseSkillActive(hero, skill))
                 {
                     skills.Add(skill);
                 }
@@ -887,7 +905,7 @@ public class BattleViewModel : BattleViewModelBase
 
     public void SortListHeroesForTeam(List<HeroBattleViewModel> heroes)
     {
-        heroes.Sort((x, y) => y.HeroStatsInfo.Speed.CompareTo(x.HeroStatsInfo.Speed));
+        heroes.Sort((x, y) => y.HeroStatsInfo.Spd.CompareTo(x.HeroStatsInfo.Spd));
     }
 
     public List<HeroBattleViewModel> AllHeroesAreSorted()
@@ -1158,12 +1176,13 @@ public class BattleViewModel : BattleViewModelBase
         }
     }
 
+    /// <summary>
+    /// The skill icons are built again from the heroes now in team 1 (a summon took a hero's place).
+    /// </summary>
     public virtual void ClearSkillOnUI()
     {
-        foreach (var manager in ListSkillBattleIconManager)
-        {
-            manager.Execute(new ClearSkillBattleIconCommand());
-        }
+        ListSkillBattleIconManager.Clear();
+        Execute(new CreateListSkillBattleIconManagerCommand());
     }
 
     public virtual void LoadSkillBattleIconData(SkillBattleIconManagerViewModel viewModel, List<SkillBattle> skills, bool isUse)
@@ -1288,7 +1307,7 @@ public class BattleViewModel : BattleViewModelBase
     {
         var used = AllHeroes.Where(x => x.IsTeam1 == caster.IsTeam1 && !x.IsRemoved).Select(x => x.SlotIndex).ToList();
         var slots = new List<int>();
-        for (int i = 1; i <= GameDefine.MAX_SLOT_IN_TEAM; i++)
+        for (int i = 1; i <= GameDefine.MAX_HERO_IN_DECK; i++)
         {
             if (!used.Contains(i))
             {
@@ -1332,7 +1351,16 @@ public class BattleViewModel : BattleViewModelBase
     {
         foreach (var hero in AllHeroes.Where(x => x.IsTeam1 == isTeam1).ToList())
         {
-            hero.CheckCreateHeroSupport();
+            hero.CheckCreateHeroSupport((heroBase, team) =>
+            {
+                var support = MVVM.CreateViewModel<HeroBattleSupportViewModel>();
+                support.Scale = 1;
+                AllHeroes.Add(support);
+                support.IsTeam1 = team;
+                support.Hero = heroBase;
+                support.Index = IndexAutoIncrease++;
+                return support;
+            });
         }
     }
 

@@ -256,6 +256,33 @@ public class HeroBattleViewModel : HeroBattleViewModelBase
         }
     }
 
+    /// <summary>
+    /// The hero is invisible while an Untargetable effect stands on it (SkillEngine then targets it
+    /// last); the view shows it.
+    /// </summary>
+    public void CheckInvisible()
+    {
+        IsInvisible = BattleViewModel.HaveBuffAffects(BuffsEffect, BuffControlEffectType.Untargetable);
+        HasBuffInvisible = IsInvisible;
+    }
+
+    /// <summary>
+    /// An overall turn passes: the buffs counted in overall turns lose a step and the expired ones
+    /// go, and the cooldown before the hero can be brought back again counts down.
+    /// </summary>
+    public void HandleOverallTurn()
+    {
+        foreach (var buff in ListBuffs.Where(x => x.Master.DurationType == DurationType.OverallTurn))
+        {
+            buff.DescreaseDuration();
+        }
+        ListBuffs.RemoveAll(x => x.IsExpired);
+        if (CooldownWhenRebornOverallTurn > 0)
+        {
+            CooldownWhenRebornOverallTurn--;
+        }
+    }
+
     public void RemoveAllDeBuff()
     {
         ListBuffs.RemoveAll(x => !x.IsNeverRemoved && x.Master.StateEffectType == BuffType.Debuff);
