@@ -1211,6 +1211,86 @@ public class BattleViewModel : BattleViewModelBase
 
     #endregion
 
+    #region Sounds, animations and camera work
+
+    /// <summary>
+    /// A sound effect of the battle by its resource id; a fast battle plays none.
+    /// </summary>
+    public void PlaySoundEffectWithSoundId(long soundId, bool isLoop)
+    {
+        if (IsFastBattle || soundId <= 0)
+        {
+            return;
+        }
+        AudioManager.Instance.PlaySound(soundId, isLoop);
+    }
+
+    /// <summary>
+    /// A sound effect of the battle by its key in the sound settings; a fast battle plays none.
+    /// </summary>
+    public void PlaySoundEffectWithSoundKey(string key)
+    {
+        if (IsFastBattle)
+        {
+            return;
+        }
+        AudioManager.Instance.PlaySoundEffectByKey(key);
+    }
+
+    public SkillBattleIconManagerViewModel GetSkillManagerByLeader(LeaderBattleViewModel leader)
+    {
+        return ListSkillBattleIconManager.FirstOrDefault(x => x.Owner == leader);
+    }
+
+    /// <summary>
+    /// The attack a skill plays, matched by name (Atk1 to Atk1, Skill3 to Skill3).
+    /// </summary>
+    public static AttackType GetAttackTypeBySkillType(SkillType skillType)
+    {
+        return (AttackType)Enum.Parse(typeof(AttackType), skillType.ToString(), true);
+    }
+
+    public static AnimationType GetAnimationTypeByAttackType(AttackType attackType)
+    {
+        return (AnimationType)Enum.Parse(typeof(AnimationType), attackType.ToString(), true);
+    }
+
+    public static HeroBattleAnimation GetHeroBattleAnimationByAnimationType(List<HeroBattleAnimation> animations, AnimationType animationType)
+    {
+        return animations == null ? null : animations.FirstOrDefault(x => x.MasterAnimation.Type == animationType);
+    }
+
+    /// <summary>
+    /// The animation of that type started from its beginning, the events due at its start fired.
+    /// </summary>
+    public static HeroBattleAnimation GetHeroBattleAnimationByAnimationTypeAndCheckCallback(List<HeroBattleAnimation> animations, AnimationType animationType)
+    {
+        var animation = GetHeroBattleAnimationByAnimationType(animations, animationType);
+        if (animation != null)
+        {
+            animation.Reset();
+            animation.Start();
+            animation.CheckCallback();
+        }
+        return animation;
+    }
+
+    /// <summary>
+    /// The camera work of the hero's animation for that attack (0 for none).
+    /// </summary>
+    public static long GetCameraWorkClipByAttackType(MasterAnimator masterAnimator, AttackType attackType)
+    {
+        if (masterAnimator == null || masterAnimator.MasterAnimations == null)
+        {
+            return 0;
+        }
+        var animationType = GetAnimationTypeByAttackType(attackType);
+        var animation = masterAnimator.MasterAnimations.FirstOrDefault(x => x != null && x.Type == animationType);
+        return animation == null ? 0 : animation.CameraData;
+    }
+
+    #endregion
+
     #region Heroes
 
     public List<HeroBattleViewModel> GetAllHeroesAreLiveByTeam(bool isTeam1)
