@@ -1292,7 +1292,7 @@ public class LeaderBattleViewModel : LeaderBattleViewModelBase
         for (int i = HeroesSummon.Count - 1; i >= 0; --i)
         {
             var summonHero = HeroesSummon[i];
-            if (summonHero.SummonType == SummonType.TypeAttack1)
+            if (summonHero.SummonType == HeroBattleSummonViewModel.EnumSummonType.Attack1Time)
             {
                 summonHero.Remove(false);
             }
