@@ -24,7 +24,11 @@ public class RebornActionHandler : SkillActionHandler
 		outputData.RebornOption = skillAction.RebornOption;
 		outputData.RebornHero = skillAction.RebornHeroChange;
 		outputData.HeroRebornInheritValue = skillAction.HeroRebornInheritValue;
-		outputData.RebornTimeExist = skillAction.TimeHeroSummonExist;
+		if (skillAction.RebornOption == SkillRebornOption.RebornWithTurnDuration)
+		{
+			// The reborn hero stays only this long.
+			outputData.RebornTimeExist = skillAction.TimeHeroSummonExist;
+		}
 		outputData.EffectId = skillAction.EffectRebornId;
 		var maxHP = input.FixedTarget != null ? input.FixedTarget.GetTotalHP () : 0;
 		outputData.Value = SkillHelper.GetStatValue (skillAction.StatValueType, skillAction.StatValue, maxHP);
