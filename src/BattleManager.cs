@@ -298,6 +298,7 @@ public class BattleManager : Singleton<BattleManager>
     /// </summary>
     public void PlayBattleTestArenaBalance(List<BattleDetailArena> battleDetails)
     {
+        Service<BattleTestBalanceService>.Instance.ArenaDetails = battleDetails;
         BattleDetailArena detail = battleDetails.FirstOrDefault();
         if (detail == null)
         {
@@ -319,6 +320,7 @@ public class BattleManager : Singleton<BattleManager>
     /// </summary>
     public void PlayBattleTestMissionBalance(List<BattleDetailMision> battleDetails)
     {
+        Service<BattleTestBalanceService>.Instance.MissionDetails = battleDetails;
         BattleDetailMision detail = battleDetails.FirstOrDefault();
         if (detail == null)
         {

@@ -148,7 +148,14 @@ public class BattleViewModel : BattleViewModelBase
 
     public bool TestOvertime { get; set; }
 
-    public bool CheatBattle { get; set; }
+    /// <summary>
+    /// The cheat panel ends the battle at once with the given result.
+    /// </summary>
+    public void CheatBattle(BattleState state)
+    {
+        BattleState = state;
+        PrepareSaveData();
+    }
 
     public string TestStuckBattle { get; set; }
 

@@ -2,6 +2,19 @@ using System.IO;
 
 public class DataTools
 {
+    /// <summary>
+    /// Deletes the user meta file and, once the user store is closed, its file; the master store
+    /// stays.
+    /// </summary>
+    public static void ClearUserData()
+    {
+        DeleteUserMetaFile();
+        DataService<long, UserData>.Instance.CloseConnection(() =>
+        {
+            File.Delete(Path.Combine(DBManager.GetPathDb(), "user.db"));
+        });
+    }
+
     private static void DeleteUserMetaFile()
     {
         var path = Service<UserMetaService>.Instance.GetUserMetaFile();

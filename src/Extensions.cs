@@ -30,4 +30,15 @@ public static class Extensions
     {
         UnityEngine.Debug.Log("[" + source.GetType().Name + "] " + message);
     }
+
+    /// <summary>
+    /// The length items of the array from index on, e.g. {"a", "b", "c"}.SubArray(1, 2) gives
+    /// {"b", "c"}.
+    /// </summary>
+    public static T[] SubArray<T>(this T[] data, int index, int length)
+    {
+        var result = new T[length];
+        Array.Copy(data, index, result, 0, length);
+        return result;
+    }
 }

@@ -42,6 +42,27 @@ public class RaidService : Service<RaidService>
         CheckConfirmRaidDone();
     }
 
+    /// <summary>
+    /// Opens the raid intro of the stage at once, outside the task sequence: allowBack lets the
+    /// back key close it, and with ignoreTutorial it opens even while a tutorial waits or runs.
+    /// </summary>
+    public void OpenRaidIntro(RaidStage raid, bool allowBack, bool ignoreTutorial)
+    {
+        if (!ignoreTutorial && Service<TutorialService>.Instance.IsWaitingOrRunningTutorial())
+        {
+            return;
+        }
+        uFrameKernel.Instance.Publish(new OpenPopupCommand()
+        {
+            ContentType = typeof(RaidIntroViewModel),
+            AllowBack = allowBack,
+            OnCreatedViewModel = (model) =>
+            {
+                ((RaidIntroViewModel)model).RaidStage = raid;
+            }
+        });
+    }
+
     private static void CheckConfirmRaidDone()
     {
         uFrameKernel.Instance.Publish(new CheckConfirmRaidDoneCommand());
