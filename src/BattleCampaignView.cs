@@ -147,6 +147,6 @@ public class BattleCampaignView : BattleCampaignViewBase, IItemDelegate
         GuideTapRegion.SetActive(false);
         Battle.ResumeBattle();
         // Notified on the logic tick, not at once, so it stays in step with battle logic.
-        Battle.AddCallbackToAdaptLogicTick(() => { EventNotifier<TutorialEvent>.Instance.Notify("OnHideMissionGuide"); });
+        Battle.AddCallBack(0, () => { EventNotifier<TutorialEvent>.Instance.Notify("OnHideMissionGuide"); });
     }
 }

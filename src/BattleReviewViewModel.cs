@@ -143,7 +143,7 @@ public class BattleReviewViewModel: BattleReviewViewModelBase
 
                 // A reborn skill needs a dead target, so the first enemy is killed first and the
                 // cast waits on the callback.
-                if (skillBattle.IsSkillReborn)
+                if (skillBattle.SkillDataDetail.IsSkillReborn)
                 {
                     this.CallBackNextAction.SetActionCallBack(() =>
                     {

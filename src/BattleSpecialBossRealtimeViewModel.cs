@@ -1933,6 +1933,14 @@ public class BattleSpecialBossRealtimeViewModel : BattleSpecialBossRealtimeViewM
         }
     }
 
+    /// <summary>
+    /// The skills of team 1's stack picked by the given team member, in stack order.
+    /// </summary>
+    public List<SkillBattle> GetStackSkillsByTeamIndexTeam1(int teamIndex)
+    {
+        return _team1StackSkill.Where(x => x.Caster.Index == teamIndex).ToList();
+    }
+
     private int NumberSkillsArePickingOfPlayer(int heroIndex)
     {
         int total = 0;

@@ -1116,9 +1116,13 @@ public class BattleViewModel : BattleViewModelBase
         return _team1StackSkill.Any(x => x.Caster.Index == heroIndex && x.Index == skillIndex);
     }
 
-    public bool CheckSkillInStack(SkillBattle skillBattle)
+    /// <summary>
+    /// The skill's place in its team's stack (-1 when not stacked); the icon shows it as the pick order.
+    /// </summary>
+    public int CheckSkillInStack(SkillBattle skillBattle)
     {
-        return _team1StackSkill.Contains(skillBattle) || _team2StackSkill.Contains(skillBattle);
+        var index = _team1StackSkill.IndexOf(skillBattle);
+        return index >= 0 ? index : _team2StackSkill.IndexOf(skillBattle);
     }
 
     public virtual bool CanPickSkillIntoStack(List<SkillBattle> skillsWillCast, SkillBattle skillBattle, bool isTeam1)
@@ -1619,6 +1623,59 @@ public class BattleViewModel : BattleViewModelBase
     public void ResumeBattle()
     {
         PauseBattle(false);
+    }
+
+    #endregion
+
+    #region Battle helpers (bfix)
+
+    /// <summary>
+    /// The caster's last step of a skill, as the realtime battle does it for its casters: double
+    /// attack check, bonus reset, strike-once summons removed; the callback runs once all pending
+    /// actions are done.
+    /// </summary>
+    public virtual void StartLastActionOfSkill(LeaderBattleViewModel caster, Action callback)
+    {
+        CallBackNextAction.SetActionCallBack(callback, true);
+        CallBackNextAction.Increase();
+        caster.CheckDoubleAttack();
+        caster.ValueBonus.Reset();
+        caster.CheckRemoveHeroesSummonAttack1Time();
+        CallBackNextAction.Decrease();
+    }
+
+    /// <summary>
+    /// The point of a hero where an effect or projectile lands: its feet, its hit point or its top,
+    /// from its animator data, mirrored by its direction and scaled with it.
+    /// </summary>
+    public static Vector3 GetPointByEffectPivotAndHero(EffectPivotType pivotType, HeroBattleViewModel hero)
+    {
+        var offset = Vector3.zero;
+        if (pivotType == EffectPivotType.Hit)
+        {
+            offset = hero.MasterAnimatorData.HitPosition;
+        }
+        else if (pivotType == EffectPivotType.Top)
+        {
+            offset = hero.MasterAnimatorData.TopPosition;
+        }
+        offset.x *= hero.Direction;
+        return hero.PositionModel + offset * hero.Scale;
+    }
+
+    /// <summary>
+    /// Plays an effect by id on the target, as an impact effect at the given pivot.
+    /// </summary>
+    public static void CreateEffectBattleId(LeaderBattleViewModel caster, HeroBattleViewModel target, long effectId, EffectPivotType pivotType)
+    {
+        target.Execute(new CreateEffectBattleCommand
+        {
+            Caster = caster,
+            Target = target,
+            EffectId = effectId,
+            EffectType = EffectBattleEnum.ImpactEffectBattleEnum,
+            PivotType = pivotType
+        });
     }
 
     #endregion

@@ -33,7 +33,7 @@ public class HeroBattleAnimation
             var eventItem = MasterAnimation.AllEvents[i];
             // Each hurt event also gets a sound event, offset by BonusTimeToUseSound; it is kept
             // in _bonusSound so it can be removed when the animation is shortened.
-            if (eventItem.Type == MasterEventType.PlayAnimHurt)
+            if (eventItem.Type == MasterEventType.DealDamage)
             {
                 var eventItemApplySound = new MasterAnimationEvent(eventItem.Time + eventItem.BonusTimeToUseSound,
                     MasterEventType.SoundEffect, eventItem.SoundId);
@@ -196,7 +196,7 @@ public class HeroBattleAnimation
         for (var i = 0; i < _applyTimeList.Count; i++)
         {
             var item = _applyTimeList[i];
-            if (item.Type == MasterEventType.PlayAnimHurt)
+            if (item.Type == MasterEventType.DealDamage)
             {
                 var eventItemApplySound = new MasterAnimationEvent(item.Time + item.BonusTimeToUseSound,
                 	MasterEventType.SoundEffect, item.SoundId);
@@ -233,7 +233,7 @@ public class HeroBattleAnimation
             }
 
             if (!isFoundFirstBlink) continue;
-	        if (item.Type != MasterEventType.PlayAnimHurt && item.Type != MasterEventType.CreateProjectile) continue;
+	        if (item.Type != MasterEventType.DealDamage && item.Type != MasterEventType.CreateProjectile) continue;
 	        isFoundFirstBlink = false;
 	        retValue++;
         }

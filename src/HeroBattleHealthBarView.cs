@@ -88,7 +88,7 @@ public class HeroBattleHealthBarView : HeroBattleHealthBarViewBase
         if (HeroBattle != null)
         {
             // Raises the bar by the hero's HeathPoint height.
-            arg1 += new Vector3(0f, HeroBattle.HeathPoint.y, 0);
+            arg1 += new Vector3(0f, HeroBattle.MasterAnimatorData.TopPosition.y, 0);
         }
         return arg1;
     }

@@ -102,7 +102,7 @@ public class HeroBattleSummonViewModel : HeroBattleSummonViewModelBase
         PositionModel = NextPositionModel;
         PositionView = PositionModel;
         AnchorPosition = owner.GetPosition() + new Vector3(masterHeroSummon.AnchorPosX, masterHeroSummon.AnchorPosY, masterHeroSummon.AnchorPosY) * owner.Direction;
-        if (MasterHeroSummon.SkillType == SkillType.Normal)
+        if (MasterHeroSummon.SkillType == SkillType.Atk1)
         {
             SkillWillCast = SkillNormal;
         }

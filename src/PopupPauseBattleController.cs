@@ -22,7 +22,7 @@ public class PopupPauseBattleController : PopupPauseBattleControllerBase
     {
         base.CancelQuit(viewModel);
         // Cancel resumes the battle and resets its settings.
-        BattleManager.Instance.battleViewModel.ResumeBattleAndResetSetting();
+        BattleManager.Instance.battleViewModel.ResumeBattle();
     }
 
     public override void ContinueQuit(PopupPauseBattleViewModel viewModel)

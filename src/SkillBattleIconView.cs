@@ -238,7 +238,7 @@ public class SkillBattleIconView : SkillBattleIconViewBase
                             (new Vector3(0, -0.2f, 0));
         }
 
-        if (BattleManager.Instance.battleViewModel.BattleState != BattleState.Unknow)
+        if (BattleManager.Instance.battleViewModel.BattleState != BattleState.BattleIsNone)
         {
             UpdateCoolDown();
         }

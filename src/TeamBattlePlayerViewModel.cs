@@ -105,7 +105,7 @@ public class TeamBattlePlayerViewModel : TeamBattlePlayerViewModelBase
                             count++;
                         }
 
-                        if (masterAnimationEvent.Type == MasterEventType.Attack)
+                        if (masterAnimationEvent.Type == MasterEventType.DealDamage)
                         {
                             count++;
                         }
