@@ -542,7 +542,7 @@ public class BattleView : BattleViewBase
 	{
 		ParallaxManager.OnNextWave();
 		Vector3 cameraPointInWave = base.Battle.GetCameraPointInWave();
-		Camera.ChangeCameraPosition(cameraPointInWave, immediately: true);
+		Camera.ChangeCameraPosition(cameraPointInWave, isFlossy: false);
 		base.Battle.PlaySoundEffectWithSoundKey("NextWave");
 	}
 
@@ -920,7 +920,7 @@ public class BattleView : BattleViewBase
 			base.Battle.PlayMusic();
 		}
 		Vector3 cameraPointInWave = base.Battle.GetCameraPointInWave();
-		Camera.ChangeCameraPosition(cameraPointInWave, immediately: false);
+		Camera.ChangeCameraPosition(cameraPointInWave, isFlossy: true);
 		ParallaxManager.OnSetupFog(base.Battle.BackgroundEnvironmentId);
 		CheckAutoAndSpeedWhenVerifyDone();
 		if (!base.Battle.BattleInputData.IsReconnect)
@@ -1310,7 +1310,7 @@ public class BattleView : BattleViewBase
 			}
 			else
 			{
-				stackHeroIcon.SetEnableEffect(isEnable: false);
+				stackHeroIcon.SetEnableEffect(enable: false);
 			}
 		}
 	}
@@ -1528,14 +1528,14 @@ public class BattleView : BattleViewBase
 			if (num == 0)
 			{
 				vector4 = vector;
-				stackHeroIcon2.SetEnableEffect(isEnable: true);
+				stackHeroIcon2.SetEnableEffect(enable: true);
 				num2 -= rect3.width * vector4.x;
 				flag = stackHeroIcon2.Hero.IsTeam1;
 			}
 			else
 			{
 				vector4 = vector2 - b * num;
-				stackHeroIcon2.SetEnableEffect(isEnable: false);
+				stackHeroIcon2.SetEnableEffect(enable: false);
 				if (flag == stackHeroIcon2.Hero.IsTeam1)
 				{
 					num2 -= rect3.width * vector4.x / 2f;

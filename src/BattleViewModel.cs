@@ -1622,4 +1622,30 @@ public class BattleViewModel : BattleViewModelBase
     }
 
     #endregion
+
+    #region View calls (bview2)
+    /// <summary>
+    /// A user switched auto on or off. In a battle of one player that user is team 1.
+    /// </summary>
+    public virtual void CreateUserState(long userId, bool isAuto)
+    {
+        IsAutoCastForTeam1 = isAuto;
+    }
+
+    /// <summary>
+    /// Where the camera stands for the wave now fought: the mode's default position.
+    /// </summary>
+    public Vector3 GetCameraPointInWave()
+    {
+        return GetPositionCameraDefault();
+    }
+
+    /// <summary>
+    /// The battle's background music (LoadBGMusic chose it).
+    /// </summary>
+    public void PlayMusic()
+    {
+        AudioManager.Instance.PlayMusic(BackgroundMusicId);
+    }
+    #endregion
 }

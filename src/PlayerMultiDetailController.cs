@@ -23,7 +23,7 @@ public class PlayerMultiDetailController : PlayerMultiDetailControllerBase
         // Cleared first so reloading the same slot does not stack hero icons.
         viewModel.Heroes.Clear();
 
-        var myId = Modules.Libraries.Service<UserInfoService>.Instance.UserInfo.Id;
+        var myId = Service<UserInfoService>.Instance.UserInfo.Id;
 
         viewModel.PlayerName = viewModel.PlayerMulti.Player.Value.Name;
         viewModel.Avatar = viewModel.PlayerMulti.Player.Value.AvatarId;

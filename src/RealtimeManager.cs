@@ -7,14 +7,14 @@ public class RealtimeManager : AutoCreateInstance<RealtimeManager> {
   }
 
   /// <summary>
-  /// Resume work runs only when maintenance is READY and no reset popup is showing. The time resync
+  /// Resume work runs only when maintenance is None and no reset popup is showing. The time resync
   /// is also skipped while a retry popup is open.
   /// </summary>
   public void OnApplicationPause(bool pause)
   {
     if (pause)
         OnMinimize();
-    else if (Service<MaintenanceService>.Instance.State == Maintenance.Status.READY && !RealtimeHelper.AlreadyShowResetPopup)
+    else if (Service<MaintenanceService>.Instance.State == MaintenanceService.MaintenanceServiceState.None && !RealtimeHelper.AlreadyShowResetPopup)
     {
       OnResume();
         if (Singleton<TimeManager>.Instance != null && !BaseRequest.IsShowingRetryPopup)

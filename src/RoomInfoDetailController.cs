@@ -26,7 +26,7 @@ public class RoomInfoDetailController : RoomInfoDetailControllerBase
         base.LoadAllPlayers(viewModel);
 
         viewModel.Players.Clear();
-        var myId = Modules.Libraries.Service<UserInfoService>.Instance.UserInfo.Id;
+        var myId = Service<UserInfoService>.Instance.UserInfo.Id;
 
         for (var i = 0; i < viewModel.RoomMsg.RoomInfo.Value.SlotsLength; ++i)
         {

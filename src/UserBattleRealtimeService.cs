@@ -61,11 +61,11 @@ public class UserBattleRealtimeService : Service<UserBattleRealtimeService>
             {
                 MasterRewardBattleRealtime masterRewardBattleRealtime = masterBattleMultiEvent.Reward[0];
 
-                if (masterRewardBattleRealtime.Type == BattleRealtimeDropType.All)
+                if (masterRewardBattleRealtime.Type == RewardBattleRealtimeType.AllPanel)
                 {
                     foreach (var slot in userBattleRealtime.Slots)
                     {
-                        if (slot.RewardSlot == RewardBattleRealtimeType.NoneType)
+                        if (slot.RewardSlot == RewardBattleRealtimeType.AllPanel)
                         {
                             slot.Point += point;
                             // Each credited slot triggers ReciveReward, which checks the threshold
@@ -124,7 +124,7 @@ public class UserBattleRealtimeService : Service<UserBattleRealtimeService>
             {
                 foreach (var slot in userBattleRealtime.Slots)
                 {
-                    if (slot.RewardSlot == RewardBattleRealtimeType.NoneType)
+                    if (slot.RewardSlot == RewardBattleRealtimeType.AllPanel)
                     {
                         slot.Point += point;
                         ReciveReward(eventId, type);
@@ -231,12 +231,12 @@ public class UserBattleRealtimeService : Service<UserBattleRealtimeService>
                     MasterRewardBattleRealtime masterRewardBattleRealtime = masterBattleMultiEvent.Reward[0];
                     MasterRewardPackage masterRewardPackage = DataService<long, MasterData>.Instance.Get<MasterRewardPackage>(masterRewardBattleRealtime.RewardPackageId);
 
-                    if (masterRewardBattleRealtime.Type == BattleRealtimeDropType.All)
+                    if (masterRewardBattleRealtime.Type == RewardBattleRealtimeType.AllPanel)
                     {
                         foreach (var slot in realtime.Slots)
                         {
                             // The check is >= so a slot exactly at the cost drops to 0.
-                            if (slot.RewardSlot == RewardBattleRealtimeType.NoneType && slot.Point >= masterRewardBattleRealtime.Point)
+                            if (slot.RewardSlot == RewardBattleRealtimeType.AllPanel && slot.Point >= masterRewardBattleRealtime.Point)
                             {
                                 slot.Point -= masterRewardBattleRealtime.Point;
                             }
