@@ -222,6 +222,14 @@ public class BattleRealtimeViewModel: BattleRealtimeViewModelBase
         uFrameKernel.Instance.Publish(new UnloadBattleLayerCommand());
     }
 
+    /// <summary>
+    /// The realtime client leaves the battle's state for the one outside any room.
+    /// </summary>
+    protected void ResetToMainScene()
+    {
+        Service<BattleRealtimeClient>.Instance.ChangeBattleRealtimeState(BattleRealtimeClient.BattleRealtimeState.Init);
+    }
+
     public void OpenPopupConfirmLeaveBattle()
     {
         uFrameKernel.Instance.Publish(new OpenConfirmPopupCommand()

@@ -688,9 +688,8 @@ public class BattleSpecialBossRealtimeViewModel : BattleSpecialBossRealtimeViewM
             Debug.Log(Service<BattleRealtimeCodeTranslator>.Instance.Translate(e));
             // These codes mean the battle cannot be rejoined, so the only choice is to quit to the
             // lobby; any other error offers the same reconnect again.
-            if (e == (int) RealtimeBattleCode.BATTLE_IS_NOT_EXIST || e == (int) RealtimeBattleCode.BATTLE_IS_FINISHED ||
-                e == (int) RealtimeBattleCode.CANNOT_RECONNECT_BATTLE ||
-                e == (int) RealtimeBattleCode.BATTLE_INFO_ERROR || e == (int) RealtimeBattleCode.CROWD_REQUEST)
+            if (e == (int) ErrorCode.BATTLE_NOT_EXIST || e == (int) ErrorCode.BATTLE_FINISHING ||
+                e == (int) ErrorCode.BATTLE_RECONNECT_TIMEOUT || e == (int) ErrorCode.BATTLE_EXPIRED)
             {
                 uFrameKernel.Instance.Publish(new OpenRetryPopupCommand
                 {
@@ -2381,6 +2380,35 @@ public class BattleSpecialBossRealtimeViewModel : BattleSpecialBossRealtimeViewM
         }
     }
 
+    /// <summary>
+    /// The battle is over for this player: quit it and go back to the lobby, as a confirmed leave does.
+    /// </summary>
+    protected void MoveWhenEndBattle()
+    {
+        Execute(new QuitCommand());
+        uFrameKernel.Instance.Publish(new OpenScreenCommand {ContentType = typeof(LobbyViewModel), Schedule = true});
+    }
+
+    /// <summary>
+    /// A user's auto switch from a tick applies to that user's team and its heroes.
+    /// </summary>
+    public override void CreateUserState(long userId, bool isAuto)
+    {
+        foreach (TeamBattlePlayerViewModel team in TeamPlayers)
+        {
+            Slot slot = team.PlayerRealtime.SlotPlayer;
+            if (slot.Player.HasValue && slot.Player.Value.UserId == userId)
+            {
+                team.IsAuto = isAuto;
+                foreach (HeroBattleViewModel hero in team.Heroes)
+                {
+                    hero.IsAuto = isAuto;
+                }
+                break;
+            }
+        }
+    }
+
     public override void BackToMainScene()
     {
         Service<LobbyService>.Instance.SaveBattleMultiId(-1, null);
@@ -2781,8 +2809,8 @@ public class BattleSpecialBossRealtimeViewModel : BattleSpecialBossRealtimeViewM
                     MyTeam = team;
                 }
 
-                // The host's team starts in auto mode.
-                if (team.PlayerRealtime.SlotPlayer.PlayerType == PlayerType.HOST)
+                // A bot's team starts in auto mode.
+                if (team.PlayerRealtime.SlotPlayer.PlayerType == PlayerType.BOT)
                 {
                     hero.IsAuto = true;
                     team.IsAuto = true;
@@ -2843,7 +2871,7 @@ public class BattleSpecialBossRealtimeViewModel : BattleSpecialBossRealtimeViewM
             PlayerItemViewModel playerItem = Core.MVVM.MVVM.CreateViewModel<PlayerItemViewModel>();
             playerItem.UserId = team.PlayerRealtime.SlotPlayer.Player.Value.UserId;
             playerItem.Name = team.PlayerRealtime.SlotPlayer.Player.Value.Name;
-            playerItem.DisplayStatus = team.PlayerRealtime.SlotPlayer.PlayerType == PlayerType.WAITING
+            playerItem.DisplayStatus = team.PlayerRealtime.SlotPlayer.State == (sbyte) PlayerState.READY
                 ? Localize.Get("WAITING")
                 : Localize.Get("LOAD_DONE");
             Players.Add(playerItem);

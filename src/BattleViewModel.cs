@@ -1647,5 +1647,17 @@ public class BattleViewModel : BattleViewModelBase
     {
         AudioManager.Instance.PlayMusic(BackgroundMusicId);
     }
+
+    /// <summary>
+    /// Once team 1's turn has taken the last skill of its stack, the pick marks are off until the
+    /// next pick turns them on.
+    /// </summary>
+    protected void CheckResetShowPickSkill(bool isTurnTeam1, List<SkillBattle> stack)
+    {
+        if (isTurnTeam1 && stack.Count == 0)
+        {
+            CanShowPickSkill = false;
+        }
+    }
     #endregion
 }

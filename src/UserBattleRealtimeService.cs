@@ -33,7 +33,7 @@ public class UserBattleRealtimeService : Service<UserBattleRealtimeService>
     }
 
     /// <summary>
-    /// Only the first Reward entry decides whether the shared NoneType slot or the slot's own panel
+    /// Only the first Reward entry decides whether the shared AllPanel slot or the slot's own panel
     /// gets the points.
     /// </summary>
     public void SaveSlotRewardPoint(long eventId, MasterSlotType type, int point)
