@@ -1685,5 +1685,41 @@ public class BattleViewModel : BattleViewModelBase
         });
     }
 
+    #region View calls (bview2)
+    /// <summary>
+    /// A user switched auto on or off. In a battle of one player that user is team 1.
+    /// </summary>
+    public virtual void CreateUserState(long userId, bool isAuto)
+    {
+        IsAutoCastForTeam1 = isAuto;
+    }
+
+    /// <summary>
+    /// Where the camera stands for the wave now fought: the mode's default position.
+    /// </summary>
+    public Vector3 GetCameraPointInWave()
+    {
+        return GetPositionCameraDefault();
+    }
+
+    /// <summary>
+    /// The battle's background music (LoadBGMusic chose it).
+    /// </summary>
+    public void PlayMusic()
+    {
+        AudioManager.Instance.PlayMusic(BackgroundMusicId);
+    }
+
+    /// <summary>
+    /// Once team 1's turn has taken the last skill of its stack, the pick marks are off until the
+    /// next pick turns them on.
+    /// </summary>
+    protected void CheckResetShowPickSkill(bool isTurnTeam1, List<SkillBattle> stack)
+    {
+        if (isTurnTeam1 && stack.Count == 0)
+        {
+            CanShowPickSkill = false;
+        }
+    }
     #endregion
 }
