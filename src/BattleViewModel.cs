@@ -1685,6 +1685,8 @@ public class BattleViewModel : BattleViewModelBase
         });
     }
 
+    #endregion
+
     #region View calls (bview2)
     /// <summary>
     /// A user switched auto on or off. In a battle of one player that user is team 1.
