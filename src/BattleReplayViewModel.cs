@@ -7,6 +7,8 @@ using System.Collections.Generic;
 public class BattleReplayViewModel: BattleReplayViewModelBase
 {
     public BattleReplayInputData BattleReplayInputData { get; set; }
+    public long BattleId { get; set; }
+
     public override void InitBattle()
     {
         base.InitBattle();
@@ -19,6 +21,29 @@ public class BattleReplayViewModel: BattleReplayViewModelBase
     protected override void CheckForEachTick()
     {
         CheckReplay();
+    }
+
+    /// <summary>
+    /// The operations recorded at this tick, in recorded order: the users' auto switches, then the
+    /// skills picked.
+    /// </summary>
+    private void CheckReplay()
+    {
+        foreach (var operation in BattleReplayInputData.UserBattleReplay.Operations)
+        {
+            if (operation.Tick != Tick)
+            {
+                continue;
+            }
+            foreach (var userState in operation.UsersState)
+            {
+                CreateUserState(userState.UserId, userState.IsAuto);
+            }
+            foreach (var skillPick in operation.SkillsPick)
+            {
+                AddSkillToStack(skillPick.HeroIndex, skillPick.SkillIndex);
+            }
+        }
     }
 
     protected override void SaveData()

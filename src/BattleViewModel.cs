@@ -1685,6 +1685,26 @@ public class BattleViewModel : BattleViewModelBase
         });
     }
 
+    /// <summary>
+    /// The caster's passives that come before its turn ends; the callback runs once the pending
+    /// actions are done, as the realtime battle does it for its casters.
+    /// </summary>
+    public virtual void StartSkillPassiveBeforeEndTurnOfHero(LeaderBattleViewModel caster, Action callback)
+    {
+        CallBackNextAction.SetActionCallBack(callback, true);
+        CallBackNextAction.Increase();
+        CallBackNextAction.Decrease();
+    }
+
+    /// <summary>
+    /// Whether an enemy of the wave at that index is a boss, as its master wave says.
+    /// </summary>
+    protected bool HasBossInWave(int waveIndex)
+    {
+        var wave = waveIndex < WavesTeam2.Count ? WavesTeam2[waveIndex] as WaveBattleEnemy : null;
+        return wave != null && wave.MasterWave != null && wave.MasterWave.Enemies.Any(x => x.IsBoss);
+    }
+
     #endregion
 
     #region View calls (bview2)
