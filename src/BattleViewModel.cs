@@ -1724,4 +1724,37 @@ public class BattleViewModel : BattleViewModelBase
         }
     }
     #endregion
+    #region Damage popups and camera (dmg)
+    /// <summary>
+    /// Shows the damage a hero takes over it; nothing is shown in a fast battle.
+    /// </summary>
+    public void ShowDamage(HeroBattleViewModel hero, int value, bool isCrit, bool isLethal, bool isBlock, bool isMiss, bool ignoreDef)
+    {
+        if (IsFastBattle)
+        {
+            return;
+        }
+        DamagePopupSingleton.Instance.ShowDamage(hero, value, isCrit, isLethal, isBlock, isMiss, ignoreDef);
+    }
+
+    /// <summary>
+    /// Before a skill's hits: the damage popups stack from the heroes again.
+    /// </summary>
+    public void ResetPositionToShowDamage()
+    {
+        DamagePopupSingleton.Instance.ResetPositionToShowDamage();
+    }
+
+    /// <summary>
+    /// Before a skill's camera work: the camera stands at once where it stands in the wave.
+    /// </summary>
+    public void ResetCamera()
+    {
+        if (IsFastBattle || BattleManager.Instance.battle == null || BattleManager.Instance.battle.Camera == null)
+        {
+            return;
+        }
+        BattleManager.Instance.battle.Camera.ChangeCameraPosition(GetCameraPointInWave(), false);
+    }
+    #endregion
 }

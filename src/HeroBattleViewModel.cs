@@ -420,4 +420,46 @@ public class HeroBattleViewModel : HeroBattleViewModelBase
             heroesCanAttackWhenDeath.Remove(this);
         }
     }
+    /// <summary>
+    /// Set on the hero that counters; run once its counter has ended (EndTurnWhenAttackCounter).
+    /// </summary>
+    public Action CallbackWhenAttackCounterDone { get; set; }
+
+    /// <summary>
+    /// The counter ends a time unit later, as a turn does: the roll flags and the effects go, then
+    /// the battle goes on through the callback it set, taken off first so it runs once.
+    /// </summary>
+    public override void EndTurnWhenAttackCounter()
+    {
+        BattleManager.Instance.battleViewModel.AddCallBack(1, () =>
+        {
+            ResetAfterEachTimeAttackDone();
+            if (BattleManager.Instance.battleViewModel.ResetEffects != null)
+            {
+                BattleManager.Instance.battleViewModel.ResetEffects();
+            }
+            ResetWhenEndTurn();
+            var callback = CallbackWhenAttackCounterDone;
+            CallbackWhenAttackCounterDone = null;
+            if (callback != null)
+            {
+                callback();
+            }
+        });
+    }
+
+    /// <summary>
+    /// Takes off the effects shown on the hero (each one leaves ListEffectsOnView as it goes).
+    /// </summary>
+    public void ResetEffects()
+    {
+        foreach (var effect in ListEffectsOnView.ToList())
+        {
+            if (effect != null)
+            {
+                effect.OnDestroyEffect();
+            }
+        }
+        ListEffectsOnView.Clear();
+    }
 }

@@ -61,6 +61,26 @@ namespace UnityEngine
             return false;
         }
 
+        public Color32[] GetPixels32() { return (Color32[])m_Pixels.Clone(); }
+
+        public void SetPixels32(int x, int y, int blockWidth, int blockHeight, Color32[] colors)
+        {
+            for (int row = 0; row < blockHeight; row++)
+                for (int col = 0; col < blockWidth; col++)
+                {
+                    int tx = x + col, ty = y + row;
+                    if (tx < 0 || ty < 0 || tx >= m_Width || ty >= m_Height) continue;
+                    m_Pixels[ty * m_Width + tx] = colors[row * blockWidth + col];
+                }
+        }
+
+        /// <summary>Reads a rectangle of the active render target; nothing is drawn, so it reads as transparent.</summary>
+        public void ReadPixels(Rect source, int destX, int destY)
+        {
+            int w = (int)source.width, h = (int)source.height;
+            SetPixels32(destX, destY, w, h, new Color32[Math.Max(0, w * h)]);
+        }
+
     }
 
     internal static class ImageSize

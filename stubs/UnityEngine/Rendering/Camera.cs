@@ -37,6 +37,9 @@ namespace UnityEngine
             return orthographic ? orthographicSize : distance * (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
         }
 
+        /// <summary>Renders the camera's view into its target: no drawing.</summary>
+        public void Render() { }
+
         public Vector3 ViewportToWorldPoint(Vector3 position)
         {
             float h = HalfHeight(position.z), w = h * aspect;
