@@ -426,8 +426,9 @@ public class HeroBattleViewModel : HeroBattleViewModelBase
     public Action CallbackWhenAttackCounterDone { get; set; }
 
     /// <summary>
-    /// The counter ends a time unit later, as a turn does: the roll flags and the effects go, then
-    /// the battle goes on through the callback it set, taken off first so it runs once.
+    /// The counter ends a time unit later, as a turn does: the roll flags, the effects and the
+    /// counter's own turn state go (Reset, not ResetWhenEndTurn, which may end the side's turn),
+    /// then the battle goes on through the callback it set, taken off first so it runs once.
     /// </summary>
     public override void EndTurnWhenAttackCounter()
     {
@@ -438,7 +439,7 @@ public class HeroBattleViewModel : HeroBattleViewModelBase
             {
                 BattleManager.Instance.battleViewModel.ResetEffects();
             }
-            ResetWhenEndTurn();
+            Reset();
             var callback = CallbackWhenAttackCounterDone;
             CallbackWhenAttackCounterDone = null;
             if (callback != null)
