@@ -479,7 +479,7 @@ public abstract class RealtimeBase
                 CheckHandleOpen();
                 CallbackAllActionWhenConnected();
             }
-            _socket.SendAsync(byteData, (b) => { });
+            _socket.Send(byteData);
         }
     }
 
@@ -494,7 +494,7 @@ public abstract class RealtimeBase
             {
                 // Pending messages are sent again after reconnect; those not marked for resend get
                 // a null reply at once.
-                _socket.SendAsync(listener.Data, (b) => { });
+                _socket.Send(listener.Data);
             }
             else
             {

@@ -119,7 +119,7 @@ namespace RealtimeNamespace
                 _webSocket.OnOpen += OnConnected;
                 _webSocket.OnMessage += OnReceive;
                 _webSocket.OnClose += OnDisconnect;
-                _webSocket.ConnectAsync();
+                System.Threading.Tasks.Task.Run(_webSocket.Connect);
 
                 StopConnectTimeout();
                 // A socket that has not opened within 5 seconds is treated as a disconnect.
@@ -156,7 +156,7 @@ namespace RealtimeNamespace
                 _webSocket.OnOpen -= OnConnected;
                 _webSocket.OnMessage -= OnReceive;
                 _webSocket.OnClose -= OnDisconnect;
-                _webSocket.CloseAsync();
+                System.Threading.Tasks.Task.Run(_webSocket.Close);
                 _webSocket = null;
             }
         }
@@ -176,8 +176,7 @@ namespace RealtimeNamespace
             // State can say Connected while the socket is already closing, so the socket's own
             // ReadyState is checked too.
             if (_webSocket != null && _webSocket.ReadyState == WebSocketState.Open) {
-                _webSocket.SendAsync(data, success => {
-                });
+                _webSocket.Send(data);
             }
         }
 

@@ -14,6 +14,7 @@ namespace UnityEngine
             lock (s_Lock)
             {
                 var line = type == LogType.Log ? message : type + ": " + message;
+                if (type == LogType.Exception && !string.IsNullOrEmpty(stackTrace)) line += Environment.NewLine + stackTrace;
                 if (type == LogType.Log) Console.Out.WriteLine(line);
                 else Console.Error.WriteLine(line);
             }
