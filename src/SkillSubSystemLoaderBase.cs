@@ -5,12 +5,13 @@ using System.Collections;
 using uFrame.MVVM;
 
 /// <summary>
-/// Creates and registers the two skill controllers in the container.
+/// Creates and registers the skill controllers in the container.
 /// </summary>
 public class SkillSubSystemLoaderBase : uFrame.Kernel.SystemLoader
 {
     private SkillDescriptionHeroDetailController _SkillDescriptionHeroDetailController;
     private SkillController _SkillController;
+    private HeroSkillIconController _HeroSkillIconController;
     public SkillSubSystemLoaderBase()
     {
     
@@ -53,6 +54,23 @@ public class SkillSubSystemLoaderBase : uFrame.Kernel.SystemLoader
         }
     }
     
+    [Inject]
+    public virtual HeroSkillIconController HeroSkillIconController
+    {
+        get
+        {
+            if (_HeroSkillIconController == null)
+            {
+                _HeroSkillIconController = Container.CreateInstance(typeof(HeroSkillIconController)) as HeroSkillIconController;
+            }
+            return _HeroSkillIconController;
+        }
+        set
+        {
+            _HeroSkillIconController = value;
+        }
+    }
+    
     public override void Load()
     {
     
@@ -65,6 +83,7 @@ public class SkillSubSystemLoaderBase : uFrame.Kernel.SystemLoader
         yield return null;
         Container.RegisterController<SkillDescriptionHeroDetailController>(this.SkillDescriptionHeroDetailController);
         Container.RegisterController<SkillController>(this.SkillController);
+        Container.RegisterController<HeroSkillIconController>(this.HeroSkillIconController);
         yield return null;
     }
 }
