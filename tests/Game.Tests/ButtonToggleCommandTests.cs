@@ -8,17 +8,6 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // A subsystem loader as the generated ones are: the controller made by the container and
-    // registered in LoadAsync.
-    public class ButtonToggleLoader : SystemLoader
-    {
-        public override IEnumerator LoadAsync()
-        {
-            yield return null;
-            Container.RegisterController(Container.CreateInstance(typeof(ButtonToggleController)) as ButtonToggleController);
-        }
-    }
-
     [Collection("Engine")]
     public class ButtonToggleCommandTests
     {
@@ -29,8 +18,8 @@ namespace Game.Tests
         {
             var kernel = new GameObject("Kernel");
             kernel.AddComponent<uFrameKernel>();
-            kernel.AddComponent<ButtonToggleLoader>();
-            EngineLoop.RunFrames(3);
+            kernel.AddComponent<CommonSubSystemLoader>();
+            for (int i = 0; i < 300 && !uFrameKernel.IsKernelLoaded; i++) EngineLoop.RunFrame();
             Assert.True(uFrameKernel.IsKernelLoaded);
 
             var toggle = MVVMKernelExtensions.CreateViewModel<ButtonToggleViewModel>();
