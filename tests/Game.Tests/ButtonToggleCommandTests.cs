@@ -1,4 +1,3 @@
-using System.Collections;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Views;
