@@ -8,9 +8,7 @@ using Common = com.lanbeto.aya2.flatbuffers.common;
 namespace Game.Tests
 {
     // The realtime clients send FlatBuffers messages built on the game's tables (src/com) and read
-    // the replies back through them. BattleRealtimeBuilder and ApiRealtimeClient are still out of
-    // the build (RealtimeHelper and the engine stand-in are missing), so these build the messages
-    // with the same calls, in the same order, and copy the bytes the same way.
+    // the replies back through them.
     public class RealtimeMessageTests
     {
         static byte[] Bytes(FlatBufferBuilder fbb)
@@ -21,47 +19,14 @@ namespace Game.Tests
         [Fact]
         public void CreateRoomRequestReadsBackWithItsRoomAndPlayer()
         {
-            // As BattleRealtimeBuilder.GetDataForCreateRoom.
-            var builder = new FlatBufferBuilder(1);
-            var soDeck = builder.CreateString("{\"deck\":1}");
-            var nameRoom = builder.CreateString("room");
-            var namePlayer = builder.CreateString("nick");
-            var soPassCode = builder.CreateString("1234");
-            var soMessage = builder.CreateString("hello");
-            Player.StartPlayer(builder);
-            Player.AddLevel(builder, 42);
-            Player.AddDeck(builder, soDeck);
-            Player.AddUserId(builder, 9000000001L);
-            Player.AddName(builder, namePlayer);
-            Player.AddAvatarId(builder, 77);
-            var playerOffset = Player.EndPlayer(builder);
-            CreateRoomReq.StartCreateRoomReq(builder);
-            CreateRoomReq.AddName(builder, nameRoom);
-            CreateRoomReq.AddMaxPlayer(builder, 4);
-            CreateRoomReq.AddPlayer(builder, playerOffset);
-            CreateRoomReq.AddMasterEventId(builder, 3000000005L);
-            CreateRoomReq.AddPlayerFilterType(builder, PlayerFilterType.FRIEND);
-            CreateRoomReq.AddDifficult(builder, BattleMultiDifficultType.THREE);
-            CreateRoomReq.AddSameTypeRequire(builder, SameHeroType.TWO);
-            CreateRoomReq.AddPassCode(builder, soPassCode);
-            CreateRoomReq.AddSlotIndex(builder, 2);
-            CreateRoomReq.AddMessage(builder, soMessage);
-            var offsetData = CreateRoomReq.EndCreateRoomReq(builder);
-            BattleMsg.StartBattleMsg(builder);
-            BattleMsg.AddNeedAck(builder, false);
-            BattleMsg.AddMsgType(builder, MsgType.REQ);
-            BattleMsg.AddCmd(builder, Cmd.ROOM);
-            BattleMsg.AddSubCmd(builder, SubCmd.ROOM_CREATE);
-            BattleMsg.AddMsgId(builder, 123456);
-            BattleMsg.AddDataType(builder, AnyBattleMsg.CreateRoomReq);
-            BattleMsg.AddData(builder, offsetData.Value);
-            BattleMsg.FinishBattleMsgBuffer(builder, BattleMsg.EndBattleMsg(builder));
+            byte[] bytes = BattleRealtimeBuilder.GetDataForCreateRoom("room", 4, BattleMultiDifficultType.THREE, "{\"deck\":1}",
+                3000000005L, PlayerFilterType.FRIEND, "1234", 2, 9000000001L, "nick", 42, 77, SameHeroType.TWO, "hello");
 
             // As BattleRealtimeClient.SendInit reads it before sending.
-            var msg = BattleMsg.GetRootAsBattleMsg(new ByteBuffer(Bytes(builder)));
+            var msg = BattleMsg.GetRootAsBattleMsg(new ByteBuffer(bytes));
             Assert.Equal(Cmd.ROOM, msg.Cmd);
             Assert.Equal(SubCmd.ROOM_CREATE, msg.SubCmd);
-            Assert.Equal(123456, msg.MsgId);
+            Assert.NotEqual(0, msg.MsgId);
             Assert.Equal(AnyBattleMsg.CreateRoomReq, msg.DataType);
             var req = msg.Data<CreateRoomReq>().Value;
             Assert.Equal("room", req.Name);
