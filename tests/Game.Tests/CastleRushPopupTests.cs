@@ -1,4 +1,3 @@
-using System.Collections;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using UniRx;
@@ -7,15 +6,6 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class CastleRushPopupLoader : SystemLoader
-    {
-        public override IEnumerator LoadAsync()
-        {
-            yield return null;
-            Container.RegisterController(Container.CreateInstance(typeof(CastleRushRewardInfoPopupController)) as CastleRushRewardInfoPopupController);
-        }
-    }
-
     // Modes: a popup's Close command reaches its controller, which asks the layer manager to close it.
     [Collection("Engine")]
     public class CastleRushPopupTests
@@ -27,8 +17,8 @@ namespace Game.Tests
         {
             var kernel = new GameObject("Kernel");
             kernel.AddComponent<uFrameKernel>();
-            kernel.AddComponent<CastleRushPopupLoader>();
-            EngineLoop.RunFrames(3);
+            kernel.AddComponent<CastleRushSubSystemLoader>();
+            for (int i = 0; i < 300 && !uFrameKernel.IsKernelLoaded; i++) EngineLoop.RunFrame();
             Assert.True(uFrameKernel.IsKernelLoaded);
 
             ClosePopupCommand closed = null;
