@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // BackupRestoreService keeps its index of database backups as JsonFx JSON in PlayerPrefs.
+    [Collection("Engine")]
+    public class BackupIndexTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "backup-" + Guid.NewGuid().ToString("N"));
+
+        public BackupIndexTests()
+        {
+            EngineLoop.Reset();
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dir);
+            Directory.CreateDirectory(Path.Combine(_dir, "db"));
+            File.WriteAllText(Path.Combine(_dir, "db", "user.db"), "rows");
+            PlayerPrefs.SetString("ALL_BACKUP", "{}");
+        }
+
+        public void Dispose()
+        {
+            PlayerPrefs.SetString("ALL_BACKUP", "{}");
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+            Directory.Delete(_dir, true);
+        }
+
+        [Fact]
+        public void ABackupIsIndexedOnceUnderItsNameAndLeavesTheIndexWhenDeleted()
+        {
+            var service = new BackupRestoreService();
+            service.BackupDb("first");
+            service.BackupDb("second");
+            service.BackupDb("first");
+
+            var items = service.GetBackUpAll().Items;
+            Assert.Equal(new[] { "first", "second" }, items.ConvertAll(i => i.Name));
+            Assert.True(items[0].CreateTime > 0 && items[0].UpdateTime >= items[0].CreateTime);
+            Assert.Equal("rows", File.ReadAllText(Path.Combine(_dir, "first", "user.db")));
+            Assert.Equal("first", service.LastBackupName);
+
+            service.DeleteDb("first");
+            Assert.Equal("second", Assert.Single(service.GetBackUpAll().Items).Name);
+            Assert.False(Directory.Exists(Path.Combine(_dir, "first")));
+        }
+    }
+}
