@@ -43,6 +43,12 @@ public sealed class Answers(int port, string bodyDir, Users users)
             case "api/system/getsetting":
                 Add(body, new JsonObject { ["serverSetting"] = ServerSetting() });
                 break;
+            case "subcmd/SYNC_GET_ALL_USER_DATA":
+                // Each model asked for: the records a tester wrote in the file's userData, else none.
+                if (body["userData"] is not JsonObject data) body["userData"] = data = new JsonObject();
+                foreach (var model in param["userData"] as JsonArray ?? new JsonArray())
+                    if (model != null && !data.ContainsKey((string)model)) data[(string)model] = new JsonArray();
+                break;
             case "api/system/time":
             case "subcmd/SYNC_TIME":
                 Add(body, new JsonObject { ["time"] = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), ["timeZone"] = 0 });
