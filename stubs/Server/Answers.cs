@@ -49,6 +49,24 @@ public sealed class Answers(int port, string bodyDir, Users users)
                 foreach (var model in param["userData"] as JsonArray ?? new JsonArray())
                     if (model != null && !data.ContainsKey((string)model)) data[(string)model] = new JsonArray();
                 break;
+            case "subcmd/SYNC_MASTER_DATA":
+                // The master data a tester wrote (masterData), else none: all of it in one last page.
+                var rows = body["masterData"] as JsonArray ?? new JsonArray();
+                Add(body, new JsonObject
+                {
+                    ["masterData"] = rows, ["segmentKey"] = Long(param, "segmentKey"), ["endOfData"] = true,
+                    ["dataTotal"] = rows.Count, ["pageSize"] = rows.Count, ["remainDataTotal"] = 0
+                });
+                break;
+            case "subcmd/SYNC_RESOURCE":
+                // The resources a tester wrote, else none: all of them in one last page.
+                var resources = body["resources"] as JsonArray ?? new JsonArray();
+                Add(body, new JsonObject
+                {
+                    ["resources"] = resources, ["segmentKey"] = Long(param, "segmentKey"), ["endOfData"] = true,
+                    ["resourceTotal"] = resources.Count, ["pageSize"] = resources.Count, ["remainResourceTotal"] = 0
+                });
+                break;
             case "api/system/time":
             case "subcmd/SYNC_TIME":
                 Add(body, new JsonObject { ["time"] = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), ["timeZone"] = 0 });
