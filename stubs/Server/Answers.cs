@@ -43,6 +43,30 @@ public sealed class Answers(int port, string bodyDir, Users users)
             case "api/system/getsetting":
                 Add(body, new JsonObject { ["serverSetting"] = ServerSetting() });
                 break;
+            case "subcmd/SYNC_GET_ALL_USER_DATA":
+                // Each model asked for: the records a tester wrote in the file's userData, else none.
+                if (body["userData"] is not JsonObject data) body["userData"] = data = new JsonObject();
+                foreach (var model in param["userData"] as JsonArray ?? new JsonArray())
+                    if (model != null && !data.ContainsKey((string)model)) data[(string)model] = new JsonArray();
+                break;
+            case "subcmd/SYNC_MASTER_DATA":
+                // The master data a tester wrote (masterData), else none: all of it in one last page.
+                var rows = body["masterData"] as JsonArray ?? new JsonArray();
+                Add(body, new JsonObject
+                {
+                    ["masterData"] = rows, ["segmentKey"] = Long(param, "segmentKey"), ["endOfData"] = true,
+                    ["dataTotal"] = rows.Count, ["pageSize"] = rows.Count, ["remainDataTotal"] = 0
+                });
+                break;
+            case "subcmd/SYNC_RESOURCE":
+                // The resources a tester wrote, else none: all of them in one last page.
+                var resources = body["resources"] as JsonArray ?? new JsonArray();
+                Add(body, new JsonObject
+                {
+                    ["resources"] = resources, ["segmentKey"] = Long(param, "segmentKey"), ["endOfData"] = true,
+                    ["resourceTotal"] = resources.Count, ["pageSize"] = resources.Count, ["remainResourceTotal"] = 0
+                });
+                break;
             case "api/system/time":
             case "subcmd/SYNC_TIME":
                 Add(body, new JsonObject { ["time"] = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), ["timeZone"] = 0 });
