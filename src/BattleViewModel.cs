@@ -467,20 +467,8 @@ public class BattleViewModel : BattleViewModelBase
         var wave = WavesTeam1[CurrentTeam];
         foreach (var hero in wave.Heroes)
         {
-            hero.UserFormation = wave.Formation;
-            hero.InitHero();
             Heroes.Add(hero);
-            AllHeroes.Add(hero);
-            hero.AnchorPositionDefault = GetAnchorPointForTeam1(wave.Formation, hero.SlotIndex - 1);
-            hero.CheckUpdateAnchorPoint();
-            hero.NextPositionModel = hero.AnchorPosition;
-            hero.PositionModel = hero.NextPositionModel;
-            hero.Tick = Tick;
-            if (IsShowHPOfAlly())
-            {
-                hero.Execute(new LoadHealthBarCommand());
-                hero.Execute(new DisableHealthBarCommand());
-            }
+            PrepareHeroOfWave(hero, wave, GetAnchorPointForTeam1(wave.Formation, hero.SlotIndex - 1), IsShowHPOfAlly());
         }
         ListSkillBattleIconManager.Clear();
         Execute(new CreateListSkillBattleIconManagerCommand());
@@ -498,22 +486,31 @@ public class BattleViewModel : BattleViewModelBase
         var wave = WavesTeam2[CurrentWave];
         foreach (var hero in wave.Heroes)
         {
-            hero.UserFormation = wave.Formation;
-            hero.InitHero();
             HeroesEnemy.Add(hero);
-            AllHeroes.Add(hero);
-            hero.AnchorPositionDefault = GetAnchorPointForTeam2(wave.Formation, hero.SlotIndex - 1);
-            hero.CheckUpdateAnchorPoint();
-            hero.NextPositionModel = hero.AnchorPosition;
-            hero.PositionModel = hero.NextPositionModel;
-            hero.Tick = Tick;
-            if (IsShowHPOfEnemy())
-            {
-                hero.Execute(new LoadHealthBarCommand());
-                hero.Execute(new DisableHealthBarCommand());
-            }
+            PrepareHeroOfWave(hero, wave, GetAnchorPointForTeam2(wave.Formation, hero.SlotIndex - 1), IsShowHPOfEnemy());
         }
         PlayMusicOfBoss(wave is WaveBattleEnemy ? ((WaveBattleEnemy)wave).MasterWave : null);
+    }
+
+    /// <summary>
+    /// A hero of the wave joins the battle: it stands at its anchor point from this tick on, with
+    /// its health bar loaded but hidden where that side's health is shown.
+    /// </summary>
+    private void PrepareHeroOfWave(HeroBattleViewModel hero, WaveBattleBase wave, Vector3 anchorPoint, bool isShowHP)
+    {
+        hero.UserFormation = wave.Formation;
+        hero.InitHero();
+        AllHeroes.Add(hero);
+        hero.AnchorPositionDefault = anchorPoint;
+        hero.CheckUpdateAnchorPoint();
+        hero.NextPositionModel = hero.AnchorPosition;
+        hero.PositionModel = hero.NextPositionModel;
+        hero.Tick = Tick;
+        if (isShowHP)
+        {
+            hero.Execute(new LoadHealthBarCommand());
+            hero.Execute(new DisableHealthBarCommand());
+        }
     }
 
     protected virtual void PrepareHeroesCanAttack()
