@@ -52,6 +52,7 @@ public sealed class Answers(int port, string bodyDir, Users users)
             case "subcmd/SYNC_MASTER_DATA":
                 // The master data a tester wrote (masterData), else none: all of it in one last page.
                 var rows = body["masterData"] as JsonArray ?? new JsonArray();
+                body.Remove("masterData");
                 Add(body, new JsonObject
                 {
                     ["masterData"] = rows, ["segmentKey"] = Long(param, "segmentKey"), ["endOfData"] = true,
@@ -61,6 +62,7 @@ public sealed class Answers(int port, string bodyDir, Users users)
             case "subcmd/SYNC_RESOURCE":
                 // The resources a tester wrote, else none: all of them in one last page.
                 var resources = body["resources"] as JsonArray ?? new JsonArray();
+                body.Remove("resources");
                 Add(body, new JsonObject
                 {
                     ["resources"] = resources, ["segmentKey"] = Long(param, "segmentKey"), ["endOfData"] = true,

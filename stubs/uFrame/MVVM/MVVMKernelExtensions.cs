@@ -27,15 +27,20 @@ namespace uFrame.MVVM
 
         /// <summary>
         /// Registers the view model under its type with the identifier, so views with that
-        /// identifier bind to it, and injects the registered controllers again, so their members
-        /// injected by that name get it.
+        /// identifier bind to it (and as a ViewModel), and injects the registered controllers and
+        /// view models again, so their members injected by that name get it.
         /// </summary>
         public static void RegisterViewModel(this IUFrameContainer container, ViewModel viewModel, string identifier)
         {
             container.RegisterInstance(viewModel.GetType(), viewModel, identifier, false);
+            container.RegisterInstance(typeof(ViewModel), viewModel, identifier, false);
             foreach (var controller in container.ResolveAll<Controller>())
             {
                 container.Inject(controller);
+            }
+            foreach (var registered in container.ResolveAll<ViewModel>())
+            {
+                container.Inject(registered);
             }
         }
 
