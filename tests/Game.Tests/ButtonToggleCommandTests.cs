@@ -18,8 +18,7 @@ namespace Game.Tests
             var kernel = new GameObject("Kernel");
             kernel.AddComponent<uFrameKernel>();
             kernel.AddComponent<CommonSubSystemLoader>();
-            for (int i = 0; i < 300 && !uFrameKernel.IsKernelLoaded; i++) EngineLoop.RunFrame();
-            Assert.True(uFrameKernel.IsKernelLoaded);
+            TestSupport.RunUntil(() => uFrameKernel.IsKernelLoaded);
 
             var toggle = MVVMKernelExtensions.CreateViewModel<ButtonToggleViewModel>();
             var prefab = new GameObject("ButtonToggle");

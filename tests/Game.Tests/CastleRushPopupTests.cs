@@ -18,8 +18,7 @@ namespace Game.Tests
             var kernel = new GameObject("Kernel");
             kernel.AddComponent<uFrameKernel>();
             kernel.AddComponent<CastleRushSubSystemLoader>();
-            for (int i = 0; i < 300 && !uFrameKernel.IsKernelLoaded; i++) EngineLoop.RunFrame();
-            Assert.True(uFrameKernel.IsKernelLoaded);
+            TestSupport.RunUntil(() => uFrameKernel.IsKernelLoaded);
 
             ClosePopupCommand closed = null;
             using (uFrameKernel.EventAggregator.GetEvent<ClosePopupCommand>().Subscribe(c => closed = c))

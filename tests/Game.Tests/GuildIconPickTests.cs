@@ -19,8 +19,7 @@ namespace Game.Tests
             var kernel = new GameObject("Kernel");
             kernel.AddComponent<uFrameKernel>();
             kernel.AddComponent<GuildSubSystemLoader>();
-            for (int i = 0; i < 300 && !uFrameKernel.IsKernelLoaded; i++) EngineLoop.RunFrame();
-            Assert.True(uFrameKernel.IsKernelLoaded);
+            TestSupport.RunUntil(() => uFrameKernel.IsKernelLoaded);
 
             var popup = MVVMKernelExtensions.CreateViewModel<GuildIconPopupViewModel>();
             popup.PopupType = IconPopupType.CreateGuild;

@@ -1,8 +1,5 @@
-extern alias server;
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -19,19 +16,15 @@ namespace Game.Tests
 
         public LoginPathTests()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            _app = server::GameServer.Stand.Build(port, Path.Combine(_dir, "bodies"), Path.Combine(_dir, "users"));
-            _app.StartAsync().Wait();
+            int port = TestSupport.FreePort();
+            _app = TestSupport.StartServer(port, _dir);
             Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port);
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(_dir, "player"));
             Directory.CreateDirectory(Path.Combine(_dir, "player", "db"));
             EngineLoop.Reset();
             Service.ReleaseInstances();
             Singleton<DBManager>.Instance.Init();
-            RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
+            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
         }
 
         public void Dispose()
@@ -45,35 +38,26 @@ namespace Game.Tests
             Directory.Delete(_dir, true);
         }
 
-        private static void RunUntil(Func<bool> done)
-        {
-            for (int i = 0; i < 300 && !done(); i++)
-            {
-                EngineLoop.RunFrame();
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(done());
-        }
 
         [Fact]
         public void TheFirstLaunchRegistersAndALaterOneLogsInWithTheKeptIds()
         {
             bool started = false;
             new StartupRequest().Request<StartupResponse>(r => started = true, e => Assert.Fail("startup " + e));
-            RunUntil(() => started);
+            TestSupport.RunUntil(() => started);
 
             var meta = Service<UserMetaService>.Instance;
             Assert.True(meta.IsNewUser());
             bool registered = false;
             meta.Login(string.Empty, (nickname, email) => registered = true, e => Assert.Fail("register " + e));
-            RunUntil(() => registered);
+            TestSupport.RunUntil(() => registered);
             Assert.False(meta.IsNewUser());
             long userId = meta.GetUserId();
             Assert.True(userId > 0);
 
             bool loggedIn = false;
             meta.Login(string.Empty, (nickname, email) => loggedIn = true, e => Assert.Fail("login " + e));
-            RunUntil(() => loggedIn);
+            TestSupport.RunUntil(() => loggedIn);
             Assert.Equal(userId, meta.GetUserId());
         }
     }

@@ -21,7 +21,7 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dir);
             Directory.CreateDirectory(Path.Combine(_dir, "db"));
             Singleton<DBManager>.Instance.Init();
-            Pump(() => Singleton<DBManager>.Instance.InitSuccess);
+            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
         }
 
         public void Dispose()
@@ -30,15 +30,6 @@ namespace Game.Tests
             EngineLoop.Reset();
         }
 
-        private static void Pump(Func<bool> done)
-        {
-            for (int i = 0; i < 300 && !done(); i++)
-            {
-                EngineLoop.RunFrame();
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(done());
-        }
 
         [Fact]
         public void APartWithAFirstStoryIsUnlockedAndViewedAsTheUserRecordSays()
@@ -47,17 +38,16 @@ namespace Game.Tests
             var batch = DataService<long, MasterData>.Instance.NewDataBatch();
             batch.Put(new MasterUnlockStory { Id = 7, StoryList = new List<StoryEmbedded> { new StoryEmbedded { StoryId = 70 } } });
             batch.Execute(() => put = true);
-            Pump(() => put);
+            TestSupport.RunUntil(() => put);
             bool parsed = false;
             RequestHelper.ParseJson<EmptyApiResponse>("{\"status\":200,\"message\":\"\",\"userContext\":{\"insertOrUpdateMap\":{\"UserUnlockStory\":{\"3\":"
                 + "{\"_id\":3,\"masterId\":7,\"storyList\":[{\"storyId\":70,\"conditionId\":0,\"missionId\":0,\"isUnlocked\":true,\"isViewed\":true}]}}}},\"body\":{}}", r => parsed = true);
-            Pump(() => parsed);
+            TestSupport.RunUntil(() => parsed);
 
             var kernel = new GameObject("Kernel");
             kernel.AddComponent<uFrameKernel>();
             kernel.AddComponent<StorySubSystemLoader>();
-            for (int i = 0; i < 300 && !uFrameKernel.IsKernelLoaded; i++) EngineLoop.RunFrame();
-            Assert.True(uFrameKernel.IsKernelLoaded);
+            TestSupport.RunUntil(() => uFrameKernel.IsKernelLoaded);
 
             var part = MVVMKernelExtensions.CreateViewModel<PartStoryViewModel>();
             part.UserStory = new UserUnlockStory { Id = 3, MasterId = 7 };

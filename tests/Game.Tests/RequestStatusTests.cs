@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using com.lanbeto.aya2.flatbuffers.common;
 using UnityEngine;
@@ -20,10 +19,7 @@ namespace Game.Tests
 
         public RequestStatusTests()
         {
-            var socket = new TcpListener(IPAddress.Loopback, 0);
-            socket.Start();
-            int port = ((IPEndPoint)socket.LocalEndpoint).Port;
-            socket.Stop();
+            int port = TestSupport.FreePort();
             _listener.Prefixes.Add($"http://127.0.0.1:{port}/");
             _listener.Start();
             _listener.BeginGetContext(Answer, null);

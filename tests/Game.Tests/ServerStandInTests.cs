@@ -5,7 +5,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Text;
 using System.Text.Json.Nodes;
 using System.Threading.Tasks;
@@ -20,7 +19,7 @@ namespace Game.Tests
     public class ServerStandInTests : IAsyncLifetime
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "server-tests-" + Guid.NewGuid().ToString("N"));
-        private readonly int _port = FreePort();
+        private readonly int _port = TestSupport.FreePort();
         private readonly HttpClient _http = new HttpClient();
         private Microsoft.AspNetCore.Builder.WebApplication _app;
 
@@ -36,15 +35,6 @@ namespace Game.Tests
         {
             _app = server::GameServer.Stand.Build(_port, Path.Combine(_dir, "bodies"), Path.Combine(_dir, "users"));
             return _app.StartAsync();
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         // ApiHelper.Post: the request's params as a JSON object, posted to ApiSetting's path.

@@ -1,8 +1,5 @@
-extern alias server;
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using com.lanbeto.aya2.flatbuffers.common;
 using UnityEngine;
 using Xunit;
@@ -20,12 +17,8 @@ namespace Game.Tests
 
         public StartupRequestTests()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            _port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            _app = server::GameServer.Stand.Build(_port, Path.Combine(_dir, "bodies"), Path.Combine(_dir, "users"));
-            _app.StartAsync().Wait();
+            _port = TestSupport.FreePort();
+            _app = TestSupport.StartServer(_port, _dir);
             Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + _port);
             EngineLoop.Reset();
             Service.ReleaseInstances();
@@ -43,12 +36,7 @@ namespace Game.Tests
         {
             StartupResponse answer = null;
             new StartupRequest().Request<StartupResponse>(r => answer = r, e => Assert.Fail("error " + e));
-            for (int i = 0; i < 300 && answer == null; i++)
-            {
-                EngineLoop.RunFrame();
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.NotNull(answer);
+            TestSupport.RunUntil(() => answer != null);
             return answer;
         }
 

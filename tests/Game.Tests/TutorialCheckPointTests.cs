@@ -19,7 +19,7 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dir);
             Directory.CreateDirectory(Path.Combine(_dir, "db"));
             Singleton<DBManager>.Instance.Init();
-            Pump(() => Singleton<DBManager>.Instance.InitSuccess);
+            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
         }
 
         public void Dispose()
@@ -28,21 +28,12 @@ namespace Game.Tests
             EngineLoop.Reset();
         }
 
-        private static void Pump(Func<bool> done)
-        {
-            for (int i = 0; i < 300 && !done(); i++)
-            {
-                EngineLoop.RunFrame();
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(done());
-        }
 
         private static void Apply(string userContext)
         {
             bool done = false;
             RequestHelper.ParseJson<EmptyApiResponse>("{\"status\":200,\"message\":\"\",\"userContext\":" + userContext + ",\"body\":{}}", r => done = true);
-            Pump(() => done);
+            TestSupport.RunUntil(() => done);
         }
 
         [Fact]

@@ -1,8 +1,5 @@
-extern alias server;
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using com.lanbeto.aya2.flatbuffers.common;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -21,12 +18,8 @@ namespace Game.Tests
 
         public UnknownUserLoginTests()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            _app = server::GameServer.Stand.Build(port, Path.Combine(_dir, "bodies"), Path.Combine(_dir, "users"));
-            _app.StartAsync().Wait();
+            int port = TestSupport.FreePort();
+            _app = TestSupport.StartServer(port, _dir);
             Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port);
             EngineLoop.Reset();
             Service.ReleaseInstances();
@@ -42,15 +35,6 @@ namespace Game.Tests
             Directory.Delete(_dir, true);
         }
 
-        private static void RunUntil(Func<bool> done)
-        {
-            for (int i = 0; i < 300 && !done(); i++)
-            {
-                EngineLoop.RunFrame();
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(done());
-        }
 
         [Fact]
         public void AnUnknownUsersLoginShowsTheStatusPopupAndGivesSystemUserInvalidOnceItIsClosed()
@@ -66,12 +50,12 @@ namespace Game.Tests
             // IntroScene's startup check points the realtime socket at the stand-in.
             bool started = false;
             new StartupRequest().Request<StartupResponse>(r => started = true, e => Assert.Fail("startup " + e));
-            RunUntil(() => started);
+            TestSupport.RunUntil(() => started);
 
             StatusCode? error = null;
             var request = new UserLoginRequest { UserId = 123456789, UniqueId = "nobody" };
             request.Request<UserLoginResponse>(r => Assert.Fail("logged in"), e => error = e);
-            RunUntil(() => simpleLayer.IsShowingSystemPopup());
+            TestSupport.RunUntil(() => simpleLayer.IsShowingSystemPopup());
 
             var popup = simpleLayer.NotifyPopup;
             Assert.Equal("[エラーコード:410]", popup.LbStatusCode.text);

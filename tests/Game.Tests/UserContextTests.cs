@@ -18,7 +18,7 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dir);
             Directory.CreateDirectory(Path.Combine(_dir, "db"));
             Singleton<DBManager>.Instance.Init();
-            Pump(() => Singleton<DBManager>.Instance.InitSuccess);
+            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
         }
 
         public void Dispose()
@@ -27,21 +27,12 @@ namespace Game.Tests
             EngineLoop.Reset();
         }
 
-        private static void Pump(Func<bool> done)
-        {
-            for (int i = 0; i < 300 && !done(); i++)
-            {
-                EngineLoop.RunFrame();
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(done());
-        }
 
         private static T Parse<T>(string userContext) where T : ApiResponse, new()
         {
             T answer = null;
             RequestHelper.ParseJson<T>("{\"status\":200,\"message\":\"\",\"userContext\":" + userContext + ",\"body\":{}}", r => answer = r);
-            Pump(() => answer != null);
+            TestSupport.RunUntil(() => answer != null);
             return answer;
         }
 
@@ -69,7 +60,7 @@ namespace Game.Tests
         {
             bool success = false, error = false;
             RequestHelper.ParseJson<EmptyApiResponse>("{\"status\":200,\"userContext\":{\"deleteMap\":{\"UserDeck\":5}}}", r => success = true, () => error = true);
-            Pump(() => error);
+            TestSupport.RunUntil(() => error);
             Assert.False(success);
         }
     }
