@@ -12,8 +12,6 @@ using UnityEngine;
 /// </summary>
 public partial class Cheater
 {
-	const string UserDbName = "user.db";
-
 	static IDataConnection<string> _connection;
 
 	/// <summary>
@@ -24,7 +22,7 @@ public partial class Cheater
 		get {
 			if (_connection == null) {
 				_connection = new DataConnection<string> ();
-				_connection.Init (Path.Combine (DBManager.GetPathDb (), UserDbName));
+				_connection.Init (DBManager.GetPathUserDb ());
 				_connection.Key (SecurityService.KEY);
 			}
 			_connection.Open ();

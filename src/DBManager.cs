@@ -30,6 +30,14 @@ public class DBManager : Singleton<DBManager>
         return Path.Combine(Application.persistentDataPath, DbFolder);
     }
 
+    /// <summary>
+    /// The user store's file.
+    /// </summary>
+    public static string GetPathUserDb()
+    {
+        return Path.Combine(GetPathDb(), UserDbName);
+    }
+
     public void Init()
     {
         var userData = DataService<long, UserData>.Instance;

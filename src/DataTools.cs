@@ -11,7 +11,7 @@ public class DataTools
         DeleteUserMetaFile();
         DataService<long, UserData>.Instance.CloseConnection(() =>
         {
-            File.Delete(Path.Combine(DBManager.GetPathDb(), "user.db"));
+            File.Delete(DBManager.GetPathUserDb());
         });
     }
 
