@@ -37,6 +37,6 @@ public static class Formatter
     /// </summary>
     public static string FormatDeltaTimeByTimeStamp(long timeStamp)
     {
-        return FormatTimeSpan(System.TimeSpan.FromMilliseconds(TimeHelper.CurrentTimeStamp() - timeStamp));
+        return FormatDeltaTime(TimeHelper.CurrentTimeStamp() - timeStamp);
     }
 }
