@@ -11,12 +11,16 @@ public sealed class Answers(int port, string bodyDir, Users users)
     /// <summary>
     /// The envelope for a call. name is an HTTP path ("api/user/login") or "subcmd/" and a SubCmd's
     /// name; the body is data/&lt;name&gt;.json where a tester wrote one, else {}, with what the
-    /// stand-in itself answers added where the file does not set it.
+    /// stand-in itself answers added where the file does not set it; the file's userContext, if it
+    /// has one, is the envelope's.
     /// </summary>
     public string Answer(string name, JsonObject param)
     {
         var status = 200;
         var body = ReadBody(name);
+        // A file's userContext (the user's records the call changes) goes in the envelope, not the body.
+        var context = body["userContext"] as JsonObject ?? new JsonObject { ["insertOrUpdateMap"] = new JsonObject(), ["deleteMap"] = new JsonObject() };
+        body.Remove("userContext");
         switch (name)
         {
             case "api/user/register":
@@ -79,7 +83,7 @@ public sealed class Answers(int port, string bodyDir, Users users)
         {
             ["status"] = status,
             ["message"] = status == 410 ? "unknown user" : "",
-            ["userContext"] = new JsonObject { ["insertOrUpdateMap"] = new JsonObject(), ["deleteMap"] = new JsonObject() },
+            ["userContext"] = context,
             ["body"] = status == 200 ? body : new JsonObject()
         }.ToJsonString();
     }

@@ -67,6 +67,7 @@ namespace UnityEngine
             {
                 InFrame = false;
                 InEndOfFrame = false;
+                Input.EndFrame();
                 Time.AdvanceFrame(FrameSeconds);
             }
         }

@@ -1,8 +1,10 @@
 // Stand-in of the Unity engine: the device: Screen, Input, SystemInfo, LayerMask, Random, 2D
-// physics. No input device: no key or button is ever down; no physics: a raycast hits nothing.
+// physics. No input device: no button is ever down, and a key only when the host presses it (the
+// device's back key); no physics: a raycast hits nothing.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -52,8 +54,15 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static bool GetMouseButtonUp(int button) { return false; }
-        public static bool GetKeyDown(KeyCode key) { return false; }
-        public static bool GetKeyDown(string name) { return false; }
+        static readonly HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
+
+        /// <summary>The host presses a key: GetKeyDown gives true for it through the next frame.</summary>
+        public static void PressKey(KeyCode key) { s_Down.Add(key); }
+
+        internal static void EndFrame() { s_Down.Clear(); }
+
+        public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
+        public static bool GetKeyDown(string name) { return s_Down.Any(k => string.Equals(k.ToString(), name, StringComparison.OrdinalIgnoreCase)); }
     }
 
     public static class SystemInfo

@@ -26,9 +26,15 @@ namespace uFrame.MVVM.Services
             return model == null ? null : FindView(FindViewName(model.GetType()));
         }
 
+        /// <summary>The prefab Resources/viewName; a missing one is named in the log.</summary>
         public GameObject FindView(string viewName)
         {
-            return string.IsNullOrEmpty(viewName) ? null : Resources.Load<GameObject>(viewName);
+            var prefab = string.IsNullOrEmpty(viewName) ? null : Resources.Load<GameObject>(viewName);
+            if (prefab == null)
+            {
+                Debug.LogWarning("uFrame: no view prefab " + viewName);
+            }
+            return prefab;
         }
     }
 

@@ -53,12 +53,14 @@ namespace uFrame.MVVM.Views
         }
 
         /// <summary>
-        /// Binds the view's handlers to its view model; overrides call the base first.
+        /// Binds the view's handlers to its view model; overrides call the base first. VisibleChanged
+        /// gets each later change of Visible; its current value comes once the whole Bind has run
+        /// (SetupBindings), when the view has found its parts.
         /// </summary>
         public virtual void Bind()
         {
             IsBound = true;
-            this.BindProperty(ViewModelObject.VisibleProperty, VisibleChanged);
+            AddBinding(ViewModelObject.VisibleProperty.Subscribe(new ActionObserver<bool>(VisibleChanged)));
         }
 
         public virtual void AfterBind()
@@ -96,8 +98,8 @@ namespace uFrame.MVVM.Views
         }
 
         /// <summary>
-        /// Gets a view model if it has none (see ViewService.FetchViewModel), then PreBind, Bind
-        /// and AfterBind.
+        /// Gets a view model if it has none (see ViewService.FetchViewModel), then PreBind, Bind,
+        /// VisibleChanged with the current value and AfterBind.
         /// </summary>
         public void SetupBindings()
         {
@@ -112,6 +114,7 @@ namespace uFrame.MVVM.Views
             }
             PreBind();
             Bind();
+            VisibleChanged(ViewModelObject.Visible);
             AfterBind();
         }
 

@@ -1,0 +1,172 @@
+// The host's part: the user's actions from an input file, done once the home screen has opened, one
+// line after the other, as the device gives them to the game: taps on the screen, typed text, the
+// back key, time passing, and a print of what the screen shows. Lines:
+//   tap PATH          taps the active object whose hierarchy path ends with PATH (the top-most one;
+//                     PATH#N: the N-th of them in the order they are drawn)
+//   type PATH TEXT    puts TEXT into the InputField at PATH and ends the edit, as the keyboard does
+//   back              the device's back key, down for one frame
+//   wait SECONDS      lets that much game time pass
+//   screen            prints each active view, in layer order, with its view model's values, its
+//                     active texts and the paths of its active buttons
+//   # ...             a comment
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using uFrame.MVVM.ViewModels;
+using uFrame.MVVM.Views;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+namespace Player
+{
+    public sealed class Script
+    {
+        readonly Queue<string> m_Lines;
+        float m_WaitUntil;
+
+        public Script(string path)
+        {
+            m_Lines = new Queue<string>(File.ReadAllLines(path).Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#")));
+        }
+
+        /// <summary>Does the next line once the one before is done; false when every line is done.</summary>
+        public bool Step()
+        {
+            if (Time.time < m_WaitUntil) return true;
+            if (m_Lines.Count == 0) return false;
+            var line = m_Lines.Dequeue();
+            Debug.Log("Player: " + line);
+            var parts = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+            switch (parts[0])
+            {
+                case "tap":
+                    var target = Find(parts[1]);
+                    if (target == null) Debug.Log("Player: nothing to tap at " + parts[1]);
+                    else EventSystem.Tap(target);
+                    break;
+                case "type":
+                    var input = Find(parts[1])?.GetComponent<InputField>();
+                    if (input == null) { Debug.Log("Player: no input field at " + parts[1]); break; }
+                    input.ActivateInputField();
+                    input.text = parts.Length > 2 ? parts[2] : "";
+                    input.DeactivateInputField();
+                    break;
+                case "back":
+                    Input.PressKey(KeyCode.Escape);
+                    break;
+                case "wait":
+                    m_WaitUntil = Time.time + float.Parse(parts[1], CultureInfo.InvariantCulture);
+                    break;
+                case "screen":
+                    Console.WriteLine(Screen());
+                    break;
+                default:
+                    Debug.LogWarning("Player: unknown line: " + line);
+                    break;
+            }
+            return true;
+        }
+
+        /// <summary>The active objects, each before its children, in the order they are drawn.</summary>
+        static IEnumerable<GameObject> Drawn()
+        {
+            var roots = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null);
+            return roots.SelectMany(r => Below(r.gameObject));
+        }
+
+        static IEnumerable<GameObject> Below(GameObject go)
+        {
+            if (!go.activeInHierarchy) yield break;
+            yield return go;
+            for (int i = 0; i < go.transform.childCount; i++)
+                foreach (var child in Below(go.transform.GetChild(i).gameObject))
+                    yield return child;
+        }
+
+        /// <summary>The object's path by names, a copy named as its original.</summary>
+        static string PathOf(Transform t, Transform top = null)
+        {
+            var path = Name(t);
+            for (var p = t.parent; p != null && p != top; p = p.parent) path = Name(p) + "/" + path;
+            return path;
+        }
+
+        static string Name(Transform t) { return t.name.Replace("(Clone)", ""); }
+
+        /// <summary>
+        /// The top-most active object whose path ends with the given one; PATH#N is the N-th of them
+        /// in the order they are drawn (the centre banner of three is Banner#2).
+        /// </summary>
+        static GameObject Find(string path)
+        {
+            int hash = path.LastIndexOf('#'), nth = 0;
+            if (hash > 0 && int.TryParse(path.Substring(hash + 1), out nth)) path = path.Substring(0, hash);
+            var found = Drawn().Where(go =>
+            {
+                var full = PathOf(go.transform);
+                return full == path || full.EndsWith("/" + path, StringComparison.Ordinal);
+            }).ToList();
+            return nth > 0 ? found.ElementAtOrDefault(nth - 1) : found.LastOrDefault();
+        }
+
+        static string Screen()
+        {
+            var text = new StringBuilder("==== screen ====\n");
+            foreach (var view in Drawn().SelectMany(go => go.GetComponents<ViewBase>()).Where(v => v.isActiveAndEnabled))
+            {
+                text.Append(view.GetType().Name).Append('\n');
+                if (view.ViewModelObject != null)
+                    foreach (var (name, value) in Values(view.ViewModelObject))
+                        text.Append("  ").Append(name).Append(" = ").Append(value).Append('\n');
+                // The texts and buttons of the view itself; a view inside it prints its own.
+                foreach (var go in Below(view.gameObject).Where(go => Owner(go) == view))
+                {
+                    var shown = go.GetComponent<Text>()?.text ?? go.GetComponent<TMPro.TMP_Text>()?.text;
+                    if (!string.IsNullOrEmpty(shown) && go.GetComponent<Graphic>() is Graphic g && g.enabled)
+                        text.Append("  text ").Append(PathOf(go.transform, view.transform.parent)).Append(": ").Append(shown.Replace("\n", " / ")).Append('\n');
+                    if (go.GetComponent<Button>() is Button b && b.enabled)
+                        text.Append("  button ").Append(PathOf(go.transform, view.transform.parent)).Append('\n');
+                }
+            }
+            return text.Append("================").ToString();
+        }
+
+        static ViewBase Owner(GameObject go)
+        {
+            for (var t = go.transform; t != null; t = t.parent)
+                if (t.GetComponent<ViewBase>() is ViewBase v) return v;
+            return null;
+        }
+
+        /// <summary>The view model's properties: values, and collections by count.</summary>
+        static IEnumerable<(string, string)> Values(ViewModel model)
+        {
+            foreach (var p in model.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0).OrderBy(p => p.Name, StringComparer.Ordinal))
+            {
+                var type = p.PropertyType;
+                if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(P<>) && p.Name.EndsWith("Property"))
+                {
+                    var value = type.GetProperty("Value").GetValue(p.GetValue(model));
+                    yield return (p.Name.Substring(0, p.Name.Length - "Property".Length), Show(value));
+                }
+                else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(ModelCollection<>))
+                {
+                    yield return (p.Name, "[" + ((p.GetValue(model) as ICollection)?.Count ?? 0) + "]");
+                }
+            }
+        }
+
+        static string Show(object value)
+        {
+            if (value == null) return "null";
+            if (value is string s) return "\"" + s + "\"";
+            if (value is ICollection c) return "[" + c.Count + "]";
+            return Convert.ToString(value, CultureInfo.InvariantCulture);
+        }
+    }
+}
