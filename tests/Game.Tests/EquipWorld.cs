@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using uFrame.Kernel;
+using uFrame.MVVM;
+using uFrame.MVVM.ViewModels;
 using UnityEngine;
 using Xunit;
 
@@ -93,9 +95,62 @@ namespace Game.Tests
             TestSupport.RunUntil(() => parsed);
         }
 
+        /// <summary>
+        /// The layer manager's part, while it lives, for the screens and popups the game opens and
+        /// closes: a view model of the command's content type, made by its controller, goes through
+        /// the command's OnCreatedViewModel, BeforeShow and AfterShow; a close runs its AfterClose.
+        /// </summary>
+        protected sealed class Layers : IDisposable
+        {
+            public readonly List<ViewModel> Opened = new List<ViewModel>();
+            private readonly List<IDisposable> _subscriptions = new List<IDisposable>();
+
+            public Layers()
+            {
+                _subscriptions.Add(uFrameKernel.EventAggregator.GetEvent<OpenPopupCommand>().Subscribe(Open));
+                _subscriptions.Add(uFrameKernel.EventAggregator.GetEvent<OpenScreenCommand>().Subscribe(Open));
+                _subscriptions.Add(uFrameKernel.EventAggregator.GetEvent<ClosePopupCommand>().Subscribe(Close));
+                _subscriptions.Add(uFrameKernel.EventAggregator.GetEvent<CloseScreenCommand>().Subscribe(Close));
+            }
+
+            public T Last<T>() where T : ViewModel
+            {
+                return Opened.FindLast(vm => vm is T) as T;
+            }
+
+            private void Open(OpenLayerCommand command)
+            {
+                var model = MVVMKernelExtensions.CreateViewModel(null, command.ContentType);
+                Opened.Add(model);
+                foreach (var step in new[] { command.OnCreatedViewModel, command.BeforeShow, command.AfterShow })
+                {
+                    if (step != null)
+                    {
+                        step(model);
+                    }
+                }
+            }
+
+            private void Close(CloseLayerCommand command)
+            {
+                var model = Opened.FindLast(vm => vm.GetType() == command.ContentType);
+                Opened.Remove(model);
+                if (command.AfterClose != null)
+                {
+                    command.AfterClose(model);
+                }
+            }
+
+            public void Dispose()
+            {
+                _subscriptions.ForEach(s => s.Dispose());
+            }
+        }
+
         /// <summary>Three pieces of equipment: a level 1 sword (rarity 2), a level 3 staff (rarity 3), a locked armor (rarity 1).</summary>
         protected static void ThreeEquips()
         {
+            Master<MasterSettingUser>("{\"id\":1,\"DefaultHeroSlot\":50,\"DefaultEquipSlot\":50,\"DefaultHeroMaterialSlot\":50}");
             Master<MasterEquipCategory>("{\"id\":2401,\"Name\":\"Weapons\",\"SubCategories\":[]}", "{\"id\":2402,\"Name\":\"Armors\",\"SubCategories\":[]}");
             Master<MasterEquip>(
                 "{\"id\":2401,\"Name\":\"Short Sword\",\"Type\":\"PWeapon\",\"Rarity\":2,\"Categories\":[2401],\"FixedStats\":[],\"RandomizedStats\":[]}",
@@ -105,7 +160,8 @@ namespace Game.Tests
                 + "\"2401\":{\"_id\":2401,\"masterId\":2401,\"level\":1,\"isLock\":false,\"createTime\":1},"
                 + "\"2402\":{\"_id\":2402,\"masterId\":2402,\"level\":3,\"isLock\":false,\"createTime\":2},"
                 + "\"2403\":{\"_id\":2403,\"masterId\":2403,\"level\":1,\"isLock\":true,\"createTime\":3}},"
-                + "\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":1000,\"freeRuby\":10,\"boughtRuby\":0}}}");
+                + "\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":1000,\"freeRuby\":10,\"boughtRuby\":0}},"
+                + "\"UserInfo\":{\"1\":{\"_id\":1,\"nickname\":\"Player\",\"level\":1,\"expandEquipSlot\":0}}}");
         }
     }
 }
