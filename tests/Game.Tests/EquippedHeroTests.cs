@@ -1,0 +1,75 @@
+using System;
+using System.Linq;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Equipment on a hero (EquippedHeroController): the hero picked in the hero box shows its slots;
+    // taking off with no slot chosen is told; a slot filters the bag to what fits it, a piece from
+    // the bag goes on after the confirm popup, and the take-off brings it back to the bag. The
+    // hero's equipment (what its stats are counted with) follows the server's answers.
+    [Collection("Engine")]
+    public class EquippedHeroTests : EquipWorld
+    {
+        private const string Slots = "{\"userEquipId\":0,\"type\":\"Lock\",\"typeEquip\":\"Unknown\"},{\"userEquipId\":0,\"type\":\"Lock\",\"typeEquip\":\"Unknown\"},"
+            + "{\"userEquipId\":0,\"type\":\"Lock\",\"typeEquip\":\"Unknown\"},{\"userEquipId\":0,\"type\":\"Lock\",\"typeEquip\":\"Unknown\"}";
+
+        private static string Hero(long weapon)
+        {
+            return "\"UserHero\":{\"2401\":{\"_id\":2401,\"masterId\":2401,\"level\":1,\"rarity\":3,\"heroEquips\":[{\"userEquipId\":" + weapon + ",\"type\":\""
+                + (weapon > 0 ? "Equipped" : "UnLock") + "\",\"typeEquip\":\"Weapon\"},{\"userEquipId\":0,\"type\":\"UnLock\",\"typeEquip\":\"Armor\"}," + Slots + "]}}";
+        }
+
+        [Fact]
+        public void ASwordFromTheBagGoesOnTheHerosWeaponSlotAndComesOffAgain()
+        {
+            ThreeEquips();
+            Master<MasterHero>("{\"id\":2401,\"Name\":\"Knight\",\"SubType\":\"Physic\"}");
+            UserRows("{" + Hero(0) + "}");
+            Login();
+            LoadKernel(typeof(EquipSubSystemLoader), typeof(HeroSubSystemLoader));
+            using (var layers = new Layers())
+            {
+                var equipped = MVVMKernelExtensions.CreateViewModel<EquippedHeroViewModel>();
+                equipped.UseCase = BagOfEquipUseCase.EquippedHero;
+                equipped.ExecuteResetEquippedHero();
+                TestSupport.RunUntil(() => equipped.HeroEquips != null && equipped.BagOfEquip.Equips.Count == 3);
+
+                var hero = DataService<long, UserData>.Instance.Get<UserHero>(2401);
+                var icon = MVVMKernelExtensions.CreateViewModel<HeroIconViewModel>();
+                icon.Hero = hero;
+                icon.Data = new HeroIconData { Hero = hero };
+                uFrameKernel.Container.Resolve<EquippedHeroController>().OnClickHeroInBox(equipped, icon);
+                Assert.Same(hero, equipped.HeroEquips.Hero.Hero);
+
+                OpenAlertPopupCommand alert = null;
+                using (uFrameKernel.EventAggregator.GetEvent<OpenAlertPopupCommand>().Subscribe(c => alert = c))
+                    equipped.HeroEquips.ExecuteTakeOffEquipOfHero();
+                Assert.Equal("PleaseChooseEquip", alert?.Content);
+
+                equipped.HeroEquips.ExecuteLoadEquipHero();
+                equipped.HeroEquips.Equips[0].ExecuteChooseEquipForHero();
+                Assert.Equal(new long[] { 2401 }, equipped.BagOfEquip.Equips.Where(e => e.Visible).Select(e => e.UserEquip.Id));
+
+                Answer("HERO_CARRYING_EQUIPMENT", "{\"userContext\":{\"insertOrUpdateMap\":{" + Hero(2401)
+                    + ",\"UserEquip\":{\"2401\":{\"_id\":2401,\"masterId\":2401,\"level\":1,\"userHeroId\":2401}}},\"deleteMap\":{}}}");
+                equipped.BagOfEquip.Equips.First(e => e.UserEquip.Id == 2401).ExecuteSelectEquip();
+                layers.Last<PopupEquipConfirmViewModel>().ExecutePopupConfirmYes();
+                TestSupport.RunUntil(() => equipped.HeroEquips.Equips[0].SlotType == EquipInHeroType.Equipped);
+                Assert.Equal(2401, equipped.HeroEquips.Equips[0].UserEquip.Id);
+                Assert.DoesNotContain(equipped.BagOfEquip.Equips, e => e.Visible);
+                Assert.Equal(new long[] { 2401 }, hero.Equips.Select(e => e.Id));
+
+                Answer("HERO_REMOVE_EQUIPMENT", "{\"userContext\":{\"insertOrUpdateMap\":{" + Hero(0)
+                    + ",\"UserEquip\":{\"2401\":{\"_id\":2401,\"masterId\":2401,\"level\":1,\"userHeroId\":0}}},\"deleteMap\":{}}}");
+                equipped.HeroEquips.ExecuteTakeOffEquipOfHero();
+                layers.Last<PopupEquipConfirmViewModel>().ExecutePopupConfirmYes();
+                TestSupport.RunUntil(() => equipped.HeroEquips.Equips[0].SlotType == EquipInHeroType.UnLock);
+                Assert.Equal(new long[] { 2401 }, equipped.BagOfEquip.Equips.Where(e => e.Visible).Select(e => e.UserEquip.Id));
+                Assert.Empty(hero.Equips);
+            }
+        }
+    }
+}
