@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The settings panel's setting button opens the setting popup; its volume buttons change the
+    // volume kept in the device's settings, within 0 to 10.
+    [Collection("Engine")]
+    public class SettingPanelTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "setting-" + Guid.NewGuid().ToString("N"));
+
+        public SettingPanelTests()
+        {
+            EngineLoop.Reset();
+            ButtonCommon.Reset();
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dir);
+            Directory.CreateDirectory(Path.Combine(_dir, "db"));
+            Singleton<DBManager>.Instance.Init();
+            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+            EngineLoop.Reset();
+        }
+
+        private static void Tap(Component view, string path)
+        {
+            TestSupport.RunUntil(() => !ButtonCommon.IsProcessing);
+            Assert.True(EventSystem.Tap(view.transform.Find(path).gameObject));
+        }
+
+        [Fact]
+        public void TheSettingPopupsVolumeButtonsKeepTheVolumeWithinItsRange()
+        {
+            bool parsed = false;
+            RequestHelper.ParseJson<EmptyApiResponse>("{\"status\":200,\"message\":\"\",\"userContext\":{\"insertOrUpdateMap\":{"
+                + "\"UserInfo\":{\"7\":{\"_id\":7,\"userId\":7,\"nickname\":\"Player\",\"level\":1}}}},\"body\":{}}", r => parsed = true);
+            TestSupport.RunUntil(() => parsed);
+            var layers = CommonScene.Build(typeof(CommonSubSystemLoader));
+            Service<SettingService>.Instance.MusicVolume = 1;
+
+            uFrameKernel.Instance.Publish(new OpenScreenCommand { ContentType = typeof(SettingPanelViewModel) });
+            TestSupport.RunUntil(() => CommonScene.Shown<SettingPanelView>() != null && !layers.InProgressScreen);
+            Tap(CommonScene.Shown<SettingPanelView>(), "ButtonSetting");
+            TestSupport.RunUntil(() => CommonScene.Shown<SettingPopupView>() != null);
+            var popup = CommonScene.Shown<SettingPopupView>();
+            Assert.Equal(1, popup.SettingPopup.MusicVolume);
+            Assert.Equal("000000007", popup.SettingPopup.UserId);
+
+            Tap(popup, "ButtonMusicDown");
+            Tap(popup, "ButtonMusicDown");
+            Assert.Equal(0, popup.SettingPopup.MusicVolume);
+            Tap(popup, "ButtonMusicUp");
+            Tap(popup, "ButtonSoundUp");
+
+            Assert.Equal(1, Service<SettingService>.Instance.MusicVolume);
+            Assert.Equal("1/10", popup.transform.Find("TxtMusicVolume").GetComponent<Text>().text);
+            Assert.Equal(10, popup.SettingPopup.SoundVolume);
+            Assert.Equal(typeof(SettingPopupViewModel), layers.CurrentPopup);
+        }
+    }
+}
