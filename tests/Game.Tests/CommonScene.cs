@@ -44,6 +44,15 @@ namespace Game.Tests
             return (LayerManagerViewModel)view.ViewModelObject;
         }
 
+        /// <summary>Master data rows, as the master sync stores them: each a model name, an id and its JSON.</summary>
+        public static void PutMaster(params (string model, long id, string json)[] rows)
+        {
+            int stored = 0;
+            foreach (var row in rows)
+                DataService<long, MasterData>.Instance.Put(row.model, row.id, (System.Collections.Generic.Dictionary<string, object>)MiniJSON.Json.Deserialize(row.json), o => stored++);
+            TestSupport.RunUntil(() => stored == rows.Length);
+        }
+
         /// <summary>The active view of that type, once shown (null while none is).</summary>
         public static T Shown<T>() where T : Component
         {
