@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+namespace Game.Tests
+{
+    // A banner whose row names the time manager opens it as a dialog (NewsService.OnClickBanner);
+    // its switch flips between the server's and the device's time and keeps the choice.
+    [Collection("Engine")]
+    public class TimeManagerTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "time-" + Guid.NewGuid().ToString("N"));
+
+        public TimeManagerTests()
+        {
+            EngineLoop.Reset();
+            ButtonCommon.Reset();
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dir);
+            Directory.CreateDirectory(Path.Combine(_dir, "db"));
+            Singleton<DBManager>.Instance.Init();
+            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
+        }
+
+        public void Dispose()
+        {
+            TimeManager.UseDeviceTime = false;
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+            EngineLoop.Reset();
+        }
+
+        [Fact]
+        public void TheTimeManagerBannerOpensItAndItsSwitchTurnsToTheDevicesTime()
+        {
+            var layers = CommonScene.Build(typeof(TimeSubSystemLoader));
+            var banner = new MasterBanner { Action = BannerAction.OpenDialog, Param1 = "TimeManagerViewModel" };
+            Service<NewsService>.Instance.OnClickBanner(banner);
+            TestSupport.RunUntil(() => CommonScene.Shown<TimeManagerView>() != null);
+            var view = CommonScene.Shown<TimeManagerView>();
+            Assert.Equal(typeof(TimeManagerViewModel), layers.CurrentPopup);
+            Assert.True(view.TimeManager.TestUseTimeServer);
+
+            TestSupport.RunUntil(() => !ButtonCommon.IsProcessing);
+            Assert.True(EventSystem.Tap(view.transform.Find("ButtonTimeServerOrDevice").gameObject));
+
+            Assert.False(view.TimeManager.TestUseTimeServer);
+            Assert.True(TimeManager.UseDeviceTime);
+            Assert.Equal(0, PlayerPrefs.GetInt("time_server_or_device", 1));
+            Assert.Equal("Use Server", view.TestUseTimeServerText.text);
+        }
+    }
+}
