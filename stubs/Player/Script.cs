@@ -82,6 +82,8 @@ namespace Player
         static IEnumerable<GameObject> Below(GameObject go)
         {
             if (!go.activeInHierarchy) yield break;
+            // A hidden layer stays active, its CanvasGroup clear and letting taps through: nothing of it is drawn.
+            if (go.GetComponent<CanvasGroup>() is CanvasGroup group && group.alpha == 0 && !group.blocksRaycasts) yield break;
             yield return go;
             for (int i = 0; i < go.transform.childCount; i++)
                 foreach (var child in Below(go.transform.GetChild(i).gameObject))
@@ -132,6 +134,15 @@ namespace Player
                     if (go.GetComponent<Button>() is Button b && b.enabled)
                         text.Append("  button ").Append(PathOf(go.transform, view.transform.parent)).Append('\n');
                 }
+            }
+            // The texts and buttons that no view owns: the popups the game draws without uFrame (RequestHelper.ShowMessage).
+            foreach (var go in Drawn().Where(go => Owner(go) == null))
+            {
+                var shown = go.GetComponent<Text>()?.text ?? go.GetComponent<TMPro.TMP_Text>()?.text;
+                if (!string.IsNullOrEmpty(shown) && go.GetComponent<Graphic>() is Graphic g && g.enabled)
+                    text.Append("text ").Append(PathOf(go.transform)).Append(": ").Append(shown.Replace("\n", " / ")).Append('\n');
+                if (go.GetComponent<Button>() is Button b && b.enabled)
+                    text.Append("button ").Append(PathOf(go.transform)).Append('\n');
             }
             return text.Append("================").ToString();
         }
