@@ -4,6 +4,7 @@
 //   tap PATH          taps the active object whose hierarchy path ends with PATH (the top-most one;
 //                     PATH#N: the N-th of them in the order they are drawn)
 //   type PATH TEXT    puts TEXT into the InputField at PATH and ends the edit, as the keyboard does
+//   drag PATH DX DY   drags the object at PATH by DX, DY screen points, in one move
 //   back              the device's back key, down for one frame
 //   wait SECONDS      lets that much game time pass
 //   screen            prints each active view, in layer order, with its view model's values, its
@@ -48,6 +49,12 @@ namespace Player
                     var target = Find(parts[1]);
                     if (target == null) Debug.Log("Player: nothing to tap at " + parts[1]);
                     else EventSystem.Tap(target);
+                    break;
+                case "drag":
+                    var dragged = Find(parts[1]);
+                    var by = parts.Length > 2 ? parts[2].Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray() : new float[0];
+                    if (dragged == null) Debug.Log("Player: nothing to drag at " + parts[1]);
+                    else EventSystem.Drag(dragged, new Vector2(by.ElementAtOrDefault(0), by.ElementAtOrDefault(1)));
                     break;
                 case "type":
                     var input = Find(parts[1])?.GetComponent<InputField>();

@@ -52,6 +52,42 @@ namespace UnityEngine.EventSystems
             return clicked;
         }
 
+        /// <summary>
+        /// Drags the target by the given screen distance in one move, as a finger does: down, begin
+        /// drag, drag, end drag, up, and no click. The press camera is the one that draws the target's
+        /// root canvas. True if a drag handler got the drag.
+        /// </summary>
+        public static bool Drag(GameObject target, Vector2 by)
+        {
+            if (target == null || !target.activeInHierarchy) return false;
+            s_Alive.RemoveAll(s => s == null);
+            s_Enabled.RemoveAll(s => s == null);
+            if (s_Alive.Count > 0 && current == null) return false;
+            if (!BlocksRaycasts(target.transform)) return false;
+
+            Vector2 at = target.transform.position;
+            Canvas root = null;
+            for (var t = target.transform; t != null; t = t.parent)
+                root = t.GetComponent<Canvas>() ?? root;
+            var data = new PointerEventData(current) { position = at, pressPosition = at, pointerEnter = target, pressEventCamera = root != null ? root.worldCamera : null };
+            GameObject press = ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerDownHandler);
+            data.pointerPress = press;
+            GameObject dragged = ExecuteEvents.GetEventHandler<IDragHandler>(target);
+            data.dragging = true;
+            ExecuteEvents.Execute(dragged, data, ExecuteEvents.beginDragHandler);
+            data.position = at + by;
+            data.delta = by;
+            ExecuteEvents.Execute(dragged, data, ExecuteEvents.dragHandler);
+            ExecuteEvents.Execute(dragged, data, ExecuteEvents.endDragHandler);
+            data.dragging = false;
+            ExecuteEvents.Execute(press, data, ExecuteEvents.pointerUpHandler);
+            for (var t = target.transform; t != null; t = t.parent)
+                ExecuteEvents.Execute(t.gameObject, data, ExecuteEvents.pointerExitHandler);
+            data.pointerPress = null;
+            data.pointerEnter = null;
+            return dragged != null;
+        }
+
         static bool BlocksRaycasts(Transform t)
         {
             for (; t != null; t = t.parent)

@@ -35,7 +35,24 @@ namespace uFrame.MVVM.Views
 
         public abstract Type ViewModelType { get; }
 
-        public ViewModel ViewModelObject { get; set; }
+        private ViewModel _viewModelObject;
+        private bool _setUp;
+
+        /// <summary>
+        /// The view's model. Another one set on a view that has been set up is bound anew, as uFrame
+        /// does (a pooled view given the next item's model); null only unbinds.
+        /// </summary>
+        public ViewModel ViewModelObject
+        {
+            get { return _viewModelObject; }
+            set
+            {
+                if (_viewModelObject == value) return;
+                if (value == null || IsBound) Unbind();
+                _viewModelObject = value;
+                if (value != null && _setUp) SetupBindings();
+            }
+        }
 
         private bool IsBound { get; set; }
 
@@ -112,6 +129,7 @@ namespace uFrame.MVVM.Views
             {
                 ViewModelObject = ViewService.FetchViewModel(this);
             }
+            _setUp = true;
             PreBind();
             Bind();
             VisibleChanged(ViewModelObject.Visible);
