@@ -48,6 +48,13 @@ public class MailBoxView : MailBoxViewBase
         SetNotification(command.Argument, false);
     }
 
+    public override void MailItemsRemoved(uFrame.MVVM.Views.ViewBase view)
+    {
+        base.MailItemsRemoved(view);
+        // Removed rows are destroyed, so a tab loaded again does not keep the rows of the last one.
+        Destroy(view.gameObject);
+    }
+
     public void ClaimAll()
     {
         ExecuteClaimAllMail();

@@ -75,10 +75,10 @@ public class  MailItemController : MailItemControllerBase {
     public override void ShowMailConfirmPopup(MailItemViewModel viewModel, MailItemViewModel arg)
     {
         base.ShowMailConfirmPopup(viewModel, arg);
-        // The popup takes its subject from arg but its reward from viewModel, so both must point
-        // to the same mail.
+        // The popup takes its subject from arg, the row's own mail when the row's button sends none,
+        // and its reward from viewModel.
         var popupViewData =this.CreateViewModel<MailBoxConfirmViewModel>();
-        popupViewData.FeatureName = arg.Master.Subject;
+        popupViewData.FeatureName = (arg ?? viewModel).Master.Subject;
         popupViewData.RewardName = MailService.FormatRewardInMail(viewModel.Master.Reward);
         
         uFrameKernel.Instance.Publish(new OpenPopupCommand

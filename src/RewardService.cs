@@ -174,7 +174,7 @@ public class RewardService : Service<RewardService>
     public void SendCastleRushPoint(int point, MailSenderType senderType, string senderName)
     {
         var reward = new MasterReward { Type = RewardType.CastleRushPoint, Number = point };
-        Service<MailService>.Instance.CreateMailByReward(NewMailId(), reward, senderType, senderName);
+        Service<MailService>.Instance.CreateMailByReward(NewUserId<UserMail>(), reward, senderType, senderName);
     }
 
     /// <summary>
@@ -183,12 +183,67 @@ public class RewardService : Service<RewardService>
     public void SendSummonTicket(long ticketId, MailSenderType senderType, string senderName)
     {
         var reward = new MasterReward { Type = RewardType.SummonTicket, ItemId = ticketId, Number = 1 };
-        Service<MailService>.Instance.CreateMailByReward(NewMailId(), reward, senderType, senderName);
+        Service<MailService>.Instance.CreateMailByReward(NewUserId<UserMail>(), reward, senderType, senderName);
     }
 
-    private static long NewMailId()
+    /// <summary>
+    /// Opens a summon ticket: one of its packages drawn by rate, an item of that package with its
+    /// rarity (MasterItemPackage.GetRandomResult), and the hero or equip made of it put in the
+    /// user's data. A hero is counted in the analytics of heroes got under label, where the ticket
+    /// came from.
+    /// </summary>
+    public SummonTicketRewardItem ReceiveSummonTicket(long ticketId, string label)
     {
-        List<UserMail> mails = Service<MailService>.Instance.GetAllMail();
-        return mails.Count == 0 ? 1 : mails.Max(x => x.Id) + 1;
+        MasterSummonTicket ticket = Service<SummonTicketService>.Instance.GetMasterSummonTicket(ticketId);
+        MasterItemPackage package = Service<GachaService>.Instance.GetItemPackageById(DrawPackage(ticket.Packages).PackageId);
+        MasterItemPackage.RandomItemResult result = package.GetRandomResult();
+        var rewardItem = new SummonTicketRewardItem { RewardId = result.item.ItemId };
+        if (package.ItemType == GachaResultType.Equip)
+        {
+            var equip = new UserEquip { Id = NewUserId<UserEquip>(), MasterId = result.item.ItemId, Level = GameDefine.MIN_EQUIP_LEVEL, IsNew = true };
+            Service<EquipService>.Instance.ChooseRandomProperties(equip);
+            DataService<long, UserData>.Instance.Put<UserEquip>(equip, () => { });
+            rewardItem.Type = RewardType.Equip;
+            rewardItem.RewardObject = new RecieveReward(RewardType.Equip, equip);
+        }
+        else
+        {
+            HeroService heroService = Service<HeroService>.Instance;
+            RarityType rarity = heroService.VerifyHeroRarityType(heroService.GetMasterHeroById(result.item.ItemId), result.rarity);
+            UserHero hero = heroService.CreateUserHero(result.item.ItemId, GameDefine.MIN_LEVEL, rarity, NewUserId<UserHero>());
+            DataService<long, UserData>.Instance.Put<UserHero>(hero, () => { });
+            heroService.GALogHero(1, rarity, label);
+            rewardItem.Type = RewardType.Hero;
+            rewardItem.RewardObject = new RecieveReward(RewardType.Hero, hero);
+        }
+        return rewardItem;
+    }
+
+    /// <summary>
+    /// A ticket's package by cumulative Rate against a roll in 0..100; the last one when the rates
+    /// add up to less than the roll.
+    /// </summary>
+    private static MasterSummonTicketItem DrawPackage(List<MasterSummonTicketItem> packages)
+    {
+        float dice = RandomHelper.RandomFloat(100.0f);
+        float total = 0.0f;
+        foreach (MasterSummonTicketItem package in packages)
+        {
+            total += package.Rate;
+            if (dice <= total)
+            {
+                return package;
+            }
+        }
+        return packages[packages.Count - 1];
+    }
+
+    /// <summary>
+    /// The id after the highest the user's records of that type hold, 1 for the first.
+    /// </summary>
+    private static long NewUserId<T>() where T : UserModel
+    {
+        List<T> models = DataService<long, UserData>.Instance.GetAll<T>();
+        return models.Count == 0 ? 1 : models.Max(x => x.Id) + 1;
     }
 }

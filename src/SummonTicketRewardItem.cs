@@ -6,4 +6,9 @@ public class SummonTicketRewardItem
     public RewardType Type { get; set; }
 
     public long RewardId { get; set; }
+
+    /// <summary>
+    /// What the user received: the UserHero or UserEquip made from the ticket.
+    /// </summary>
+    public RecieveReward RewardObject { get; set; }
 }

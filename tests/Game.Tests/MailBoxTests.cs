@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using uFrame.MVVM.Views;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The mail box through MailBoxSubSystemLoader: the honor tab lists the unexpired honor mails, a
+    // row's button opens the confirm popup, claim all asks the server stand-in, whose answer takes
+    // the mails away and shows the honor in the reward popup; a summon ticket's mail draws its hero
+    // or equip into the user's data and shows it.
+    [Collection("Engine")]
+    public class MailBoxTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "mail-" + Guid.NewGuid().ToString("N"));
+        private readonly Microsoft.AspNetCore.Builder.WebApplication _app;
+
+        public MailBoxTests()
+        {
+            int port = TestSupport.FreePort();
+            Directory.CreateDirectory(Path.Combine(_dir, "bodies", "subcmd"));
+            File.WriteAllText(Path.Combine(_dir, "bodies", "subcmd", "MAIL_CLAIM_ALL.json"),
+                "{\"honorDelta\":70,\"userContext\":{\"insertOrUpdateMap\":{},\"deleteMap\":{\"UserMail\":[1,2]}}}");
+            _app = TestSupport.StartServer(port, _dir);
+            Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port);
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(_dir, "player"));
+            Directory.CreateDirectory(Path.Combine(_dir, "player", "db"));
+            EngineLoop.Reset();
+            ButtonCommon.Reset();
+            Service.ReleaseInstances();
+            Singleton<DBManager>.Instance.Init();
+            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
+        }
+
+        public void Dispose()
+        {
+            Service<ApiRealtimeClient>.Instance.DisconnectWithoutCallback();
+            Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+            EngineLoop.Reset();
+            Service.ReleaseInstances();
+            _app.DisposeAsync().AsTask().Wait();
+            Directory.Delete(_dir, true);
+        }
+
+        private static void PutMaster(params string[] rows)
+        {
+            bool put = false;
+            var batch = DataService<long, MasterData>.Instance.NewDataBatch();
+            foreach (var row in rows)
+            {
+                var dict = (Dictionary<string, object>)MiniJSON.Json.Deserialize(row);
+                var model = (Model<long>)Activator.CreateInstance(typeof(MasterData).Assembly.GetType((string)dict["type"]));
+                model.ParseDict((Dictionary<string, object>)dict["data"]);
+                typeof(DataBatch<long>).GetMethod("Put").MakeGenericMethod(model.GetType()).Invoke(batch, new object[] { model });
+            }
+            batch.Execute(() => put = true);
+            TestSupport.RunUntil(() => put);
+        }
+
+        private static void PutUser(string insertOrUpdateMap)
+        {
+            bool parsed = false;
+            RequestHelper.ParseJson<EmptyApiResponse>("{\"status\":200,\"message\":\"\",\"userContext\":{\"insertOrUpdateMap\":" + insertOrUpdateMap + "},\"body\":{}}", r => parsed = true);
+            TestSupport.RunUntil(() => parsed);
+        }
+
+        private static void LoadKernel()
+        {
+            PutMaster("{\"type\":\"MasterSettingResource\",\"data\":{\"id\":1,\"Images\":[{\"Key\":\"Honor\",\"ItemId\":5}],\"Bundles\":[]}}");
+            var kernel = new GameObject("Kernel");
+            kernel.AddComponent<uFrameKernel>();
+            kernel.AddComponent<MailBoxSubSystemLoader>();
+            kernel.AddComponent<RewardSubSystemLoader>();
+            TestSupport.RunUntil(() => uFrameKernel.IsKernelLoaded);
+        }
+
+        private static string Mail(long id, string reward, long expireTime)
+        {
+            return "\"" + id + "\":{\"_id\":" + id + ",\"senderType\":\"Arena\",\"subject\":\"Mail " + id + "\",\"expireTime\":" + expireTime + ",\"reward\":" + reward + "}";
+        }
+
+        [Fact]
+        public void TheHonorTabListsItsLiveMailsAndClaimAllTakesThemAwayWithTheRewardShown()
+        {
+            bool started = false, loggedIn = false;
+            new StartupRequest().Request<StartupResponse>(r => started = true, e => Assert.Fail("startup " + e));
+            TestSupport.RunUntil(() => started);
+            Service<UserMetaService>.Instance.Login(string.Empty, (nickname, email) => loggedIn = true, e => Assert.Fail("login " + e));
+            TestSupport.RunUntil(() => loggedIn);
+            string honor = "{\"Type\":\"Honor\",\"From\":50,\"To\":50}";
+            PutUser("{\"UserMail\":{" + Mail(1, honor, 4102444800000) + "," + Mail(2, honor, 4102444800000) + "," + Mail(3, honor, 1600000000000)
+                + "," + Mail(4, "{\"Type\":\"Gold\",\"From\":5,\"To\":5}", 4102444800000) + "}}");
+            LoadKernel();
+
+            var box = MVVMKernelExtensions.CreateViewModel<MailBoxViewModel>();
+            var view = new GameObject("Layer").transform.InstantiateView(Resources.Load<GameObject>("MailBox"), box);
+            Assert.Equal(new[] { "Mail 1", "Mail 2" }, box.MailItems.Select(m => m.FeatureName).ToArray());
+            var claimAll = view.transform.Find("ButtonClaimAll").GetComponent<Button>();
+            Assert.True(claimAll.interactable);
+
+            var popups = new List<OpenPopupCommand>();
+            using (uFrameKernel.EventAggregator.GetEvent<OpenPopupCommand>().Subscribe(c => popups.Add(c)))
+            {
+                EventSystem.Tap(view.transform.Find("MailItems").GetChild(1).Find("ButtonClaim").gameObject);
+                var confirm = Assert.IsType<MailBoxConfirmViewModel>(popups.Single().ContentModel);
+                Assert.Equal("Mail 2", confirm.FeatureName);
+
+                ButtonCommon.Reset();
+                EventSystem.Tap(claimAll.gameObject);
+                TestSupport.RunUntil(() => popups.Any(c => c.ContentType == typeof(ShowItemRewardViewModel)));
+            }
+            var reward = new ShowItemRewardViewModel(string.Empty);
+            popups.Single(c => c.ContentType == typeof(ShowItemRewardViewModel)).OnCreatedViewModel(reward);
+            Assert.Equal(RewardType.Honor, reward.Rewards.Single().Type);
+            Assert.Equal(70, Convert.ToInt32(reward.Rewards.Single().Reward));
+            Assert.Empty(box.MailItems);
+            Assert.False(claimAll.interactable);
+            Assert.Equal(new long[] { 3, 4 }, Service<MailService>.Instance.GetAllMail().Select(m => m.Id).OrderBy(id => id).ToArray());
+        }
+
+        [Fact]
+        public void ASummonTicketGivesTheHeroOrEquipOfItsPackageAndShowsIt()
+        {
+            PutMaster(
+                "{\"type\":\"MasterSummonTicket\",\"data\":{\"id\":1,\"Name\":\"Hero ticket\",\"Packages\":[{\"PackageId\":10,\"Rate\":100}]}}",
+                "{\"type\":\"MasterSummonTicket\",\"data\":{\"id\":2,\"Name\":\"Equip ticket\",\"Packages\":[{\"PackageId\":20,\"Rate\":100}]}}",
+                "{\"type\":\"MasterItemPackage\",\"data\":{\"id\":10,\"ItemType\":\"Hero\",\"Heroes\":[{\"ItemId\":7,\"Rate\":100,\"Five\":100}]}}",
+                "{\"type\":\"MasterItemPackage\",\"data\":{\"id\":20,\"ItemType\":\"Equip\",\"Equips\":[{\"ItemId\":8,\"Rate\":100,\"One\":100}]}}",
+                "{\"type\":\"MasterHero\",\"data\":{\"id\":7,\"Name\":\"Knight\",\"Stats\":[]}}",
+                "{\"type\":\"MasterEquip\",\"data\":{\"id\":8,\"Name\":\"Sword\",\"FixedStats\":[],\"RandomizedStats\":[]}}");
+            string ticket = "{\"Type\":\"SummonTicket\",\"ItemId\":TICKET,\"Number\":1}";
+            PutUser("{\"UserMail\":{" + Mail(1, ticket.Replace("TICKET", "1"), 4102444800000) + "," + Mail(2, ticket.Replace("TICKET", "2"), 4102444800000) + "}}");
+            LoadKernel();
+
+            var box = MVVMKernelExtensions.CreateViewModel<MailBoxViewModel>();
+            box.ExecuteOpenSummonTab();
+            var screens = new List<OpenScreenCommand>();
+            var popups = new List<OpenPopupCommand>();
+            using (uFrameKernel.EventAggregator.GetEvent<OpenScreenCommand>().Subscribe(c => screens.Add(c)))
+            using (uFrameKernel.EventAggregator.GetEvent<OpenPopupCommand>().Subscribe(c => popups.Add(c)))
+            {
+                box.MailItems[0].ExecuteShowSummonTicketReward();
+                box.MailItems[1].ExecuteShowSummonTicketReward();
+            }
+
+            var newHero = new ShowNewHeroViewModel(string.Empty);
+            screens.Single().OnCreatedViewModel(newHero);
+            Assert.Equal(7, newHero.UserHero.MasterId);
+            Assert.Equal(RarityType.Five, newHero.UserHero.Rarity);
+            Assert.Same(newHero.UserHero, DataService<long, UserData>.Instance.GetAll<UserHero>().Single());
+
+            var reward = new ShowItemRewardViewModel(string.Empty);
+            popups.Single().OnCreatedViewModel(reward);
+            Assert.Equal(RewardType.Equip, reward.RewardType);
+            var equip = Assert.IsType<UserEquip>(reward.Rewards.Single().Reward);
+            Assert.Equal(8, equip.MasterId);
+            Assert.Same(equip, DataService<long, UserData>.Instance.GetAll<UserEquip>().Single());
+        }
+    }
+}
