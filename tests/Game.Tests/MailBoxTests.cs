@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using uFrame.Kernel;
 using uFrame.MVVM;
@@ -19,62 +18,17 @@ namespace Game.Tests
     [Collection("Engine")]
     public class MailBoxTests : IDisposable
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "mail-" + Guid.NewGuid().ToString("N"));
-        private readonly Microsoft.AspNetCore.Builder.WebApplication _app;
-
-        public MailBoxTests()
-        {
-            int port = TestSupport.FreePort();
-            Directory.CreateDirectory(Path.Combine(_dir, "bodies", "subcmd"));
-            File.WriteAllText(Path.Combine(_dir, "bodies", "subcmd", "MAIL_CLAIM_ALL.json"),
-                "{\"honorDelta\":70,\"userContext\":{\"insertOrUpdateMap\":{},\"deleteMap\":{\"UserMail\":[1,2]}}}");
-            _app = TestSupport.StartServer(port, _dir);
-            Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port);
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(_dir, "player"));
-            Directory.CreateDirectory(Path.Combine(_dir, "player", "db"));
-            EngineLoop.Reset();
-            ButtonCommon.Reset();
-            Service.ReleaseInstances();
-            Singleton<DBManager>.Instance.Init();
-            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
-        }
+        private readonly SocialSupport _support = new SocialSupport(("MAIL_CLAIM_ALL",
+            "{\"honorDelta\":70,\"userContext\":{\"insertOrUpdateMap\":{},\"deleteMap\":{\"UserMail\":[1,2]}}}"));
 
         public void Dispose()
         {
-            Service<ApiRealtimeClient>.Instance.DisconnectWithoutCallback();
-            Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-            EngineLoop.Reset();
-            Service.ReleaseInstances();
-            _app.DisposeAsync().AsTask().Wait();
-            Directory.Delete(_dir, true);
-        }
-
-        private static void PutMaster(params string[] rows)
-        {
-            bool put = false;
-            var batch = DataService<long, MasterData>.Instance.NewDataBatch();
-            foreach (var row in rows)
-            {
-                var dict = (Dictionary<string, object>)MiniJSON.Json.Deserialize(row);
-                var model = (Model<long>)Activator.CreateInstance(typeof(MasterData).Assembly.GetType((string)dict["type"]));
-                model.ParseDict((Dictionary<string, object>)dict["data"]);
-                typeof(DataBatch<long>).GetMethod("Put").MakeGenericMethod(model.GetType()).Invoke(batch, new object[] { model });
-            }
-            batch.Execute(() => put = true);
-            TestSupport.RunUntil(() => put);
-        }
-
-        private static void PutUser(string insertOrUpdateMap)
-        {
-            bool parsed = false;
-            RequestHelper.ParseJson<EmptyApiResponse>("{\"status\":200,\"message\":\"\",\"userContext\":{\"insertOrUpdateMap\":" + insertOrUpdateMap + "},\"body\":{}}", r => parsed = true);
-            TestSupport.RunUntil(() => parsed);
+            _support.Dispose();
         }
 
         private static void LoadKernel()
         {
-            PutMaster("{\"type\":\"MasterSettingResource\",\"data\":{\"id\":1,\"Images\":[{\"Key\":\"Honor\",\"ItemId\":5}],\"Bundles\":[]}}");
+            SocialSupport.PutMaster("{\"type\":\"MasterSettingResource\",\"data\":{\"id\":1,\"Images\":[{\"Key\":\"Honor\",\"ItemId\":5}],\"Bundles\":[]}}");
             var kernel = new GameObject("Kernel");
             kernel.AddComponent<uFrameKernel>();
             kernel.AddComponent<MailBoxSubSystemLoader>();
@@ -90,13 +44,9 @@ namespace Game.Tests
         [Fact]
         public void TheHonorTabListsItsLiveMailsAndClaimAllTakesThemAwayWithTheRewardShown()
         {
-            bool started = false, loggedIn = false;
-            new StartupRequest().Request<StartupResponse>(r => started = true, e => Assert.Fail("startup " + e));
-            TestSupport.RunUntil(() => started);
-            Service<UserMetaService>.Instance.Login(string.Empty, (nickname, email) => loggedIn = true, e => Assert.Fail("login " + e));
-            TestSupport.RunUntil(() => loggedIn);
+            _support.Login();
             string honor = "{\"Type\":\"Honor\",\"From\":50,\"To\":50}";
-            PutUser("{\"UserMail\":{" + Mail(1, honor, 4102444800000) + "," + Mail(2, honor, 4102444800000) + "," + Mail(3, honor, 1600000000000)
+            SocialSupport.PutUser("{\"UserMail\":{" + Mail(1, honor, 4102444800000) + "," + Mail(2, honor, 4102444800000) + "," + Mail(3, honor, 1600000000000)
                 + "," + Mail(4, "{\"Type\":\"Gold\",\"From\":5,\"To\":5}", 4102444800000) + "}}");
             LoadKernel();
 
@@ -129,7 +79,7 @@ namespace Game.Tests
         [Fact]
         public void ASummonTicketGivesTheHeroOrEquipOfItsPackageAndShowsIt()
         {
-            PutMaster(
+            SocialSupport.PutMaster(
                 "{\"type\":\"MasterSummonTicket\",\"data\":{\"id\":1,\"Name\":\"Hero ticket\",\"Packages\":[{\"PackageId\":10,\"Rate\":100}]}}",
                 "{\"type\":\"MasterSummonTicket\",\"data\":{\"id\":2,\"Name\":\"Equip ticket\",\"Packages\":[{\"PackageId\":20,\"Rate\":100}]}}",
                 "{\"type\":\"MasterItemPackage\",\"data\":{\"id\":10,\"ItemType\":\"Hero\",\"Heroes\":[{\"ItemId\":7,\"Rate\":100,\"Five\":100}]}}",
@@ -137,7 +87,7 @@ namespace Game.Tests
                 "{\"type\":\"MasterHero\",\"data\":{\"id\":7,\"Name\":\"Knight\",\"Stats\":[]}}",
                 "{\"type\":\"MasterEquip\",\"data\":{\"id\":8,\"Name\":\"Sword\",\"FixedStats\":[],\"RandomizedStats\":[]}}");
             string ticket = "{\"Type\":\"SummonTicket\",\"ItemId\":TICKET,\"Number\":1}";
-            PutUser("{\"UserMail\":{" + Mail(1, ticket.Replace("TICKET", "1"), 4102444800000) + "," + Mail(2, ticket.Replace("TICKET", "2"), 4102444800000) + "}}");
+            SocialSupport.PutUser("{\"UserMail\":{" + Mail(1, ticket.Replace("TICKET", "1"), 4102444800000) + "," + Mail(2, ticket.Replace("TICKET", "2"), 4102444800000) + "}}");
             LoadKernel();
 
             var box = MVVMKernelExtensions.CreateViewModel<MailBoxViewModel>();

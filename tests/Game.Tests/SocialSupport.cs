@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+namespace Game.Tests
+{
+    // What the social tests share: the server stand-in with their own answers, the user logged in
+    // on its socket, and master and user rows put in the data services as the game reads them.
+    internal sealed class SocialSupport : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "social-" + Guid.NewGuid().ToString("N"));
+        private readonly Microsoft.AspNetCore.Builder.WebApplication _app;
+
+        /// <summary>The stand-in answering each SubCmd named in answers with its body; the player's data in a new folder.</summary>
+        public SocialSupport(params (string subCmd, string body)[] answers)
+        {
+            int port = TestSupport.FreePort();
+            Directory.CreateDirectory(Path.Combine(_dir, "bodies", "subcmd"));
+            foreach (var (subCmd, body) in answers)
+                File.WriteAllText(Path.Combine(_dir, "bodies", "subcmd", subCmd + ".json"), body);
+            _app = TestSupport.StartServer(port, _dir);
+            Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port);
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(_dir, "player"));
+            Directory.CreateDirectory(Path.Combine(_dir, "player", "db"));
+            UnityEngine.EngineLoop.Reset();
+            ButtonCommon.Reset();
+            Service.ReleaseInstances();
+            Singleton<DBManager>.Instance.Init();
+            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
+        }
+
+        public void Dispose()
+        {
+            Service<ApiRealtimeClient>.Instance.DisconnectWithoutCallback();
+            Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+            UnityEngine.EngineLoop.Reset();
+            Service.ReleaseInstances();
+            _app.DisposeAsync().AsTask().Wait();
+            Directory.Delete(_dir, true);
+        }
+
+        /// <summary>The start's requests: the server setting, then the first launch's registration, authenticated on the socket.</summary>
+        public void Login()
+        {
+            bool started = false, loggedIn = false;
+            new StartupRequest().Request<StartupResponse>(r => started = true, e => Assert.Fail("startup " + e));
+            TestSupport.RunUntil(() => started);
+            Service<UserMetaService>.Instance.Login(string.Empty, (nickname, email) => loggedIn = true, e => Assert.Fail("login " + e));
+            TestSupport.RunUntil(() => loggedIn);
+        }
+
+        /// <summary>Master rows as the master data sync writes them: {"type": model, "data": {...}}.</summary>
+        public static void PutMaster(params string[] rows)
+        {
+            bool put = false;
+            var batch = DataService<long, MasterData>.Instance.NewDataBatch();
+            foreach (var row in rows)
+            {
+                var dict = (Dictionary<string, object>)MiniJSON.Json.Deserialize(row);
+                var model = (Model<long>)Activator.CreateInstance(typeof(MasterData).Assembly.GetType((string)dict["type"]));
+                model.ParseDict((Dictionary<string, object>)dict["data"]);
+                typeof(DataBatch<long>).GetMethod("Put").MakeGenericMethod(model.GetType()).Invoke(batch, new object[] { model });
+            }
+            batch.Execute(() => put = true);
+            TestSupport.RunUntil(() => put);
+        }
+
+        /// <summary>The user's rows, applied as a reply's userContext insertOrUpdateMap.</summary>
+        public static void PutUser(string insertOrUpdateMap)
+        {
+            bool parsed = false;
+            RequestHelper.ParseJson<EmptyApiResponse>("{\"status\":200,\"message\":\"\",\"userContext\":{\"insertOrUpdateMap\":" + insertOrUpdateMap + "},\"body\":{}}", r => parsed = true);
+            TestSupport.RunUntil(() => parsed);
+        }
+    }
+}
