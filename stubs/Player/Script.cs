@@ -7,7 +7,8 @@
 //   back              the device's back key, down for one frame
 //   wait SECONDS      lets that much game time pass
 //   screen            prints each active view, in layer order, with its view model's values, its
-//                     active texts and the paths of its active buttons
+//                     active texts and the paths of its active buttons; then the texts and buttons
+//                     outside every view (the system popups)
 //   # ...             a comment
 using System;
 using System.Collections;
@@ -132,6 +133,15 @@ namespace Player
                     if (go.GetComponent<Button>() is Button b && b.enabled)
                         text.Append("  button ").Append(PathOf(go.transform, view.transform.parent)).Append('\n');
                 }
+            }
+            // What shows outside every view: the system popups (a message and its OK button...).
+            foreach (var go in Drawn().Where(go => Owner(go) == null))
+            {
+                var shown = go.GetComponent<Text>()?.text ?? go.GetComponent<TMPro.TMP_Text>()?.text;
+                if (!string.IsNullOrEmpty(shown) && go.GetComponent<Graphic>() is Graphic g && g.enabled)
+                    text.Append("text ").Append(PathOf(go.transform)).Append(": ").Append(shown.Replace("\n", " / ")).Append('\n');
+                if (go.GetComponent<Button>() is Button b && b.enabled)
+                    text.Append("button ").Append(PathOf(go.transform)).Append('\n');
             }
             return text.Append("================").ToString();
         }
