@@ -8,7 +8,8 @@
 //   back              the device's back key, down for one frame
 //   wait SECONDS      lets that much game time pass
 //   screen            prints each active view, in layer order, with its view model's values, its
-//                     active texts and the paths of its active buttons
+//                     active texts and the paths of its active buttons; then the texts and buttons
+//                     outside every view (the system popups)
 //   # ...             a comment
 using System;
 using System.Collections;
