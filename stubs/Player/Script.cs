@@ -1,13 +1,15 @@
-// The host's part: the user's actions from an input file, done once the home screen has opened, one
-// line after the other, as the device gives them to the game: taps on the screen, typed text, the
-// back key, time passing, and a print of what the screen shows. Lines:
+// The host's part: the user's actions from an input file, done once the home screen has opened (or the
+// loading screen waits at its start-tutorial button), one line after the other, as the device gives
+// them to the game: taps on the screen, typed text, the back key, time passing, and a print of what
+// the screen shows. Lines:
 //   tap PATH          taps the active object whose hierarchy path ends with PATH (the top-most one;
 //                     PATH#N: the N-th of them in the order they are drawn)
 //   type PATH TEXT    puts TEXT into the InputField at PATH and ends the edit, as the keyboard does
 //   back              the device's back key, down for one frame
 //   wait SECONDS      lets that much game time pass
 //   screen            prints each active view, in layer order, with its view model's values, its
-//                     active texts and the paths of its active buttons
+//                     active texts and the paths of its active buttons; then the texts and buttons
+//                     that no view holds
 //   # ...             a comment
 using System;
 using System.Collections;
@@ -79,9 +81,10 @@ namespace Player
             return roots.SelectMany(r => Below(r.gameObject));
         }
 
+        /// <summary>The object and its children while active; one scaled to nothing is not drawn.</summary>
         static IEnumerable<GameObject> Below(GameObject go)
         {
-            if (!go.activeInHierarchy) yield break;
+            if (!go.activeInHierarchy || go.transform.localScale == Vector3.zero) yield break;
             yield return go;
             for (int i = 0; i < go.transform.childCount; i++)
                 foreach (var child in Below(go.transform.GetChild(i).gameObject))
@@ -125,15 +128,23 @@ namespace Player
                         text.Append("  ").Append(name).Append(" = ").Append(value).Append('\n');
                 // The texts and buttons of the view itself; a view inside it prints its own.
                 foreach (var go in Below(view.gameObject).Where(go => Owner(go) == view))
-                {
-                    var shown = go.GetComponent<Text>()?.text ?? go.GetComponent<TMPro.TMP_Text>()?.text;
-                    if (!string.IsNullOrEmpty(shown) && go.GetComponent<Graphic>() is Graphic g && g.enabled)
-                        text.Append("  text ").Append(PathOf(go.transform, view.transform.parent)).Append(": ").Append(shown.Replace("\n", " / ")).Append('\n');
-                    if (go.GetComponent<Button>() is Button b && b.enabled)
-                        text.Append("  button ").Append(PathOf(go.transform, view.transform.parent)).Append('\n');
-                }
+                    Shown(text, go, view.transform.parent);
             }
+            // Texts and buttons that no view holds (the loading screen's, a cut scene's).
+            var outside = new StringBuilder();
+            foreach (var go in Drawn().Where(go => Owner(go) == null))
+                Shown(outside, go, null);
+            if (outside.Length > 0) text.Append("(outside views)\n").Append(outside);
             return text.Append("================").ToString();
+        }
+
+        static void Shown(StringBuilder text, GameObject go, Transform top)
+        {
+            var shown = go.GetComponent<Text>()?.text ?? go.GetComponent<TMPro.TMP_Text>()?.text;
+            if (!string.IsNullOrEmpty(shown) && go.GetComponent<Graphic>() is Graphic g && g.enabled)
+                text.Append("  text ").Append(PathOf(go.transform, top)).Append(": ").Append(shown.Replace("\n", " / ")).Append('\n');
+            if (go.GetComponent<Button>() is Button b && b.enabled)
+                text.Append("  button ").Append(PathOf(go.transform, top)).Append('\n');
         }
 
         static ViewBase Owner(GameObject go)

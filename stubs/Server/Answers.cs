@@ -4,7 +4,7 @@ using System.Text.Json.Nodes;
 
 namespace GameServer;
 
-public sealed class Answers(int port, string bodyDir, Users users)
+public sealed class Answers(int port, string bodyDir, Users users, string overlayDir = null)
 {
     public Users Users => users;
 
@@ -99,9 +99,11 @@ public sealed class Answers(int port, string bodyDir, Users users)
         return new JsonObject { ["apiSettingConnect"] = Connect("api"), ["battleSettingConnect"] = Connect("battle") };
     }
 
+    /// <summary>The overlay folder's file of that name where it has one, else the shipped one.</summary>
     private JsonObject ReadBody(string name)
     {
         var file = Path.Combine(bodyDir, name + ".json");
+        if (!string.IsNullOrEmpty(overlayDir) && File.Exists(Path.Combine(overlayDir, name + ".json"))) file = Path.Combine(overlayDir, name + ".json");
         if (!File.Exists(file)) return new JsonObject();
         try
         {

@@ -6,13 +6,13 @@ namespace GameServer;
 
 public static class Stand
 {
-    public static WebApplication Build(int port, string bodyDir, string dataDir)
+    public static WebApplication Build(int port, string bodyDir, string dataDir, string overlayDir = null)
     {
         var builder = WebApplication.CreateSlimBuilder();
         builder.Logging.ClearProviders();
         builder.WebHost.ConfigureKestrel(o => o.Listen(IPAddress.Loopback, port));
         var app = builder.Build();
-        var answers = new Answers(port, bodyDir, new Users(dataDir));
+        var answers = new Answers(port, bodyDir, new Users(dataDir), overlayDir);
         var realtime = new Realtime(answers, app.Lifetime.ApplicationStopping);
 
         app.UseWebSockets();
