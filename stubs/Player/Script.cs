@@ -4,6 +4,7 @@
 //   tap PATH          taps the active object whose hierarchy path ends with PATH (the top-most one;
 //                     PATH#N: the N-th of them in the order they are drawn)
 //   type PATH TEXT    puts TEXT into the InputField at PATH and ends the edit, as the keyboard does
+//   hold PATH SECONDS a finger kept down on the object for that much game time, then lifted
 //   back              the device's back key, down for one frame
 //   wait SECONDS      lets that much game time pass
 //   screen            prints each active view, in layer order, with its view model's values, its
@@ -28,6 +29,7 @@ namespace Player
     {
         readonly Queue<string> m_Lines;
         float m_WaitUntil;
+        Func<bool> m_Lift;
 
         public Script(string path)
         {
@@ -38,6 +40,11 @@ namespace Player
         public bool Step()
         {
             if (Time.time < m_WaitUntil) return true;
+            if (m_Lift != null)
+            {
+                m_Lift();
+                m_Lift = null;
+            }
             if (m_Lines.Count == 0) return false;
             var line = m_Lines.Dequeue();
             Debug.Log("Player: " + line);
@@ -48,6 +55,12 @@ namespace Player
                     var target = Find(parts[1]);
                     if (target == null) Debug.Log("Player: nothing to tap at " + parts[1]);
                     else EventSystem.Tap(target);
+                    break;
+                case "hold":
+                    var held = Find(parts[1]);
+                    m_Lift = EventSystem.Press(held);
+                    if (m_Lift == null) Debug.Log("Player: nothing to hold at " + parts[1]);
+                    else m_WaitUntil = Time.time + float.Parse(parts[2], CultureInfo.InvariantCulture);
                     break;
                 case "type":
                     var input = Find(parts[1])?.GetComponent<InputField>();

@@ -27,11 +27,21 @@ namespace UnityEngine.EventSystems
         /// </summary>
         public static bool Tap(GameObject target)
         {
-            if (target == null || !target.activeInHierarchy) return false;
+            var lift = Press(target);
+            return lift != null && lift();
+        }
+
+        /// <summary>
+        /// Puts a finger down on the target and keeps it there; the function returned lifts it (up,
+        /// click, exit) and tells whether a click handler got the click. Null when the target is not hit.
+        /// </summary>
+        public static System.Func<bool> Press(GameObject target)
+        {
+            if (target == null || !target.activeInHierarchy) return null;
             s_Alive.RemoveAll(s => s == null);
             s_Enabled.RemoveAll(s => s == null);
-            if (s_Alive.Count > 0 && current == null) return false;
-            if (!BlocksRaycasts(target.transform)) return false;
+            if (s_Alive.Count > 0 && current == null) return null;
+            if (!BlocksRaycasts(target.transform)) return null;
 
             Vector2 at = target.transform.position;
             var data = new PointerEventData(current) { position = at, pressPosition = at, eligibleForClick = true, pointerEnter = target };
@@ -40,16 +50,19 @@ namespace UnityEngine.EventSystems
             if (press == null) press = clickHandler;
             data.pointerPress = press;
 
-            ExecuteEvents.Execute(press, data, ExecuteEvents.pointerUpHandler);
-            bool clicked = press != null && press == clickHandler && data.eligibleForClick
-                && ExecuteEvents.Execute(press, data, ExecuteEvents.pointerClickHandler);
+            return () =>
+            {
+                ExecuteEvents.Execute(press, data, ExecuteEvents.pointerUpHandler);
+                bool clicked = press != null && press == clickHandler && data.eligibleForClick
+                    && ExecuteEvents.Execute(press, data, ExecuteEvents.pointerClickHandler);
 
-            // A touch leaves the screen after its release: the objects under it get the exit.
-            for (var t = target.transform; t != null; t = t.parent)
-                ExecuteEvents.Execute(t.gameObject, data, ExecuteEvents.pointerExitHandler);
-            data.pointerPress = null;
-            data.pointerEnter = null;
-            return clicked;
+                // A touch leaves the screen after its release: the objects under it get the exit.
+                for (var t = target.transform; t != null; t = t.parent)
+                    ExecuteEvents.Execute(t.gameObject, data, ExecuteEvents.pointerExitHandler);
+                data.pointerPress = null;
+                data.pointerEnter = null;
+                return clicked;
+            };
         }
 
         static bool BlocksRaycasts(Transform t)

@@ -18,6 +18,7 @@ namespace UnityEngine.Events
     {
         public Object m_Target;
         public string m_MethodName;
+        public string m_Argument;
     }
 
     [Serializable]
@@ -26,9 +27,9 @@ namespace UnityEngine.Events
         readonly List<Delegate> m_Calls = new List<Delegate>();
         [SerializeField] List<PersistentCall> m_PersistentCalls = new List<PersistentCall>();
 
-        internal void AddPersistentCall(Object target, string methodName)
+        internal void AddPersistentCall(Object target, string methodName, string argument = null)
         {
-            m_PersistentCalls.Add(new PersistentCall { m_Target = target, m_MethodName = methodName });
+            m_PersistentCalls.Add(new PersistentCall { m_Target = target, m_MethodName = methodName, m_Argument = argument });
         }
 
         /// <summary>Calls each persistent call's method (with the event's arguments if it takes them) on its live target.</summary>
@@ -37,13 +38,26 @@ namespace UnityEngine.Events
             foreach (var call in (m_PersistentCalls ?? new List<PersistentCall>()).ToArray())
             {
                 if (!call.m_Target) continue;
+                if (call.m_Argument != null)
+                {
+                    // A call set with a static argument calls the one-parameter method with it, whatever the event's arguments.
+                    var one = Array.Find(call.m_Target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic),
+                        m => m.Name == call.m_MethodName && m.GetParameters().Length == 1);
+                    Call(one, call.m_Target, new[] { Convert.ChangeType(call.m_Argument, one.GetParameters()[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) });
+                    continue;
+                }
                 var method = call.m_Target.GetType().GetMethod(call.m_MethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
                     ?? call.m_Target.GetType().GetMethod(call.m_MethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                try { method.Invoke(call.m_Target, method.GetParameters().Length == 0 ? null : args); }
-                catch (TargetInvocationException e) when (e.InnerException != null)
-                {
-                    System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                }
+                Call(method, call.m_Target, method.GetParameters().Length == 0 ? null : args);
+            }
+        }
+
+        static void Call(MethodInfo method, object target, object[] args)
+        {
+            try { method.Invoke(target, args); }
+            catch (TargetInvocationException e) when (e.InnerException != null)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
             }
         }
 
