@@ -6,6 +6,7 @@
 //                     PATH#N: the N-th of them in the order they are drawn)
 //   type PATH TEXT    puts TEXT into the InputField at PATH and ends the edit, as the keyboard does
 //   drag PATH DX DY   drags the object at PATH by DX, DY screen points, in one move
+//   hold PATH SECONDS a finger kept down on the object for that much game time, then lifted
 //   back              the device's back key, down for one frame
 //   wait SECONDS      lets that much game time pass
 //   screen            prints each active view, in layer order, with its view model's values, its
@@ -31,6 +32,7 @@ namespace Player
     {
         readonly Queue<string> m_Lines;
         float m_WaitUntil;
+        Func<bool> m_Lift;
 
         public Script(string path)
         {
@@ -41,6 +43,11 @@ namespace Player
         public bool Step()
         {
             if (Time.time < m_WaitUntil) return true;
+            if (m_Lift != null)
+            {
+                m_Lift();
+                m_Lift = null;
+            }
             if (m_Lines.Count == 0) return false;
             var line = m_Lines.Dequeue();
             Debug.Log("Player: " + line);
@@ -57,6 +64,12 @@ namespace Player
                     var by = parts.Length > 2 ? parts[2].Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray() : new float[0];
                     if (dragged == null) Debug.Log("Player: nothing to drag at " + parts[1]);
                     else EventSystem.Drag(dragged, new Vector2(by.ElementAtOrDefault(0), by.ElementAtOrDefault(1)));
+                    break;
+                case "hold":
+                    var held = Find(parts[1]);
+                    m_Lift = EventSystem.Press(held);
+                    if (m_Lift == null) Debug.Log("Player: nothing to hold at " + parts[1]);
+                    else m_WaitUntil = Time.time + float.Parse(parts[2], CultureInfo.InvariantCulture);
                     break;
                 case "type":
                     var input = Find(parts[1])?.GetComponent<InputField>();
