@@ -65,6 +65,22 @@ public class AdventureSubSystemLoaderBase : SystemLoader
         }
     }
     
+	private AdventureMenuController _AdventureMenuController;
+    
+    [Inject]
+    
+	public virtual  AdventureMenuController AdventureMenuController {
+        get {
+            if ((_AdventureMenuController == null)) {
+                _AdventureMenuController = Container.CreateInstance(typeof(AdventureMenuController)) as AdventureMenuController;
+            }
+            return _AdventureMenuController;
+        }
+        set {
+            _AdventureMenuController = value;
+        }
+    }
+    
 	private MissionHeroSlotSpineController _MissionHeroSlotSpineController;
     
     [Inject]
@@ -95,6 +111,7 @@ public class AdventureSubSystemLoaderBase : SystemLoader
         yield return null;
         Container.RegisterController<AdventureMapController>(AdventureMapController);
         Container.RegisterController<MissionHeroSlotSpineController>(MissionHeroSlotSpineController);
+        Container.RegisterController<AdventureMenuController>(AdventureMenuController);
         yield return null;
     }
 }

@@ -18,6 +18,7 @@ namespace UnityEngine.Events
     {
         public Object m_Target;
         public string m_MethodName;
+        public string m_Argument;
     }
 
     [Serializable]
@@ -26,12 +27,12 @@ namespace UnityEngine.Events
         readonly List<Delegate> m_Calls = new List<Delegate>();
         [SerializeField] List<PersistentCall> m_PersistentCalls = new List<PersistentCall>();
 
-        internal void AddPersistentCall(Object target, string methodName)
+        internal void AddPersistentCall(Object target, string methodName, string argument = null)
         {
-            m_PersistentCalls.Add(new PersistentCall { m_Target = target, m_MethodName = methodName });
+            m_PersistentCalls.Add(new PersistentCall { m_Target = target, m_MethodName = methodName, m_Argument = argument });
         }
 
-        /// <summary>Calls each persistent call's method (with the event's arguments if it takes them) on its live target.</summary>
+        /// <summary>Calls each persistent call's method (with its own argument, set in the prefab, or else the event's arguments if it takes them) on its live target.</summary>
         protected void InvokePersistent(params object[] args)
         {
             foreach (var call in (m_PersistentCalls ?? new List<PersistentCall>()).ToArray())
@@ -39,7 +40,10 @@ namespace UnityEngine.Events
                 if (!call.m_Target) continue;
                 var method = call.m_Target.GetType().GetMethod(call.m_MethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
                     ?? call.m_Target.GetType().GetMethod(call.m_MethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                try { method.Invoke(call.m_Target, method.GetParameters().Length == 0 ? null : args); }
+                var parameters = method.GetParameters();
+                var arguments = parameters.Length == 0 ? null
+                    : call.m_Argument != null ? new[] { Convert.ChangeType(call.m_Argument, parameters[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) } : args;
+                try { method.Invoke(call.m_Target, arguments); }
                 catch (TargetInvocationException e) when (e.InnerException != null)
                 {
                     System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
