@@ -32,7 +32,7 @@ namespace UnityEngine.Events
             m_PersistentCalls.Add(new PersistentCall { m_Target = target, m_MethodName = methodName, m_Argument = argument });
         }
 
-        /// <summary>Calls each persistent call's method (with the event's arguments if it takes them) on its live target.</summary>
+        /// <summary>Calls each persistent call's method (with its own argument, set in the prefab, or else the event's arguments if it takes them) on its live target.</summary>
         protected void InvokePersistent(params object[] args)
         {
             foreach (var call in (m_PersistentCalls ?? new List<PersistentCall>()).ToArray())
