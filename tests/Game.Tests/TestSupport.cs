@@ -1,5 +1,7 @@
 extern alias server;
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -32,9 +34,15 @@ namespace Game.Tests
             return port;
         }
 
-        /// <summary>The server stand-in, started on that port with its test data and users under dir.</summary>
+        /// <summary>
+        /// The server stand-in, started on that port with its test data and users under dir. Its
+        /// client starts as a fresh install: the user records an earlier test left in the data
+        /// service's memory (user models have no table, so a new data folder keeps them) are dropped.
+        /// </summary>
         public static Microsoft.AspNetCore.Builder.WebApplication StartServer(int port, string dir)
         {
+            foreach (var type in typeof(UserModel).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(UserModel))))
+                DataService<long, UserData>.Instance.SyncIds(type.Name, new HashSet<long>());
             var app = server::GameServer.Stand.Build(port, Path.Combine(dir, "bodies"), Path.Combine(dir, "users"));
             app.StartAsync().Wait();
             return app;
