@@ -15,6 +15,7 @@ public class PopupConfirmExpandEquipController : PopupConfirmExpandEquipControll
 
         // Items are removed one at a time rather than by replacing the list, so existing bindings
         // on Types stay attached.
+        bool subscribed = viewModel.Types.Count > 0;
         while (viewModel.Types.Count > 0)
         {
             viewModel.Types.RemoveAt(0);
@@ -22,11 +23,14 @@ public class PopupConfirmExpandEquipController : PopupConfirmExpandEquipControll
 
         foreach (EquipTypeSlotViewModel vm in viewModel.ParamTypes)
         {
-            // Every slot passed in gets a subscription each time the popup reloads.
-            vm.SelectThisEquipType.Subscribe(command =>
+            // A slot keeps the subscription of the first load, so a reload does not choose twice.
+            if (!subscribed)
             {
-                OnSelectType(viewModel, command.Sender as EquipTypeSlotViewModel);
-            });
+                vm.SelectThisEquipType.Subscribe(command =>
+                {
+                    OnSelectType(viewModel, command.Sender as EquipTypeSlotViewModel);
+                });
+            }
             viewModel.Types.Add(vm);
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using uFrame.Kernel;
 using uFrame.MVVM;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -62,14 +63,19 @@ namespace Game.Tests
                     + "},\"UserMaterial\":{\"2401\":{\"_id\":2401,\"masterId\":2401,\"quantity\":2}},\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":500}}},\"deleteMap\":{\"UserHero\":[2402]}}}");
                 expand.ExecuteOnHeroExpandEquip();
                 layers.Last<PopupHeroExpandEquipViewModel>().ExecuteOnConfirmYes();
+                // Its view reloads the slot popup each time it shows; the slot chosen is sent once.
                 var slots = layers.Last<PopupConfirmExpandEquipViewModel>();
                 slots.ExecuteReloadConfirmExpandEquip();
+                slots.ExecuteReloadConfirmExpandEquip();
                 Assert.Equal(new[] { EquipSlotType.Weapon, EquipSlotType.Armor }, slots.Types.Select(t => t.TypeEquip));
-                using (uFrameKernel.EventAggregator.GetEvent<OpenRetryPopupCommand>().Subscribe(c => retry = c))
+                int successes = 0;
+                using (uFrameKernel.EventAggregator.GetEvent<OpenRetryPopupCommand>().Subscribe(c => successes += c.Content == "EQUIP_EXPAND_SUCCESS" ? 1 : 0))
                 {
                     slots.Types[0].ExecuteSelectThisEquipType();
-                    TestSupport.RunUntil(() => retry.Content == "EQUIP_EXPAND_SUCCESS");
+                    TestSupport.RunUntil(() => successes > 0);
+                    for (int i = 0; i < 20; i++) EngineLoop.RunFrame();
                 }
+                Assert.Equal(1, successes);
 
                 var hero = DataService<long, UserData>.Instance.Get<UserHero>(2401);
                 Assert.Equal(EquipInHeroType.UnLock, hero.HeroEquips[2].Type);
