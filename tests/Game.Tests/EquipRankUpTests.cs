@@ -4,16 +4,24 @@ using uFrame.MVVM;
 using uFrame.MVVM.Views;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
 {
-    // Ranking equipment up on the rank-up popup (its prefab, EquipRankUpController): too little gold
-    // opens the shop's lack-of-money popup and sends nothing; with enough, the request's answer
-    // shows in the result popup (Z510) and the caller's callback runs.
+    // Ranking equipment up on the rank-up popup, opened from the strengthen bag on the common scene's
+    // layer manager (its prefab, EquipRankUpController): too little gold opens the shop's
+    // lack-of-money popup and sends nothing; with enough, the request's answer shows in the result
+    // popup (Z510).
     [Collection("Engine")]
     public class EquipRankUpTests : EquipWorld
     {
+        private static void Tap(Component view, string path)
+        {
+            TestSupport.RunUntil(() => !ButtonCommon.IsProcessing);
+            Assert.True(EventSystem.Tap(view.transform.Find(path).gameObject));
+        }
+
         [Fact]
         public void TooLittleGoldIsToldAndEnoughRanksTheEquipmentUpIntoTheResultPopup()
         {
@@ -23,37 +31,38 @@ namespace Game.Tests
                 + "\"LevelUpWeaponStatReceives\":[],\"LevelUpArmorStatReceives\":[]}");
             UserRows("{\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":500}},\"UserEquip\":{\"2402\":{\"_id\":2402,\"masterId\":2402,\"level\":5}}}");
             Login();
-            LoadKernel(typeof(EquipSubSystemLoader));
-            using (var layers = new Layers())
-            {
-                var rankUp = MVVMKernelExtensions.CreateViewModel<EquipRankUpViewModel>();
-                var baseEquip = MVVMKernelExtensions.CreateViewModel<EquipViewModel>();
-                baseEquip.UserEquip = Service<EquipService>.Instance.GetUserEquipById(2402);
-                rankUp.BaseEquip = baseEquip;
-                bool yes = false, no = false;
-                rankUp.CallbackYes = () => yes = true;
-                rankUp.CallbackNo = () => no = true;
-                var popup = new GameObject("Layer").transform.InstantiateView(Resources.Load<GameObject>("EquipRankUp"), rankUp);
-                Assert.Equal(800, rankUp.RequireGold);
-                Assert.Equal("4", popup.transform.Find("LbNextRarity").GetComponent<UnityEngine.UI.Text>().text);
+            var layers = CommonScene.Build(typeof(EquipSubSystemLoader), typeof(ShopSubSystemLoader));
+            MVVMKernelExtensions.CreateViewModel<EquipmentMenuViewModel>().ExecuteOpenEquipLevelUp();
+            TestSupport.RunUntil(() => CommonScene.Shown<EquippedHeroViewBase>() != null && !layers.InProgressScreen);
+            var equipped = CommonScene.Shown<EquippedHeroViewBase>();
+            Tap(equipped, "ButtonReset");
+            TestSupport.RunUntil(() => equipped.EquippedHero.BagOfEquip != null && equipped.EquippedHero.BagOfEquip.Equips.Count == 3);
 
-                EventSystem.Tap(popup.transform.Find("ButtonStartRankUp").gameObject);
-                Assert.NotNull(layers.Last<ShopNavigatorViewModel>());
-                Assert.True(no);
+            // The staff at its top level, chosen in the strengthen bag (as its view would choose it), opens the rank-up popup.
+            equipped.EquippedHero.BagOfEquip.Equips.First(e => e.UserEquip.Id == 2402).ExecuteSelectEquip();
+            TestSupport.RunUntil(() => CommonScene.Shown<EquipRankUpView>() != null);
+            var popup = CommonScene.Shown<EquipRankUpView>();
+            Assert.Equal(800, popup.EquipRankUp.RequireGold);
+            Assert.Equal("4", popup.transform.Find("LbNextRarity").GetComponent<Text>().text);
 
-                UserRows("{\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":1000}}}");
-                Answer("EQUIP_RANK_UP", "{\"userContext\":{\"insertOrUpdateMap\":{\"UserEquip\":{\"2402\":{\"_id\":2402,\"masterId\":2404,\"level\":0}},"
-                    + "\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":200}}},\"deleteMap\":{}}}");
-                TestSupport.RunUntil(() => !ButtonCommon.IsProcessing);
-                EventSystem.Tap(popup.transform.Find("ButtonStartRankUp").gameObject);
-                TestSupport.RunUntil(() => layers.Last<Z510ViewModel>() != null);
+            Tap(popup, "ButtonStartRankUp");
+            TestSupport.RunUntil(() => layers.CurrentPopup == typeof(ShopNavigatorViewModel));
+            TestSupport.RunUntil(() => CommonScene.Shown<ShopNavigatorView>() != null);
+            var shop = CommonScene.Shown<ShopNavigatorView>();
+            Assert.Equal(CurrencyType.Gold, (CurrencyType)shop.ShopNavigator.Param.data["CurrencyType"]);
+            Tap(shop, "BtnNo");
+            TestSupport.RunUntil(() => layers.CurrentPopup == typeof(EquipRankUpViewModel));
 
-                var result = layers.Last<Z510ViewModel>();
-                Assert.Equal("Elder Staff", result.Header);
-                Assert.Equal(2404, ((EquipViewModel)result.Items.Single()).UserEquip.MasterId);
-                Assert.True(yes);
-                Assert.Equal(200, Service<UserMoneyService>.Instance.GetUserMoney().Gold);
-            }
+            UserRows("{\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":1000}}}");
+            Answer("EQUIP_RANK_UP", "{\"userContext\":{\"insertOrUpdateMap\":{\"UserEquip\":{\"2402\":{\"_id\":2402,\"masterId\":2404,\"level\":0}},"
+                + "\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":200}}},\"deleteMap\":{}}}");
+            Tap(popup, "ButtonStartRankUp");
+            TestSupport.RunUntil(() => CommonScene.Shown<Z510View>() != null);
+            var result = CommonScene.Shown<Z510View>();
+            TestSupport.RunUntil(() => result.Z510.Items.Count == 1);
+            Assert.Equal("Elder Staff", result.transform.Find("TxtHeader").GetComponent<Text>().text);
+            Assert.Equal(2404, result.GetComponentsInChildren<EquipView>().Single().Equip.UserEquip.MasterId);
+            Assert.Equal(200, Service<UserMoneyService>.Instance.GetUserMoney().Gold);
         }
     }
 }
