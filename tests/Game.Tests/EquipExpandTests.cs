@@ -4,16 +4,24 @@ using uFrame.MVVM;
 using uFrame.MVVM.Views;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
 {
-    // Expanding the equipment box (EquipService's popup, its prefab, ExpandEquipBoxController): the page shows the
-    // slots now and after; too few rubies opens the shop's lack-of-money popup; with enough, the
-    // server's answer grows the box and the opener's callback runs once the popup has closed.
+    // Expanding the equipment box on the common scene's layer manager (EquipService's popup, its
+    // prefab, ExpandEquipBoxController): the page shows the slots now and after; too few rubies
+    // opens the shop's lack-of-money popup; with enough, the server's answer grows the box and the
+    // opener's callback runs once the popup has closed.
     [Collection("Engine")]
     public class EquipExpandTests : EquipWorld
     {
+        private static void Tap(Component view, string path)
+        {
+            TestSupport.RunUntil(() => !ButtonCommon.IsProcessing);
+            Assert.True(EventSystem.Tap(view.transform.Find(path).gameObject));
+        }
+
         [Fact]
         public void TheBoxGrowsByTheServersAnswerWhenTheRubiesAreEnough()
         {
@@ -21,34 +29,30 @@ namespace Game.Tests
             Master<MasterSettingUser>("{\"id\":1,\"DefaultHeroSlot\":50,\"DefaultEquipSlot\":50,\"DefaultHeroMaterialSlot\":50,\"MaxEquipSlot\":200}");
             Master<MasterOtherShopPackage>("{\"id\":2401,\"Title\":\"Equipment box\",\"Type\":2,\"MoneyType\":1,\"Price\":30}");
             Login();
-            LoadKernel(typeof(EquipSubSystemLoader), typeof(ShopSubSystemLoader));
-            using (var layers = new Layers())
-            {
-                bool grown = false;
-                Service<EquipService>.Instance.ShowExpandEquipBox(() => grown = true);
-                var expand = layers.Last<ExpandEquipBoxViewModel>();
-                var popup = new GameObject("Layer").transform.InstantiateView(Resources.Load<GameObject>("ExpandEquipBox"), expand);
-                Assert.Equal("50", expand.Current);
-                Assert.Equal("55", expand.Next);
-                Assert.Equal("30", popup.transform.Find("TxtRuby").GetComponent<UnityEngine.UI.Text>().text);
+            var layers = CommonScene.Build(typeof(EquipSubSystemLoader), typeof(ShopSubSystemLoader));
+            bool grown = false;
+            Service<EquipService>.Instance.ShowExpandEquipBox(() => grown = true);
+            TestSupport.RunUntil(() => CommonScene.Shown<ExpandEquipBoxView>() != null);
+            var popup = CommonScene.Shown<ExpandEquipBoxView>();
+            TestSupport.RunUntil(() => popup.ExpandEquipBox.Next == "55");
+            Assert.Equal("50", popup.transform.Find("TxtCurrent").GetComponent<Text>().text);
+            Assert.Equal("30", popup.transform.Find("TxtRuby").GetComponent<Text>().text);
 
-                EventSystem.Tap(popup.transform.Find("ButtonOk").gameObject);
-                Assert.NotNull(layers.Last<ShopNavigatorViewModel>());
-                Assert.False(grown);
+            Tap(popup, "ButtonOk");
+            TestSupport.RunUntil(() => CommonScene.Shown<ShopNavigatorView>() != null);
+            Assert.Equal(CurrencyType.Ruby, (CurrencyType)CommonScene.Shown<ShopNavigatorView>().ShopNavigator.Param.data["CurrencyType"]);
+            Tap(CommonScene.Shown<ShopNavigatorView>(), "BtnNo");
+            TestSupport.RunUntil(() => layers.CurrentPopup == typeof(ExpandEquipBoxViewModel));
+            Assert.False(grown);
 
-                UserRows("{\"UserMoney\":{\"1\":{\"_id\":1,\"freeRuby\":40}}}");
-                Answer("USER_EXPAND_EQUIP_SLOT", "{\"userContext\":{\"insertOrUpdateMap\":{\"UserInfo\":{\"1\":{\"_id\":1,\"expandEquipSlot\":5}},"
-                    + "\"UserMoney\":{\"1\":{\"_id\":1,\"freeRuby\":10}}},\"deleteMap\":{}}}");
-                OpenRetryPopupCommand done = null;
-                using (uFrameKernel.EventAggregator.GetEvent<OpenRetryPopupCommand>().Subscribe(c => done = c))
-                {
-                    TestSupport.RunUntil(() => !ButtonCommon.IsProcessing);
-                    EventSystem.Tap(popup.transform.Find("ButtonOk").gameObject);
-                    TestSupport.RunUntil(() => grown);
-                }
-                Assert.Equal("ExpandEquipBox_Result", done?.Content);
-                Assert.Equal(55, Service<UserInfoService>.Instance.UserInfo.TotalEquipSlot);
-            }
+            UserRows("{\"UserMoney\":{\"1\":{\"_id\":1,\"freeRuby\":40}}}");
+            Answer("USER_EXPAND_EQUIP_SLOT", "{\"userContext\":{\"insertOrUpdateMap\":{\"UserInfo\":{\"1\":{\"_id\":1,\"expandEquipSlot\":5}},"
+                + "\"UserMoney\":{\"1\":{\"_id\":1,\"freeRuby\":10}}},\"deleteMap\":{}}}");
+            Tap(popup, "ButtonOk");
+            TestSupport.RunUntil(() => grown);
+            TestSupport.RunUntil(() => CommonScene.Shown<RetryPopupSystemView>() != null);
+            Assert.Equal("ExpandEquipBox_Result", CommonScene.Shown<RetryPopupSystemView>().transform.Find("TextContent").GetComponent<Text>().text);
+            Assert.Equal(55, Service<UserInfoService>.Instance.UserInfo.TotalEquipSlot);
         }
     }
 }
