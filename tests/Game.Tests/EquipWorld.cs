@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using uFrame.Kernel;
-using uFrame.MVVM;
-using uFrame.MVVM.ViewModels;
 using UnityEngine;
 using Xunit;
 
@@ -94,58 +92,6 @@ namespace Game.Tests
             RequestHelper.ParseJson<EmptyApiResponse>("{\"status\":200,\"message\":\"\",\"userContext\":{\"insertOrUpdateMap\":" + insertOrUpdateMap
                 + ",\"deleteMap\":{}},\"body\":{}}", r => parsed = true);
             TestSupport.RunUntil(() => parsed);
-        }
-
-        /// <summary>
-        /// The layer manager's part, while it lives, for the screens and popups the game opens and
-        /// closes: a view model of the command's content type, made by its controller, goes through
-        /// the command's OnCreatedViewModel, BeforeShow and AfterShow; a close runs its AfterClose.
-        /// </summary>
-        protected sealed class Layers : IDisposable
-        {
-            public readonly List<ViewModel> Opened = new List<ViewModel>();
-            private readonly List<IDisposable> _subscriptions = new List<IDisposable>();
-
-            public Layers()
-            {
-                _subscriptions.Add(uFrameKernel.EventAggregator.GetEvent<OpenPopupCommand>().Subscribe(Open));
-                _subscriptions.Add(uFrameKernel.EventAggregator.GetEvent<OpenScreenCommand>().Subscribe(Open));
-                _subscriptions.Add(uFrameKernel.EventAggregator.GetEvent<ClosePopupCommand>().Subscribe(Close));
-                _subscriptions.Add(uFrameKernel.EventAggregator.GetEvent<CloseScreenCommand>().Subscribe(Close));
-            }
-
-            public T Last<T>() where T : ViewModel
-            {
-                return Opened.FindLast(vm => vm is T) as T;
-            }
-
-            private void Open(OpenLayerCommand command)
-            {
-                var model = MVVMKernelExtensions.CreateViewModel(null, command.ContentType);
-                Opened.Add(model);
-                foreach (var step in new[] { command.OnCreatedViewModel, command.BeforeShow, command.AfterShow })
-                {
-                    if (step != null)
-                    {
-                        step(model);
-                    }
-                }
-            }
-
-            private void Close(CloseLayerCommand command)
-            {
-                var model = Opened.FindLast(vm => vm.GetType() == command.ContentType);
-                Opened.Remove(model);
-                if (command.AfterClose != null)
-                {
-                    command.AfterClose(model);
-                }
-            }
-
-            public void Dispose()
-            {
-                _subscriptions.ForEach(s => s.Dispose());
-            }
         }
 
         /// <summary>Three pieces of equipment: a level 1 sword (rarity 2), a level 3 staff (rarity 3), a locked armor (rarity 1).</summary>

@@ -3,14 +3,17 @@ using System.Linq;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
 {
-    // A hero's equipment slots expanded (HeroExpandEquipController): expanding with no heroes chosen
-    // asks for the material; a base hero and a material hero picked in the hero box price the
-    // expansion, the confirm popup leads to the slot type's choice, and the server's answer opens
-    // the slot and takes the material hero and the rainbow away.
+    // A hero's equipment slots expanded, from the equipment menu on the common scene's layer manager
+    // (HeroExpandEquipController, the hero box's icons): expanding with no heroes chosen asks for
+    // the material; a base hero and a material hero picked in the hero box price the expansion, the
+    // confirm popup leads to the slot type's choice (sent once, though the popup reloads on each
+    // show), and the server's answer opens the slot and takes the material hero and the rainbow away.
     [Collection("Engine")]
     public class HeroExpandEquipTests : EquipWorld
     {
@@ -22,66 +25,70 @@ namespace Game.Tests
                 + "{\"userEquipId\":0,\"type\":\"UnLock\",\"typeEquip\":\"Armor\"}," + third + "," + Locked + "," + Locked + "," + Locked + "]}";
         }
 
-        private static HeroIconViewModel Icon(long id)
+        private static HeroIconView[] Icons()
         {
-            var hero = DataService<long, UserData>.Instance.Get<UserHero>(id);
-            var icon = MVVMKernelExtensions.CreateViewModel<HeroIconViewModel>();
-            icon.Hero = hero;
-            icon.Data = new HeroIconData { Hero = hero };
-            return icon;
+            return CommonScene.Shown<HeroBoxView>().GetComponentsInChildren<HeroIconView>();
+        }
+
+        private static void Tap(Component view, string path)
+        {
+            TestSupport.RunUntil(() => !ButtonCommon.IsProcessing);
+            Assert.True(EventSystem.Tap(path == "." ? view.gameObject : view.transform.Find(path).gameObject));
         }
 
         [Fact]
         public void TheBaseHerosSlotOpensWithTheMaterialHeroAndARainbow()
         {
             ThreeEquips();
-            Master<MasterHero>("{\"id\":2401,\"Name\":\"Knight\",\"SubType\":\"Physic\"}");
+            Master<MasterHero>("{\"id\":2401,\"Name\":\"Knight\",\"SubType\":\"Physic\",\"Stats\":[2401]}");
+            Master<MasterHeroStat>("{\"id\":2401,\"Name\":\"Knight\",\"Rarity\":6,\"MaxLevel\":50,\"Speed\":100,\"MinHp\":800,\"MaxHp\":2000,\"MinAtk\":150,\"MaxAtk\":400,"
+                + "\"MinDef\":120,\"MaxDef\":300,\"SkillsActive\":[],\"SkillsPassive\":[],\"Skins\":[]}");
             Master<MasterMaterial>("{\"id\":2401,\"Name\":\"Rainbow\",\"Type\":\"Rainbow\"}");
             Master<MasterHeroStrengthen>("{\"id\":1,\"SpecialFactor\":1,\"ExpandConfigs\":[{\"Rarity\":6,\"Rainbow\":1,\"Gold\":500}]}");
             UserRows("{\"UserHero\":{" + Hero(2401, Locked) + "," + Hero(2402, Locked) + "},\"UserMaterial\":{\"2401\":{\"_id\":2401,\"masterId\":2401,\"quantity\":3}}}");
             Login();
-            LoadKernel(typeof(EquipSubSystemLoader), typeof(HeroBoxSubSystemLoader), typeof(StrengthenSubSystemLoader));
-            using (var layers = new Layers())
+            var layers = CommonScene.Build(typeof(EquipSubSystemLoader), typeof(HeroBoxSubSystemLoader), typeof(StrengthenSubSystemLoader));
+            MVVMKernelExtensions.CreateViewModel<EquipmentMenuViewModel>().ExecuteOpenEquipExpand();
+            TestSupport.RunUntil(() => CommonScene.Shown<HeroExpandEquipView>() != null && !layers.InProgressScreen);
+            var screen = CommonScene.Shown<HeroExpandEquipView>();
+            var expand = screen.HeroExpandEquip;
+            TestSupport.RunUntil(() => expand.CurrentTab == MenuTabType.BaseTab && Icons().Length == 2);
+
+            Tap(screen, "ButtonExpand");
+            TestSupport.RunUntil(() => CommonScene.Shown<RetryPopupSystemView>() != null);
+            Assert.Equal("SELECT_MATERIAL_HERO", CommonScene.Shown<RetryPopupSystemView>().transform.Find("TextContent").GetComponent<Text>().text);
+            Tap(CommonScene.Shown<RetryPopupSystemView>(), "OkButton");
+
+            // The base hero, then the material tab's hero of the same master.
+            Tap(Icons().First(i => i.HeroIcon.Hero.Id == 2401), ".");
+            Assert.Equal(MenuTabType.MaterialTab, expand.CurrentTab);
+            TestSupport.RunUntil(() => Icons().Length == 1);
+            Tap(Icons().Single(), ".");
+            Assert.Equal(2402, expand.MaterialHero.Hero.Id);
+            Assert.Equal(500m, expand.Price);
+            Assert.Equal(1, expand.RainbowPrice.NumRequest);
+
+            Answer("HERO_EXPAND_EQUIP", "{\"userContext\":{\"insertOrUpdateMap\":{\"UserHero\":{" + Hero(2401, "{\"userEquipId\":0,\"type\":\"UnLock\",\"typeEquip\":\"Weapon\"}")
+                + "},\"UserMaterial\":{\"2401\":{\"_id\":2401,\"masterId\":2401,\"quantity\":2}},\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":500}}},\"deleteMap\":{\"UserHero\":[2402]}}}");
+            Tap(screen, "ButtonExpand");
+            TestSupport.RunUntil(() => CommonScene.Shown<PopupHeroExpandEquipView>() != null);
+            Tap(CommonScene.Shown<PopupHeroExpandEquipView>(), "ButtonYes");
+            TestSupport.RunUntil(() => CommonScene.Shown<PopupConfirmExpandEquipView>() != null && CommonScene.Shown<PopupConfirmExpandEquipView>().GetComponentsInChildren<EquipTypeSlotView>().Length == 2);
+            var slots = CommonScene.Shown<PopupConfirmExpandEquipView>().GetComponentsInChildren<EquipTypeSlotView>();
+            Assert.Equal(new[] { EquipSlotType.Weapon, EquipSlotType.Armor }, slots.Select(t => t.EquipTypeSlot.TypeEquip));
+            int successes = 0;
+            using (uFrameKernel.EventAggregator.GetEvent<OpenRetryPopupCommand>().Subscribe(c => successes += c.Content == "EQUIP_EXPAND_SUCCESS" ? 1 : 0))
             {
-                var expand = MVVMKernelExtensions.CreateViewModel<HeroExpandEquipViewModel>();
-                expand.ExecuteInitModel();
-                TestSupport.RunUntil(() => expand.CurrentTab == MenuTabType.BaseTab);
-
-                OpenRetryPopupCommand retry = null;
-                using (uFrameKernel.EventAggregator.GetEvent<OpenRetryPopupCommand>().Subscribe(c => retry = c))
-                    expand.ExecuteOnHeroExpandEquip();
-                Assert.Equal("SELECT_MATERIAL_HERO", retry?.Content);
-
-                expand.HeroBox.ExecuteOnClickHeroInBox(Icon(2401));
-                Assert.Equal(MenuTabType.MaterialTab, expand.CurrentTab);
-                expand.HeroBox.ExecuteOnClickHeroInBox(Icon(2402));
-                Assert.Equal(2402, expand.MaterialHero.Hero.Id);
-                Assert.Equal(500m, expand.Price);
-                Assert.Equal(1, expand.RainbowPrice.NumRequest);
-
-                Answer("HERO_EXPAND_EQUIP", "{\"userContext\":{\"insertOrUpdateMap\":{\"UserHero\":{" + Hero(2401, "{\"userEquipId\":0,\"type\":\"UnLock\",\"typeEquip\":\"Weapon\"}")
-                    + "},\"UserMaterial\":{\"2401\":{\"_id\":2401,\"masterId\":2401,\"quantity\":2}},\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":500}}},\"deleteMap\":{\"UserHero\":[2402]}}}");
-                expand.ExecuteOnHeroExpandEquip();
-                layers.Last<PopupHeroExpandEquipViewModel>().ExecuteOnConfirmYes();
-                // Its view reloads the slot popup each time it shows; the slot chosen is sent once.
-                var slots = layers.Last<PopupConfirmExpandEquipViewModel>();
-                slots.ExecuteReloadConfirmExpandEquip();
-                slots.ExecuteReloadConfirmExpandEquip();
-                Assert.Equal(new[] { EquipSlotType.Weapon, EquipSlotType.Armor }, slots.Types.Select(t => t.TypeEquip));
-                int successes = 0;
-                using (uFrameKernel.EventAggregator.GetEvent<OpenRetryPopupCommand>().Subscribe(c => successes += c.Content == "EQUIP_EXPAND_SUCCESS" ? 1 : 0))
-                {
-                    slots.Types[0].ExecuteSelectThisEquipType();
-                    TestSupport.RunUntil(() => successes > 0);
-                    for (int i = 0; i < 20; i++) EngineLoop.RunFrame();
-                }
-                Assert.Equal(1, successes);
-
-                var hero = DataService<long, UserData>.Instance.Get<UserHero>(2401);
-                Assert.Equal(EquipInHeroType.UnLock, hero.HeroEquips[2].Type);
-                Assert.Null(DataService<long, UserData>.Instance.Get<UserHero>(2402));
-                Assert.Equal(2, Service<MaterialService>.Instance.Rainbow.Quantity);
+                Tap(slots[0], ".");
+                TestSupport.RunUntil(() => successes > 0);
+                for (int i = 0; i < 20; i++) { EngineLoop.RunFrame(); System.Threading.Thread.Sleep(10); }
             }
+            Assert.Equal(1, successes);
+
+            var hero = DataService<long, UserData>.Instance.Get<UserHero>(2401);
+            Assert.Equal(EquipInHeroType.UnLock, hero.HeroEquips[2].Type);
+            Assert.Null(DataService<long, UserData>.Instance.Get<UserHero>(2402));
+            Assert.Equal(2, Service<MaterialService>.Instance.Rainbow.Quantity);
         }
     }
 }
