@@ -189,5 +189,80 @@ namespace Game.Tests
             Opened(typeof(ShopNavigatorViewModel)).BeforeShow(offer);
             Assert.Equal("NotEnoughRubyTitle", offer.Title);
         }
+
+        [Fact]
+        public void TheGuerrillaHeroOpensItsShopWhereGoldBuysAndRubiesFallShort()
+        {
+            Apply("\"UserTutorial\":{\"2502\":{\"_id\":2502,\"tutorialDefine\":15,\"status\":\"Finished\"}}");
+            Master(("MasterGuerrillaShop", 2501, "{\"id\":2501,\"StartTime\":0,\"EndTime\":4102444800000,\"Avatar\":{\"ResourceId\":0},\"CharacterSerif\":[],\"Items\":[2501,2502]}"),
+                   ("MasterGuerrillaShopItem", 2501, "{\"id\":2501,\"Title\":\"Gold crate\",\"Priority\":1,\"CurrencyType\":3,\"GoldPrice\":500,\"Filters\":[]}"),
+                   ("MasterGuerrillaShopItem", 2502, "{\"id\":2502,\"Title\":\"Ruby crate\",\"Priority\":2,\"CurrencyType\":2,\"RubyPrice\":900,\"Filters\":[]}"));
+            var page = (HomePageView)Show("HomePage", MVVMKernelExtensions.CreateViewModel<HomePageViewModel>());
+            page.ShowGuerrillaHero();
+            EngineLoop.RunFrames(20);
+            EventSystem.Tap(page.GetComponentInChildren<HeroHomePageView>().ClickRegion.gameObject);
+            Assert.NotNull(Opened(typeof(GuerrillaShopViewModel)));
+
+            var shop = Show("GuerrillaShop", MVVMKernelExtensions.CreateViewModel<GuerrillaShopViewModel>());
+            EngineLoop.RunFrames(8);
+            var items = shop.transform.Find("ScrollList/Content");
+            Assert.Equal(2, items.childCount);
+            Assert.True(EventSystem.Tap(items.GetChild(0).gameObject));
+            _opened.OfType<OpenConfirmPopupCommand>().Last().CallbackYes();
+            TestSupport.RunUntil(() => Gold == 500);
+
+            EngineLoop.RunFrames(8);
+            Assert.True(EventSystem.Tap(items.GetChild(1).gameObject));
+            var offer = MVVMKernelExtensions.CreateViewModel<ShopNavigatorViewModel>();
+            Opened(typeof(ShopNavigatorViewModel)).BeforeShow(offer);
+            Assert.Equal("NotEnoughRubyTitle", offer.Title);
+        }
+
+        [Fact]
+        public void AtHomeTheDailyCheckOpensThePassRewardWhoseNextRewardThenClaimCloseIt()
+        {
+            long now = TimeManager.CurrentTimeStamp();
+            Master(("MasterPassBonus", 2501, "{\"id\":2501,\"Title\":\"Week pass\",\"StartDate\":0,\"EndDate\":4102444800000,\"EffectDays\":7,\"DefaultRewardId\":2502,\"OverrideRewardList\":[{\"Day\":7,\"ItemId\":2501}]}"),
+                   ("MasterRewardPackage", 2501, "{\"id\":2501,\"Rewards\":[{\"Type\":4,\"From\":300,\"To\":300},{\"Type\":5,\"From\":20,\"To\":20}]}"),
+                   ("MasterSettingResource", 1, "{\"id\":1,\"Images\":[]}"));
+            Apply("\"UserInfo\":{\"1\":{\"_id\":1,\"lastReceiveLoginBonus\":" + now + "}},"
+                + "\"UserPassBonus\":{\"5\":{\"_id\":5,\"masterId\":2501,\"isBought\":true,\"boughtTime\":" + now + ",\"receivedRewardCount\":7}}");
+            // The home check's answer said a pass reward was given today (hasPassBonus).
+            Service<HomeService>.Instance.NewPassBonusRewardTime = now;
+            Service<DailyService>.Instance.CheckDaily(new CheckDailyCommand());
+            Assert.NotNull(Opened(typeof(PassBonusRewardViewModel)));
+
+            var reward = Show("PassBonusReward", MVVMKernelExtensions.CreateViewModel<PassBonusRewardViewModel>());
+            Assert.Equal("7日目", reward.transform.Find("TmpTitle").GetComponent<TMPro.TextMeshProUGUI>().text);
+            Tap(reward, "ButtonNext");
+            Assert.DoesNotContain(_opened, c => c is ClosePopupCommand);
+            Tap(reward, "ButtonNext");
+            Assert.Equal(typeof(PassBonusRewardViewModel), _opened.OfType<ClosePopupCommand>().Single().ContentType);
+        }
+
+        [Fact]
+        public void TheShopNavigatorsOkOpensTheShopOnTheMissingMoneysTabAndCancelOnlyCloses()
+        {
+            var navigator = MVVMKernelExtensions.CreateViewModel<ShopNavigatorViewModel>();
+            Service<ShopService>.Instance.ShowLackOfMoney(CurrencyType.Gold);
+            Opened(typeof(ShopNavigatorViewModel)).BeforeShow(navigator);
+            var view = Show("ShopNavigator", navigator);
+            Tap(view, "BtnYes");
+            _opened.OfType<ClosePopupCommand>().Last().AfterClose(navigator);
+            var shop = (OpenScreenCommand)Opened(typeof(ShopMenuViewModel));
+            Assert.True(shop.KeepPrevious);
+            var tabs = new List<ShopTabType>();
+            var shopMenu = MVVMKernelExtensions.CreateViewModel<ShopMenuViewModel>();
+            using (shopMenu.ChangeShopTab.Subscribe(c => tabs.Add(c.Argument)))
+                shop.AfterShow(shopMenu);
+            Assert.Equal(new[] { ShopTabType.Gold }, tabs);
+
+            _opened.Clear();
+            Service<ShopService>.Instance.ShowLackOfMoney(CurrencyType.Gold);
+            Opened(typeof(ShopNavigatorViewModel)).BeforeShow(navigator);
+            Tap(view, "BtnNo");
+            _opened.OfType<ClosePopupCommand>().Single().AfterClose(navigator);
+            Assert.Null(Opened(typeof(ShopMenuViewModel)));
+        }
     }
 }
