@@ -15,6 +15,7 @@ namespace Game.Tests
         {
             EngineLoop.Reset();
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dir);
+            PathHelper.InitPath();
             Directory.CreateDirectory(Path.Combine(_dir, "db"));
             File.WriteAllText(Path.Combine(_dir, "db", "user.db"), "rows");
             PlayerPrefs.SetString("ALL_BACKUP", "{}");

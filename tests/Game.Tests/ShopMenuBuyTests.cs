@@ -28,6 +28,7 @@ namespace Game.Tests
                 "{\"userContext\":{\"insertOrUpdateMap\":{\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":1500,\"freeRuby\":50}}},\"deleteMap\":{}}}");
             Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port);
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(_dir, "player"));
+            PathHelper.InitPath();
             Directory.CreateDirectory(Path.Combine(_dir, "player", "db"));
             EngineLoop.Reset();
             ButtonCommon.Reset();
