@@ -33,6 +33,7 @@ namespace Game.Tests
                 "\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":1000,\"freeRuby\":70}},\"UserHero\":{\"7\":{\"_id\":7,\"masterId\":2501,\"level\":1,\"rarity\":3}}") + "}");
             Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port);
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(_dir, "player"));
+            PathHelper.InitPath();
             Directory.CreateDirectory(Path.Combine(_dir, "player", "db"));
             EngineLoop.Reset();
             ButtonCommon.Reset();
