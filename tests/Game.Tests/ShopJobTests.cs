@@ -174,7 +174,9 @@ namespace Game.Tests
             Assert.True(EventSystem.Tap(screen.transform.Find("RootPacks").GetChild(0).gameObject));
             var result = MVVMKernelExtensions.CreateViewModel<GachaResultViewModel>();
             var resultView = Show("GachaResult", result);
-            Opened(typeof(GachaResultViewModel)).BeforeShow(result);
+            var draw = Opened(typeof(GachaResultViewModel));
+            draw.BeforeShow(result);
+            draw.AfterShow(result);
             Tap(resultView, "PanelConfirm/BtnYes");
             TestSupport.RunUntil(() => result.GachaAnimation.GachaHero.ShowAnim);
             Assert.Equal(70, Service<UserMoneyService>.Instance.GetUserMoney().Ruby);
