@@ -164,6 +164,11 @@ public class DownloadManager : MonoBehaviour, IDownloadManager
     public void Download(DownloadInfo info)
     {
         var filePath = GetFilePath(info);
+        if (Application.platform != RuntimePlatform.Android)
+        {
+            DownloadFile(info.Id, info.Url, filePath);
+            return;
+        }
         var gameObjectName = gameObject.name;
         // The native side reports back through these method names on this GameObject. Renaming
         // DownloadCallbackSuccess or DownloadCallbackFailed breaks the callbacks.

@@ -49,7 +49,7 @@ namespace Player
                 case "tap":
                     var target = Find(parts[1]);
                     if (target == null) Debug.Log("Player: nothing to tap at " + parts[1]);
-                    else EventSystem.Tap(target);
+                    else if (!EventSystem.Tap(target)) Debug.Log("Player: the tap at " + parts[1] + " is not taken");
                     break;
                 case "type":
                     var input = Find(parts[1])?.GetComponent<InputField>();

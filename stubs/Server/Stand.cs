@@ -19,6 +19,15 @@ public static class Stand
         app.Map("/realtime/api", ctx => realtime.Serve(ctx, true));
         app.Map("/realtime/battle", ctx => realtime.Serve(ctx, false));
 
+        // The resource files the master resources name: .../resource/<path> is data/resource/<path>.
+        app.MapGet("/{**path}", (string path) =>
+        {
+            var at = path.IndexOf("resource/", StringComparison.Ordinal);
+            var file = at < 0 ? null : Path.Combine(bodyDir, "resource", path.Substring(at + "resource/".Length));
+            var found = file != null && File.Exists(file);
+            Console.WriteLine($"Server: GET {path} -> {(found ? 200 : 404)}");
+            return found ? Results.Bytes(File.ReadAllBytes(file)) : Results.NotFound();
+        });
         app.MapPost("/{**path}", async (HttpContext ctx, string path) =>
         {
             using var reader = new StreamReader(ctx.Request.Body);
