@@ -5,11 +5,13 @@
 //   tap PATH          taps the active object whose hierarchy path ends with PATH (the top-most one;
 //                     PATH#N: the N-th of them in the order they are drawn)
 //   type PATH TEXT    puts TEXT into the InputField at PATH and ends the edit, as the keyboard does
+//   drag PATH DX DY   drags the object at PATH by DX, DY screen points, in one move
+//   hold PATH SECONDS a finger kept down on the object for that much game time, then lifted
 //   back              the device's back key, down for one frame
 //   wait SECONDS      lets that much game time pass
 //   screen            prints each active view, in layer order, with its view model's values, its
 //                     active texts and the paths of its active buttons; then the texts and buttons
-//                     that no view holds
+//                     outside every view (the system popups, the loading screen's)
 //   # ...             a comment
 using System;
 using System.Collections;
@@ -30,6 +32,7 @@ namespace Player
     {
         readonly Queue<string> m_Lines;
         float m_WaitUntil;
+        Func<bool> m_Lift;
 
         public Script(string path)
         {
@@ -40,6 +43,11 @@ namespace Player
         public bool Step()
         {
             if (Time.time < m_WaitUntil) return true;
+            if (m_Lift != null)
+            {
+                m_Lift();
+                m_Lift = null;
+            }
             if (m_Lines.Count == 0) return false;
             var line = m_Lines.Dequeue();
             Debug.Log("Player: " + line);
@@ -50,6 +58,18 @@ namespace Player
                     var target = Find(parts[1]);
                     if (target == null) Debug.Log("Player: nothing to tap at " + parts[1]);
                     else if (!EventSystem.Tap(target)) Debug.Log("Player: the tap at " + parts[1] + " is not taken");
+                    break;
+                case "drag":
+                    var dragged = Find(parts[1]);
+                    var by = parts.Length > 2 ? parts[2].Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray() : new float[0];
+                    if (dragged == null) Debug.Log("Player: nothing to drag at " + parts[1]);
+                    else EventSystem.Drag(dragged, new Vector2(by.ElementAtOrDefault(0), by.ElementAtOrDefault(1)));
+                    break;
+                case "hold":
+                    var held = Find(parts[1]);
+                    m_Lift = EventSystem.Press(held);
+                    if (m_Lift == null) Debug.Log("Player: nothing to hold at " + parts[1]);
+                    else m_WaitUntil = Time.time + float.Parse(parts[2], CultureInfo.InvariantCulture);
                     break;
                 case "type":
                     var input = Find(parts[1])?.GetComponent<InputField>();
@@ -85,6 +105,8 @@ namespace Player
         static IEnumerable<GameObject> Below(GameObject go)
         {
             if (!go.activeInHierarchy || go.transform.localScale == Vector3.zero) yield break;
+            // A hidden layer stays active, its CanvasGroup clear and letting taps through: nothing of it is drawn.
+            if (go.GetComponent<CanvasGroup>() is CanvasGroup group && group.alpha == 0 && !group.blocksRaycasts) yield break;
             yield return go;
             for (int i = 0; i < go.transform.childCount; i++)
                 foreach (var child in Below(go.transform.GetChild(i).gameObject))
