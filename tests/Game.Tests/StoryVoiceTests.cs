@@ -27,6 +27,7 @@ namespace Game.Tests
             _app = TestSupport.StartServer(port, _dir);
             Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port);
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(_dir, "player"));
+            PathHelper.InitPath();
             Directory.CreateDirectory(Path.Combine(_dir, "player", "db"));
             EngineLoop.Reset();
             Service.ReleaseInstances();
