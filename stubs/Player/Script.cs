@@ -7,7 +7,8 @@
 //   back              the device's back key, down for one frame
 //   wait SECONDS      lets that much game time pass
 //   screen            prints each active view, in layer order, with its view model's values, its
-//                     active texts and the paths of its active buttons
+//                     active texts and the paths of its active buttons; then the texts of the system
+//                     popups that show
 //   # ...             a comment
 using System;
 using System.Collections;
@@ -132,6 +133,13 @@ namespace Player
                     if (go.GetComponent<Button>() is Button b && b.enabled)
                         text.Append("  button ").Append(PathOf(go.transform, view.transform.parent)).Append('\n');
                 }
+            }
+            // The system popups of the title's layer (messages that are no view) show over everything.
+            foreach (var go in Drawn().Where(go => go.name == "SystemPopupParent").SelectMany(Below).Where(go => Owner(go) == null))
+            {
+                var shown = go.GetComponent<Text>()?.text ?? go.GetComponent<TMPro.TMP_Text>()?.text;
+                if (!string.IsNullOrEmpty(shown) && go.GetComponent<Graphic>() is Graphic g && g.enabled)
+                    text.Append("system popup text ").Append(PathOf(go.transform)).Append(": ").Append(shown.Replace("\n", " / ")).Append('\n');
             }
             return text.Append("================").ToString();
         }

@@ -38,11 +38,15 @@ namespace UnityEngine.Events
             foreach (var call in (m_PersistentCalls ?? new List<PersistentCall>()).ToArray())
             {
                 if (!call.m_Target) continue;
-                var method = call.m_Target.GetType().GetMethod(call.m_MethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
-                    ?? call.m_Target.GetType().GetMethod(call.m_MethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                var method = call.m_Argument != null
+                    ? Array.Find(call.m_Target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic), m => m.Name == call.m_MethodName && m.GetParameters().Length == 1)
+                    : call.m_Target.GetType().GetMethod(call.m_MethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
+                      ?? call.m_Target.GetType().GetMethod(call.m_MethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 var parameters = method.GetParameters();
+                var type = parameters.Length == 0 ? null : parameters[0].ParameterType;
                 var arguments = parameters.Length == 0 ? null
-                    : call.m_Argument != null ? new[] { Convert.ChangeType(call.m_Argument, parameters[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) } : args;
+                    : call.m_Argument == null ? args
+                    : new[] { type.IsEnum ? Enum.Parse(type, call.m_Argument) : Convert.ChangeType(call.m_Argument, type, System.Globalization.CultureInfo.InvariantCulture) };
                 try { method.Invoke(call.m_Target, arguments); }
                 catch (TargetInvocationException e) when (e.InnerException != null)
                 {
