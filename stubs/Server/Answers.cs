@@ -105,7 +105,10 @@ public sealed class Answers(int port, string bodyDir, Users users)
         if (!File.Exists(file)) return new JsonObject();
         try
         {
-            return JsonNode.Parse(File.ReadAllText(file)).AsObject();
+            // "$now" in a data file stands for the time of the answer (Unix milliseconds), as the
+            // stand-in gives in its time answers.
+            var now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString();
+            return JsonNode.Parse(File.ReadAllText(file).Replace("\"$now\"", now)).AsObject();
         }
         catch (Exception e)
         {
