@@ -604,6 +604,12 @@ public class QuestNewbieView : QuestNewbieViewBase
 	public override void AfterBind()
 	{
 		base.AfterBind ();
+		// Opened as a popup, the view is outside the status bar's prefab: it takes the status bar
+		// of the scene.
+		if (StatusBar == null)
+		{
+			StatusBar = FindObjectOfType<StatusBarView>();
+		}
 		OpenQuestDetailPanel ();
 
 		// Set only after the first load, so VisibleChanged and OnEnable do not reload before
