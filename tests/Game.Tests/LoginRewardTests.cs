@@ -1,0 +1,54 @@
+using System;
+using System.Linq;
+using uFrame.MVVM;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The login rewards at home: with today's bonus received (the home check's answer), the daily
+    // check opens the login reward menu, whose days come from the master rewards with today marked;
+    // a bonus last received on another day opens nothing.
+    [Collection("Engine")]
+    public class LoginRewardTests : IDisposable
+    {
+        private readonly ModesGame _game = new ModesGame();
+
+        public void Dispose() { _game.Dispose(); }
+
+        private void Rewards(long lastReceived)
+        {
+            var days = string.Join(", ", Enumerable.Range(0, 5).Select(i => "{ \"ItemId\": 2803, \"Name\": \"Day " + (i + 1) + "\", \"Message\": \"\" }"));
+            _game.Master(@"
+{ ""type"": ""MasterLoginReward"", ""id"": 2801, ""data"": { ""id"": 2801, ""ForNewBie"": false, ""Filters"": [], ""Rewards"": [ " + days + @" ] } },
+{ ""type"": ""MasterRewardPackage"", ""id"": 2803, ""data"": { ""id"": 2803, ""Name"": ""Gold x100"", ""Rewards"": [ { ""Type"": 4, ""Number"": 100 } ] } }");
+            _game.User(@"{ ""UserInfo"": { ""1"": { ""_id"": 1, ""level"": 1, ""lastReceiveLoginBonus"": " + lastReceived + @", ""loginBonusDayCount"": 2 } } }");
+            _game.Kernel(typeof(CommonSubSystemLoader), typeof(RewardSubSystemLoader));
+        }
+
+        [Fact]
+        public void TodaysBonusOpensTheMenuOnItsDay()
+        {
+            Rewards(TimeHelper.CurrentTimeStamp());
+            Service<HomeService>.Instance.NewLoginRewardTime = TimeHelper.CurrentTimeStamp();
+
+            var opened = _game.Published<OpenPopupCommand>(() => Service<DailyService>.Instance.CheckDaily(new CheckDailyCommand()));
+            Assert.Equal(typeof(LoginRewardMenuViewModel), opened.Single().ContentType);
+
+            var menu = MVVMKernelExtensions.CreateViewModel<LoginRewardMenuViewModel>();
+            menu.ExecuteReloadLoginRewardMenu();
+            Assert.Equal(5, menu.Days.Count);
+            Assert.Equal(2, menu.CurrentDay.Day);
+            Assert.True(menu.IsNewDay);
+        }
+
+        [Fact]
+        public void ABonusOfAnotherDayOpensNothing()
+        {
+            long yesterday = TimeHelper.CurrentTimeStamp() - 24L * 3600 * 1000;
+            Rewards(yesterday);
+            Service<HomeService>.Instance.NewLoginRewardTime = TimeHelper.CurrentTimeStamp();
+
+            Assert.Empty(_game.Published<OpenPopupCommand>(() => Service<DailyService>.Instance.CheckDaily(new CheckDailyCommand())));
+        }
+    }
+}
