@@ -34,6 +34,7 @@ namespace Game.Tests
         {
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
             EngineLoop.Reset();
+            Directory.Delete(_dir, true);
         }
 
         private static void Tap(GameObject target)
@@ -101,11 +102,11 @@ namespace Game.Tests
             var view = CommonScene.Shown<PopupMoneyUseView>();
             var options = view.GetComponentsInChildren<MoneyInUseView>();
 
-            Tap(options[1].gameObject);
+            Tap(options[1].transform.Find("ButtonSelect").gameObject);
             Assert.Equal("Pay with Ruby?", view.PopupMoneyUse.Message);
             Assert.True(options[1].ObjInSelect.activeSelf);
             Assert.False(options[0].ObjInSelect.activeSelf);
-            Tap(view.transform.Find("ButtonYes").gameObject);
+            Tap(view.transform.Find("ButtonConfirmYes").gameObject);
             TestSupport.RunUntil(() => picked != null);
             Assert.Equal(CurrencyType.Ruby, picked.Type);
         }

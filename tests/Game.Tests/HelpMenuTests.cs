@@ -33,6 +33,7 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
             Service.ReleaseInstances();
             EngineLoop.Reset();
+            Directory.Delete(_dir, true);
         }
 
         [Fact]

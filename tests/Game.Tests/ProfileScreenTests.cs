@@ -30,6 +30,7 @@ namespace Game.Tests
         {
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
             EngineLoop.Reset();
+            Directory.Delete(_dir, true);
         }
 
         [Fact]
