@@ -12,7 +12,7 @@ public sealed class Answers(int port, string bodyDir, Users users, string overla
     /// The envelope for a call. name is an HTTP path ("api/user/login") or "subcmd/" and a SubCmd's
     /// name; the body is data/&lt;name&gt;.json where a tester wrote one, else {}, with what the
     /// stand-in itself answers added where the file does not set it; the file's userContext, if it
-    /// has one, is the envelope's.
+    /// has one, is the envelope's, and so is its status.
     /// </summary>
     public string Answer(string name, JsonObject param)
     {
@@ -21,6 +21,9 @@ public sealed class Answers(int port, string bodyDir, Users users, string overla
         // A file's userContext (the user's records the call changes) goes in the envelope, not the body.
         var context = body["userContext"] as JsonObject ?? new JsonObject { ["insertOrUpdateMap"] = new JsonObject(), ["deleteMap"] = new JsonObject() };
         body.Remove("userContext");
+        // A file's status (an error the call is answered with, e.g. 426) goes in the envelope too.
+        if (body["status"] is JsonValue answered && answered.TryGetValue(out int fileStatus)) status = fileStatus;
+        body.Remove("status");
         switch (name)
         {
             case "api/user/register":
