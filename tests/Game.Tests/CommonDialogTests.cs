@@ -11,8 +11,9 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The common dialogs as the shop opens them: the input dialog (a new name; its submit is locked
-    // while a field is empty) and the money use popup (the option picked is the one answered).
+    // The common dialogs as their callers open them: the input dialog (a new name; its submit is
+    // locked while a field is empty), the money use popup (the option picked is the one answered),
+    // the ruby request before a battle and the error alert.
     [Collection("Engine")]
     public class CommonDialogTests : IDisposable
     {
@@ -24,6 +25,7 @@ namespace Game.Tests
             EngineLoop.Reset();
             ButtonCommon.Reset();
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dir);
+            PathHelper.InitPath();
             Directory.CreateDirectory(Path.Combine(_dir, "db"));
             Singleton<DBManager>.Instance.Init();
             TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
@@ -109,6 +111,56 @@ namespace Game.Tests
             Tap(view.transform.Find("ButtonConfirmYes").gameObject);
             TestSupport.RunUntil(() => picked != null);
             Assert.Equal(CurrencyType.Ruby, picked.Type);
+        }
+
+        [Fact]
+        public void TheRubyRequestShowsItsPriceAndAnswersNo()
+        {
+            bool no = false;
+            uFrameKernel.Instance.Publish(new OpenPopupCommand
+            {
+                ContentType = typeof(PopupRequestMoneyViewModel),
+                BeforeShow = vm =>
+                {
+                    var popup = (PopupRequestMoneyViewModel)vm;
+                    popup.Number = 30;
+                    popup.Currency = CurrencyType.Ruby;
+                    popup.CallbackYes = () => Assert.Fail("yes");
+                    popup.CallbackNo = () => no = true;
+                }
+            });
+            TestSupport.RunUntil(() => CommonScene.Shown<PopupRequestMoneyView>() != null && _layers.Tasks.Count == 0);
+            var view = CommonScene.Shown<PopupRequestMoneyView>();
+            Assert.Equal("30", view.TextNumber.text);
+
+            Tap(view.transform.Find("ButtonNo").gameObject);
+            TestSupport.RunUntil(() => no);
+            Assert.Null(_layers.CurrentPopup);
+        }
+
+        [Fact]
+        public void TheErrorAlertShowsTheLogTypeAndCopiesTheLogWhenAsked()
+        {
+            uFrameKernel.Instance.Publish(new OpenPopupCommand
+            {
+                ContentType = typeof(ErrorAlertViewModel),
+                OnCreatedViewModel = vm =>
+                {
+                    var alert = (ErrorAlertViewModel)vm;
+                    alert.Type = LogType.Exception;
+                    alert.Condition = "Boom";
+                    alert.Stacktrace = "at Game";
+                }
+            });
+            TestSupport.RunUntil(() => CommonScene.Shown<ErrorAlertView>() != null && _layers.Tasks.Count == 0);
+            var view = CommonScene.Shown<ErrorAlertView>();
+            Assert.Equal("Exception", view.LbTitle.text);
+            Assert.False(view.PanelCopy.activeSelf);
+
+            view.TogCopyText.isOn = true;
+            Assert.Equal("Boom\nat Game", view.CopyText.text);
+            Tap(view.transform.Find("ButtonClose").gameObject);
+            TestSupport.RunUntil(() => _layers.CurrentPopup == null);
         }
     }
 }

@@ -23,6 +23,7 @@ namespace Game.Tests
             EngineLoop.Reset();
             ButtonCommon.Reset();
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dir);
+            PathHelper.InitPath();
             Directory.CreateDirectory(Path.Combine(_dir, "db"));
             Singleton<DBManager>.Instance.Init();
             TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);

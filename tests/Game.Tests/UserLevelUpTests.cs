@@ -21,6 +21,7 @@ namespace Game.Tests
             ButtonCommon.Reset();
             Service.ReleaseInstances();
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dir);
+            PathHelper.InitPath();
             Directory.CreateDirectory(Path.Combine(_dir, "db"));
             Singleton<DBManager>.Instance.Init();
             TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
