@@ -1,0 +1,77 @@
+using System;
+using System.Net;
+using System.Text;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+namespace Game.Tests
+{
+    // A request that finds no server offers retry (the title scene's SimpleLayer popup), and its
+    // button sends the request again once the server answers.
+    [Collection("Engine")]
+    public class RetryPopupTests : IDisposable
+    {
+        private readonly HttpListener _listener = new HttpListener();
+        private readonly int _port = TestSupport.FreePort();
+        private int _asked;
+
+        public RetryPopupTests()
+        {
+            Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + _port);
+            EngineLoop.Reset();
+            ButtonCommon.Reset();
+            Service.ReleaseInstances();
+            if (SimpleLayer.Instance != null) SimpleLayer.Instance.ForceDestroy();
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+            if (SimpleLayer.Instance != null) SimpleLayer.Instance.ForceDestroy();
+            EngineLoop.Reset();
+            Service.ReleaseInstances();
+            _listener.Close();
+        }
+
+        private void Answer(IAsyncResult result)
+        {
+            HttpListenerContext context;
+            try { context = _listener.EndGetContext(result); _listener.BeginGetContext(Answer, null); }
+            catch (Exception) { return; }
+            _asked++;
+            byte[] json = Encoding.UTF8.GetBytes("{\"status\":200,\"message\":\"\",\"body\":{}}");
+            context.Response.OutputStream.Write(json, 0, json.Length);
+            context.Response.Close();
+        }
+
+        [Fact]
+        public void ARequestWithNoServerOffersRetryWhichSendsItAgain()
+        {
+            var root = new GameObject("SimpleLayer", typeof(RectTransform));
+            root.SetActive(false);
+            var layer = root.AddComponent<SimpleLayer>();
+            layer.SystemPopupParent = new GameObject("SystemPopupParent", typeof(RectTransform));
+            layer.SystemPopupParent.transform.SetParent(root.transform, false);
+            layer.LoadingParent = new GameObject("LoadingParent", typeof(RectTransform));
+            layer.LoadingParent.transform.SetParent(root.transform, false);
+            root.SetActive(true);
+
+            bool started = false;
+            new StartupRequest().Request<StartupResponse>(r => started = true, e => Assert.Fail("error " + e));
+            TestSupport.RunUntil(() => layer.IsShowingSystemPopup());
+            var retry = layer.NotifyPopup;
+            Assert.False(started);
+            Assert.False(string.IsNullOrEmpty(retry.LbContent.text));
+
+            _listener.Prefixes.Add($"http://127.0.0.1:{_port}/");
+            _listener.Start();
+            _listener.BeginGetContext(Answer, null);
+            TestSupport.RunUntil(() => !ButtonCommon.IsProcessing);
+            Assert.True(EventSystem.Tap(retry.OkButton.gameObject));
+            TestSupport.RunUntil(() => started);
+            Assert.Equal(1, _asked);
+            Assert.False(layer.IsShowingSystemPopup());
+        }
+    }
+}
