@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using System.Net;
 using System.Text;
 using UnityEngine;
@@ -23,6 +25,10 @@ namespace Game.Tests
             ButtonCommon.Reset();
             Service.ReleaseInstances();
             if (SimpleLayer.Instance != null) SimpleLayer.Instance.ForceDestroy();
+            // A request that failed in an earlier test with no SimpleLayer to show its popup leaves
+            // the static retry queue waiting for a tap that never comes; the game never runs so.
+            typeof(BaseRequest).GetField("_allowShowRetry", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
+            ((Queue<Action>)typeof(BaseRequest).GetField("QueueRetry", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         }
 
         public void Dispose()
