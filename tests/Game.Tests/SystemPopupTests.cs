@@ -116,5 +116,17 @@ namespace Game.Tests
             TestSupport.RunUntil(() => !_layers.HasSystemPopup());
             Assert.Equal("Hero", entered);
         }
+
+        [Fact]
+        public void AnAlertShowsItsTextAndClosesItselfAfterThreeSeconds()
+        {
+            uFrameKernel.Instance.Publish(new OpenAlertPopupCommand { Content = "Locked" });
+            TestSupport.RunUntil(() => CommonScene.Shown<AlertPopupSystemView>() != null && _layers.Tasks.Count == 0);
+            Assert.Equal("Locked", CommonScene.Shown<AlertPopupSystemView>()._TextContent.text);
+            float opened = Time.time;
+
+            TestSupport.RunUntil(() => !_layers.HasSystemPopup());
+            Assert.InRange(Time.time - opened, 2.5f, 3.5f);
+        }
     }
 }
