@@ -9,8 +9,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // A request that finds no server offers retry (the title scene's SimpleLayer popup), and its
-    // button sends the request again once the server answers.
+    // The title scene's SimpleLayer popups: a request that finds no server offers retry, whose
+    // button sends the request again once the server answers; a confirm answers its caller.
     [Collection("Engine")]
     public class RetryPopupTests : IDisposable
     {
@@ -51,8 +51,7 @@ namespace Game.Tests
             context.Response.Close();
         }
 
-        [Fact]
-        public void ARequestWithNoServerOffersRetryWhichSendsItAgain()
+        private static SimpleLayer Layer()
         {
             var root = new GameObject("SimpleLayer", typeof(RectTransform));
             root.SetActive(false);
@@ -62,7 +61,13 @@ namespace Game.Tests
             layer.LoadingParent = new GameObject("LoadingParent", typeof(RectTransform));
             layer.LoadingParent.transform.SetParent(root.transform, false);
             root.SetActive(true);
+            return layer;
+        }
 
+        [Fact]
+        public void ARequestWithNoServerOffersRetryWhichSendsItAgain()
+        {
+            var layer = Layer();
             bool started = false;
             new StartupRequest().Request<StartupResponse>(r => started = true, e => Assert.Fail("error " + e));
             TestSupport.RunUntil(() => layer.IsShowingSystemPopup());
@@ -77,6 +82,21 @@ namespace Game.Tests
             Assert.True(EventSystem.Tap(retry.OkButton.gameObject));
             TestSupport.RunUntil(() => started);
             Assert.Equal(1, _asked);
+            Assert.False(layer.IsShowingSystemPopup());
+        }
+
+        [Fact]
+        public void AConfirmShowsItsQuestionAndAnswersNo()
+        {
+            var layer = Layer();
+            string answer = null;
+            RequestHelper.Confirm("Log out?", () => answer = "yes", () => answer = "no");
+            var confirm = layer.ConfirmPopup;
+            Assert.True(layer.IsShowingSystemPopup());
+            Assert.Equal("Log out?", confirm.LbContent.text);
+
+            Assert.True(EventSystem.Tap(confirm.NoButton.gameObject));
+            Assert.Equal("no", answer);
             Assert.False(layer.IsShowingSystemPopup());
         }
     }
