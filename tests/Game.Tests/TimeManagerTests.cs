@@ -31,6 +31,7 @@ namespace Game.Tests
             TimeManager.UseDeviceTime = false;
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
             EngineLoop.Reset();
+            Directory.Delete(_dir, true);
         }
 
         [Fact]
