@@ -11,8 +11,8 @@ public sealed class Answers(int port, string bodyDir, Users users)
     /// <summary>
     /// The envelope for a call. name is an HTTP path ("api/user/login") or "subcmd/" and a SubCmd's
     /// name; the body is data/&lt;name&gt;.json where a tester wrote one, else {}, with what the
-    /// stand-in itself answers added where the file does not set it; the file's userContext, if it
-    /// has one, is the envelope's.
+    /// stand-in itself answers added where the file does not set it; the file's userContext and
+    /// status, if it has them, are the envelope's.
     /// </summary>
     public string Answer(string name, JsonObject param)
     {
@@ -21,6 +21,12 @@ public sealed class Answers(int port, string bodyDir, Users users)
         // A file's userContext (the user's records the call changes) goes in the envelope, not the body.
         var context = body["userContext"] as JsonObject ?? new JsonObject { ["insertOrUpdateMap"] = new JsonObject(), ["deleteMap"] = new JsonObject() };
         body.Remove("userContext");
+        // A file's status (a refusal the game checks, as GUILD_NAME_EXISTED) is the envelope's.
+        if (body["status"] is JsonValue fileStatus && fileStatus.TryGetValue(out int refused))
+        {
+            status = refused;
+            body.Remove("status");
+        }
         switch (name)
         {
             case "api/user/register":

@@ -51,6 +51,34 @@ namespace Game.Tests
             TestSupport.RunUntil(() => loggedIn);
         }
 
+        /// <summary>The layer of the system popups, as the title scene holds it: the messages the code shows.</summary>
+        public static void AddSimpleLayer()
+        {
+            var layer = new UnityEngine.GameObject("SimpleLayer", typeof(UnityEngine.RectTransform));
+            layer.SetActive(false);
+            var simpleLayer = layer.AddComponent<SimpleLayer>();
+            simpleLayer.LoadingParent = new UnityEngine.GameObject("LoadingParent", typeof(UnityEngine.RectTransform));
+            simpleLayer.LoadingParent.transform.SetParent(layer.transform, false);
+            simpleLayer.SystemPopupParent = new UnityEngine.GameObject("SystemPopupParent", typeof(UnityEngine.RectTransform));
+            simpleLayer.SystemPopupParent.transform.SetParent(layer.transform, false);
+            layer.SetActive(true);
+        }
+
+        /// <summary>The text of the message the system popup shows, null when none shows.</summary>
+        public static string Message()
+        {
+            foreach (var popup in UnityEngine.Object.FindObjectsOfType<RetryPopupNonUFrame>())
+                if (popup.isActiveAndEnabled) return popup.LbContent.text;
+            return null;
+        }
+
+        /// <summary>Closes the message the system popup shows, as its OK button does.</summary>
+        public static void CloseMessage()
+        {
+            foreach (var popup in UnityEngine.Object.FindObjectsOfType<RetryPopupNonUFrame>())
+                if (popup.isActiveAndEnabled) popup.OnClickOk();
+        }
+
         /// <summary>Master rows as the master data sync writes them: {"type": model, "data": {...}}.</summary>
         public static void PutMaster(params string[] rows)
         {
