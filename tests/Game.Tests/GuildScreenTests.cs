@@ -10,12 +10,12 @@ namespace Game.Tests
 {
     // The guild screen as OpenGuildScreenAction opens it, by the user's guild on the server stand-in:
     // with none, the search list and the creation (a refused name's message, then a guild made, the
-    // player its master); as a member, the castle rush link and leaving the guild.
+    // player its master); as a member, resigning as sub-leader, the castle rush link and leaving.
     [Collection("Engine")]
     public class GuildScreenTests : IDisposable
     {
         private const string Guild = "{\"_id\":5,\"icon\":11,\"name\":\"Dawn Riders\",\"ownerName\":\"Aria\",\"ownerId\":7,\"level\":1,\"point\":50}";
-        private const string Members = "[{\"_id\":\"a\",\"userId\":7,\"nickname\":\"Aria\"},{\"_id\":\"b\",\"userId\":1,\"nickname\":\"Player\"}]";
+        private const string Members = "[{\"_id\":\"a\",\"userId\":7,\"nickname\":\"Aria\"},{\"_id\":\"b\",\"userId\":1,\"nickname\":\"Player\",\"subMaster\":true}]";
         private SocialSupport _support;
 
         public void Dispose()
@@ -90,14 +90,20 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AMemberReachesCastleRushAndLeavesTheGuild()
+        public void ASubLeaderResignsReachesCastleRushAndLeavesTheGuild()
         {
             _support = new SocialSupport(("GUILD_GET_USER_GUILD", "{\"guild\":" + Guild + ",\"members\":" + Members + "}"), ("GUILD_LEAVE", "{}"),
-                ("CASTLE_RUSH_GET_INFO", "{}"));
+                ("CASTLE_RUSH_GET_INFO", "{}"), ("GUILD_RESIGN_SUB_MASTER", "{}"));
             var screen = Open();
             Assert.Equal(GuildScreenStatus.Member, screen.GuildScreenStatus);
             Assert.Equal("Dawn Riders", screen.GuildInfo.Name);
             Assert.Equal(1, screen.MemberInfo.UserId);
+            Assert.True(Service<GuildService>.Instance.IsSubMaster());
+
+            ConfirmYes(screen.ExecuteResignSubLeader);
+            TestSupport.RunUntil(() => SocialSupport.Message() != null);
+            Assert.Equal(Localize.Get("GUILD_RESIGN_SUB_MASTER_SUCCESS"), SocialSupport.Message());
+            SocialSupport.CloseMessage();
 
             var popups = new List<OpenPopupCommand>();
             using (uFrameKernel.EventAggregator.GetEvent<OpenPopupCommand>().Subscribe(c => popups.Add(c)))
