@@ -1,14 +1,17 @@
-// The host's part: the user's actions from an input file, done once the home screen has opened, one
-// line after the other, as the device gives them to the game: taps on the screen, typed text, the
-// back key, time passing, and a print of what the screen shows. Lines:
+// The host's part: the user's actions from an input file, done once the home screen has opened (or the
+// loading screen waits at its start-tutorial button), one line after the other, as the device gives
+// them to the game: taps on the screen, typed text, the back key, time passing, and a print of what
+// the screen shows. Lines:
 //   tap PATH          taps the active object whose hierarchy path ends with PATH (the top-most one;
 //                     PATH#N: the N-th of them in the order they are drawn)
 //   type PATH TEXT    puts TEXT into the InputField at PATH and ends the edit, as the keyboard does
+//   drag PATH DX DY   drags the object at PATH by DX, DY screen points, in one move
+//   hold PATH SECONDS a finger kept down on the object for that much game time, then lifted
 //   back              the device's back key, down for one frame
 //   wait SECONDS      lets that much game time pass
 //   screen            prints each active view, in layer order, with its view model's values, its
 //                     active texts and the paths of its active buttons; then the texts and buttons
-//                     outside every view (the system popups)
+//                     outside every view (the system popups, the loading screen's)
 //   # ...             a comment
 using System;
 using System.Collections;
@@ -29,6 +32,7 @@ namespace Player
     {
         readonly Queue<string> m_Lines;
         float m_WaitUntil;
+        Func<bool> m_Lift;
 
         public Script(string path)
         {
@@ -39,6 +43,11 @@ namespace Player
         public bool Step()
         {
             if (Time.time < m_WaitUntil) return true;
+            if (m_Lift != null)
+            {
+                m_Lift();
+                m_Lift = null;
+            }
             if (m_Lines.Count == 0) return false;
             var line = m_Lines.Dequeue();
             Debug.Log("Player: " + line);
@@ -48,7 +57,19 @@ namespace Player
                 case "tap":
                     var target = Find(parts[1]);
                     if (target == null) Debug.Log("Player: nothing to tap at " + parts[1]);
-                    else EventSystem.Tap(target);
+                    else if (!EventSystem.Tap(target)) Debug.Log("Player: the tap at " + parts[1] + " is not taken");
+                    break;
+                case "drag":
+                    var dragged = Find(parts[1]);
+                    var by = parts.Length > 2 ? parts[2].Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray() : new float[0];
+                    if (dragged == null) Debug.Log("Player: nothing to drag at " + parts[1]);
+                    else EventSystem.Drag(dragged, new Vector2(by.ElementAtOrDefault(0), by.ElementAtOrDefault(1)));
+                    break;
+                case "hold":
+                    var held = Find(parts[1]);
+                    m_Lift = EventSystem.Press(held);
+                    if (m_Lift == null) Debug.Log("Player: nothing to hold at " + parts[1]);
+                    else m_WaitUntil = Time.time + float.Parse(parts[2], CultureInfo.InvariantCulture);
                     break;
                 case "type":
                     var input = Find(parts[1])?.GetComponent<InputField>();
@@ -80,9 +101,12 @@ namespace Player
             return roots.SelectMany(r => Below(r.gameObject));
         }
 
+        /// <summary>The object and its children while active; one scaled to nothing is not drawn.</summary>
         static IEnumerable<GameObject> Below(GameObject go)
         {
-            if (!go.activeInHierarchy) yield break;
+            if (!go.activeInHierarchy || go.transform.localScale == Vector3.zero) yield break;
+            // A hidden layer stays active, its CanvasGroup clear and letting taps through: nothing of it is drawn.
+            if (go.GetComponent<CanvasGroup>() is CanvasGroup group && group.alpha == 0 && !group.blocksRaycasts) yield break;
             yield return go;
             for (int i = 0; i < go.transform.childCount; i++)
                 foreach (var child in Below(go.transform.GetChild(i).gameObject))
@@ -126,24 +150,23 @@ namespace Player
                         text.Append("  ").Append(name).Append(" = ").Append(value).Append('\n');
                 // The texts and buttons of the view itself; a view inside it prints its own.
                 foreach (var go in Below(view.gameObject).Where(go => Owner(go) == view))
-                {
-                    var shown = go.GetComponent<Text>()?.text ?? go.GetComponent<TMPro.TMP_Text>()?.text;
-                    if (!string.IsNullOrEmpty(shown) && go.GetComponent<Graphic>() is Graphic g && g.enabled)
-                        text.Append("  text ").Append(PathOf(go.transform, view.transform.parent)).Append(": ").Append(shown.Replace("\n", " / ")).Append('\n');
-                    if (go.GetComponent<Button>() is Button b && b.enabled)
-                        text.Append("  button ").Append(PathOf(go.transform, view.transform.parent)).Append('\n');
-                }
+                    Shown(text, go, view.transform.parent);
             }
-            // What shows outside every view: the system popups (a message and its OK button...).
+            // Texts and buttons that no view holds (the loading screen's, a cut scene's).
+            var outside = new StringBuilder();
             foreach (var go in Drawn().Where(go => Owner(go) == null))
-            {
-                var shown = go.GetComponent<Text>()?.text ?? go.GetComponent<TMPro.TMP_Text>()?.text;
-                if (!string.IsNullOrEmpty(shown) && go.GetComponent<Graphic>() is Graphic g && g.enabled)
-                    text.Append("text ").Append(PathOf(go.transform)).Append(": ").Append(shown.Replace("\n", " / ")).Append('\n');
-                if (go.GetComponent<Button>() is Button b && b.enabled)
-                    text.Append("button ").Append(PathOf(go.transform)).Append('\n');
-            }
+                Shown(outside, go, null);
+            if (outside.Length > 0) text.Append("(outside views)\n").Append(outside);
             return text.Append("================").ToString();
+        }
+
+        static void Shown(StringBuilder text, GameObject go, Transform top)
+        {
+            var shown = go.GetComponent<Text>()?.text ?? go.GetComponent<TMPro.TMP_Text>()?.text;
+            if (!string.IsNullOrEmpty(shown) && go.GetComponent<Graphic>() is Graphic g && g.enabled)
+                text.Append("  text ").Append(PathOf(go.transform, top)).Append(": ").Append(shown.Replace("\n", " / ")).Append('\n');
+            if (go.GetComponent<Button>() is Button b && b.enabled)
+                text.Append("  button ").Append(PathOf(go.transform, top)).Append('\n');
         }
 
         static ViewBase Owner(GameObject go)

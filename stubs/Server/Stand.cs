@@ -6,19 +6,28 @@ namespace GameServer;
 
 public static class Stand
 {
-    public static WebApplication Build(int port, string bodyDir, string dataDir)
+    public static WebApplication Build(int port, string bodyDir, string dataDir, string overlayDir = null)
     {
         var builder = WebApplication.CreateSlimBuilder();
         builder.Logging.ClearProviders();
         builder.WebHost.ConfigureKestrel(o => o.Listen(IPAddress.Loopback, port));
         var app = builder.Build();
-        var answers = new Answers(port, bodyDir, new Users(dataDir));
+        var answers = new Answers(port, bodyDir, new Users(dataDir), overlayDir);
         var realtime = new Realtime(answers, app.Lifetime.ApplicationStopping);
 
         app.UseWebSockets();
         app.Map("/realtime/api", ctx => realtime.Serve(ctx, true));
         app.Map("/realtime/battle", ctx => realtime.Serve(ctx, false));
 
+        // The resource files the master resources name: .../resource/<path> is data/resource/<path>.
+        app.MapGet("/{**path}", (string path) =>
+        {
+            var at = path.IndexOf("resource/", StringComparison.Ordinal);
+            var file = at < 0 ? null : Path.Combine(bodyDir, "resource", path.Substring(at + "resource/".Length));
+            var found = file != null && File.Exists(file);
+            Console.WriteLine($"Server: GET {path} -> {(found ? 200 : 404)}");
+            return found ? Results.Bytes(File.ReadAllBytes(file)) : Results.NotFound();
+        });
         app.MapPost("/{**path}", async (HttpContext ctx, string path) =>
         {
             using var reader = new StreamReader(ctx.Request.Body);
