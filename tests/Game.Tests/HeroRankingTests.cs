@@ -34,8 +34,8 @@ namespace Game.Tests
             _support.Login();
             SocialSupport.PutMaster("{\"type\":\"MasterHero\",\"data\":{\"id\":7,\"Name\":\"Knight\",\"Stats\":[7]}}",
                 "{\"type\":\"MasterHero\",\"data\":{\"id\":8,\"Name\":\"Archer\",\"Stats\":[8]}}",
-                "{\"type\":\"MasterHeroStat\",\"data\":{\"id\":7,\"Name\":\"Knight\",\"Rarity\":\"One\"}}",
-                "{\"type\":\"MasterHeroStat\",\"data\":{\"id\":8,\"Name\":\"Archer\",\"Rarity\":\"One\"}}",
+                "{\"type\":\"MasterHeroStat\",\"data\":{\"id\":7,\"Name\":\"Knight\",\"Rarity\":\"One\",\"Skins\":[]}}",
+                "{\"type\":\"MasterHeroStat\",\"data\":{\"id\":8,\"Name\":\"Archer\",\"Rarity\":\"One\",\"Skins\":[]}}",
                 "{\"type\":\"MasterSettingScreen\",\"data\":{\"id\":1,\"ScreenSettings\":[],\"CharacterSettings\":[]}}");
             var kernel = new GameObject("Kernel");
             kernel.AddComponent<uFrameKernel>();
