@@ -378,8 +378,8 @@ public class UserStrengthenService : Service<UserStrengthenService>
         var orginalUserHero = Service<HeroService>.Instance.GetUserHeroById(userHero.Id);
         var newHero = orginalUserHero != null ? orginalUserHero.UserHeroClone : userHero.UserHeroClone;
 
-        //Khong the Rank Up vi` k co user hero hoac k du level 50 
-        if (newHero == null || userHero.Level != GameDefine.MAX_HERO_RARITY)
+        // No rank up without the user hero, or below the top of the normal levels.
+        if (newHero == null || userHero.Level != GameDefine.MAX_LEVEL_NORMAL)
         {
             result.result = 1;
             result.errorCode = 201;
