@@ -7,4 +7,27 @@ public class PopupConfirmHeroHasEquipController : PopupConfirmHeroHasEquipContro
     {
         base.InitializePopupConfirmHeroHasEquip(viewModel);
     }
+
+    /// <summary>
+    /// Accept and cancel each run their callback (in the base) and then close this popup.
+    /// </summary>
+    public override void OnAcceptPopupConfirm(PopupConfirmCommonViewModel viewModel)
+    {
+        base.OnAcceptPopupConfirm(viewModel);
+
+        Publish(new ClosePopupCommand()
+        {
+            ContentType = viewModel.GetType()
+        });
+    }
+
+    public override void OnCancelPopupConfirm(PopupConfirmCommonViewModel viewModel)
+    {
+        base.OnCancelPopupConfirm(viewModel);
+
+        Publish(new ClosePopupCommand()
+        {
+            ContentType = viewModel.GetType()
+        });
+    }
 }
