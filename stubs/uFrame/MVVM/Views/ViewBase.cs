@@ -35,7 +35,33 @@ namespace uFrame.MVVM.Views
 
         public abstract Type ViewModelType { get; }
 
-        public ViewModel ViewModelObject { get; set; }
+        private ViewModel _viewModelObject;
+
+        /// <summary>
+        /// Another view model given to a bound view unbinds it and binds it to the new one (with
+        /// null it stays unbound), as uFrame does; a view not yet bound only takes the value.
+        /// </summary>
+        public ViewModel ViewModelObject
+        {
+            get { return _viewModelObject; }
+            set
+            {
+                if (_viewModelObject == value)
+                {
+                    return;
+                }
+                bool rebind = IsBound;
+                if (rebind)
+                {
+                    Unbind();
+                }
+                _viewModelObject = value;
+                if (rebind && value != null)
+                {
+                    SetupBindings();
+                }
+            }
+        }
 
         private bool IsBound { get; set; }
 
