@@ -207,5 +207,64 @@ namespace Game.Tests
             var confirm = HeroGame.Published<OpenPopupCommand>(() => rankup.ExecuteStartRankupMaterial());
             Assert.Equal(typeof(ConfirmMaterialRankupViewModel), confirm.ContentType);
         }
+    
+
+        [Fact]
+        public void TheStrengthenScreenFliesTheMaterialsAndTheSoulsInAndOpensTheLevelUpResult()
+        {
+            var screen = MVVMKernelExtensions.CreateViewModel<StrengThenViewModel>();
+            screen.StrengThenType = StrengThenType.CharLevelUp;
+            screen.Result = Service<UserStrengthenService>.Instance.OnProcessLevelUpLogic(Hero(2301), new List<UserHero> { Hero(2304), Hero(2302) });
+            screen.ExecuteLoadHeroIcons();
+            Assert.Equal(new[] { "Daiki", "Boro" }, screen.HeroIcons.Select(i => i.Name));
+            screen.ExecuteShowEffectCharAbsorb();
+            Assert.Empty(screen.HeroIcons);
+            var result = HeroGame.Published<OpenScreenCommand>(() => screen.ExecuteShowLevelUpResult());
+            Assert.Equal(typeof(PopupLevelUpResultViewModel), result.ContentType);
+
+            screen.StrengThenType = StrengThenType.CharRankUp;
+            screen.ResultRankUpBl = new UserStrengthenService.RankUpBLResult { HolyWaterList = new List<MaterialViewModel> { null, null } };
+            screen.ExecuteLoadSouls();
+            Assert.Equal(2, screen.Souls.Count);
+            screen.ExecuteShowEffectCharAbsorb();
+            Assert.Empty(screen.Souls);
+        }
+
+        [Fact]
+        public void TheSkinRoomOffersTheRaritySkinsAndTheShopSellsTheOthersForRubyAndTopaz()
+        {
+            var room = MVVMKernelExtensions.CreateViewModel<SkinRoomViewModel>();
+            room.UserHero = Hero(2301);
+            room.Execute(new InitCommonModelCommand());
+            Assert.Equal(2, room.HeroSkinIcons.Count);
+            Assert.False(room.IsShowCustomPanel);
+            Assert.Equal(new long[] { 2332, 2331 }, room.HeroSkinIcons.Select(i => (long)i.SkinId));
+
+            var item = DataService<long, MasterData>.Instance.Get<MasterHeroAvatarShopItem>(2301);
+            var shop = MVVMKernelExtensions.CreateViewModel<SkinShopViewModel>();
+            shop.shopItem = item;
+            shop.UserHero = new UserHero { MasterId = 2301, CurrentSkinId = 2333, Level = 1, Rarity = RarityType.One };
+            shop.Execute(new InitCommonModelCommand());
+            Assert.Equal((2, 30L, false), (shop.HeroSkinIcons.Count, shop.currentSaleSkin.RubyPrice, shop.HeroSkinIcons[0].isBought));
+
+            HeroGame.Answer("SHOP_BUYING_AVATAR_SKIN");
+            Assert.True(Service<HeroService>.Instance.OwnCustomSkin(2333));
+            Assert.Equal(3, Hero(2301).AllSkins.Count);
+            room.Execute(new InitCommonModelCommand());
+            Assert.True(room.IsShowCustomPanel);
+        }
+
+        [Fact]
+        public void AHeroTicketIsNotClaimedIntoAFullBoxWhichOffersTheExpansion()
+        {
+            Service<UserInfoService>.Instance.UserInfo.ExpandHeroSlot = -45;
+            var list = MVVMKernelExtensions.CreateViewModel<HeroChooseTicketListViewModel>();
+            var view = Show("HeroChooseTicketList", list);
+
+            var full = HeroGame.Published<OpenConfirmPopupCommand>(() => EventSystem.Tap(view.transform.Find("ButtonConfirm").gameObject));
+            Assert.Equal(("FullHeroBoxTitle", "EXPAND"), (full.Title, full.TextYes));
+            var expand = HeroGame.Published<OpenPopupCommand>(() => full.CallbackYes());
+            Assert.Equal(typeof(ExpandHeroBoxViewModel), expand.ContentType);
+        }
     }
 }
