@@ -36,30 +36,21 @@ namespace uFrame.MVVM.Views
         public abstract Type ViewModelType { get; }
 
         private ViewModel _viewModelObject;
+        private bool _setUp;
 
         /// <summary>
-        /// Another view model given to a bound view unbinds it and binds it to the new one (with
-        /// null it stays unbound), as uFrame does; a view not yet bound only takes the value.
+        /// The view's model. Another one set on a view that has been set up is bound anew, as uFrame
+        /// does (a pooled view given the next item's model); null only unbinds.
         /// </summary>
         public ViewModel ViewModelObject
         {
             get { return _viewModelObject; }
             set
             {
-                if (_viewModelObject == value)
-                {
-                    return;
-                }
-                bool rebind = IsBound;
-                if (rebind)
-                {
-                    Unbind();
-                }
+                if (_viewModelObject == value) return;
+                if (value == null || IsBound) Unbind();
                 _viewModelObject = value;
-                if (rebind && value != null)
-                {
-                    SetupBindings();
-                }
+                if (value != null && _setUp) SetupBindings();
             }
         }
 
@@ -138,6 +129,7 @@ namespace uFrame.MVVM.Views
             {
                 ViewModelObject = ViewService.FetchViewModel(this);
             }
+            _setUp = true;
             PreBind();
             Bind();
             VisibleChanged(ViewModelObject.Visible);
