@@ -173,7 +173,7 @@ namespace Game.Tests
 
             HeroGame.Answer("HERO_SELL");
             Assert.Equal(2300, Service<UserMoneyService>.Instance.GetUserMoney().Gold);
-            Assert.Equal(5, Service<HeroService>.Instance.GetAllUserHeroes().Count);
+            Assert.Equal(new UserHero[3], new[] { Hero(2301), Hero(2307), Hero(2308) });
         }
 
         [Fact]
