@@ -90,11 +90,13 @@ public class LobbyService : Service<LobbyService>
     }
 
     /// <summary>
-    /// Never invokes connectComplete, so anything passed in does not run.
+    /// The battle socket connects with the first message sent on it, which waits in its queue until
+    /// then, so connectComplete runs at once.
     /// </summary>
     public void Connect(Action connectComplete)
     {
         Debug.Log("waiting connect battle realtime");
+        connectComplete();
     }
 
     public void SaveBattleMultiId(long battleId, Action onComplete = null)

@@ -10,14 +10,14 @@ public sealed class Answers(int port, string bodyDir, Users users, string overla
 
     /// <summary>
     /// The envelope for a call. name is an HTTP path ("api/user/login") or "subcmd/" and a SubCmd's
-    /// name; the body is data/&lt;name&gt;.json where a tester wrote one, else {}, with what the
-    /// stand-in itself answers added where the file does not set it; the file's userContext, if it
-    /// has one, is the envelope's.
+    /// name; the body is data/&lt;name&gt;.json where a tester wrote one (data/&lt;name&gt;.user&lt;id&gt;.json
+    /// for the user of that id, where there is one), else {}, with what the stand-in itself answers
+    /// added where the file does not set it; the file's userContext, if it has one, is the envelope's.
     /// </summary>
-    public string Answer(string name, JsonObject param)
+    public string Answer(string name, JsonObject param, long userId = 0)
     {
         var status = 200;
-        var body = ReadBody(name);
+        var body = ReadBody(name, userId);
         // A file's userContext (the user's records the call changes) goes in the envelope, not the body.
         var context = body["userContext"] as JsonObject ?? new JsonObject { ["insertOrUpdateMap"] = new JsonObject(), ["deleteMap"] = new JsonObject() };
         body.Remove("userContext");
@@ -99,12 +99,16 @@ public sealed class Answers(int port, string bodyDir, Users users, string overla
         return new JsonObject { ["apiSettingConnect"] = Connect("api"), ["battleSettingConnect"] = Connect("battle") };
     }
 
-    /// <summary>The overlay folder's file of that name where it has one, else the shipped one.</summary>
-    private JsonObject ReadBody(string name)
+    /// <summary>The data file of that name, as a call's body is read.</summary>
+    public JsonObject Body(string name) => ReadBody(name, 0);
+
+    /// <summary>The overlay folder's file of that name where it has one, else the shipped one; the user's own file first.</summary>
+    private JsonObject ReadBody(string name, long user)
     {
-        var file = Path.Combine(bodyDir, name + ".json");
-        if (!string.IsNullOrEmpty(overlayDir) && File.Exists(Path.Combine(overlayDir, name + ".json"))) file = Path.Combine(overlayDir, name + ".json");
-        if (!File.Exists(file)) return new JsonObject();
+        var names = user > 0 ? new[] { name + ".user" + user + ".json", name + ".json" } : new[] { name + ".json" };
+        var file = names.SelectMany(n => new[] { string.IsNullOrEmpty(overlayDir) ? null : Path.Combine(overlayDir, n), Path.Combine(bodyDir, n) })
+            .FirstOrDefault(f => f != null && File.Exists(f));
+        if (file == null) return new JsonObject();
         try
         {
             return JsonNode.Parse(File.ReadAllText(file)).AsObject();

@@ -2,10 +2,12 @@
 // AUTH is acknowledged for a token this stand-in issued and refused with SOCKET_TOKEN_TIME_OUT for
 // any other; PING is answered; API and guild requests get a reply of the same message id carrying
 // the envelope for their SubCmd (gzip where the request accepts it); a chat join, leave or send
-// (ChatTalkReq) is acknowledged under its message id; one-way sends and acks are taken. The battle
-// socket answers PING and takes the rest: no battle is played here.
+// (ChatTalkReq) is acknowledged under its message id; one-way sends and acks are taken. A request is
+// answered for the user whose token the socket was opened or authenticated with. The battle socket is
+// served by Battle.
 using System.IO.Compression;
 using System.Net.WebSockets;
+using System.Runtime.CompilerServices;
 using System.Text;
 using com.lanbeto.aya2.flatbuffers.api;
 using Google.FlatBuffers;
@@ -24,6 +26,7 @@ public sealed class Realtime(Answers answers, CancellationToken stopping)
         }
         using var socket = await ctx.WebSockets.AcceptWebSocketAsync();
         Console.WriteLine($"Server: realtime {ctx.Request.Path} opened");
+        var user = new StrongBox<long>(answers.Users.ByToken(ctx.Request.Query["token"])?.UserId ?? 0);
         var buffer = new byte[64 * 1024];
         try
         {
@@ -41,7 +44,7 @@ public sealed class Realtime(Answers answers, CancellationToken stopping)
                     await socket.CloseOutputAsync(WebSocketCloseStatus.NormalClosure, null, stopping);
                     break;
                 }
-                var reply = Reply(message.ToArray(), api);
+                var reply = Reply(message.ToArray(), api, user);
                 if (reply != null) await socket.SendAsync(reply, WebSocketMessageType.Binary, true, stopping);
             }
         }
@@ -51,7 +54,7 @@ public sealed class Realtime(Answers answers, CancellationToken stopping)
         Console.WriteLine($"Server: realtime {ctx.Request.Path} closed");
     }
 
-    private byte[] Reply(byte[] data, bool api)
+    private byte[] Reply(byte[] data, bool api, StrongBox<long> user)
     {
         var header = Common.CommonMsg.GetRootAsCommonMsg(new ByteBuffer(data));
         if (header.MsgType != Common.MsgType.REQ) return null;
@@ -67,6 +70,7 @@ public sealed class Realtime(Answers answers, CancellationToken stopping)
         if (msg.Cmd == Cmd.AUTH)
         {
             var issued = answers.Users.Issued(msg.Data<AuthReq>()?.Token);
+            if (issued) user.Value = answers.Users.ByToken(msg.Data<AuthReq>()?.Token).UserId;
             Console.WriteLine($"Server: AUTH -> {(issued ? "acknowledged" : "refused")}");
             return Build(msg, issued ? ErrorCode.NONE : ErrorCode.SOCKET_TOKEN_TIME_OUT, null, false);
         }
@@ -81,9 +85,9 @@ public sealed class Realtime(Answers answers, CancellationToken stopping)
         switch (msg.DataType)
         {
             case AnyApiMsg.ApiReqAcceptGzip:
-                return Build(msg, ErrorCode.NONE, answers.Answer(name, Answers.Param(msg.Data<ApiReq>()?.Data)), true);
+                return Build(msg, ErrorCode.NONE, answers.Answer(name, Answers.Param(msg.Data<ApiReq>()?.Data), user.Value), true);
             case AnyApiMsg.ApiGuildReq:
-                return Build(msg, ErrorCode.NONE, answers.Answer(name, Answers.Param(msg.Data<ApiGuildReq>()?.Data)), false);
+                return Build(msg, ErrorCode.NONE, answers.Answer(name, Answers.Param(msg.Data<ApiGuildReq>()?.Data), user.Value), false);
             default:
                 Console.WriteLine($"Server: {name} taken");
                 return null;

@@ -14,10 +14,11 @@ public static class Stand
         var app = builder.Build();
         var answers = new Answers(port, bodyDir, new Users(dataDir), overlayDir);
         var realtime = new Realtime(answers, app.Lifetime.ApplicationStopping);
+        var battle = new Battle(answers, app.Lifetime.ApplicationStopping);
 
         app.UseWebSockets();
         app.Map("/realtime/api", ctx => realtime.Serve(ctx, true));
-        app.Map("/realtime/battle", ctx => realtime.Serve(ctx, false));
+        app.Map("/realtime/battle", battle.Serve);
 
         // The resource files the master resources name: .../resource/<path> is data/resource/<path>.
         app.MapGet("/{**path}", (string path) =>

@@ -52,6 +52,12 @@ public sealed class Users
         }
     }
 
+    /// <summary>The user a token was issued to, null for any other.</summary>
+    public User ByToken(string token)
+    {
+        lock (_list) return string.IsNullOrEmpty(token) ? null : _list.FirstOrDefault(u => u.Token == token);
+    }
+
     public bool Issued(string token)
     {
         lock (_list) return !string.IsNullOrEmpty(token) && _list.Any(u => u.Token == token);
