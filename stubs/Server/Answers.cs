@@ -12,7 +12,8 @@ public sealed class Answers(int port, string bodyDir, Users users, string overla
     /// The envelope for a call. name is an HTTP path ("api/user/login") or "subcmd/" and a SubCmd's
     /// name; the body is data/&lt;name&gt;.json where a tester wrote one (data/&lt;name&gt;.user&lt;id&gt;.json
     /// for the user of that id, where there is one), else {}, with what the stand-in itself answers
-    /// added where the file does not set it; the file's userContext, if it has one, is the envelope's.
+    /// added where the file does not set it; the file's userContext, if it has one, is the envelope's,
+    /// and so is its status.
     /// </summary>
     public string Answer(string name, JsonObject param, long userId = 0)
     {
@@ -21,6 +22,9 @@ public sealed class Answers(int port, string bodyDir, Users users, string overla
         // A file's userContext (the user's records the call changes) goes in the envelope, not the body.
         var context = body["userContext"] as JsonObject ?? new JsonObject { ["insertOrUpdateMap"] = new JsonObject(), ["deleteMap"] = new JsonObject() };
         body.Remove("userContext");
+        // A file's status (an error the call is answered with, e.g. 426) goes in the envelope too.
+        if (body["status"] is JsonValue answered && answered.TryGetValue(out int fileStatus)) status = fileStatus;
+        body.Remove("status");
         switch (name)
         {
             case "api/user/register":
@@ -111,7 +115,10 @@ public sealed class Answers(int port, string bodyDir, Users users, string overla
         if (file == null) return new JsonObject();
         try
         {
-            return JsonNode.Parse(File.ReadAllText(file)).AsObject();
+            // "$now" in a data file stands for the time of the answer (Unix milliseconds), as the
+            // stand-in gives in its time answers.
+            var now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString();
+            return JsonNode.Parse(File.ReadAllText(file).Replace("\"$now\"", now)).AsObject();
         }
         catch (Exception e)
         {

@@ -31,6 +31,7 @@ namespace Game.Tests
         {
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
             EngineLoop.Reset();
+            Directory.Delete(_dir, true);
         }
 
         private static void Tap(Component view, string path)

@@ -38,26 +38,20 @@ namespace UnityEngine.Events
             foreach (var call in (m_PersistentCalls ?? new List<PersistentCall>()).ToArray())
             {
                 if (!call.m_Target) continue;
-                if (call.m_Argument != null)
+                var method = call.m_Argument != null
+                    ? Array.Find(call.m_Target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic), m => m.Name == call.m_MethodName && m.GetParameters().Length == 1)
+                    : call.m_Target.GetType().GetMethod(call.m_MethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
+                      ?? call.m_Target.GetType().GetMethod(call.m_MethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                var parameters = method.GetParameters();
+                var type = parameters.Length == 0 ? null : parameters[0].ParameterType;
+                var arguments = parameters.Length == 0 ? null
+                    : call.m_Argument == null ? args
+                    : new[] { type.IsEnum ? Enum.Parse(type, call.m_Argument) : Convert.ChangeType(call.m_Argument, type, System.Globalization.CultureInfo.InvariantCulture) };
+                try { method.Invoke(call.m_Target, arguments); }
+                catch (TargetInvocationException e) when (e.InnerException != null)
                 {
-                    // A call set with a static argument calls the one-parameter method with it, whatever the event's arguments.
-                    var one = Array.Find(call.m_Target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic),
-                        m => m.Name == call.m_MethodName && m.GetParameters().Length == 1);
-                    Call(one, call.m_Target, new[] { Convert.ChangeType(call.m_Argument, one.GetParameters()[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) });
-                    continue;
+                    System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
                 }
-                var method = call.m_Target.GetType().GetMethod(call.m_MethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
-                    ?? call.m_Target.GetType().GetMethod(call.m_MethodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                Call(method, call.m_Target, method.GetParameters().Length == 0 ? null : args);
-            }
-        }
-
-        static void Call(MethodInfo method, object target, object[] args)
-        {
-            try { method.Invoke(target, args); }
-            catch (TargetInvocationException e) when (e.InnerException != null)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
             }
         }
 
