@@ -8,8 +8,7 @@ using Core.MVVM;
 public class BattleSpecialBossRealtimeViewModelBase : global::BattleRealtimeViewModel
 {
     /// <summary>
-    /// Backs PowerPercent and is never assigned in this class. Reading or writing PowerPercent
-    /// needs it to be created elsewhere first.
+    /// Backs PowerPercent; created in InitViewModel with the signals.
     /// </summary>
     public Core.MVVM.PropertyChange<float> PowerPercentProperty;
     public Core.MVVM.Signal<CreateTeamsCommand> CreateTeamsCommand;
@@ -45,6 +44,7 @@ public class BattleSpecialBossRealtimeViewModelBase : global::BattleRealtimeView
 		// boss-specific signals are wired.
 		base.InitViewModel();
 
+		PowerPercentProperty = new Core.MVVM.PropertyChange<float>();
 		// Each signal is created with this view model as its owner and then given its handler.
 		// Leaving out either step makes the matching Execute fail or do nothing.
 		CreateTeamsCommand = new Core.MVVM.Signal<CreateTeamsCommand>(this);

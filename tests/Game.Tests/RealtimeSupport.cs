@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.WebSockets;
+using System.Threading;
+using com.lanbeto.aya2.flatbuffers.multi;
+using Google.FlatBuffers;
+using uFrame.Kernel;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // What the realtime tests share: the server stand-in (its master data naming the event's two
+    // panel slots, and the rooms of players not connected, where a test gives them), the user
+    // registered on it, the event, its slots, the heroes and the multi decks in the data store, and a second player
+    // on the battle socket with the game's own messages.
+    internal sealed class RealtimeGame : IDisposable
+    {
+        public const string MasterRows =
+            @"{ ""type"": ""MasterBattleMultiEvent"", ""id"": 3001, ""data"": { ""id"": 3001, ""Name"": ""Dragon of the Deep"", ""Slots"": [ 3001, 3002 ], ""Modes"": [], ""Reward"": [] } },
+              { ""type"": ""MasterBattleMultiEvent"", ""id"": 3002, ""data"": { ""id"": 3002, ""Name"": ""Golem of the Peak"", ""Slots"": [ 3001, 3002 ], ""Modes"": [], ""Reward"": [] } },
+              { ""type"": ""MasterPlayerMultiSlot"", ""id"": 3001, ""data"": { ""id"": 3001, ""Name"": ""Guard"", ""SkillsActive"": [], ""SlotType"": ""Def"" } },
+              { ""type"": ""MasterPlayerMultiSlot"", ""id"": 3002, ""data"": { ""id"": 3002, ""Name"": ""Strike"", ""SkillsActive"": [], ""SlotType"": ""Atk1"" } },
+              { ""type"": ""MasterFormation"", ""id"": 3001, ""data"": { ""id"": 3001, ""Name"": ""Basic"", ""Type"": ""Basic"", ""FormationAttrs"": [] } },
+              { ""type"": ""MasterHero"", ""id"": 3001, ""data"": { ""id"": 3001, ""Name"": ""Hana"", ""Stats"": [ 3011 ] } },
+              { ""type"": ""MasterHeroStat"", ""id"": 3011, ""data"": { ""id"": 3011, ""Name"": ""Hana"", ""Rarity"": 3, ""MaxLevel"": 30, ""SkillsActive"": [], ""SkillsPassive"": [], ""Skins"": [] } }";
+
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "realtime-" + Guid.NewGuid().ToString("N"));
+        private readonly Microsoft.AspNetCore.Builder.WebApplication _app;
+        private readonly ModesGame _data;
+
+        /// <summary>The stand-in with the event's master rows, and realtime/rooms.json where rooms is given.</summary>
+        public RealtimeGame(string rooms = null)
+        {
+            Port = TestSupport.FreePort();
+            Directory.CreateDirectory(Path.Combine(_dir, "bodies", "subcmd"));
+            Directory.CreateDirectory(Path.Combine(_dir, "bodies", "realtime"));
+            File.WriteAllText(Path.Combine(_dir, "bodies", "subcmd", "SYNC_MASTER_DATA.json"), "{ \"masterData\": [ " + MasterRows + " ] }");
+            if (rooms != null) File.WriteAllText(Path.Combine(_dir, "bodies", "realtime", "rooms.json"), rooms);
+            _app = TestSupport.StartServer(Port, _dir);
+            Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + Port);
+            _data = new ModesGame();
+            PathHelper.InitPath();
+            Login();
+            _data.Master(MasterRows);
+            _data.User(@"{ ""UserInfo"": { ""1"": { ""_id"": 1, ""nickname"": ""Kai"", ""level"": 10 } },
+                ""UserHero"": { ""3001"": { ""_id"": 3001, ""masterId"": 3001, ""level"": 10, ""rarity"": 3 } },
+                ""UserFormation"": { ""3001"": { ""_id"": 3001, ""masterId"": 3001, ""level"": 1 } },
+                ""UserDeck"": { ""3001"": { ""_id"": 3001, ""userFormationId"": 3001, ""userHeroIdList"": [ { ""userHeroId"": 3001, ""masterHeroId"": 3001, ""slotIndex"": 1 } ] },
+                                ""3002"": { ""_id"": 3002, ""userFormationId"": 3001, ""userHeroIdList"": [ { ""userHeroId"": 3001, ""masterHeroId"": 3001, ""slotIndex"": 1 } ] } },
+                ""UserBattleDeck"": { ""3001"": { ""_id"": 3001, ""type"": 8, ""userDecks"": [ 3001, 3002 ] } } }");
+        }
+
+        public int Port { get; private set; }
+
+        public ModesGame Data { get { return _data; } }
+
+        public void Dispose()
+        {
+            Service<BattleRealtimeClient>.Instance.Block();
+            Service<ApiRealtimeClient>.Instance.DisconnectWithoutCallback();
+            Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+            _data.Dispose();
+            _app.DisposeAsync().AsTask().Wait();
+            Directory.Delete(_dir, true);
+        }
+
+        /// <summary>The start's requests: the server setting (which points the battle socket here), then the registration.</summary>
+        private static void Login()
+        {
+            bool started = false, loggedIn = false;
+            new StartupRequest().Request<StartupResponse>(r => started = true, e => Assert.Fail("startup " + e));
+            TestSupport.RunUntil(() => started);
+            Service<UserMetaService>.Instance.Login(string.Empty, (nickname, email) => loggedIn = true, e => Assert.Fail("login " + e));
+            TestSupport.RunUntil(() => loggedIn);
+        }
+
+        public void Kernel()
+        {
+            _data.Kernel(typeof(LobbySubSystemLoader));
+        }
+
+        /// <summary>A second player on the battle socket: it sends the game's own messages and keeps what it is sent.</summary>
+        public sealed class Player : IDisposable
+        {
+            private readonly ClientWebSocket _socket = new ClientWebSocket();
+            private readonly List<BattleMsg> _received = new List<BattleMsg>();
+
+            public Player(int port)
+            {
+                _socket.ConnectAsync(new Uri("ws://127.0.0.1:" + port + "/realtime/battle"), CancellationToken.None).Wait();
+                new Thread(Receive) { IsBackground = true }.Start();
+            }
+
+            public void Send(byte[] message)
+            {
+                _socket.SendAsync(new ArraySegment<byte>(message), WebSocketMessageType.Binary, true, CancellationToken.None).Wait();
+            }
+
+            /// <summary>The first message of that SubCmd it has been sent, after waiting for it a while.</summary>
+            public BattleMsg Wait(SubCmd subCmd)
+            {
+                for (int i = 0; i < 200; i++)
+                {
+                    lock (_received)
+                    {
+                        var found = _received.Find(m => m.SubCmd == subCmd);
+                        if (found.ByteBuffer != null) return found;
+                    }
+                    Thread.Sleep(10);
+                }
+                throw new TimeoutException(subCmd.ToString());
+            }
+
+            private void Receive()
+            {
+                var buffer = new byte[64 * 1024];
+                try
+                {
+                    while (_socket.State == WebSocketState.Open)
+                    {
+                        var stream = new MemoryStream();
+                        WebSocketReceiveResult result;
+                        do
+                        {
+                            result = _socket.ReceiveAsync(new ArraySegment<byte>(buffer), CancellationToken.None).Result;
+                            stream.Write(buffer, 0, result.Count);
+                        } while (!result.EndOfMessage);
+                        if (result.MessageType == WebSocketMessageType.Close) break;
+                        lock (_received) _received.Add(BattleMsg.GetRootAsBattleMsg(new ByteBuffer(stream.ToArray())));
+                    }
+                }
+                catch (AggregateException)
+                {
+                }
+            }
+
+            public void Dispose()
+            {
+                _socket.Abort();
+                _socket.Dispose();
+            }
+        }
+    }
+}
