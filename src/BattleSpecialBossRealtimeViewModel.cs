@@ -791,6 +791,11 @@ public class BattleSpecialBossRealtimeViewModel : BattleSpecialBossRealtimeViewM
 
     public override void InitBattle()
     {
+        // The base builds the teams (CreateTeams, PrepareHeroesForTeamAlly), so their lists exist
+        // before it runs.
+        HeroesAttackNormal = new List<HeroBattleViewModel>();
+        HeroesPrepareAttackNormal = new List<HeroBattleViewModel>();
+        TeamPlayers = new List<TeamBattlePlayerViewModel>();
         base.InitBattle();
         IsHeroDefaultStandAtAnchorPoint = true;
         ScoreCOOP = 0;
@@ -798,9 +803,6 @@ public class BattleSpecialBossRealtimeViewModel : BattleSpecialBossRealtimeViewM
         COOPMissIndex = 0;
         IsFastBattle = false;
         CanUseCameraWord = false;
-        HeroesAttackNormal = new List<HeroBattleViewModel>();
-        HeroesPrepareAttackNormal = new List<HeroBattleViewModel>();
-        TeamPlayers = new List<TeamBattlePlayerViewModel>();
         // Builds four power bands of 50 each, and each band's crit rises toward the next band's
         // value: 0-49 gives 1x, 50-99 gives 1.2x, 100-149 gives 1.5x and 150-199 gives 2x. The
         // last MaxCrit, 3x, is used for any power outside these bands.
