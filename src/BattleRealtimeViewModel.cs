@@ -29,6 +29,9 @@ public class BattleRealtimeViewModel: BattleRealtimeViewModelBase
 
         ContinueTicks = new List<int>();
         IsBattleRealtime = true;
+        // The battle's notices (load done, ticks, leave, disconnect...) are heard from here on;
+        // ClearRealtime stops hearing them when the battle goes back to the main scene.
+        InitRealtime();
     }
 
     public virtual void InitRealtime()
