@@ -2829,6 +2829,7 @@ public class BattleSpecialBossRealtimeViewModel : BattleSpecialBossRealtimeViewM
                 hero.UserFormation = team.UserFormation;
                 hero.InitHero();
                 Heroes.Add(hero);
+                AllHeroes.Add(hero);
                 hero.AnchorPositionDefault =
                     GetAnchorPointForTeam1(hero.UserFormation, hero.SlotIndex - 1, team.Index);
                 hero.CheckUpdateAnchorPoint();
