@@ -9,9 +9,10 @@
 //   hold PATH SECONDS a finger kept down on the object for that much game time, then lifted
 //   back              the device's back key, down for one frame
 //   wait SECONDS      lets that much game time pass
-//   screen            prints each active view, in layer order, with its view model's values, its
-//                     active texts and the paths of its active buttons; then the texts and buttons
-//                     outside every view (the system popups, the loading screen's)
+//   screen            prints each active view (uFrame's and the battle's own), in layer order, with
+//                     its view model's values, its active texts and the paths of its active buttons;
+//                     then the texts and buttons outside every view (the system popups, the loading
+//                     screen's)
 //   # ...             a comment
 using System;
 using System.Collections;
@@ -142,12 +143,13 @@ namespace Player
         static string Screen()
         {
             var text = new StringBuilder("==== screen ====\n");
-            foreach (var view in Drawn().SelectMany(go => go.GetComponents<ViewBase>()).Where(v => v.isActiveAndEnabled))
+            foreach (var view in Drawn().SelectMany(Views).Where(v => v.isActiveAndEnabled))
             {
                 text.Append(view.GetType().Name).Append('\n');
-                if (view.ViewModelObject != null)
-                    foreach (var (name, value) in Values(view.ViewModelObject))
-                        text.Append("  ").Append(name).Append(" = ").Append(value).Append('\n');
+                var values = view is ViewBase uframe ? (uframe.ViewModelObject != null ? Values(uframe.ViewModelObject) : null)
+                    : ((Core.MVVM.ViewBase)view).ViewModel != null ? BattleValues(((Core.MVVM.ViewBase)view).ViewModel) : null;
+                foreach (var (name, value) in values ?? Enumerable.Empty<(string, string)>())
+                    text.Append("  ").Append(name).Append(" = ").Append(value).Append('\n');
                 // The texts and buttons of the view itself; a view inside it prints its own.
                 foreach (var go in Below(view.gameObject).Where(go => Owner(go) == view))
                     Shown(text, go, view.transform.parent);
@@ -169,11 +171,34 @@ namespace Player
                 text.Append("  button ").Append(PathOf(go.transform, top)).Append('\n');
         }
 
-        static ViewBase Owner(GameObject go)
+        /// <summary>The views of an object: uFrame's, and the battle's own (Core.MVVM).</summary>
+        static IEnumerable<MonoBehaviour> Views(GameObject go)
+        {
+            return go.GetComponents<MonoBehaviour>().Where(c => c is ViewBase || c is Core.MVVM.ViewBase);
+        }
+
+        static MonoBehaviour Owner(GameObject go)
         {
             for (var t = go.transform; t != null; t = t.parent)
-                if (t.GetComponent<ViewBase>() is ViewBase v) return v;
+                if (Views(t.gameObject).FirstOrDefault() is MonoBehaviour v) return v;
             return null;
+        }
+
+        /// <summary>A battle view model's values: its tick and state, its PropertyChange fields, and collections by count.</summary>
+        static IEnumerable<(string, string)> BattleValues(Core.MVVM.ViewModel model)
+        {
+            foreach (var name in new[] { "Tick", "BattleState" })
+                if (model.GetType().GetProperty(name) is System.Reflection.PropertyInfo p)
+                    yield return (name, Show(p.GetValue(model)));
+            foreach (var f in model.GetType().GetFields().OrderBy(f => f.Name, StringComparer.Ordinal))
+            {
+                var type = f.FieldType;
+                if (!type.IsGenericType) continue;
+                if (type.GetGenericTypeDefinition() == typeof(Core.MVVM.PropertyChange<>) && f.Name.EndsWith("Property") && f.GetValue(model) is object property)
+                    yield return (f.Name.Substring(0, f.Name.Length - "Property".Length), Show(type.GetProperty("Value").GetValue(property)));
+                else if (type.GetGenericTypeDefinition() == typeof(Core.MVVM.ModelCollection<>))
+                    yield return (f.Name, "[" + ((f.GetValue(model) as ICollection)?.Count ?? 0) + "]");
+            }
         }
 
         /// <summary>The view model's properties: values, and collections by count.</summary>
