@@ -8,7 +8,7 @@
 //   drag PATH DX DY   drags the object at PATH by DX, DY screen points, in one move
 //   hold PATH SECONDS a finger kept down on the object for that much game time, then lifted
 //   back              the device's back key, down for one frame
-//   wait SECONDS      lets that much game time pass
+//   wait SECONDS      lets that much game time pass (unscaled: it passes while the game is paused)
 //   screen            prints each active view (uFrame's and the battle's own), in layer order, with
 //                     its view model's values, its active texts and the paths of its active buttons;
 //                     then the texts and buttons outside every view (the system popups, the loading
@@ -43,7 +43,7 @@ namespace Player
         /// <summary>Does the next line once the one before is done; false when every line is done.</summary>
         public bool Step()
         {
-            if (Time.time < m_WaitUntil) return true;
+            if (Time.unscaledTime < m_WaitUntil) return true;
             if (m_Lift != null)
             {
                 m_Lift();
@@ -70,7 +70,7 @@ namespace Player
                     var held = Find(parts[1]);
                     m_Lift = EventSystem.Press(held);
                     if (m_Lift == null) Debug.Log("Player: nothing to hold at " + parts[1]);
-                    else m_WaitUntil = Time.time + float.Parse(parts[2], CultureInfo.InvariantCulture);
+                    else m_WaitUntil = Time.unscaledTime + float.Parse(parts[2], CultureInfo.InvariantCulture);
                     break;
                 case "type":
                     var input = Find(parts[1])?.GetComponent<InputField>();
@@ -83,7 +83,7 @@ namespace Player
                     Input.PressKey(KeyCode.Escape);
                     break;
                 case "wait":
-                    m_WaitUntil = Time.time + float.Parse(parts[1], CultureInfo.InvariantCulture);
+                    m_WaitUntil = Time.unscaledTime + float.Parse(parts[1], CultureInfo.InvariantCulture);
                     break;
                 case "screen":
                     Console.WriteLine(Screen());
