@@ -32,7 +32,8 @@ public class BattleRealtimeView : BattleRealtimeViewBase
         {
             return;
         }
-        if (!BattleManager.Instance.battleViewModel.IsRunning && !BattleRealtime.IsReconnecting)
+        // A finished battle is still updated, so the end's callbacks (back to the lobby) run.
+        if (!BattleManager.Instance.battleViewModel.IsRunning && !Battle.IsFinishBattle && !BattleRealtime.IsReconnecting)
         {
             return;
         }

@@ -187,7 +187,7 @@ namespace Player
         /// <summary>A battle view model's values: its tick and state, its PropertyChange fields, and collections by count.</summary>
         static IEnumerable<(string, string)> BattleValues(Core.MVVM.ViewModel model)
         {
-            foreach (var name in new[] { "Tick", "BattleState" })
+            foreach (var name in new[] { "Tick", "IsRunning" })
                 if (model.GetType().GetProperty(name) is System.Reflection.PropertyInfo p)
                     yield return (name, Show(p.GetValue(model)));
             foreach (var f in model.GetType().GetFields().OrderBy(f => f.Name, StringComparer.Ordinal))
