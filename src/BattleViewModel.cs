@@ -21,7 +21,7 @@ public class BattleViewModel : BattleViewModelBase
 
     class TickCallBack
     {
-        public int Tick;
+        public int TicksLeft;
         public Action Callback;
     }
 
@@ -606,14 +606,15 @@ public class BattleViewModel : BattleViewModelBase
     }
 
     /// <summary>
-    /// Runs the callbacks whose tick has come, in the order they were added.
+    /// Runs the callbacks whose time has come, in the order they were added; each call is one tick
+    /// interval of battle time, also once the battle has ended and its tick stands still.
     /// </summary>
     public void UpdateCallBack()
     {
         for (int i = 0; i < _callbacks.Count; i++)
         {
             var item = _callbacks[i];
-            if (item.Tick <= Tick)
+            if (item.TicksLeft-- <= 0)
             {
                 _callbacks.RemoveAt(i--);
                 item.Callback();
@@ -628,7 +629,7 @@ public class BattleViewModel : BattleViewModelBase
     {
         _callbacks.Add(new TickCallBack
         {
-            Tick = Tick + Mathf.CeilToInt(time / TickInterval),
+            TicksLeft = Mathf.CeilToInt(time / TickInterval),
             Callback = callback
         });
     }
