@@ -89,9 +89,21 @@ namespace Game.Tests
         {
             bool started = false, loggedIn = false;
             new StartupRequest().Request<StartupResponse>(r => started = true, e => Assert.Fail("startup " + e));
-            TestSupport.RunUntil(() => started);
+            RunFor(() => started);
             Service<UserMetaService>.Instance.Login(string.Empty, (nickname, email) => loggedIn = true, e => Assert.Fail("login " + e));
-            TestSupport.RunUntil(() => loggedIn);
+            RunFor(() => loggedIn);
+        }
+
+        /// <summary>Runs frames, a little real time apart, until done holds: at most that many seconds (the first server of a run is slow to answer, and the server ticks in real time).</summary>
+        public static void RunFor(Func<bool> done, double seconds = 20)
+        {
+            var until = DateTime.UtcNow.AddSeconds(seconds);
+            while (!done() && DateTime.UtcNow < until)
+            {
+                EngineLoop.RunFrame();
+                Thread.Sleep(5);
+            }
+            Assert.True(done());
         }
 
         public void Kernel(params Type[] more)
