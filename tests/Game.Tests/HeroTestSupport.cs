@@ -17,13 +17,7 @@ namespace Game.Tests
 
         public HeroGame()
         {
-            EngineLoop.Reset();
-            ButtonCommon.Reset();
-            Service.ReleaseInstances();
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dir);
-            Directory.CreateDirectory(Path.Combine(_dir, "db"));
-            Singleton<DBManager>.Instance.Init();
-            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
+            TestSupport.NewGame(_dir);
             PutRows();
 
             var kernel = new GameObject("Kernel");
@@ -40,9 +34,7 @@ namespace Game.Tests
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-            EngineLoop.Reset();
-            Service.ReleaseInstances();
+            TestSupport.EndGame();
         }
 
         /// <summary>The stand-in's data file of that name (data/subcmd/NAME.json), read as the client reads an answer.</summary>

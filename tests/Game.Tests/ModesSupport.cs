@@ -15,20 +15,12 @@ namespace Game.Tests
 
         public ModesGame()
         {
-            EngineLoop.Reset();
-            ButtonCommon.Reset();
-            Service.ReleaseInstances();
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dir);
-            Directory.CreateDirectory(Path.Combine(_dir, "db"));
-            Singleton<DBManager>.Instance.Init();
-            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
+            TestSupport.NewGame(_dir);
         }
 
         public void Dispose()
         {
-            Service.ReleaseInstances();
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-            EngineLoop.Reset();
+            TestSupport.EndGame();
         }
 
         /// <summary>Rows as { "type": ..., "id": ..., "data": {...} }, put in the master data as the sync puts them.</summary>

@@ -19,21 +19,12 @@ namespace Game.Tests
 
         public NewsMenuTests()
         {
-            EngineLoop.Reset();
-            ButtonCommon.Reset();
-            Service.ReleaseInstances();
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dir);
-            PathHelper.InitPath();
-            Directory.CreateDirectory(Path.Combine(_dir, "db"));
-            Singleton<DBManager>.Instance.Init();
-            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
+            TestSupport.NewGame(_dir);
         }
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-            Service.ReleaseInstances();
-            EngineLoop.Reset();
+            TestSupport.EndGame();
             Directory.Delete(_dir, true);
         }
 

@@ -32,14 +32,7 @@ namespace Game.Tests
             File.WriteAllText(Path.Combine(bodies, "GACHA_BUY.json"), "{\"userHeroIds\":[7],\"userEquipIds\":[]," + Context(
                 "\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":1000,\"freeRuby\":70}},\"UserHero\":{\"7\":{\"_id\":7,\"masterId\":2501,\"level\":1,\"rarity\":3}}") + "}");
             Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port);
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(_dir, "player"));
-            PathHelper.InitPath();
-            Directory.CreateDirectory(Path.Combine(_dir, "player", "db"));
-            EngineLoop.Reset();
-            ButtonCommon.Reset();
-            Service.ReleaseInstances();
-            Singleton<DBManager>.Instance.Init();
-            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
+            TestSupport.NewGame(Path.Combine(_dir, "player"));
 
             bool ready = false;
             new StartupRequest().Request<StartupResponse>(r => ready = true, e => Assert.Fail("startup " + e));
@@ -72,9 +65,7 @@ namespace Game.Tests
             _listening.ForEach(l => l.Dispose());
             Service<ApiRealtimeClient>.Instance.DisconnectWithoutCallback();
             Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-            EngineLoop.Reset();
-            Service.ReleaseInstances();
+            TestSupport.EndGame();
             _app.DisposeAsync().AsTask().Wait();
             Directory.Delete(_dir, true);
         }

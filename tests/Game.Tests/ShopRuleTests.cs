@@ -15,20 +15,12 @@ namespace Game.Tests
 
         public ShopRuleTests()
         {
-            EngineLoop.Reset();
-            Service.ReleaseInstances();
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dir);
-            PathHelper.InitPath();
-            Directory.CreateDirectory(Path.Combine(_dir, "db"));
-            Singleton<DBManager>.Instance.Init();
-            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
+            TestSupport.NewGame(_dir);
         }
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-            EngineLoop.Reset();
-            Service.ReleaseInstances();
+            TestSupport.EndGame();
         }
 
         private static void Master(string type, long id, string json)

@@ -26,21 +26,13 @@ namespace Game.Tests
             int port = TestSupport.FreePort();
             _app = TestSupport.StartServer(port, _dir);
             Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port);
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(_dir, "player"));
-            PathHelper.InitPath();
-            Directory.CreateDirectory(Path.Combine(_dir, "player", "db"));
-            EngineLoop.Reset();
-            Service.ReleaseInstances();
-            Singleton<DBManager>.Instance.Init();
-            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
+            TestSupport.NewGame(Path.Combine(_dir, "player"));
         }
 
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-            EngineLoop.Reset();
-            Service.ReleaseInstances();
+            TestSupport.EndGame();
             _app.DisposeAsync().AsTask().Wait();
             Directory.Delete(_dir, true);
         }

@@ -20,20 +20,13 @@ namespace Game.Tests
 
         public SystemPopupTests()
         {
-            EngineLoop.Reset();
-            ButtonCommon.Reset();
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dir);
-            PathHelper.InitPath();
-            Directory.CreateDirectory(Path.Combine(_dir, "db"));
-            Singleton<DBManager>.Instance.Init();
-            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
+            TestSupport.NewGame(_dir);
             _layers = CommonScene.Build(typeof(CommonSubSystemLoader));
         }
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-            EngineLoop.Reset();
+            TestSupport.EndGame();
             Directory.Delete(_dir, true);
         }
 

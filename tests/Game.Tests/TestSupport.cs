@@ -14,15 +14,45 @@ namespace Game.Tests
     // stand-in on a free port.
     internal static class TestSupport
     {
-        /// <summary>Runs frames, a little real time apart so that answers from other threads can land, until done holds (at most 300 frames).</summary>
+        /// <summary>
+        /// Runs frames, a little real time apart so that answers from other threads can land, until done
+        /// holds (at most 300 frames, or longer while less than 20 s of real time have passed: the first
+        /// server of a run is slow to answer).
+        /// </summary>
         public static void RunUntil(Func<bool> done)
         {
-            for (int i = 0; i < 300 && !done(); i++)
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            for (int i = 0; (i < 300 || clock.Elapsed.TotalSeconds < 20) && !done(); i++)
             {
                 EngineLoop.RunFrame();
                 System.Threading.Thread.Sleep(5);
             }
             Assert.True(done());
+        }
+
+        /// <summary>
+        /// A new game for a test: the engine, the buttons' shared guard and the services reset, and the
+        /// player's data in dir (PathHelper pointed at it, which keeps the first folder it reads) with
+        /// the local store opened there.
+        /// </summary>
+        public static void NewGame(string dir)
+        {
+            EngineLoop.Reset();
+            ButtonCommon.Reset();
+            Service.ReleaseInstances();
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
+            PathHelper.InitPath();
+            Directory.CreateDirectory(Path.Combine(dir, "db"));
+            Singleton<DBManager>.Instance.Init();
+            RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
+        }
+
+        /// <summary>The end of a test's game: no data folder, the engine and the services reset.</summary>
+        public static void EndGame()
+        {
+            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+            EngineLoop.Reset();
+            Service.ReleaseInstances();
         }
 
         public static int FreePort()

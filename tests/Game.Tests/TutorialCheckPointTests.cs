@@ -15,18 +15,12 @@ namespace Game.Tests
 
         public TutorialCheckPointTests()
         {
-            EngineLoop.Reset();
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dir);
-            PathHelper.InitPath();
-            Directory.CreateDirectory(Path.Combine(_dir, "db"));
-            Singleton<DBManager>.Instance.Init();
-            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
+            TestSupport.NewGame(_dir);
         }
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-            EngineLoop.Reset();
+            TestSupport.EndGame();
         }
 
 

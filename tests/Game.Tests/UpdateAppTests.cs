@@ -23,22 +23,13 @@ namespace Game.Tests
             _listener.Start();
             _listener.BeginGetContext(Answer, null);
             Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port);
-            EngineLoop.Reset();
-            ButtonCommon.Reset();
-            Service.ReleaseInstances();
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dir);
-            PathHelper.InitPath();
-            Directory.CreateDirectory(Path.Combine(_dir, "db"));
-            Singleton<DBManager>.Instance.Init();
-            TestSupport.RunUntil(() => Singleton<DBManager>.Instance.InitSuccess);
+            TestSupport.NewGame(_dir);
         }
 
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
-            Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
-            EngineLoop.Reset();
-            Service.ReleaseInstances();
+            TestSupport.EndGame();
             _listener.Close();
             Directory.Delete(_dir, true);
         }
