@@ -40,7 +40,7 @@ namespace Game.Tests
             using (uFrameKernel.EventAggregator.GetEvent<T>().Subscribe(new Observer<T>(seen.Add)))
             {
                 act();
-                TestSupport.RunUntil(() => done(seen));
+                RealtimeGame.RunFor(() => done(seen));
             }
             return seen;
         }
@@ -101,16 +101,16 @@ namespace Game.Tests
                 Assert.NotEmpty(closed);
 
                 Tap(view, "ButtonRefresh");
-                TestSupport.RunUntil(() => lobby.CurrentPage == 1 && lobby.RoomInfo.Count == 5);
+                RealtimeGame.RunFor(() => lobby.CurrentPage == 1 && lobby.RoomInfo.Count == 5);
                 Assert.Equal("Dragon hunt", lobby.RoomInfo[0].Name);
                 Assert.Equal(2, lobby.RoomInfo[0].MaxMember);
                 Tap(view, "ButtonNext");
-                TestSupport.RunUntil(() => lobby.CurrentPage == 2 && lobby.RoomInfo.Count == 1);
+                RealtimeGame.RunFor(() => lobby.CurrentPage == 2 && lobby.RoomInfo.Count == 1);
                 Assert.Equal("Last call", lobby.RoomInfo[0].Name);
 
                 view.Find("InputRoomName").GetComponent<InputField>().text = "no such room";
                 Tap(view, "ButtonSearch");
-                TestSupport.RunUntil(() => lobby.CurrentPage == 1);
+                RealtimeGame.RunFor(() => lobby.CurrentPage == 1);
                 Assert.Empty(lobby.RoomInfo);
             }
         }
@@ -175,18 +175,18 @@ namespace Game.Tests
                 var roomId = room.RoomMsg.RoomInfo.Value.RoomId;
 
                 guest.Send(BattleRealtimeBuilder.GetDataForJoinRoom(roomId, "", GuestDeck, 1, 2, "Rin", 8, 0));
-                TestSupport.RunUntil(() => room.Players.Count == 2 && room.Players[1].PlayerName == "Rin");
+                RealtimeGame.RunFor(() => room.Players.Count == 2 && room.Players[1].PlayerName == "Rin");
                 Assert.False(room.Players[1].IsReady);
                 Assert.False(view.Find("ButtonReady").GetComponent<Button>().interactable);
                 Assert.Equal(3001, room.Players[1].UserHeroes.Single().MasterId);
 
                 guest.Send(BattleRealtimeBuilder.GetDataForReady(roomId));
-                TestSupport.RunUntil(() => room.Players[1].IsReady);
+                RealtimeGame.RunFor(() => room.Players[1].IsReady);
                 Assert.True(view.Find("ButtonReady").GetComponent<Button>().interactable);
 
                 Tap(view, "ButtonReady");
                 guest.Wait(SubCmd.ROOM_GO);
-                TestSupport.RunUntil(() => BattleManager.Instance.BattleInputData is BattleMultiInputData);
+                RealtimeGame.RunFor(() => BattleManager.Instance.BattleInputData is BattleMultiInputData);
                 var battle = (BattleMultiInputData)BattleManager.Instance.BattleInputData;
                 Assert.Equal(roomId, battle.RoomId);
                 Assert.Equal(new long[] { 1, 2 }, battle.Players.Select(p => p.SlotPlayer.Player.Value.UserId));

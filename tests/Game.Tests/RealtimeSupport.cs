@@ -78,6 +78,9 @@ namespace Game.Tests
         {
             Service<BattleRealtimeClient>.Instance.Block();
             Service<ApiRealtimeClient>.Instance.DisconnectWithoutCallback();
+            // The sockets' close handshakes (on pool threads) end while the server is still there to
+            // answer them, so none waits out its timeout on a thread a later test needs.
+            Thread.Sleep(300);
             Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
             _data.Dispose();
             _app.DisposeAsync().AsTask().Wait();
@@ -94,14 +97,18 @@ namespace Game.Tests
             RunFor(() => loggedIn);
         }
 
-        /// <summary>Runs frames, a little real time apart, until done holds: at most that many seconds (the first server of a run is slow to answer, and the server ticks in real time).</summary>
+        /// <summary>
+        /// Runs frames in real time, as the Player does (the sockets' connect and ping timeouts are in
+        /// game time, the server's answers and ticks in real time), until done holds: at most that
+        /// many seconds.
+        /// </summary>
         public static void RunFor(Func<bool> done, double seconds = 20)
         {
             var until = DateTime.UtcNow.AddSeconds(seconds);
             while (!done() && DateTime.UtcNow < until)
             {
                 EngineLoop.RunFrame();
-                Thread.Sleep(5);
+                Thread.Sleep(TimeSpan.FromSeconds((double)EngineLoop.FrameSeconds));
             }
             Assert.True(done());
         }
