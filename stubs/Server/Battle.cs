@@ -164,6 +164,11 @@ public sealed class Battle
 
         var room = _rooms.FirstOrDefault(r => r.Id == msg.RoomId);
         var error = ErrorCode.NONE;
+        // A player is in one room at a time: one who creates or joins another leaves the one it was in
+        // (a finished battle's room, which the client leaves for the lobby without a message).
+        if (msg.SubCmd == SubCmd.ROOM_CREATE || msg.SubCmd == SubCmd.ROOM_JOIN)
+            foreach (var old in _rooms.Where(r => r != room && Of(r, from) != null).ToList())
+                Leave(sends, old, Of(old, from));
         Func<FlatBufferBuilder, (AnyBattleMsg, int)> body = null;
         switch (msg.SubCmd)
         {
