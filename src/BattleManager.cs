@@ -268,6 +268,21 @@ public class BattleManager : Singleton<BattleManager>
         PlayBattle();
     }
 
+    /// <summary>
+    /// Plays the stored input's battle with the deck chosen on the prepare screen; each battle
+    /// type's input keeps it.
+    /// </summary>
+    public void PlayBattle(UserDeck userDeck)
+    {
+        if (BattleInputData is BattleCampaignInputData) ((BattleCampaignInputData)BattleInputData).UserDeck = userDeck;
+        else if (BattleInputData is BattleDungeonInputData) ((BattleDungeonInputData)BattleInputData).UserDeck = userDeck;
+        else if (BattleInputData is BattleCastleTowerInputData) ((BattleCastleTowerInputData)BattleInputData).UserDeck = userDeck;
+        else if (BattleInputData is BattleCastleRushInputData) ((BattleCastleRushInputData)BattleInputData).UserDeck = userDeck;
+        else if (BattleInputData is BattleRaidInputData) ((BattleRaidInputData)BattleInputData).UserDeck = userDeck;
+        else if (BattleInputData is BattleArenaInputData) ((BattleArenaInputData)BattleInputData).UserDeck = userDeck;
+        PlayBattle();
+    }
+
     public void PlayBattleReview()
     {
         PlayBattle();

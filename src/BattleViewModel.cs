@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Core.MVVM;
 using uFrame.Kernel;
+using UniRx;
 using UnityEngine;
 
 /// <summary>
@@ -360,15 +361,18 @@ public class BattleViewModel : BattleViewModelBase
     }
 
     /// <summary>
-    /// One enemy wave a master wave id, in the order GetWavesId gives.
+    /// One enemy wave a master wave id, in the order GetWavesId gives; a master wave names no
+    /// formation, so its enemies stand in the basic one.
     /// </summary>
     protected virtual void CreateTotalEnemy()
     {
+        var basicFormation = DataService<long, MasterData>.Instance.GetAll<MasterFormation>().FirstOrDefault(x => x.Type == FormationType.Basic);
         foreach (var waveId in GetWavesId())
         {
             var masterWave = DataService<long, MasterData>.Instance.Get<MasterWave>(waveId);
             var wave = new WaveBattleEnemy();
             wave.MasterWave = masterWave;
+            wave.Formation = new UserFormation { MasterId = basicFormation != null ? basicFormation.Id : 0, Level = 1 };
             foreach (var enemyOfWave in masterWave.Enemies)
             {
                 var hero = new HeroEnemy
@@ -522,6 +526,93 @@ public class BattleViewModel : BattleViewModelBase
 
     public virtual void PlayMusicOfBoss(MasterWave wave)
     {
+    }
+
+    /// <summary>
+    /// The battle is built from its input; once the common battle resources and every hero's spine
+    /// are on the device, the view sets itself up (VerifyResourceDone) and then loads the battle.
+    /// </summary>
+    public override void CreateBattle(CreateBattleCommand command)
+    {
+        base.CreateBattle(command);
+        InitBattle();
+        var heroesTeam1 = WavesTeam1.SelectMany(x => x.HeroesData).ToList();
+        var heroes = heroesTeam1.Concat(WavesTeam2.SelectMany(x => x.HeroesData)).ToList();
+        var skeletons = BattleManager.Instance.AllSkeCommonInBattle.Concat(heroes.Select(x => x.CurrentSpine)).Where(x => x > 0).Distinct().ToList();
+        var resources = BattleManager.Instance.AllSoundCommonInBattle.Concat(BattleManager.Instance.AllEffectCommonInBattle).Distinct().ToList();
+        VerifyResourceManager.Instance.Verify(new List<long>(), skeletons, resources, verify =>
+        {
+            VerifyResource = verify;
+            verify.HeroesTeam1.AddRange(heroesTeam1);
+            verify.HeroesNeedVerify.AddRange(heroes.Select(x => new HeroVerify { Hero = x }));
+            Execute(new VerifyResourceDoneCommand { BeforeLoadBattle = LoadBattle });
+        });
+    }
+
+    /// <summary>
+    /// The battle gets ready: the camera comes in, the opening conversation plays if the mode has
+    /// one, then the start animation, and the fight begins.
+    /// </summary>
+    public override void PrepareBattle(PrepareBattleCommand command)
+    {
+        base.PrepareBattle(command);
+        PrepareCamera();
+        BattleState = BattleState.BattleIsPrepare;
+        IsRunning = true;
+        Action start = () =>
+        {
+            Execute(new AnimationForStartBattleCommand());
+            AddCallBack(GameDefine.TIME_OF_ANIMATION_START, StartFight);
+        };
+        if (!HasShowConversationOpening(start))
+        {
+            start();
+        }
+    }
+
+    /// <summary>
+    /// The pause menu: the battle stops while it is open; closing it goes on with the choice made
+    /// there (back to the battle, home, or give up).
+    /// </summary>
+    public override void OpenMenu(OpenMenuCommand command)
+    {
+        base.OpenMenu(command);
+        if (IsFinishBattle)
+        {
+            return;
+        }
+        PauseBattle(true);
+        uFrameKernel.Instance.Publish(new OpenPopupCommand
+        {
+            ContentType = typeof(PopupPauseBattleViewModel),
+            AllowBack = true,
+            AfterClose = vm =>
+            {
+                var menu = (PopupPauseBattleViewModel)vm;
+                switch (menu.ButtonPopupPauseBattleState)
+                {
+                    case PopupPauseBattleViewModel.ButtonPopupPauseBattle.Ok:
+                        menu.ExecuteOkQuit();
+                        break;
+                    case PopupPauseBattleViewModel.ButtonPopupPauseBattle.OkContinue:
+                        menu.ExecuteContinueQuit();
+                        break;
+                    default:
+                        menu.ExecuteCancelQuit();
+                        break;
+                }
+            }
+        });
+    }
+
+    /// <summary>
+    /// Leaving the battle (the pause menu's home, the result screen's buttons): back to the main
+    /// scene.
+    /// </summary>
+    public override void Quit(QuitCommand command)
+    {
+        base.Quit(command);
+        BackToMainScene();
     }
 
     public virtual void LoadBattle()
@@ -849,9 +940,18 @@ public class BattleViewModel : BattleViewModelBase
         }
     }
 
+    /// <summary>
+    /// The hero attacks normally those its normal attack finds; one that finds none ends its turn.
+    /// </summary>
     protected void HandleHeroTurn(HeroBattleViewModel hero)
     {
         hero.IsUsingAttackNormal = true;
+        var skill = hero.GetSkillNormalWillCast();
+        if (skill == null || !hero.FindTargets(skill))
+        {
+            EndTurnForUnit();
+            return;
+        }
         hero.PrepareToStartTurn();
     }
 
@@ -1598,9 +1698,28 @@ public class BattleViewModel : BattleViewModelBase
         EndBattle();
     }
 
+    /// <summary>
+    /// The end animation plays, then the mode's result popup opens: the win or the lose view model,
+    /// shown by the view its result names.
+    /// </summary>
     public virtual void EndBattle()
     {
         Execute(new AnimationForEndBattleCommand());
+        var result = battleResultData;
+        if (result == null || string.IsNullOrEmpty(result.ViewName))
+        {
+            return;
+        }
+        Observable.Timer(TimeSpan.FromSeconds(GameDefine.TIME_OF_ANIMATION_END)).Subscribe(_ =>
+        {
+            uFrameKernel.Instance.Publish(new OpenPopupCommand
+            {
+                ContentType = BattleState == BattleState.BattleIsWin ? typeof(BattleWinViewModel) : typeof(BattleLoseViewModel),
+                ContentViewName = result.ViewName,
+                AllowBack = false,
+                OnCreatedViewModel = vm => ((BattleEndStatusViewModel)vm).BattleResultData = result
+            });
+        });
     }
 
     public virtual void BackToMainScene()

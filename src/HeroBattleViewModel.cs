@@ -67,11 +67,131 @@ public class HeroBattleViewModel : HeroBattleViewModelBase
 
     public List<EffectBattle> ListEffectsOnView { get; private set; }
 
+    /// <summary>
+    /// The hero's animator, its stats (its level, rarity and equipment, by the power percent), its
+    /// skills and animations; it starts at full health.
+    /// </summary>
     public override void InitHero()
     {
         base.InitHero();
-        HeroStatsInfoDefault = new HeroBasicStatsCompute();
+        MasterAnimatorData = Hero.HeroBaseAttr.MasterAnimator;
+        HeroStatsInfoDefault = new HeroBasicStatsCompute
+        {
+            Hp = Hero.HeathPoint * PowerPercent / 100,
+            Patk = Hero.PhysicAttack * PowerPercent / 100,
+            Matk = Hero.MagicAttack * PowerPercent / 100,
+            Def = Hero.Defence * PowerPercent / 100,
+            Spd = Hero.Speed,
+            CounterPercent = Hero.CounterPercent,
+            CritPercent = Hero.CritPercent,
+            LethalPercent = Hero.LethalPercent,
+            BlockPercent = Hero.LethalPeBlockPercentrcent
+        };
         InitSkill();
+        InitHeroAnimation();
+        Rebuild();
+        CurrentHP = GetTotalHP();
+    }
+
+    /// <summary>
+    /// The active skills of the hero's rarity, its normal attack among them, and its passives.
+    /// </summary>
+    protected override void InitSkill()
+    {
+        foreach (var masterSkill in Hero.HeroBaseAttr.ListSkillActive)
+        {
+            var skill = SkillFactory.Instance.CreateSkillBattle(masterSkill, this);
+            MaxSkillsActive.Add(skill);
+            if (skill.IsNormal && SkillNormal == null)
+            {
+                SkillNormal = skill;
+            }
+        }
+        CheckSkillActive();
+        for (var i = 0; i < SkillsActive.Count; i++)
+        {
+            SkillsActive[i].Index = i;
+        }
+        foreach (var masterSkill in Hero.HeroBaseAttr.ListSkillPassive)
+        {
+            SkillsPassvie.Add(SkillFactory.Instance.CreateSkillBattlePassive(masterSkill, this));
+        }
+    }
+
+    /// <summary>
+    /// As the team and co-op attackers do: each animation of the animator plays its events, and an
+    /// attack or skill animation ends the attack and sets its skill's hits.
+    /// </summary>
+    protected override void InitHeroAnimation()
+    {
+        _animations.Clear();
+        if (MasterAnimatorData == null)
+        {
+            return;
+        }
+        foreach (var masterAnimation in MasterAnimatorData.MasterAnimations)
+        {
+            var animation = new HeroBattleAnimation(masterAnimation);
+            animation.Callback = PerformEventFromAnimation;
+            _animations.Add(animation);
+            if (masterAnimation.Type == AnimationType.Death)
+            {
+                animation.CallbackFinish = () =>
+                {
+                    ResetCurrentAnimation();
+                    DeathDone();
+                };
+                continue;
+            }
+            if (masterAnimation.Type != AnimationType.Atk1 && masterAnimation.Type != AnimationType.Atk2 &&
+                masterAnimation.Type != AnimationType.Skill1 && masterAnimation.Type != AnimationType.Skill2 &&
+                masterAnimation.Type != AnimationType.Skill3 && masterAnimation.Type != AnimationType.Skill4 &&
+                masterAnimation.Type != AnimationType.Skill5)
+            {
+                continue;
+            }
+            animation.CallbackFinish = AttackDone;
+            var skill = GetSkillBattleByAnimationType(masterAnimation.Type);
+            if (skill == null)
+            {
+                continue;
+            }
+            var count = masterAnimation.AllEvents.Count(x => x.Type == MasterEventType.CreateProjectile || x.Type == MasterEventType.DealDamage);
+            skill.AttackEachTargetOnce = masterAnimation.AttackEachTargetOnce;
+            if (count > 0)
+            {
+                skill.NumberDealDamageOfHero = masterAnimation.AttackEachTargetOnce ? 1 : count;
+            }
+            skill.CheckSetMaxPercentDealDamgeOfHero();
+            if (masterAnimation.AllEvents.Any(x => x.Type == MasterEventType.Summon))
+            {
+                skill.SetNumberDealDamageActual(skill.MasterSkill, GetRarity(), masterAnimation.Type);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The stats in battle: the default stats with what the buffs standing on the hero add.
+    /// </summary>
+    public override void Rebuild()
+    {
+        var stats = HeroStatsInfoDefault;
+        var bonus = HeroStatsBuffBonus;
+        HeroStatsInfo = new HeroBasicStatsCompute
+        {
+            Hp = stats.Hp + bonus.Hp,
+            Patk = stats.Patk + bonus.Patk,
+            Matk = stats.Matk + bonus.Matk,
+            Def = stats.Def + bonus.Def,
+            Spd = stats.Spd + bonus.Spd,
+            CounterPercent = stats.CounterPercent + bonus.CounterPercent,
+            CritPercent = stats.CritPercent + bonus.CritPercent,
+            LethalPercent = stats.LethalPercent + bonus.LethalPercent,
+            BlockPercent = stats.BlockPercent + bonus.BlockPercent,
+            MissPercent = stats.MissPercent + bonus.MissPercent,
+            SpeedAttackPercent = stats.SpeedAttackPercent + bonus.SpeedAttackPercent,
+            LifeStealPercent = stats.LifeStealPercent + bonus.LifeStealPercent
+        };
     }
 
     public override int GetLevel()
@@ -105,6 +225,150 @@ public class HeroBattleViewModel : HeroBattleViewModelBase
             return SkillNormal;
         }
         return SkillsActive.FirstOrDefault(x => x.IsNormal);
+    }
+
+    /// <summary>
+    /// One battle tick: the hero moves toward its target point, its animation plays on (its events
+    /// and its end), and its skills cool down.
+    /// </summary>
+    public override void Update(float tickInterval)
+    {
+        AI();
+        if (CurrentAnimation != null)
+        {
+            CurrentAnimation.Update(tickInterval);
+        }
+        for (int i = 0; i < SkillsActive.Count; i++)
+        {
+            SkillsActive[i].Update(tickInterval);
+        }
+    }
+
+    /// <summary>
+    /// The attack animation has ended: as the team attackers do, the hero stands idle again and
+    /// releases the hold its turn took.
+    /// </summary>
+    protected override void AttackDone()
+    {
+        if (CurrentAnimation != null)
+        {
+            ResetCurrentAnimation();
+            WillEndTurn();
+        }
+    }
+
+    /// <summary>
+    /// The hero's turn is over: its turn state goes and the battle passes the turn on.
+    /// </summary>
+    protected override void ResetWhenEndTurn()
+    {
+        var isAttackNormal = IsUsingAttackNormal;
+        Reset();
+        BattleManager.Instance.battleViewModel.EndTurnForUnit(isAttackNormal);
+    }
+
+    public override void ActionIdle()
+    {
+        if (IsDead)
+        {
+            return;
+        }
+        State = HeroBattleState.Idle;
+        Execute(new IdleCommand());
+    }
+
+    /// <summary>
+    /// A hit on the hero: a miss does nothing; else the damage (less the hero's defence unless the
+    /// hit ignores it, never under the battle's least share of the hit nor under 1) shows and comes
+    /// off its health, and a hero left with none dies.
+    /// </summary>
+    public override void ActionTakeDamage(LeaderBattleViewModel caster, int value, bool isMainActionCast, bool isLastHit = false, bool canShowDamage = true, bool canIgnoreDef = false)
+    {
+        if (IsDead)
+        {
+            return;
+        }
+        var battle = BattleManager.Instance.battleViewModel;
+        if (IsMissed)
+        {
+            if (canShowDamage)
+            {
+                battle.ShowDamage(this, 0, false, false, false, true, canIgnoreDef);
+            }
+            return;
+        }
+        var damage = IsCrited ? (int)(value * battle.CritBonus()) : value;
+        if (!canIgnoreDef)
+        {
+            var least = battle.BattleConfigData != null ? damage * battle.BattleConfigData.MinDamagePercent / 100 : 0;
+            damage = Mathf.Max(damage - GetTotalDef(), least);
+        }
+        damage = Mathf.Max(1, damage);
+        if (canShowDamage)
+        {
+            battle.ShowDamage(this, damage, IsCrited, IsLethaled, IsBlocked, false, canIgnoreDef);
+        }
+        battle.ActionTakeDamagedForHero(this, damage, (int)CurrentHP);
+        if (CurrentHP <= 0)
+        {
+            ActionDeath();
+        }
+        else
+        {
+            ActionDamaged();
+        }
+    }
+
+    public override void ActionHeal(long value, bool isLastHit = false, LeaderBattleViewModel caster = null)
+    {
+        if (IsDead)
+        {
+            return;
+        }
+        SetHP((int)(CurrentHP + value));
+    }
+
+    public override void ActionDamaged()
+    {
+        if (State == HeroBattleState.Attack)
+        {
+            return;
+        }
+        State = HeroBattleState.Hit;
+        Execute(new HitCommand());
+        State = HeroBattleState.Idle;
+    }
+
+    /// <summary>
+    /// The hero comes back with the health given (full when none is), at its anchor or walking to
+    /// it.
+    /// </summary>
+    public override void ActionReborn(long hp, bool isAutoReborn = false)
+    {
+        IsDead = false;
+        IsSoul = false;
+        SetHP(hp > 0 ? (int)hp : GetTotalHP());
+        Execute(new RebornCommand());
+        Direction = IsTeam1 ? 1 : -1;
+        if (isAutoReborn)
+        {
+            MoveBackToAnchorPointWhenReborn();
+        }
+        else
+        {
+            ResetPositionToAnchorPoint();
+        }
+        CheckChangeBackActionIdle();
+    }
+
+    /// <summary>
+    /// The battle is continued (bought back): the hero is whole again.
+    /// </summary>
+    public override void ActionBuyBack()
+    {
+        RemoveAllBuff(false);
+        Rebuild();
+        ActionReborn(GetTotalHP());
     }
 
     public bool HaveStun()
@@ -372,6 +636,11 @@ public class HeroBattleViewModel : HeroBattleViewModelBase
 
         ResetCurrentAnimation();
         CurrentAnimation = BattleViewModel.GetHeroBattleAnimationByAnimationTypeAndCheckCallback(_animations, AnimationType.Death);
+        if (CurrentAnimation == null)
+        {
+            // With no death animation to wait for, the death has played out on the next tick.
+            BattleManager.Instance.battleViewModel.AddCallBack(0, DeathDone);
+        }
         PlayVoice(AnimationType.Death);
         Execute(new DeathCommand());
         KnockOut();

@@ -6,8 +6,8 @@
 //   type PATH TEXT    puts TEXT into the InputField at PATH and ends the edit, as the keyboard does
 //   back              the device's back key, down for one frame
 //   wait SECONDS      lets that much game time pass
-//   screen            prints each active view, in layer order, with its view model's values, its
-//                     active texts and the paths of its active buttons
+//   screen            prints each active view (uFrame's and the battle's own), in layer order, with
+//                     its view model's values, its active texts and the paths of its active buttons
 //   # ...             a comment
 using System;
 using System.Collections;
@@ -117,11 +117,13 @@ namespace Player
         static string Screen()
         {
             var text = new StringBuilder("==== screen ====\n");
-            foreach (var view in Drawn().SelectMany(go => go.GetComponents<ViewBase>()).Where(v => v.isActiveAndEnabled))
+            foreach (var view in Drawn().SelectMany(Views).Where(v => v.isActiveAndEnabled))
             {
                 text.Append(view.GetType().Name).Append('\n');
-                if (view.ViewModelObject != null)
-                    foreach (var (name, value) in Values(view.ViewModelObject))
+                var values = view is ViewBase uframe ? (uframe.ViewModelObject != null ? Values(uframe.ViewModelObject) : null)
+                    : ((Core.MVVM.ViewBase)view).ViewModel != null ? BattleValues(((Core.MVVM.ViewBase)view).ViewModel) : null;
+                if (values != null)
+                    foreach (var (name, value) in values)
                         text.Append("  ").Append(name).Append(" = ").Append(value).Append('\n');
                 // The texts and buttons of the view itself; a view inside it prints its own.
                 foreach (var go in Below(view.gameObject).Where(go => Owner(go) == view))
@@ -136,11 +138,31 @@ namespace Player
             return text.Append("================").ToString();
         }
 
-        static ViewBase Owner(GameObject go)
+        /// <summary>The views of an object: uFrame's, and the battle's own (Core.MVVM) views.</summary>
+        static IEnumerable<MonoBehaviour> Views(GameObject go)
+        {
+            return go.GetComponents<MonoBehaviour>().Where(c => c is ViewBase || c is Core.MVVM.ViewBase);
+        }
+
+        static MonoBehaviour Owner(GameObject go)
         {
             for (var t = go.transform; t != null; t = t.parent)
-                if (t.GetComponent<ViewBase>() is ViewBase v) return v;
+                if (Views(t.gameObject).FirstOrDefault() is MonoBehaviour v) return v;
             return null;
+        }
+
+        /// <summary>A battle view model's values (its PropertyChange fields) and collections by count.</summary>
+        static IEnumerable<(string, string)> BattleValues(Core.MVVM.ViewModel model)
+        {
+            foreach (var f in model.GetType().GetFields().OrderBy(f => f.Name, StringComparer.Ordinal))
+            {
+                var type = f.FieldType;
+                if (!type.IsGenericType) continue;
+                if (type.GetGenericTypeDefinition() == typeof(Core.MVVM.PropertyChange<>) && f.Name.EndsWith("Property") && f.GetValue(model) is object property)
+                    yield return (f.Name.Substring(0, f.Name.Length - "Property".Length), Show(type.GetProperty("Value").GetValue(property)));
+                else if (type.GetGenericTypeDefinition() == typeof(Core.MVVM.ModelCollection<>))
+                    yield return (f.Name, "[" + ((f.GetValue(model) as ICollection)?.Count ?? 0) + "]");
+            }
         }
 
         /// <summary>The view model's properties: values, and collections by count.</summary>
