@@ -1700,7 +1700,8 @@ public class BattleViewModel : BattleViewModelBase
 
     /// <summary>
     /// The end animation plays, then the mode's result popup opens: the win or the lose view model,
-    /// shown by the view its result names.
+    /// shown by the view its result names; once it closes, the result goes on (reward, or the
+    /// screen the user chose).
     /// </summary>
     public virtual void EndBattle()
     {
@@ -1717,7 +1718,10 @@ public class BattleViewModel : BattleViewModelBase
                 ContentType = BattleState == BattleState.BattleIsWin ? typeof(BattleWinViewModel) : typeof(BattleLoseViewModel),
                 ContentViewName = result.ViewName,
                 AllowBack = false,
-                OnCreatedViewModel = vm => ((BattleEndStatusViewModel)vm).BattleResultData = result
+                OnCreatedViewModel = vm => ((BattleEndStatusViewModel)vm).BattleResultData = result,
+                // Closed (its box opened, or one of its buttons), it goes on to the reward or to
+                // where the user chose.
+                BeforeClose = vm => ((BattleEndStatusViewModel)vm).ExecuteCheckGoContinueOrOpenReward()
             });
         });
     }

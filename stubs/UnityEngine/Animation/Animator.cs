@@ -2,7 +2,8 @@
 // keeps its parameters and the state last played; a state lasts as long as its clip (none known:
 // it is over at once), on game time. A controller shipped with a prefab (ClipsController) names its
 // clips and default state: the Animator plays that state from when it is enabled and sends each clip
-// event's function to its GameObject when game time passes the event. StateMachineBehaviour is the
+// event's function to its GameObject when game time passes the event; each of its states has a trigger
+// of the same name that moves to it. StateMachineBehaviour is the
 // base scripts derive from.
 using System;
 using System.Collections.Generic;
@@ -121,9 +122,17 @@ namespace UnityEngine
         }
         public float speed { get; set; } = 1f;
 
-        public AnimatorControllerParameter[] parameters => new AnimatorControllerParameter[0];
+        /// <summary>A trigger for each state of the prefab's controller, named as its state.</summary>
+        public AnimatorControllerParameter[] parameters =>
+            (m_Controller as ClipsController)?.animationClips.Select(c => new AnimatorControllerParameter { name = c.name, type = AnimatorControllerParameterType.Trigger }).ToArray()
+            ?? new AnimatorControllerParameter[0];
 
-        public void SetTrigger(string name) { m_Values[StringToHash(name)] = true; }
+        /// <summary>A trigger named as a state of the prefab's controller moves to that state.</summary>
+        public void SetTrigger(string name)
+        {
+            m_Values[StringToHash(name)] = true;
+            if (m_Controller is ClipsController && ClipOf(name) != null) Play(name);
+        }
         public void SetTrigger(int id) { m_Values[id] = true; }
         public void SetBool(string name, bool value) { m_Values[StringToHash(name)] = value; }
         public void SetBool(int id, bool value) { m_Values[id] = value; }

@@ -209,15 +209,17 @@ namespace uFrame.Kernel
         }
 
         /// <summary>
-        /// Unloads the scene, then announces it with SceneLoaderEvent in state Done.
+        /// Announces the scene with SceneLoaderEvent in state Done while its root is still there for
+        /// the handlers to tell which scene goes (this stand-in destroys a scene's objects at once,
+        /// where the engine does it over the next frames), then unloads it.
         /// </summary>
         private IEnumerator UnloadScene(UnloadSceneCommand command)
         {
             Scene root;
             _scenes.TryGetValue(command.SceneName, out root);
             _scenes.Remove(command.SceneName);
-            yield return SceneManager.UnloadSceneAsync(command.SceneName);
             Publish(new SceneLoaderEvent { Name = command.SceneName, SceneRoot = root, State = SceneState.Done });
+            yield return SceneManager.UnloadSceneAsync(command.SceneName);
         }
     }
 }
