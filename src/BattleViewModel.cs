@@ -586,7 +586,7 @@ public class BattleViewModel : BattleViewModelBase
         {
             ContentType = typeof(PopupPauseBattleViewModel),
             AllowBack = true,
-            AfterClose = vm =>
+            BeforeClose = vm =>
             {
                 var menu = (PopupPauseBattleViewModel)vm;
                 switch (menu.ButtonPopupPauseBattleState)

@@ -5,9 +5,10 @@
 //                     PATH#N: the N-th of them in the order they are drawn)
 //   type PATH TEXT    puts TEXT into the InputField at PATH and ends the edit, as the keyboard does
 //   back              the device's back key, down for one frame
-//   wait SECONDS      lets that much game time pass
+//   wait SECONDS      lets that much time pass (the user waits: unscaled by a paused or sped-up game)
 //   screen            prints each active view (uFrame's and the battle's own), in layer order, with
-//                     its view model's values, its active texts and the paths of its active buttons
+//                     its view model's values, its active texts and the paths of its active buttons;
+//                     then the texts and buttons no view holds (the system popups)
 //   # ...             a comment
 using System;
 using System.Collections;
@@ -37,7 +38,7 @@ namespace Player
         /// <summary>Does the next line once the one before is done; false when every line is done.</summary>
         public bool Step()
         {
-            if (Time.time < m_WaitUntil) return true;
+            if (Time.unscaledTime < m_WaitUntil) return true;
             if (m_Lines.Count == 0) return false;
             var line = m_Lines.Dequeue();
             Debug.Log("Player: " + line);
@@ -60,7 +61,7 @@ namespace Player
                     Input.PressKey(KeyCode.Escape);
                     break;
                 case "wait":
-                    m_WaitUntil = Time.time + float.Parse(parts[1], CultureInfo.InvariantCulture);
+                    m_WaitUntil = Time.unscaledTime + float.Parse(parts[1], CultureInfo.InvariantCulture);
                     break;
                 case "screen":
                     Console.WriteLine(Screen());
@@ -134,6 +135,16 @@ namespace Player
                     if (go.GetComponent<Button>() is Button b && b.enabled)
                         text.Append("  button ").Append(PathOf(go.transform, view.transform.parent)).Append('\n');
                 }
+            }
+            // Texts and buttons that no view holds (the title scene's system popups).
+            var loose = Drawn().Where(go => Owner(go) == null).ToList();
+            foreach (var go in loose)
+            {
+                var shown = go.GetComponent<Text>()?.text ?? go.GetComponent<TMPro.TMP_Text>()?.text;
+                if (!string.IsNullOrEmpty(shown) && go.GetComponent<Graphic>() is Graphic g && g.enabled)
+                    text.Append("text ").Append(PathOf(go.transform)).Append(": ").Append(shown.Replace("\n", " / ")).Append('\n');
+                if (go.GetComponent<Button>() is Button b && b.enabled)
+                    text.Append("button ").Append(PathOf(go.transform)).Append('\n');
             }
             return text.Append("================").ToString();
         }
