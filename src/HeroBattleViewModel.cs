@@ -171,12 +171,31 @@ public class HeroBattleViewModel : HeroBattleViewModelBase
     }
 
     /// <summary>
-    /// The stats in battle: the default stats with what the buffs standing on the hero add.
+    /// The stats in battle: the default stats with what the parameter changes standing on the hero
+    /// add (a buff raises, a debuff lowers, by a share of the default stat or by units).
     /// </summary>
     public override void Rebuild()
     {
         var stats = HeroStatsInfoDefault;
-        var bonus = HeroStatsBuffBonus;
+        var bonus = HeroStatsBuffBonus = new HeroBasicStatsCompute();
+        foreach (var buff in ListBuffs.Where(x => x.Master.StateType == SkillStateType.ChangeParameter))
+        {
+            var master = buff.Master;
+            var sign = master.StateEffectType == BuffType.Debuff ? -1 : 1;
+            Func<int, int> change = value => sign * (master.StatValueType == StatValueType.Percent ? value * master.StatValue / 100 : master.StatValue);
+            switch (master.ParameterType)
+            {
+                case StateEffectParameterType.PhysicAtk: bonus.Patk += change(stats.Patk); break;
+                case StateEffectParameterType.MagicAtk: bonus.Matk += change(stats.Matk); break;
+                case StateEffectParameterType.Atk: bonus.Patk += change(stats.Patk); bonus.Matk += change(stats.Matk); break;
+                case StateEffectParameterType.Def:
+                    var def = change(stats.Def);
+                    bonus.Def += def;
+                    if (def > 0) bonus.DefIncrease += def; else bonus.DefDecrease -= def;
+                    break;
+                case StateEffectParameterType.Spd: bonus.Spd += change(stats.Spd); break;
+            }
+        }
         HeroStatsInfo = new HeroBasicStatsCompute
         {
             Hp = stats.Hp + bonus.Hp,
@@ -487,13 +506,15 @@ public class HeroBattleViewModel : HeroBattleViewModelBase
     }
 
     /// <summary>
-    /// Creates the buff the command carries, keeps it in ListBuffs and asks the view to show it.
+    /// Creates the buff the command carries, keeps it in ListBuffs (the stats take it in) and asks
+    /// the view to show it.
     /// </summary>
     public override void CreateBuffBattle(CreateBuffBattleCommand command)
     {
         base.CreateBuffBattle(command);
         var buff = new BuffBattle(command);
         ListBuffs.Add(buff);
+        Rebuild();
         Execute(new CreateBuffBattleViewCommand { BuffBattle = buff, Owner = this });
     }
 
@@ -540,7 +561,10 @@ public class HeroBattleViewModel : HeroBattleViewModelBase
         {
             buff.DescreaseDuration();
         }
-        ListBuffs.RemoveAll(x => x.IsExpired);
+        if (ListBuffs.RemoveAll(x => x.IsExpired) > 0)
+        {
+            Rebuild();
+        }
         if (CooldownWhenRebornOverallTurn > 0)
         {
             CooldownWhenRebornOverallTurn--;
