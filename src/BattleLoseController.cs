@@ -9,4 +9,14 @@ public class BattleLoseController : BattleLoseControllerBase
     {
         base.InitializeBattleLose(viewModel);
     }
+
+    /// <summary>
+    /// The popup is kept and shown again for the next loss: a result shown is one the user has not
+    /// continued yet.
+    /// </summary>
+    public override void ShowBattleResult(BattleEndStatusViewModel viewModel, BattleResultData arg)
+    {
+        base.ShowBattleResult(viewModel, arg);
+        ((BattleLoseViewModel)viewModel).IsRecoverBattle = false;
+    }
 }
