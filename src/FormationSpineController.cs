@@ -14,6 +14,7 @@ public class FormationSpineController : FormationSpineControllerBase
     public override void InitializeFormationSpine(FormationSpineViewModel viewModel)
     {
         base.InitializeFormationSpine(viewModel);
+        viewModel.UserFormationProperty = new P<UserFormation>(viewModel, "UserFormation");
     }
 
     /// <summary>
@@ -73,7 +74,8 @@ public class FormationSpineController : FormationSpineControllerBase
         viewModel.ValueFront = attr != null ? attr.DefUp : 0;
         viewModel.ValueBack = attr != null ? attr.AtkUp : 0;
 
-        var next = master.GetAttr(userFormation.Level + 1);
+        // GetAttr gives the last level for any level past it, so the last level is the highest.
+        var next = userFormation.Level < master.FormationAttrs.Count ? master.GetAttr(userFormation.Level + 1) : null;
         viewModel.MaxLevel = next == null;
         viewModel.Price = next != null ? next.Gold : 0;
 
@@ -134,6 +136,19 @@ public class FormationSpineController : FormationSpineControllerBase
                 var popup = (UpgradeFormationViewModel)model;
                 popup.UserFormation = viewModel.UserFormation;
                 popup.FormationUpgrade = viewModel;
+                // The formation now and at its next level: its bonuses, the price and the chance.
+                var master = viewModel.UserFormation.MasterFormation;
+                var now = master.GetAttr(viewModel.UserFormation.Level);
+                var next = master.GetAttr(viewModel.UserFormation.Level + 1);
+                popup.Type = master.Type;
+                popup.Name = master.Name;
+                popup.CurrentLevel = viewModel.UserFormation.Level;
+                popup.ValueFront = now.DefUp;
+                popup.ValueBack = now.AtkUp;
+                popup.ValueFrontNext = next.DefUp;
+                popup.ValueBackNext = next.AtkUp;
+                popup.Price = next.Gold;
+                popup.SuccessRate = next.SuccessRate;
                 popup.CallbackUpgrade = formation =>
                 {
                     Service<UserFormationService>.Instance.UpgradeFormation(formation.UserDeck, formation.UserFormation, res =>

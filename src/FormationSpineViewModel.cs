@@ -50,8 +50,7 @@ public class FormationSpineViewModel : FormationSpineViewModelBase
     }
 
     /// <summary>
-    /// _UserFormationProperty is created nowhere in the code shown here. Until something assigns
-    /// it, reading or writing this property throws NullReferenceException.
+    /// The formation of the page; FormationSpineController creates its property.
     /// </summary>
     public virtual UserFormation UserFormation
     {
