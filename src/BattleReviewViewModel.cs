@@ -98,6 +98,15 @@ public class BattleReviewViewModel: BattleReviewViewModelBase
         }
     }
 
+    /// <summary>
+    /// A review has no result to show: when it ends (its exit), it goes back to the screen it came from.
+    /// </summary>
+    public override void EndBattle()
+    {
+        base.EndBattle();
+        BackToMainScene();
+    }
+
     protected override void CheckGlobalCDWhenUpdateTick()
     {
         if (GlobalCDTeam1 > 0)

@@ -286,6 +286,15 @@ public class HeroBattleViewModel : HeroBattleViewModelBase
         BattleManager.Instance.battleViewModel.EndTurnForUnit(isAttackNormal);
     }
 
+    /// <summary>
+    /// The hero's attack starts: it is attacking until its turn ends and it stands idle again.
+    /// </summary>
+    public override void ActionAttack()
+    {
+        State = HeroBattleState.Attack;
+        base.ActionAttack();
+    }
+
     public override void ActionIdle()
     {
         if (IsDead)
