@@ -6,12 +6,13 @@
 //                     PATH#N: the N-th of them in the order they are drawn)
 //   type PATH TEXT    puts TEXT into the InputField at PATH and ends the edit, as the keyboard does
 //   drag PATH DX DY   drags the object at PATH by DX, DY screen points, in one move
-//   hold PATH SECONDS a finger kept down on the object for that much time, then lifted
+//   hold PATH SECONDS a finger kept down on the object for that much game time, then lifted
 //   back              the device's back key, down for one frame
-//   wait SECONDS      lets that much time pass (the user waits: unscaled by a paused or sped-up game)
+//   wait SECONDS      lets that much game time pass (unscaled: it passes while the game is paused)
 //   screen            prints each active view (uFrame's and the battle's own), in layer order, with
 //                     its view model's values, its active texts and the paths of its active buttons;
-//                     then the texts and buttons outside every view (the system popups, the loading screen's)
+//                     then the texts and buttons outside every view (the system popups, the loading
+//                     screen's)
 //   # ...             a comment
 using System;
 using System.Collections;
@@ -147,9 +148,8 @@ namespace Player
                 text.Append(view.GetType().Name).Append('\n');
                 var values = view is ViewBase uframe ? (uframe.ViewModelObject != null ? Values(uframe.ViewModelObject) : null)
                     : ((Core.MVVM.ViewBase)view).ViewModel != null ? BattleValues(((Core.MVVM.ViewBase)view).ViewModel) : null;
-                if (values != null)
-                    foreach (var (name, value) in values)
-                        text.Append("  ").Append(name).Append(" = ").Append(value).Append('\n');
+                foreach (var (name, value) in values ?? Enumerable.Empty<(string, string)>())
+                    text.Append("  ").Append(name).Append(" = ").Append(value).Append('\n');
                 // The texts and buttons of the view itself; a view inside it prints its own.
                 foreach (var go in Below(view.gameObject).Where(go => Owner(go) == view))
                     Shown(text, go, view.transform.parent);
@@ -171,7 +171,7 @@ namespace Player
                 text.Append("  button ").Append(PathOf(go.transform, top)).Append('\n');
         }
 
-        /// <summary>The views of an object: uFrame's, and the battle's own (Core.MVVM) views.</summary>
+        /// <summary>The views of an object: uFrame's, and the battle's own (Core.MVVM).</summary>
         static IEnumerable<MonoBehaviour> Views(GameObject go)
         {
             return go.GetComponents<MonoBehaviour>().Where(c => c is ViewBase || c is Core.MVVM.ViewBase);
@@ -184,9 +184,12 @@ namespace Player
             return null;
         }
 
-        /// <summary>A battle view model's values (its PropertyChange fields) and collections by count.</summary>
+        /// <summary>A battle view model's values: its tick and state, its PropertyChange fields, and collections by count.</summary>
         static IEnumerable<(string, string)> BattleValues(Core.MVVM.ViewModel model)
         {
+            foreach (var name in new[] { "Tick", "IsRunning" })
+                if (model.GetType().GetProperty(name) is System.Reflection.PropertyInfo p)
+                    yield return (name, Show(p.GetValue(model)));
             foreach (var f in model.GetType().GetFields().OrderBy(f => f.Name, StringComparer.Ordinal))
             {
                 var type = f.FieldType;
