@@ -50,11 +50,11 @@ namespace Game.Tests
             var closed = HeroGame.Published<CloseWaitingPopupCommand>(() =>
             {
                 box.ExecuteOnLoadHero();
-                TestSupport.RunUntil(() => box.NumberOfHero == 15);
+                TestSupport.RunUntil(() => box.NumberOfHero == 18);
             });
 
             Assert.NotNull(closed);
-            Assert.Equal(new[] { "Eiko", "Daiki", "Kiri", "Fumi", "Fumi", "Boro", "Jun", "Chika", "Hana", "Akari", "Brann", "Aria", "Knight", "Knight", "Gold Kappa" }, box.HeroList.Select(h => h.Hero.HeroAttr.Name));
+            Assert.Equal(new[] { "Eiko", "Daiki", "Kiri", "Fumi", "Fumi", "Boro", "Jun", "Chika", "Hana", "Akari", "Aoi", "Ren", "Kaede", "Brann", "Aria", "Knight", "Knight", "Gold Kappa" }, box.HeroList.Select(h => h.Hero.HeroAttr.Name));
             box.SortFilter.SortType = HeroSortType.Level;
             box.SortFilter.SortDirection = SortDirection.Descending;
             box.ExecuteOnRefreshHero();
