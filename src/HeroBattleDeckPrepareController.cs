@@ -138,8 +138,16 @@ public class HeroBattleDeckPrepareController : HeroBattleDeckPrepareControllerBa
                 MasterBattleType = MasterBattleType.BattleCastleRush,
                 SummonFriendType = input.LeaderHelper != null ? input.LeaderHelper.SummonFriendType : default(SummonFriendType),
                 UserId = input.LeaderHelper != null ? input.LeaderHelper.UserId : 0,
-                OnErrorHelper = () => Service<UserBattleDeckService>.Instance.RemoveCurrentHelper(input.LeaderHelper, () => { })
+                OnErrorHelper = () => Service<UserBattleDeckService>.Instance.RemoveCurrentHelper(input.LeaderHelper, () => { }),
+                OnCompleteCallback = response => StartCastleRush(rush)
             };
+            // The rush battle shows the guild's best score of the week beside the user's damage.
+            var playRush = play;
+            play = () => Service<CastleRushService>.Instance.GetBestScore(best =>
+            {
+                rush.CastleRushMemberRankInfo = best ?? new CastleRushMemberRankInfo();
+                playRush();
+            }, () => BattleManager.Instance.IsStartingBattle = false);
         }
         else if (input.BattleType == BattleType.BattlePVP)
         {
@@ -152,5 +160,17 @@ public class HeroBattleDeckPrepareController : HeroBattleDeckPrepareControllerBa
         }
         action.OnErrorAction = () => BattleManager.Instance.IsStartingBattle = false;
         action.Execute(play);
+    }
+
+    /// <summary>
+    /// A rush battle started: its start time, the day's end of play (the battle stops there), and
+    /// the guild's difficulty of the week.
+    /// </summary>
+    private static void StartCastleRush(BattleCastleRushInputData rush)
+    {
+        var castleRush = Service<CastleRushService>.Instance;
+        rush.StartBattleTime = TimeManager.CurrentTimeStamp();
+        rush.EndBattleTime = castleRush.GetEndBattleTime();
+        rush.CastleRushDifficulty = castleRush.CastleRushInfo.Difficulty;
     }
 }
