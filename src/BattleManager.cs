@@ -150,6 +150,16 @@ public class BattleManager : Singleton<BattleManager>
         };
     }
 
+    public void InputBattleCastleTower(UserTowerStage userTowerStage)
+    {
+        BattleInputData = new BattleCastleTowerInputData
+        {
+            BattleType = BattleType.BattleCastleTower,
+            UserTowerStage = userTowerStage,
+            MasterCastleStage = userTowerStage.Master
+        };
+    }
+
     public void InputBattleCastleRush(MasterRushStage masterRushStage)
     {
         BattleInputData = new BattleCastleRushInputData

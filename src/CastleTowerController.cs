@@ -4,7 +4,8 @@ using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 
 /// <summary>
-/// Controller for the CastleTower view model; setup is left to the base class.
+/// Controller for the CastleTower view model: the detail shows the tower's current floor, the first
+/// open floor not yet cleared.
 /// </summary>
 public class CastleTowerController : CastleTowerControllerBase
 {
@@ -12,5 +13,16 @@ public class CastleTowerController : CastleTowerControllerBase
 	public override void InitializeCastleTower(CastleTowerViewModel viewModel)
 	{
 		base.InitializeCastleTower(viewModel);
+	}
+
+	public override void ShowTowerDetail(CastleTowerViewModel viewModel)
+	{
+		base.ShowTowerDetail(viewModel);
+		viewModel.Stage = Service<TowerService>.Instance.GetOpenUnClearTowerStage();
+		Publish(new OpenPopupCommand
+		{
+			ContentType = typeof(CastleTowerDetailViewModel),
+			BeforeShow = detail => ((CastleTowerDetailViewModel)detail).Stage = viewModel.Stage
+		});
 	}
 }
