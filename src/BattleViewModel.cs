@@ -308,6 +308,8 @@ public class BattleViewModel : BattleViewModelBase
         LoadBGMusic();
         CreateTotalAlly();
         CreateTotalEnemy();
+        PrepareHeroesForTeamAlly();
+        PrepareHeroesForTeamEnemy();
         PrepareFirstTime();
     }
 
@@ -388,10 +390,11 @@ public class BattleViewModel : BattleViewModelBase
         }
     }
 
+    /// <summary>
+    /// The battle's first moves, once both teams' heroes stand in it.
+    /// </summary>
     protected virtual void PrepareFirstTime()
     {
-        PrepareHeroesForTeamAlly();
-        PrepareHeroesForTeamEnemy();
         PrepareHeroesCanAttack();
     }
 
