@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.TestSupport;
 
 namespace Game.Tests
 {
@@ -16,12 +17,6 @@ namespace Game.Tests
     [Collection("Engine")]
     public class EquipRankUpTests : EquipWorld
     {
-        private static void Tap(Component view, string path)
-        {
-            TestSupport.RunUntil(() => !ButtonCommon.IsProcessing);
-            Assert.True(EventSystem.Tap(view.transform.Find(path).gameObject));
-        }
-
         [Fact]
         public void TooLittleGoldIsToldAndEnoughRanksTheEquipmentUpIntoTheResultPopup()
         {

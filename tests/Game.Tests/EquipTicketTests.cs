@@ -8,6 +8,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.TestSupport;
 
 namespace Game.Tests
 {
@@ -17,12 +18,6 @@ namespace Game.Tests
     [Collection("Engine")]
     public class EquipTicketTests : EquipWorld
     {
-        private static void Tap(Component view, string path)
-        {
-            TestSupport.RunUntil(() => !ButtonCommon.IsProcessing);
-            Assert.True(EventSystem.Tap(path == "." ? view.gameObject : view.transform.Find(path).gameObject));
-        }
-
         [Fact]
         public void TheChosenEquipmentIsClaimedAndShownUnlessTheBoxIsFull()
         {

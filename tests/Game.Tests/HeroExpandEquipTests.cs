@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.TestSupport;
 
 namespace Game.Tests
 {
@@ -28,12 +29,6 @@ namespace Game.Tests
         private static HeroIconView[] Icons()
         {
             return CommonScene.Shown<HeroBoxView>().GetComponentsInChildren<HeroIconView>();
-        }
-
-        private static void Tap(Component view, string path)
-        {
-            TestSupport.RunUntil(() => !ButtonCommon.IsProcessing);
-            Assert.True(EventSystem.Tap(path == "." ? view.gameObject : view.transform.Find(path).gameObject));
         }
 
         [Fact]

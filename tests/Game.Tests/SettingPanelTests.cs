@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.TestSupport;
 
 namespace Game.Tests
 {
@@ -25,12 +26,6 @@ namespace Game.Tests
         {
             TestSupport.EndGame();
             Directory.Delete(_dir, true);
-        }
-
-        private static void Tap(Component view, string path)
-        {
-            TestSupport.RunUntil(() => !ButtonCommon.IsProcessing);
-            Assert.True(EventSystem.Tap(view.transform.Find(path).gameObject));
         }
 
         [Fact]

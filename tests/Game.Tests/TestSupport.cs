@@ -6,6 +6,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Game.Tests
@@ -28,6 +29,13 @@ namespace Game.Tests
                 System.Threading.Thread.Sleep(5);
             }
             Assert.True(done());
+        }
+
+        /// <summary>Taps the object at path below view ("." the view's own) once the buttons' shared guard lets it.</summary>
+        public static void Tap(Component view, string path)
+        {
+            RunUntil(() => !ButtonCommon.IsProcessing);
+            Assert.True(EventSystem.Tap(path == "." ? view.gameObject : view.transform.Find(path).gameObject));
         }
 
         /// <summary>
