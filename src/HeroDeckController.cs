@@ -195,9 +195,7 @@ public class HeroDeckController : HeroDeckControllerBase
         for (int i = 0; i < iLen; i++)
         {
             HeroIconData heroIconData = heroList[i];
-            // The id is compared through Equals on the string, so the match depends on how the
-            // Hero.Id type compares with a string.
-            if (heroIconData != null && heroIconData.Hero != null && selectedHeroId.Equals(heroIconData.Hero.Id))
+            if (heroIconData != null && heroIconData.Hero != null && selectedHeroId.Equals(heroIconData.Hero.Id.ToString()))
             {
                 heroIconData.IsInDeck = state == HeroDeckSlotState.Add;
                 if (heroIconData.ViewModel != null)
