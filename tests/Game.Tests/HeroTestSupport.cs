@@ -10,14 +10,35 @@ namespace Game.Tests
 {
     // What the hero tests share: a data folder with DBManager opened, the kernel with every system
     // loader and service of the game (as the common scene holds them), and the rows of the server
-    // stand-in's data files put into the master and user data caches as the sync puts them.
+    // stand-in's data files put into the master and user data caches as the sync puts them. Given
+    // the names of some of its data files, the server stand-in runs in-process too, answering the
+    // socket requests with those files, the user registered and logged in.
     internal sealed class HeroGame : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "hero-" + Guid.NewGuid().ToString("N"));
+        private readonly Microsoft.AspNetCore.Builder.WebApplication _app;
 
-        public HeroGame()
+        public HeroGame(params string[] answers)
         {
-            TestSupport.NewGame(_dir);
+            if (answers.Length > 0)
+            {
+                int port = TestSupport.FreePort();
+                _app = TestSupport.StartServer(port, _dir);
+                Directory.CreateDirectory(Path.Combine(_dir, "bodies", "subcmd"));
+                foreach (var name in answers)
+                    File.Copy(DataPath(name), Path.Combine(_dir, "bodies", "subcmd", name + ".json"));
+                Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port);
+            }
+            TestSupport.NewGame(Path.Combine(_dir, "player"));
+            if (_app != null)
+            {
+                bool ready = false;
+                new StartupRequest().Request<StartupResponse>(r => ready = true, e => Assert.Fail("startup " + e));
+                TestSupport.RunUntil(() => ready);
+                ready = false;
+                Service<UserMetaService>.Instance.Login(string.Empty, (nickname, email) => ready = true, e => Assert.Fail("login " + e));
+                TestSupport.RunUntil(() => ready);
+            }
             PutRows();
 
             var kernel = new GameObject("Kernel");
@@ -34,15 +55,30 @@ namespace Game.Tests
 
         public void Dispose()
         {
+            if (_app != null)
+            {
+                Service<ApiRealtimeClient>.Instance.DisconnectWithoutCallback();
+                Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+            }
             TestSupport.EndGame();
+            if (_app != null)
+            {
+                _app.DisposeAsync().AsTask().Wait();
+                Directory.Delete(_dir, true);
+            }
         }
 
         /// <summary>The stand-in's data file of that name (data/subcmd/NAME.json), read as the client reads an answer.</summary>
         public static Dictionary<string, object> DataFile(string name)
         {
+            return Parser.GetDict(File.ReadAllText(DataPath(name)));
+        }
+
+        private static string DataPath(string name)
+        {
             var dir = new DirectoryInfo(AppContext.BaseDirectory);
             while (!Directory.Exists(Path.Combine(dir.FullName, "stubs", "Server", "data"))) dir = dir.Parent;
-            return Parser.GetDict(File.ReadAllText(Path.Combine(dir.FullName, "stubs", "Server", "data", "subcmd", name + ".json")));
+            return Path.Combine(dir.FullName, "stubs", "Server", "data", "subcmd", name + ".json");
         }
 
         private static void PutRows()
