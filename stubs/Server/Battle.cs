@@ -4,7 +4,8 @@
 // five), create, join, get, edit, leave, kick, ready and unready, each change of the room sent to its
 // players (a join to the others); when every slot of a full room is ready, ROOM_GO to all. In a started room it sends
 // each loaded player's LOAD_DONE to the others and ALL_LOAD_DONE once all have loaded, then a tick
-// every 0.1 s carrying the skill, panel and power picks it was sent since the last; it answers
+// every 0.1 s carrying the skill, panel and power picks it was sent since the last (none while a player is
+// disconnected or reconnecting); it answers
 // GET_TICKS and RECONNECT from the ticks it sent, sends ALL_FINISHED once every player still there has
 // finished, LEAVE and DISCONNECT notices of a player who leaves or whose socket closes, and takes a
 // player back to the room with GO_BACK. It computes no fight: each client's own battle code does.
@@ -457,6 +458,8 @@ public sealed class Battle
                 lock (_lock)
                 {
                     if (ticking.IsCancellationRequested) break;
+                    // The battle waits while one of its players is away (disconnected, or catching up after a reconnect).
+                    if (room.Members.Any(m => m.State == PlayerState.DISCONNECTED || m.State == PlayerState.RECONNECTING)) continue;
                     var fbb = new FlatBufferBuilder(64);
                     var skills = room.Skills.Select(s => com.lanbeto.aya2.flatbuffers.multi.Skill.CreateSkill(fbb, s.hero, s.skill)).ToArray();
                     var panels = room.Panels.Select(p => PickTarget.CreatePickTarget(fbb, p.caster, p.target)).ToArray();

@@ -1,12 +1,107 @@
+using System.Collections.Generic;
+using System.Linq;
+using com.lanbeto.aya2.flatbuffers.multi;
+using uFrame.Kernel;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
 {
-    // The realtime battle's end: the callback that takes it back to the lobby is added once the
-    // battle is won, when its tick stands still, and still comes due.
+    // The realtime battle: a started room's battle, its scene loaded by the layer manager, runs on the
+    // ticks the server stand-in relays to both players and its end goes back to the lobby; a player
+    // whose socket closes is shown disconnected, and the battle waits. The callback that takes it back
+    // to the lobby is added once the battle is won, when its tick stands still, and still comes due.
     [Collection("Engine")]
     public class RealtimeBattleTests
     {
+        private static void Tap(Component view, string path)
+        {
+            ButtonCommon.Reset();
+            Assert.True(EventSystem.Tap(view.transform.Find(path).gameObject));
+        }
+
+        /// <summary>
+        /// The host creates a room from the lobby's create popup, the guest joins it and gets ready,
+        /// the host starts it and both have loaded the battle: the battle's view model, its room's id.
+        /// </summary>
+        private static BattleSpecialBossRealtimeViewModel StartedBattle(RealtimeGame game, RealtimeGame.Player guest, out long roomId)
+        {
+            game.Scenes(typeof(LobbySubSystemLoader), typeof(BattleSubSystemLoader));
+            Service<LobbyService>.Instance.MultiEventId = 3001;
+            Service<BattleRealtimeClient>.Instance.ChangeBattleRealtimeState(BattleRealtimeClient.BattleRealtimeState.Init);
+            uFrameKernel.Instance.Publish(new OpenPopupCommand { ContentType = typeof(CreateRoomViewModel) });
+            RealtimeGame.RunFor(() => CommonScene.Shown<CreateRoomView>() != null);
+            var create = CommonScene.Shown<CreateRoomView>();
+            create.transform.Find("InputRoomName").GetComponent<InputField>().text = "Dragon hunt";
+            Tap(create, "ButtonCreate");
+            RealtimeGame.RunFor(() => CommonScene.Shown<RoomInfoDetailView>() != null);
+            var room = CommonScene.Shown<RoomInfoDetailView>();
+            roomId = room.RoomInfoDetail.RoomMsg.RoomInfo.Value.RoomId;
+
+            guest.Send(BattleRealtimeBuilder.GetDataForJoinRoom(roomId, "", RealtimeGame.GuestDeck, 1, 2, "Rin", 8, 0));
+            guest.Send(BattleRealtimeBuilder.GetDataForReady(roomId));
+            RealtimeGame.RunFor(() => room.RoomInfoDetail.Players.Count == 2 && room.RoomInfoDetail.Players[1].IsReady);
+            Tap(room, "ButtonReady");
+            guest.Wait(SubCmd.ROOM_GO);
+            guest.Send(BattleRealtimeBuilder.GetDataForLoadBattleDone(roomId));
+            RealtimeGame.RunFor(() => CommonScene.Shown<BattleSpecialBossRealtimeView>() != null);
+            var battle = (BattleSpecialBossRealtimeViewModel)CommonScene.Shown<BattleSpecialBossRealtimeView>().Battle;
+            RealtimeGame.RunFor(() => battle.Tick > 0);
+            return battle;
+        }
+
+        [Fact]
+        public void AStartedRoomsBattleRunsOnTheRelayedTicksAndItsEndGoesBackToTheLobby()
+        {
+            using (var game = new RealtimeGame())
+            using (var guest = new RealtimeGame.Player(game.Port))
+            {
+                long roomId;
+                var battle = StartedBattle(game, guest, out roomId);
+                Assert.Equal(new[] { "Kai", "Rin" }, battle.Players.Select(p => p.Name));
+
+                var unloaded = new List<UnloadBattleLayerCommand>();
+                var opened = game.Data.Published<OpenScreenCommand>(() => unloaded.AddRange(game.Data.Published<UnloadBattleLayerCommand>(() =>
+                {
+                    RealtimeGame.RunFor(() => battle.BattleState == BattleState.BattleIsWin, 60);
+                    Assert.True(guest.Count(SubCmd.BATTLE_RECEIVE_TICK) >= battle.Tick);
+                    guest.Send(BattleRealtimeBuilder.GetDataForFinish(roomId, (sbyte)BattleState.BattleIsWin));
+                    guest.Wait(SubCmd.BATTLE_RECEIVE_ALL_FINISHED);
+                    RealtimeGame.RunFor(() => CommonScene.Shown<BattleSpecialBossRealtimeView>() == null);
+                })));
+                Assert.Equal(typeof(LobbyViewModel), opened.Single().ContentType);
+                Assert.NotEmpty(unloaded);
+            }
+        }
+
+        [Fact]
+        public void APlayerWhoseSocketClosesIsShownDisconnectedAndTheBattleWaits()
+        {
+            using (var game = new RealtimeGame())
+            {
+                long roomId;
+                BattleSpecialBossRealtimeViewModel battle;
+                using (var guest = new RealtimeGame.Player(game.Port))
+                {
+                    battle = StartedBattle(game, guest, out roomId);
+                }
+
+                var rin = battle.Players.Single(p => p.Name == "Rin");
+                RealtimeGame.RunFor(() => rin.Visible);
+                Assert.Equal("Disconnected", rin.DisplayStatus);
+                Assert.False(battle.Players.Single(p => p.Name == "Kai").Visible);
+                Assert.True(CommonScene.Shown<BattleSpecialBossRealtimeView>().PopupShowWaiting.activeSelf);
+                Assert.False(battle.IsRunning);
+                // No tick comes while Rin is away: the battle stands still for five ticks' time.
+                var tick = battle.Tick;
+                System.Threading.Thread.Sleep(500);
+                EngineLoop.RunFrames(5);
+                Assert.Equal(tick, battle.Tick);
+            }
+        }
+
         [Fact]
         public void ACallbackAddedOnceTheBattleIsWonComesDueThoughItsTickStandsStill()
         {

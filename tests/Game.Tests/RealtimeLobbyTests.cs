@@ -20,8 +20,6 @@ namespace Game.Tests
     [Collection("Engine")]
     public class RealtimeLobbyTests
     {
-        private const string GuestDeck = "{\"heroesSlot\":[{\"hero\":{\"masterId\":3001,\"level\":8,\"rarity\":3,\"maxLevel\":30,\"equips\":[],\"_id\":3101},\"slotIndex\":1}],\"userFormation\":{\"masterId\":3001,\"level\":1,\"_id\":3001},\"_id\":3101}";
-
         private static Transform Show(string prefab, uFrame.MVVM.ViewModels.ViewModel model)
         {
             return new GameObject("Layer").transform.InstantiateView(Resources.Load<GameObject>(prefab), model).transform;
@@ -118,7 +116,7 @@ namespace Game.Tests
         [Fact]
         public void ARoomWithAPassCodeIsJoinedOnlyWithIt()
         {
-            var owner = "{ \"userId\": 9101, \"name\": \"Aoi\", \"level\": 12, \"deck\": " + Newtonsoft.Json.JsonConvert.ToString(GuestDeck) + " }";
+            var owner = "{ \"userId\": 9101, \"name\": \"Aoi\", \"level\": 12, \"deck\": " + Newtonsoft.Json.JsonConvert.ToString(RealtimeGame.GuestDeck) + " }";
             using (var game = new RealtimeGame("{ \"rooms\": [ { \"name\": \"Night raid\", \"eventId\": 3001, \"passCode\": \"4321\", \"owner\": " + owner + " } ] }"))
             {
                 game.Kernel();
@@ -174,7 +172,7 @@ namespace Game.Tests
                 Assert.True(room.Players[1].IsEmpty);
                 var roomId = room.RoomMsg.RoomInfo.Value.RoomId;
 
-                guest.Send(BattleRealtimeBuilder.GetDataForJoinRoom(roomId, "", GuestDeck, 1, 2, "Rin", 8, 0));
+                guest.Send(BattleRealtimeBuilder.GetDataForJoinRoom(roomId, "", RealtimeGame.GuestDeck, 1, 2, "Rin", 8, 0));
                 RealtimeGame.RunFor(() => room.Players.Count == 2 && room.Players[1].PlayerName == "Rin");
                 Assert.False(room.Players[1].IsReady);
                 Assert.False(view.Find("ButtonReady").GetComponent<Button>().interactable);

@@ -44,6 +44,9 @@ namespace Game.Tests
               { ""type"": ""MasterSettingBattle"", ""id"": 3001, ""data"": { ""id"": 3001, ""GlobalCD"": 1, ""GlobalCDFirst"": 1, ""MultiSkill"": [], ""LeaderSkillByRarity"": [], ""LeaderSkillByLevel"": [] } },
               { ""type"": ""MasterSettingResource"", ""id"": 3001, ""data"": { ""id"": 3001, ""Images"": [], ""Bundles"": [], ""Sounds"": [], ""SoundEffects"": [] } }";
 
+        /// <summary>The second player's deck, as the client sends it when joining a room.</summary>
+        public const string GuestDeck = "{\"heroesSlot\":[{\"hero\":{\"masterId\":3001,\"level\":8,\"rarity\":3,\"maxLevel\":30,\"equips\":[],\"_id\":3101},\"slotIndex\":1}],\"userFormation\":{\"masterId\":3001,\"level\":1,\"_id\":3001},\"_id\":3101}";
+
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "realtime-" + Guid.NewGuid().ToString("N"));
         private readonly Microsoft.AspNetCore.Builder.WebApplication _app;
         private readonly ModesGame _data;
@@ -76,6 +79,7 @@ namespace Game.Tests
 
         public void Dispose()
         {
+            EngineLoop.SceneLoading -= BuildBattle;
             Service<BattleRealtimeClient>.Instance.Block();
             Service<ApiRealtimeClient>.Instance.DisconnectWithoutCallback();
             // The sockets' close handshakes (on pool threads) end while the server is still there to
@@ -118,6 +122,48 @@ namespace Game.Tests
             var loaders = new List<Type> { typeof(LobbySubSystemLoader) };
             loaders.AddRange(more);
             _data.Kernel(loaders.ToArray());
+        }
+
+        /// <summary>
+        /// The common scene with these loaders, and the battle scene built when the game loads it, as
+        /// the Player builds it: the root, the cameras, the parallax layers and the battle type manager
+        /// with the realtime battle's prefab.
+        /// </summary>
+        public LayerManagerViewModel Scenes(params Type[] loaders)
+        {
+            EngineLoop.SceneLoading += BuildBattle;
+            return CommonScene.Build(loaders);
+        }
+
+        private static void BuildBattle(string name)
+        {
+            if (name != "BattleScene") return;
+            var root = new GameObject("_BattleScene");
+            root.SetActive(false);
+            root.AddComponent<BattleScene>();
+            var camera = new GameObject("MainCamera");
+            camera.transform.SetParent(root.transform, false);
+            camera.AddComponent<Camera>();
+            camera.AddComponent<Animator>();
+            camera.AddComponent<SlowMotion>();
+            var cameraWork = camera.AddComponent<CameraWork>();
+            cameraWork.RootParent = new GameObject("RootParent");
+            cameraWork.RootParent.transform.SetParent(root.transform, false);
+            var cameraUI = new GameObject("CameraUI");
+            cameraUI.transform.SetParent(root.transform, false);
+            cameraUI.tag = "CameraUI";
+            cameraUI.AddComponent<Camera>();
+            var content = new GameObject("BattleViewContent");
+            content.transform.SetParent(root.transform, false);
+            content.AddComponent<Assets.Ayakashi2.Scripts.ViewBattle.LayerParallaxManager>().LayerCutIn =
+                new GameObject("LayerCutIn").AddComponent<Assets.Ayakashi2.Scripts.ViewBattle.LayerCutIn>();
+            var manager = new GameObject("BattleTypeManager").AddComponent<BattleTypeManagerView>();
+            manager.transform.SetParent(root.transform, false);
+            manager.battleSpecialBossRealtime = Resources.Load<GameObject>("BattleSpecialBossRealtime");
+            manager.CameraWork = cameraWork;
+            manager.canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas));
+            manager.HealthBarOfAllCharacter = manager.Souls = manager.Animations = manager.canvas;
+            root.SetActive(true);
         }
 
         /// <summary>A second player on the battle socket: it sends the game's own messages and keeps what it is sent.</summary>

@@ -16,7 +16,7 @@ public enum PlayerState : sbyte
   LOAD_DONE = 3,
   PLAYING = 4,
   DISCONNECTED = 5,
-  DISCONNECT = DISCONNECTED,
+  DISCONNECT = NONE,
   RECONNECTING = 6,
   FINISHED = 7,
   LEAVE = 8,
