@@ -9,8 +9,9 @@ using UnityEngine.UI;
 namespace Game.Tests
 {
     // The common scene's part that the screens and popups open into, as the Player builds it: the
-    // audio manager, the kernel with the layer loader and the given loaders, the home and widget
-    // managers' view models, and the layer manager's view with its layers and covers.
+    // audio manager, the kernel with the layer loader and the given loaders (unless one is loaded
+    // already), the home and widget managers' view models, and the layer manager's view with its
+    // layers and covers.
     internal static class CommonScene
     {
         public static LayerManagerViewModel Build(params Type[] loaders)
@@ -20,13 +21,16 @@ namespace Game.Tests
             audio.AddComponent<AudioManager>().Mixer = new UnityEngine.Audio.AudioMixer();
             audio.SetActive(true);
 
-            var kernel = new GameObject("Kernel");
-            kernel.SetActive(false);
-            kernel.AddComponent<uFrameKernel>();
-            foreach (var loader in loaders.Prepend(typeof(LayerSubSystemLoader)))
-                kernel.AddComponent(loader);
-            kernel.SetActive(true);
-            TestSupport.RunUntil(() => uFrameKernel.IsKernelLoaded);
+            if (!uFrameKernel.IsKernelLoaded)
+            {
+                var kernel = new GameObject("Kernel");
+                kernel.SetActive(false);
+                kernel.AddComponent<uFrameKernel>();
+                foreach (var loader in loaders.Prepend(typeof(LayerSubSystemLoader)))
+                    kernel.AddComponent(loader);
+                kernel.SetActive(true);
+                TestSupport.RunUntil(() => uFrameKernel.IsKernelLoaded);
+            }
             MVVMKernelExtensions.CreateViewModel<HomeManagerViewModel>(null, "HomeManager");
             MVVMKernelExtensions.CreateViewModel<WidgetManagerViewModel>(null, "WidgetManager");
 

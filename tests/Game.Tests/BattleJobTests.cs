@@ -1,0 +1,247 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The battle area's jobs through the game's own classes: the common scene's layers, every loader
+    // and service with the server stand-in's rows, its answers in process, and the battle scene the
+    // Player builds when the game loads it; the user's taps found as the Player's input lines find
+    // them. A mission's battle to its win, the deck prepare's start checks, a lost battle continued
+    // and given up, change leader, formation, a hero's review, and the replay list (which only the
+    // debug panel opens: through its controllers).
+    [Collection("Engine")]
+    public class BattleJobTests : IDisposable
+    {
+        private readonly SocialSupport _server = new SocialSupport(new[] { "ADVENTURE_MISSION_START", "ADVENTURE_MISSION_FINISH", "ADVENTURE_MISSION_CONTINUE",
+            "HERO_SET_LEADER", "DECK_CHANGE_FORMATION", "DECK_UPGRADE_FORMATION" }.Select(name => (name, MiniJSON.Json.Serialize(HeroGame.DataFile(name)))).ToArray());
+        private readonly HeroGame _game = new HeroGame();
+
+        public BattleJobTests()
+        {
+            CommonScene.Build();
+            SocialSupport.AddSimpleLayer();
+            _server.Login();
+            EngineLoop.SceneLoading += BuildScene;
+            BattleManager.Instance.IsStartingBattle = false;
+        }
+
+        public void Dispose()
+        {
+            EngineLoop.SceneLoading -= BuildScene;
+            BattleManager.Instance.ClearCache();
+            BattleManager.Instance.RemoveCurrentBattle();
+            _game.Dispose();
+            _server.Dispose();
+        }
+
+        private static readonly Type Script = typeof(Player.Program).Assembly.GetType("Player.Script");
+
+        /// <summary>The scene's objects, as the Player builds them when the game loads it.</summary>
+        private static void BuildScene(string name)
+        {
+            typeof(Player.Program).GetMethod("BuildScene", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { name });
+        }
+
+        /// <summary>The object an input line's PATH names (PATH#N the N-th), null while none shows.</summary>
+        private static GameObject Find(string path)
+        {
+            return (GameObject)Script.GetMethod("Find", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { path });
+        }
+
+        private static string Text(string path)
+        {
+            var text = Find(path).GetComponent<Text>();
+            return text != null ? text.text : Find(path).GetComponent<TMPro.TextMeshProUGUI>().text;
+        }
+
+        /// <summary>Frames of game time, a little real time apart so that the server's answers land, until done holds.</summary>
+        private static void Until(Func<bool> done)
+        {
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (!done() && clock.Elapsed.TotalSeconds < 60)
+            {
+                EngineLoop.RunFrame();
+                System.Threading.Thread.Sleep(1);
+            }
+            Assert.True(done());
+        }
+
+        /// <summary>Taps the object at PATH a second after it shows, then lets a second pass.</summary>
+        private static void Tap(string path)
+        {
+            Until(() => Find(path) != null);
+            for (int i = 0; i < 30; i++) EngineLoop.RunFrame();
+            Assert.True(EventSystem.Tap(Find(path)));
+            for (int i = 0; i < 30; i++) EngineLoop.RunFrame();
+        }
+
+        /// <summary>A finger kept on the object at PATH for a second, as on a hero icon.</summary>
+        private static void Hold(string path)
+        {
+            Until(() => Find(path) != null);
+            var lift = EventSystem.Press(Find(path));
+            for (int i = 0; i < 30; i++) EngineLoop.RunFrame();
+            lift();
+            for (int i = 0; i < 30; i++) EngineLoop.RunFrame();
+        }
+
+        private static void Open(Type screen)
+        {
+            uFrameKernel.Instance.Publish(new OpenScreenCommand { ContentType = screen });
+        }
+
+        /// <summary>The mission's show-up popup on the map, its start, the deck prepare screen on its next-th deck.</summary>
+        private static void DeckOfMission(long missionId, int next)
+        {
+            var mission = MVVMKernelExtensions.CreateViewModel<AdventureMapMissionViewModel>();
+            mission.ChapterId = 2801;
+            mission.MissionId = missionId;
+            mission.ExecuteLoadMissionData();
+            mission.ExecuteOnClickMission();
+            Tap("MissionShowUp/ButtonStart");
+            for (int i = 0; i < next; i++) Tap("HeroBattleDeck/ButtonNext");
+        }
+
+        [Fact]
+        public void AMissionsBattleGoesFromItsDeckToTheWinPopupWithTheFinishAnswerApplied()
+        {
+            DeckOfMission(2806, 1);
+            Tap("HeroBattleDeckPrepare/BattlePrepareButton");
+            Assert.Equal("HeroDeckPrepare_NotEnoughHero", Text("ConfirmPopupSystem/TextContent"));
+            Tap("ConfirmPopupSystem/YesButton");
+            Tap("BattleCampaign/UI/ButtonAuto");
+            Tap("BattleCampaign/UI/ButtonX2");
+
+            Until(() => Find("BattleCampaignWinView/Box") != null);
+            Assert.Equal(("Lv 2 : Player", "20", "100"), (Text("BattleCampaignWinView/LbLevel"), Text("BattleCampaignWinView/LbExp"), Text("BattleCampaignWinView/LbMoneyValues")));
+            Assert.Equal((2, 1100L), (Service<UserInfoService>.Instance.UserInfo.Level, Service<UserMoneyService>.Instance.GetUserMoney().Gold));
+        }
+
+        [Fact]
+        public void TheDeckPrepareRefusesAnEmptyDeckAndADeckSetHoldingAHeroTwice()
+        {
+            DeckOfMission(2806, 2);
+            Tap("HeroBattleDeckPrepare/BattlePrepareButton");
+            Assert.Equal("HeroDeckPrepare_EmptyDeck", SocialSupport.Message());
+            SocialSupport.CloseMessage();
+
+            // Kaede put in the campaign's fourth deck too: the deck of Kaede and Ren can't start.
+            SocialSupport.PutUser(@"{ ""UserDeck"": { ""2903"": { ""_id"": 2903, ""userFormationId"": 3001, ""userHeroIdList"": [ { ""userHeroId"": 2901, ""masterHeroId"": 2901, ""slotIndex"": 1 } ] } } }");
+            Tap("HeroBattleDeck/ButtonPrevious");
+            Tap("HeroBattleDeckPrepare/BattlePrepareButton");
+            Assert.Equal("HeroDeckPrepare_CanNotStart", SocialSupport.Message());
+            Assert.Null(Find("ConfirmPopupSystem/YesButton"));
+        }
+
+        [Fact]
+        public void ALostBattleContinuesForTenRubiesWithTheHeroesWholeAndGivenUpGoesBackToTheMap()
+        {
+            DeckOfMission(2805, 3);
+            Tap("HeroBattleDeckPrepare/BattlePrepareButton");
+            Tap("ConfirmPopupSystem/YesButton");
+            Tap("BattleCampaign/UI/ButtonX2");
+            Until(() => Find("BattleCampaignLoseView/Continue/ButtonContinue") != null);
+            Assert.Equal("×10", Text("BattleCampaignLoseView/Continue/LbContinueFee"));
+
+            Tap("BattleCampaignLoseView/Continue/ButtonContinue");
+            var battle = BattleManager.Instance.battleViewModel;
+            Until(() => Service<UserMoneyService>.Instance.GetUserMoney().FreeRuby == 90);
+            Assert.False(battle.Heroes.Single().IsDead);
+            Assert.Null(Find("BattleCampaignLoseView/Continue/ButtonContinue"));
+
+            Until(() => Find("BattleCampaignLoseView/Continue/ButtonGiveUp") != null);
+            Assert.Null(Find("BattleCampaignLoseView/Step2/ButtonBack"));
+            Tap("BattleCampaignLoseView/Continue/ButtonGiveUp");
+            var map = HeroGame.Published<OpenScreenCommand>(() => Tap("BattleCampaignLoseView/Step2/ButtonBack"));
+            Assert.Equal(typeof(AdventureMapViewModel), map.ContentType);
+        }
+
+        [Fact]
+        public void ChangeLeaderShowsBothLeadersNoKeepsTheLeaderYesMakesTheHeroItAndThenItLeadsAlready()
+        {
+            Open(typeof(HeroListViewModel));
+            Hold("HeroBox/HeroScrollView/Content/HeroIcon#6");
+            Tap("PopupHeroDetail/PanelButtons/ButtonLeader");
+            var popup = Find("ChangeLeader").GetComponent<ChangeLeaderView>().ChangeLeader;
+            Assert.Equal(("Akari", "Boro"), (popup.LeaderIconOld.Name, popup.LeaderIconNew.Name));
+            Tap("ChangeLeader/ButtonNo");
+            Assert.Null(Find("ChangeLeader/ButtonNo"));
+            Assert.Equal(2301, Service<UserInfoService>.Instance.UserInfo.LeaderId);
+
+            Tap("PopupHeroDetail/PanelButtons/ButtonLeader");
+            Tap("ChangeLeader/ButtonYes");
+            Until(() => Service<UserInfoService>.Instance.UserInfo.LeaderId == 2302);
+            Tap("PopupHeroDetail/PanelButtons/ButtonLeader");
+            Assert.StartsWith("Hero_Detail_Already_Leader", Text("RetryPopupSystem/TextContent"));
+        }
+
+        [Fact]
+        public void TheFormationScreenMakesTheNextFormationTheDecksAndUpgradesItToItsHighestLevel()
+        {
+            Open(typeof(HeroMenuViewModel));
+            Tap("HeroMenu/ButtonFormation");
+            Until(() => Find("FormationSpine/TxtTitle") != null && Text("FormationSpine/TxtTitle") == "Basic");
+            var deck = DataService<long, UserData>.Instance.Get<UserDeck>(2201);
+            Assert.Equal(3001, deck.UserFormationId);
+            Tap("FormationSpine/BtnNext");
+            Until(() => deck.UserFormationId == 2902);
+            Assert.Equal(("Balanced", "500"), (Text("FormationSpine/TxtTitle"), Text("FormationSpine/TxtPrice")));
+
+            Tap("FormationSpine/BtnUpgrade");
+            Tap("UpgradeFormation/ButtonConfirm");
+            Until(() => Text("FormationSpine/TxtPrice") == "MAX");
+            Assert.Equal((2, 500L), (Service<UserFormationService>.Instance.Get(2902).Level, Service<UserMoneyService>.Instance.GetUserMoney().Gold));
+            Tap("FormationSpine/BtnUpgrade");
+            Assert.Null(Find("UpgradeFormation/ButtonConfirm"));
+        }
+
+        [Fact]
+        public void AHerosReviewCastsTheTappedSkillOnOneEnemyWithoutHarmAndItsExitLeavesTheBattle()
+        {
+            Open(typeof(HeroListViewModel));
+            Hold("HeroBox/HeroScrollView/Content/HeroIcon#13");
+            Tap("PopupHeroDetail/PanelButtons/ButtonReview");
+            Until(() => Find("SkillBattleIcon#2") != null);
+            var review = (BattleReviewViewModel)BattleManager.Instance.battleViewModel;
+            var (kaede, enemy) = (review.Heroes.Single(), review.HeroesEnemy.Single());
+            Assert.Equal(2901, kaede.Hero.MasterId);
+
+            // The skills can be picked once the fight has started, as the input waits for it.
+            for (int i = 0; i < 240; i++) EngineLoop.RunFrame();
+            Assert.True(EventSystem.Tap(Find("SkillBattleIcon#2")));
+            Until(() => kaede.State == HeroBattleState.Attack);
+            Assert.Equal("Blade Storm", kaede.SkillWillCast.MasterSkill.Name);
+            Until(() => kaede.State == HeroBattleState.Idle);
+            Assert.Equal(enemy.GetTotalHP(), (int)enemy.CurrentHP);
+
+            var left = HeroGame.Published<UnloadBattleLayerCommand>(() => Tap("BattleReview/UI/BtnExit"));
+            Assert.NotNull(left);
+        }
+
+        [Fact]
+        public void TheReplayListShowsTheStoredReplaysPlaysTheOneChosenAndCloses()
+        {
+            SocialSupport.PutUser(@"{ ""UserBattleReplay"": { ""2950"": { ""_id"": 2950, ""sessionId"": 1, ""seed"": 7, ""result"": 1, ""operations"": [],
+                ""userInfo1"": { ""_id"": 1, ""nickname"": ""Player"" }, ""userInfo2"": { ""_id"": 2, ""nickname"": ""Sora"" },
+                ""team1"": { ""heroesSlot"": [ { ""hero"": { ""masterId"": 2901, ""level"": 5, ""rarity"": 1 }, ""slotIndex"": 1 }, { ""hero"": { ""masterId"": 2902, ""level"": 5, ""rarity"": 1 }, ""slotIndex"": 2 } ] },
+                ""team2"": { ""heroesSlot"": [ { ""hero"": { ""masterId"": 2903, ""level"": 3, ""rarity"": 2 }, ""slotIndex"": 1 } ] } } } }");
+            var replays = MVVMKernelExtensions.CreateViewModel<ReplayBattleViewModel>();
+            replays.ExecuteLoadReplayBattle();
+            var replay = replays.Replays.Single();
+            Assert.Equal(("Player", "Sora", 2, 1), (replay.Username1, replay.Username2, replay.HeroesIcon.Count, replay.HeroesEnemyIcon.Count));
+
+            var play = HeroGame.Published<LoadBattleLayerCommand>(() => replay.ExecuteGoToBattleReplay());
+            Assert.NotNull(play);
+            Assert.Equal(2950, ((BattleReplayInputData)BattleManager.Instance.BattleInputData).UserBattleReplay.Id);
+            var close = HeroGame.Published<ClosePopupCommand>(() => replays.ExecuteCloseReplayBattle());
+            Assert.Equal(typeof(ReplayBattleViewModel), close.ContentType);
+        }
+    }
+}
