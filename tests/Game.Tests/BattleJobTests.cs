@@ -76,7 +76,7 @@ namespace Game.Tests
         /// <summary>Taps the object at PATH a second after it shows, then lets a second pass.</summary>
         private static void Tap(string path)
         {
-            Until(() => Find(path) != null);
+            Until(() => Find(path) != null && !ButtonCommon.IsProcessing);
             for (int i = 0; i < 30; i++) EngineLoop.RunFrame();
             Assert.True(EventSystem.Tap(Find(path)));
             for (int i = 0; i < 30; i++) EngineLoop.RunFrame();
