@@ -5,6 +5,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.TestSupport;
 
 namespace Game.Tests
 {
@@ -15,12 +16,6 @@ namespace Game.Tests
     [Collection("Engine")]
     public class EquipSellTests : EquipWorld
     {
-        private static void Tap(ViewBase view, string path)
-        {
-            TestSupport.RunUntil(() => !ButtonCommon.IsProcessing);
-            Assert.True(EventSystem.Tap(view.transform.Find(path).gameObject));
-        }
-
         [Fact]
         public void SellingNothingAsksForOneAndTheSoldEquipmentLeavesTheListAsTheGoldRises()
         {

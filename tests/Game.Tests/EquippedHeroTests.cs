@@ -6,6 +6,7 @@ using uFrame.MVVM.Views;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.TestSupport;
 
 namespace Game.Tests
 {
@@ -16,12 +17,6 @@ namespace Game.Tests
     [Collection("Engine")]
     public class EquippedHeroTests : EquipWorld
     {
-        private static void Tap(ViewBase view, string path)
-        {
-            TestSupport.RunUntil(() => !ButtonCommon.IsProcessing);
-            Assert.True(EventSystem.Tap(view.transform.Find(path).gameObject));
-        }
-
         private const string Slots = "{\"userEquipId\":0,\"type\":\"Lock\",\"typeEquip\":\"Unknown\"},{\"userEquipId\":0,\"type\":\"Lock\",\"typeEquip\":\"Unknown\"},"
             + "{\"userEquipId\":0,\"type\":\"Lock\",\"typeEquip\":\"Unknown\"},{\"userEquipId\":0,\"type\":\"Lock\",\"typeEquip\":\"Unknown\"}";
 
