@@ -1715,7 +1715,9 @@ public class BattleViewModel : BattleViewModelBase
         {
             return;
         }
-        Observable.Timer(TimeSpan.FromSeconds(GameDefine.TIME_OF_ANIMATION_END)).Subscribe(_ =>
+        // The timer runs on real time: a battle given up from the pause menu ends with its game
+        // time stopped.
+        Observable.Timer(TimeSpan.FromSeconds(GameDefine.TIME_OF_ANIMATION_END), Scheduler.MainThreadIgnoreTimeScale).Subscribe(_ =>
         {
             uFrameKernel.Instance.Publish(new OpenPopupCommand
             {

@@ -56,6 +56,12 @@ namespace UniRx
             return RxObservable.Timer(dueTime, Scheduler.MainThread);
         }
 
+        /// <summary>0 after dueTime on the scheduler's clock, then completion.</summary>
+        public static IObservable<long> Timer(TimeSpan dueTime, IScheduler scheduler)
+        {
+            return RxObservable.Timer(dueTime, scheduler);
+        }
+
         /// <summary>0 after dueFrameCount frames (counted at Update or at the end of the frame).</summary>
         public static IObservable<long> TimerFrame(int dueFrameCount, FrameCountType frameCountType = FrameCountType.Update)
         {

@@ -14,8 +14,8 @@ namespace Game.Tests
     // and service with the server stand-in's rows, its answers in process, and the battle scene the
     // Player builds when the game loads it; the user's taps found as the Player's input lines find
     // them. A mission's battle to its win, the deck prepare's start checks, a lost battle continued
-    // and given up, change leader, formation, a hero's review, and the replay list (which only the
-    // debug panel opens: through its controllers).
+    // and given up, a battle given up from its pause menu, change leader, formation, a hero's review,
+    // and the replay list (which only the debug panel opens: through its controllers).
     [Collection("Engine")]
     public class BattleJobTests : IDisposable
     {
@@ -97,7 +97,7 @@ namespace Game.Tests
             uFrameKernel.Instance.Publish(new OpenScreenCommand { ContentType = screen });
         }
 
-        /// <summary>The mission's show-up popup on the map, its start, the deck prepare screen on its next-th deck.</summary>
+        /// <summary>The mission's show-up popup on the map, its start, the deck prepare screen on its next-th deck once loaded.</summary>
         private static void DeckOfMission(long missionId, int next)
         {
             var mission = MVVMKernelExtensions.CreateViewModel<AdventureMapMissionViewModel>();
@@ -106,6 +106,8 @@ namespace Game.Tests
             mission.ExecuteLoadMissionData();
             mission.ExecuteOnClickMission();
             Tap("MissionShowUp/ButtonStart");
+            // The start is taken once the friend helpers have come.
+            Until(() => Find("HeroBattleDeckPrepare") != null && !Find("HeroBattleDeckPrepare").GetComponent<HeroBattleDeckPrepareView>().HeroBattleDeckPrepare.Loading);
             for (int i = 0; i < next; i++) Tap("HeroBattleDeck/ButtonNext");
         }
 
@@ -161,6 +163,20 @@ namespace Game.Tests
             Tap("BattleCampaignLoseView/Continue/ButtonGiveUp");
             var map = HeroGame.Published<OpenScreenCommand>(() => Tap("BattleCampaignLoseView/Step2/ButtonBack"));
             Assert.Equal(typeof(AdventureMapViewModel), map.ContentType);
+        }
+
+        [Fact]
+        public void GivingUpFromThePauseMenuAsksFirstThenEndsTheStoppedBattleOnTheLosePopup()
+        {
+            DeckOfMission(2805, 3);
+            Tap("HeroBattleDeckPrepare/BattlePrepareButton");
+            Tap("ConfirmPopupSystem/YesButton");
+            Tap("BattleCampaign/UI/ButtonPause");
+            Tap("PopupPauseBattle/ButtonGiveUp");
+            Assert.Equal("PopUpPauseBattle_GiveUp_Content", Text("ConfirmPopupSystem/TextContent"));
+            Tap("ConfirmPopupSystem/YesButton");
+            Until(() => Find("BattleCampaignLoseView/Continue/ButtonGiveUp") != null);
+            Assert.Equal(BattleState.BattleIsLose, BattleManager.Instance.battleViewModel.BattleState);
         }
 
         [Fact]
