@@ -67,8 +67,7 @@ namespace Game.Tests
             var clock = System.Diagnostics.Stopwatch.StartNew();
             while (!done() && clock.Elapsed.TotalSeconds < 60)
             {
-                EngineLoop.RunFrame();
-                System.Threading.Thread.Sleep(1);
+                TestSupport.Frame(TimeSpan.FromMilliseconds(1));
             }
             Assert.True(done());
         }

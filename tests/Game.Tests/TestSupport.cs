@@ -25,10 +25,34 @@ namespace Game.Tests
             var clock = System.Diagnostics.Stopwatch.StartNew();
             for (int i = 0; (i < 300 || clock.Elapsed.TotalSeconds < 20) && !done(); i++)
             {
-                EngineLoop.RunFrame();
-                System.Threading.Thread.Sleep(5);
+                Frame(TimeSpan.FromMilliseconds(5));
             }
             Assert.True(done());
+        }
+
+        private const System.Reflection.BindingFlags Hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static;
+
+        /// <summary>
+        /// One frame, then gap of real time; while the game's socket is opening or waits for an
+        /// answer (a request's or its ping's), a frame's length instead: the socket's time-outs
+        /// count game time, and a busy machine answers later than frames run.
+        /// </summary>
+        public static void Frame(TimeSpan gap)
+        {
+            EngineLoop.RunFrame();
+            System.Threading.Thread.Sleep(SocketWaits() ? TimeSpan.FromSeconds(EngineLoop.FrameSeconds) : gap);
+        }
+
+        private static bool SocketWaits()
+        {
+            var api = typeof(Service<ApiRealtimeClient>).GetField("_instance", Hidden).GetValue(null);
+            if (api == null) return false;
+            var client = typeof(ApiRealtimeClient).GetField("_client", Hidden).GetValue(api);
+            var connection = (RealtimeNamespace.ConnectionManager)client.GetType().GetField("_connectionManager", Hidden).GetValue(client);
+            var requests = client.GetType().GetField("_requestManager", Hidden).GetValue(client);
+            return connection.State == RealtimeNamespace.ConnectionState.Connecting
+                || typeof(RealtimeNamespace.ConnectionManager).GetField("_pingRequest", Hidden).GetValue(connection) != null
+                || ((System.Collections.ICollection)requests.GetType().GetField("_requests", Hidden).GetValue(requests)).Count > 0;
         }
 
         /// <summary>Taps the object at path below view ("." the view's own) once the buttons' shared guard lets it.</summary>
