@@ -33,7 +33,7 @@ namespace Game.Tests
         private const System.Reflection.BindingFlags Hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static;
 
         /// <summary>
-        /// One frame, then gap of real time; while the game's socket is opening or waits for an
+        /// One frame, then the given gap of real time; while the game's socket is opening or waits for an
         /// answer (a request's or its ping's), a frame's length instead: the socket's time-outs
         /// count game time, and a busy machine answers later than frames run.
         /// </summary>
