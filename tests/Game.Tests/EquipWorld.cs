@@ -48,11 +48,7 @@ namespace Game.Tests
         /// <summary>Registers the user and logs in, authenticated on the realtime socket.</summary>
         protected static void Login()
         {
-            bool started = false, loggedIn = false;
-            new StartupRequest().Request<StartupResponse>(r => started = true, e => Assert.Fail("startup " + e));
-            TestSupport.RunUntil(() => started);
-            Service<UserMetaService>.Instance.Login(string.Empty, (nickname, email) => loggedIn = true, e => Assert.Fail("login " + e));
-            TestSupport.RunUntil(() => loggedIn);
+            TestSupport.Login();
         }
 
         /// <summary>The server's answer to a socket request: its body and the userContext it sends.</summary>

@@ -30,15 +30,7 @@ namespace Game.Tests
                 Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port);
             }
             TestSupport.NewGame(Path.Combine(_dir, "player"));
-            if (_app != null)
-            {
-                bool ready = false;
-                new StartupRequest().Request<StartupResponse>(r => ready = true, e => Assert.Fail("startup " + e));
-                TestSupport.RunUntil(() => ready);
-                ready = false;
-                Service<UserMetaService>.Instance.Login(string.Empty, (nickname, email) => ready = true, e => Assert.Fail("login " + e));
-                TestSupport.RunUntil(() => ready);
-            }
+            if (_app != null) TestSupport.Login();
             PutRows();
 
             var kernel = new GameObject("Kernel");

@@ -34,12 +34,7 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port);
             TestSupport.NewGame(Path.Combine(_dir, "player"));
 
-            bool ready = false;
-            new StartupRequest().Request<StartupResponse>(r => ready = true, e => Assert.Fail("startup " + e));
-            TestSupport.RunUntil(() => ready);
-            ready = false;
-            Service<UserMetaService>.Instance.Login(string.Empty, (nickname, email) => ready = true, e => Assert.Fail("login " + e));
-            TestSupport.RunUntil(() => ready);
+            TestSupport.Login();
             Apply("\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":1000,\"freeRuby\":100}},\"UserInfo\":{\"1\":{\"_id\":1,\"level\":1,\"stamina\":50,\"maxStamina\":50}}");
 
             // The title scene's audio manager, which the screens play their sounds through.

@@ -36,11 +36,7 @@ namespace Game.Tests
         /// <summary>The start's requests: the server setting, then the first launch's registration, authenticated on the socket.</summary>
         public void Login()
         {
-            bool started = false, loggedIn = false;
-            new StartupRequest().Request<StartupResponse>(r => started = true, e => Assert.Fail("startup " + e));
-            TestSupport.RunUntil(() => started);
-            Service<UserMetaService>.Instance.Login(string.Empty, (nickname, email) => loggedIn = true, e => Assert.Fail("login " + e));
-            TestSupport.RunUntil(() => loggedIn);
+            TestSupport.Login();
         }
 
         /// <summary>The layer of the system popups, as the title scene holds it: the messages the code shows.</summary>

@@ -30,6 +30,16 @@ namespace Game.Tests
             Assert.True(done());
         }
 
+        /// <summary>The start's requests: the server setting, then the first launch's registration, authenticated on the socket.</summary>
+        public static void Login()
+        {
+            bool started = false, loggedIn = false;
+            new StartupRequest().Request<StartupResponse>(r => started = true, e => Assert.Fail("startup " + e));
+            TestSupport.RunUntil(() => started);
+            Service<UserMetaService>.Instance.Login(string.Empty, (nickname, email) => loggedIn = true, e => Assert.Fail("login " + e));
+            TestSupport.RunUntil(() => loggedIn);
+        }
+
         private const System.Reflection.BindingFlags Hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static;
 
         /// <summary>
