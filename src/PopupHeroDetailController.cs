@@ -330,12 +330,12 @@ public partial class PopupHeroDetailController : PopupHeroDetailControllerBase
             }
             viewModel.RefIcon.IsLock = viewModel.HeroAnim.IsLock;
             viewModel.RefIcon.Hero.IsLock = viewModel.HeroAnim.IsLock;
-            viewModel.RefIcon.IsInDeck = viewModel.HeroAnim.IsInDeck;
+            viewModel.RefIcon.IsInDeck = viewModel.HeroAnim.Hero.IsInDeck;
 
             if (viewModel.RefIcon.Data.ViewModel != null)
             {
                 viewModel.RefIcon.Data.ViewModel.IsLock = viewModel.HeroAnim.IsLock;
-                viewModel.RefIcon.Data.ViewModel.IsInDeck = viewModel.HeroAnim.IsInDeck;
+                viewModel.RefIcon.Data.ViewModel.IsInDeck = viewModel.HeroAnim.Hero.IsInDeck;
             }
 
         }

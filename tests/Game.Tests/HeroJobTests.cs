@@ -87,6 +87,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheDetailPopupShowsEachOfTheHerosSkills()
+        {
+            var detail = MVVMKernelExtensions.CreateViewModel<PopupHeroDetailViewModel>();
+            detail.UserHero = Hero(2901);
+            var panel = Show("PopupHeroDetail", detail).transform.Find("PanelSkills");
+
+            var skill = Assert.Single(panel.GetComponentsInChildren<SkillIconView>()).Skill;
+            Assert.Equal(("Blade Storm", 3f, "Strikes every enemy."), (skill.SkillName, skill.SkillCD, skill.SkillDesc));
+        }
+
+        [Fact]
+        public void AnotherHerosDetailShowsItsSkillInTheSameIconAndAHeroWithoutSkillsHidesIt()
+        {
+            var detail = MVVMKernelExtensions.CreateViewModel<PopupHeroDetailViewModel>();
+            detail.UserHero = Hero(2901);
+            var icon = Show("PopupHeroDetail", detail).transform.Find("PanelSkills").GetComponentInChildren<SkillIconView>();
+
+            detail.UserHero = Hero(2902);
+            detail.Execute(new InitPopupCommonCommand());
+            Assert.Equal(("Guard Up", true), (icon.Skill.SkillName, icon.gameObject.activeSelf));
+            detail.UserHero = Hero(2303);
+            detail.Execute(new InitPopupCommonCommand());
+            Assert.False(icon.gameObject.activeSelf);
+        }
+
+        [Fact]
         public void LevelUpSumsTheMaterialsExpAndGoldAndRefusesWhatTheUserCannotPay()
         {
             var strengthen = Service<UserStrengthenService>.Instance;
@@ -141,6 +167,65 @@ namespace Game.Tests
             HeroGame.Answer("HERO_FUSION");
             Assert.Equal(("Gin", RarityType.Six), (Hero(2309).HeroAttr.Name, Hero(2309).Rarity));
             Assert.Null(Hero(2306));
+        }
+
+        private static HeroFusionViewModel FusionOf(long material1, long material2, decimal price)
+        {
+            var screen = MVVMKernelExtensions.CreateViewModel<HeroFusionViewModel>();
+            screen.Material1Hero = MVVMKernelExtensions.CreateViewModel<HeroIconViewModel>();
+            screen.Material1Hero.Hero = Hero(material1);
+            screen.Material2Hero = MVVMKernelExtensions.CreateViewModel<HeroIconViewModel>();
+            screen.Material2Hero.Hero = Hero(material2);
+            screen.Price = price;
+            return screen;
+        }
+
+        [Fact]
+        public void TheFusionConfirmShowsThePriceOfTheFusion()
+        {
+            var opened = HeroGame.Published<OpenPopupCommand>(() => FusionOf(2306, 2307, 10).ExecuteOnFusion());
+            var confirm = MVVMKernelExtensions.CreateViewModel<PopupConfirmFusionViewModel>();
+            opened.OnCreatedViewModel(confirm);
+            var view = Show("PopupConfirmFusion", confirm);
+
+            Assert.Equal(10m, confirm.Price);
+            Assert.Equal("10", view.transform.Find("Price").GetComponent<UnityEngine.UI.Text>().text);
+        }
+
+        [Fact]
+        public void AFusionTheUsersTopazPaysIsConfirmedAndOneItDoesNotSendsTheUserToTheShop()
+        {
+            Assert.Equal(50, Service<UserMoneyService>.Instance.GetUserMoney().Topaz);
+            var paid = HeroGame.Published<OpenPopupCommand>(() => FusionOf(2306, 2307, 50).ExecuteOnFusion());
+            Assert.Equal(typeof(PopupConfirmFusionViewModel), paid.ContentType);
+            var poor = HeroGame.Published<OpenPopupCommand>(() => FusionOf(2306, 2307, 51).ExecuteOnFusion());
+            Assert.Equal(typeof(ShopNavigatorViewModel), poor.ContentType);
+        }
+
+        [Fact]
+        public void TheItemListShowsARowForEachTicketTheUserHolds()
+        {
+            var view = Show("GameItemList", MVVMKernelExtensions.CreateViewModel<GameItemListViewModel>());
+            Func<GameItemViewModel[]> rows = () => view.GetComponentsInChildren<GameItemView>().Select(r => r.GameItem).ToArray();
+            TestSupport.RunUntil(() => rows().Length == 2);
+
+            Assert.Equal(new[] { ("x2 ticket", "Doubles a dungeon's rewards"), ("Stamina potion", "Recovers stamina") }, rows().Select(r => (r.Name, r.Description)));
+        }
+
+        [Fact]
+        public void TheItemListLeavesOutATicketTheUserHasUsedUpAndIsMadeAnewEachLoad()
+        {
+            HeroGame.Answer("ADVENTURE_DUNGEON_USING_X2");
+            var list = MVVMKernelExtensions.CreateViewModel<GameItemListViewModel>();
+            int shown = 0;
+            list.SetList.Subscribe(c => shown++);
+            list.ExecuteLoadItemMenu();
+            TestSupport.RunUntil(() => shown == 1);
+            list.ExecuteLoadItemMenu();
+            TestSupport.RunUntil(() => shown == 2);
+
+            var item = Assert.Single(list.GameItemDatas);
+            Assert.Equal(("Stamina potion", GameItemType.TicketStamina), (item.Name, item.Type));
         }
 
         [Fact]
