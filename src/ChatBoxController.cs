@@ -4,7 +4,8 @@ using uFrame.Kernel;
 /// <summary>
 /// The chat box: its global and guild channels, which one is shown, and the chat badge while the
 /// box is open. The global channel is the first chat channel of the master data; the guild channel
-/// is the player's guild, and opens only while the player is in one.
+/// is the player's guild, which the guild service finds when its tab opens, and opens only while the
+/// player is in one.
 /// </summary>
 public class ChatBoxController : ChatBoxControllerBase
 {
@@ -29,11 +30,14 @@ public class ChatBoxController : ChatBoxControllerBase
     public override void OpenGuildChannel(ChatBoxViewModel viewModel)
     {
         base.OpenGuildChannel(viewModel);
-        if (!Service<GuildService>.Instance.IsInGuild())
-            return;
-        var channel = GetChannel(viewModel, ChannelType.Guild);
-        channel.ChannelId = Service<GuildService>.Instance.GuildId;
-        OpenChannel(viewModel, ChannelType.Guild);
+        Service<GuildService>.Instance.GetUserGuildStatus(status =>
+        {
+            if (!Service<GuildService>.Instance.IsInGuild())
+                return;
+            var channel = GetChannel(viewModel, ChannelType.Guild);
+            channel.ChannelId = Service<GuildService>.Instance.GuildId;
+            OpenChannel(viewModel, ChannelType.Guild);
+        });
     }
 
     public override void ReloadChatBox(ChatBoxViewModel viewModel)

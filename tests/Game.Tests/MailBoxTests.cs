@@ -14,7 +14,8 @@ namespace Game.Tests
     // The mail box through MailBoxSubSystemLoader: the honor tab lists the unexpired honor mails, a
     // row's button opens the confirm popup, claim all asks the server stand-in, whose answer takes
     // the mails away and shows the honor in the reward popup; a summon ticket's mail draws its hero
-    // or equip into the user's data and shows it.
+    // or equip into the user's data and shows it; the new hero screen shows the hero's stats from
+    // the stat row of the rarity it got (the nearest the hero has).
     [Collection("Engine")]
     public class MailBoxTests : IDisposable
     {
@@ -113,6 +114,42 @@ namespace Game.Tests
             var equip = Assert.IsType<UserEquip>(reward.Rewards.Single().Reward);
             Assert.Equal(8, equip.MasterId);
             Assert.Same(equip, DataService<long, UserData>.Instance.GetAll<UserEquip>().Single());
+        }
+
+        [Fact]
+        public void TheHeroTicketsNewHeroScreenShowsTheHerosStats()
+        {
+            _support.Login();
+            SocialSupport.PutMaster(new[] { ("MasterSummonTicket", 2601), ("MasterItemPackage", 2601), ("MasterHero", 2601), ("MasterHeroStat", 2601),
+                ("MasterSettingResource", 1), ("MasterSettingScreen", 1) }.Select(row => SocialSupport.Shipped(row.Item1, row.Item2)).ToArray());
+            SocialSupport.PutUser("{\"UserMail\":{" + Mail(1, "{\"Type\":\"SummonTicket\",\"ItemId\":2601,\"Number\":1}", 4102444800000) + "}}");
+            var layers = CommonScene.Build(typeof(MailBoxSubSystemLoader), typeof(RewardSubSystemLoader), typeof(AnimationSubSystemLoader));
+
+            var box = MVVMKernelExtensions.CreateViewModel<MailBoxViewModel>();
+            box.ExecuteOpenSummonTab();
+            box.MailItems.Single().ExecuteShowSummonTicketReward();
+            TestSupport.RunUntil(() => CommonScene.Shown<ShowNewHeroView>() != null && !layers.InProgressScreen);
+            var screen = CommonScene.Shown<ShowNewHeroView>();
+            Assert.Equal("Mail Knight", screen._TxtHeroName.text);
+            Assert.Equal(new[] { "900", "180", "90", "100" }, new[] { screen._TxtHP, screen._TxtATK, screen._TxtDEF, screen._TxtSPEED }.Select(t => t.text).ToArray());
+        }
+
+        [Fact]
+        public void ATicketsHeroTakesTheNearestLowerRarityItsHeroHasAndThatRowsStats()
+        {
+            SocialSupport.PutMaster(
+                "{\"type\":\"MasterSummonTicket\",\"data\":{\"id\":1,\"Name\":\"Hero ticket\",\"Packages\":[{\"PackageId\":10,\"Rate\":100}]}}",
+                "{\"type\":\"MasterItemPackage\",\"data\":{\"id\":10,\"ItemType\":\"Hero\",\"Heroes\":[{\"ItemId\":7,\"Rate\":100,\"Five\":100}]}}",
+                "{\"type\":\"MasterHero\",\"data\":{\"id\":7,\"Name\":\"Knight\",\"Stats\":[71,72]}}",
+                "{\"type\":\"MasterHeroStat\",\"data\":{\"id\":71,\"Rarity\":3,\"MaxLevel\":30,\"MinHp\":300,\"MinAtk\":30,\"Skins\":[]}}",
+                "{\"type\":\"MasterHeroStat\",\"data\":{\"id\":72,\"Rarity\":6,\"MaxLevel\":30,\"MinHp\":600,\"MinAtk\":60,\"Skins\":[]}}");
+            LoadKernel();
+
+            var hero = (UserHero)Service<RewardService>.Instance.ReceiveSummonTicket(1, "Mail").RewardObject.Reward;
+            Assert.Equal(RarityType.Three, hero.Rarity);
+            Assert.Equal(1, hero.Level);
+            Assert.Equal(300, hero.HeathPoint);
+            Assert.Equal(30, hero.PhysicAttack);
         }
     }
 }

@@ -11,7 +11,9 @@ using Xunit;
 namespace Game.Tests
 {
     // The settings panel's news button opens the news menu: the valid news ten to a page, the
-    // newest first; the next page holds the rest; a text news shows its content.
+    // newest first; the next page holds the rest; a text news shows its content. A news read is
+    // recorded by the VIEW_NEWS answer (UserNews), so it shows no NEW mark when the menu opens again,
+    // unless it was updated since.
     [Collection("Engine")]
     public class NewsMenuTests : IDisposable
     {
@@ -33,6 +35,44 @@ namespace Game.Tests
             return menu.ParentNews.GetComponentsInChildren<NewsHandler>().Select(h => h.Title.text).ToArray();
         }
 
+        /// <summary>The news menu by the shown settings panel's news button.</summary>
+        private static NewsMenuView OpenMenu()
+        {
+            Tap(CommonScene.Shown<SettingPanelView>().transform.Find("ButtonNews").gameObject);
+            TestSupport.RunUntil(() => CommonScene.Shown<NewsMenuView>() != null);
+            return CommonScene.Shown<NewsMenuView>();
+        }
+
+        /// <summary>
+        /// News 2202 and 2203 (updated at 10) in the menu; 2202 read (VIEW_NEWS answered by the stand-in's
+        /// data, or with these viewedTimes), the menu closed and opened again: each row's title and
+        /// whether it shows NEW.
+        /// </summary>
+        private static string[] RowsAfterNews2202IsRead(string viewedTimes = null)
+        {
+            var answer = viewedTimes == null ? MiniJSON.Json.Serialize(HeroGame.DataFile("VIEW_NEWS"))
+                : "{\"userContext\":{\"insertOrUpdateMap\":{\"UserNews\":{\"1\":{\"_id\":1,\"viewedTimes\":" + viewedTimes + "}}},\"deleteMap\":{}}}";
+            using (var support = new SocialSupport(("VIEW_NEWS", answer)))
+            {
+                support.Login();
+                CommonScene.PutMaster(("MasterNews", 2203, "{\"id\":2203,\"Title\":\"N3\",\"MessageType\":1,\"Content\":\"C3\",\"StartDate\":0,\"EndDate\":4102444800000,\"UpdateDate\":10}"),
+                    ("MasterNews", 2202, "{\"id\":2202,\"Title\":\"N2\",\"MessageType\":1,\"Content\":\"C2\",\"StartDate\":0,\"EndDate\":4102444800000,\"UpdateDate\":20}"),
+                    ("MasterSettingCommon", 1, "{\"id\":1}"));
+                var layers = CommonScene.Build(typeof(CommonSubSystemLoader), typeof(NewsSubSystemLoader));
+                layers.WidgetManager.StatusBar = MVVMKernelExtensions.CreateViewModel<StatusBarViewModel>(); // its badges refresh when the menu closes
+                uFrameKernel.Instance.Publish(new OpenScreenCommand { ContentType = typeof(SettingPanelViewModel) });
+                TestSupport.RunUntil(() => CommonScene.Shown<SettingPanelView>() != null && !layers.InProgressScreen);
+                var menu = OpenMenu();
+                Assert.All(menu.ParentNews.GetComponentsInChildren<NewsHandler>(), h => Assert.True(h.NewMark.activeSelf));
+
+                Tap(menu.ParentNews.GetComponentsInChildren<NewsHandler>().Single(h => h.News.Id == 2202).gameObject);
+                TestSupport.RunUntil(() => Service<NewsService>.Instance.GetUserNews() != null);
+                Tap(menu.transform.Find("ButtonClose").gameObject);
+                TestSupport.RunUntil(() => !menu.NewsMenu.Visible && layers.CurrentPopup == null);
+                return OpenMenu().ParentNews.GetComponentsInChildren<NewsHandler>().Select(h => h.Title.text + (h.NewMark.activeSelf ? " NEW" : "")).ToArray();
+            }
+        }
+
         private static void Tap(GameObject target)
         {
             TestSupport.RunUntil(() => !ButtonCommon.IsProcessing);
@@ -50,9 +90,7 @@ namespace Game.Tests
             uFrameKernel.Instance.Publish(new OpenScreenCommand { ContentType = typeof(SettingPanelViewModel) });
             TestSupport.RunUntil(() => CommonScene.Shown<SettingPanelView>() != null && !layers.InProgressScreen);
 
-            Tap(CommonScene.Shown<SettingPanelView>().transform.Find("ButtonNews").gameObject);
-            TestSupport.RunUntil(() => CommonScene.Shown<NewsMenuView>() != null);
-            var menu = CommonScene.Shown<NewsMenuView>();
+            var menu = OpenMenu();
             Assert.Equal(new[] { "N11", "N10", "N9", "N8", "N7", "N6", "N5", "N4", "N3", "N2" }, Titles(menu));
             Assert.False(menu.BtnPrev.activeSelf);
 
@@ -63,6 +101,18 @@ namespace Game.Tests
             Tap(menu.ParentNews.GetComponentInChildren<NewsHandler>().gameObject);
             Assert.True(menu.ObjDetail.activeSelf);
             Assert.Equal("C1", menu.TmpContent.text);
+        }
+
+        [Fact]
+        public void ANewsReadShowsNoNewMarkWhenTheMenuOpensAgain()
+        {
+            Assert.Equal(new[] { "N2", "N3 NEW" }, RowsAfterNews2202IsRead());
+        }
+
+        [Fact]
+        public void ANewsUpdatedSinceItWasReadShowsNewAgain()
+        {
+            Assert.Equal(new[] { "N2", "N3 NEW" }, RowsAfterNews2202IsRead("[{\"id\":2203,\"time\":5},{\"id\":2202,\"time\":\"$now\"}]"));
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Game.Tests
@@ -22,6 +23,12 @@ namespace Game.Tests
             _app = TestSupport.StartServer(port, _dir);
             Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + port);
             TestSupport.NewGame(Path.Combine(_dir, "player"));
+        }
+
+        /// <summary>From now on the stand-in answers that SubCmd with this body.</summary>
+        public void Answer(string subCmd, string body)
+        {
+            File.WriteAllText(Path.Combine(_dir, "bodies", "subcmd", subCmd + ".json"), body);
         }
 
         public void Dispose()
@@ -81,6 +88,13 @@ namespace Game.Tests
             }
             batch.Execute(() => put = true);
             TestSupport.RunUntil(() => put);
+        }
+
+        /// <summary>The stand-in's shipped master row of that type and id (SYNC_MASTER_DATA), as PutMaster takes it.</summary>
+        public static string Shipped(string type, long id)
+        {
+            return MiniJSON.Json.Serialize(((List<object>)HeroGame.DataFile("SYNC_MASTER_DATA")["masterData"]).Cast<Dictionary<string, object>>()
+                .Single(row => (string)row["type"] == type && Convert.ToInt64(row["id"]) == id));
         }
 
         /// <summary>The user's rows, applied as a reply's userContext insertOrUpdateMap.</summary>

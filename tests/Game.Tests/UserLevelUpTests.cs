@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using uFrame.Kernel;
 using uFrame.MVVM;
+using uFrame.MVVM.Views;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
@@ -9,7 +10,8 @@ using Xunit;
 namespace Game.Tests
 {
     // A reply that raises the user's level: the level-up check that the home check publishes opens
-    // the level-up popup once, with the new level and stamina.
+    // the level-up popup once, with the new level and stamina; the status bar's user info shows the
+    // user's level and name, the new level once the reply has come, and the exp to the next level.
     [Collection("Engine")]
     public class UserLevelUpTests : IDisposable
     {
@@ -58,6 +60,44 @@ namespace Game.Tests
             uFrameKernel.Instance.Publish(new CheckUserLevelUpCommand());
             for (int i = 0; i < 10; i++) EngineLoop.RunFrame();
             Assert.Null(layers.CurrentPopup);
+        }
+
+        /// <summary>The status bar as the widget manager shows it, with the user info view of its prefab.</summary>
+        private static Transform StatusBar()
+        {
+            CommonScene.Build(typeof(CommonSubSystemLoader));
+            var status = MVVMKernelExtensions.CreateViewModel<StatusBarViewModel>();
+            return new GameObject("Widget").transform.InstantiateView(Resources.Load<GameObject>("StatusBar"), status).transform;
+        }
+
+        private static string Text(Transform bar, string path)
+        {
+            return bar.Find(path).GetComponent<TMPro.TMP_Text>() != null ? bar.Find(path).GetComponent<TMPro.TMP_Text>().text : bar.Find(path).GetComponent<UnityEngine.UI.Text>().text;
+        }
+
+        [Fact]
+        public void TheStatusBarShowsTheUsersLevelAndNameAndTheNewLevelAfterALevelUp()
+        {
+            Reply("{\"_id\":1,\"nickname\":\"Player\",\"level\":1}");
+            var bar = StatusBar();
+            TestSupport.RunUntil(() => Text(bar, "UserInfo/Level") == "LV 1");
+            Assert.Equal("Player", Text(bar, "UserInfo/NickName"));
+
+            Reply("{\"_id\":1,\"nickname\":\"Player\",\"level\":2}");
+            TestSupport.RunUntil(() => Text(bar, "UserInfo/Level") == "LV 2");
+        }
+
+        [Fact]
+        public void TheStatusBarShowsTheExpToTheNextLevelAndMaxAtTheTopLevel()
+        {
+            CommonScene.PutMaster(("MasterSettingPlayer", 1, "{\"id\":1,\"Requires\":[{\"Level\":1,\"RequiredExp\":0},{\"Level\":2,\"RequiredExp\":200}]}"));
+            Reply("{\"_id\":1,\"nickname\":\"Player\",\"level\":1,\"exp\":50}");
+            var bar = StatusBar();
+            TestSupport.RunUntil(() => Text(bar, "UserInfo/Exp/ValueText") == "25%");
+            Assert.Equal(0.25f, bar.Find("UserInfo/Exp").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
+
+            Reply("{\"_id\":1,\"nickname\":\"Player\",\"level\":2,\"exp\":250}");
+            TestSupport.RunUntil(() => Text(bar, "UserInfo/Exp/ValueText") == "MAX");
         }
     }
 }
