@@ -179,18 +179,38 @@ public class BattleManager : Singleton<BattleManager>
         {
             BattleType = BattleType.BattleArenaFriend,
             PlayerArena2 = response.OpponentInfo,
-            EnemyPvp = new EnemyPVP
-            {
-                OpponentDeck = response.OpponentDeck,
-                OpponentFormation = response.OpponentFormation,
-                OpponentInfo = response.OpponentInfo,
-                HeroList = response.HeroList,
-                EquipList = response.EquipList,
-                AssistAtk = response.AssistAtk,
-                AssistHp = response.AssistHp,
-                AssistSpd = response.AssistSpd,
-                AssistDef = response.AssistDef
-            }
+            EnemyPvp = EnemyOf(response)
+        };
+    }
+
+    /// <summary>
+    /// The arena's battle against the opponent the arena matched: the user's own arena standing
+    /// is the first player, the opponent's the second, the opponent's team the enemy.
+    /// </summary>
+    public void InputBattleArena(FightResponse response, UserPlayerArena playerArena)
+    {
+        BattleInputData = new BattleArenaInputData
+        {
+            BattleType = BattleType.BattlePVP,
+            PlayerArena1 = playerArena,
+            PlayerArena2 = response.OpponentInfo,
+            EnemyPvp = EnemyOf(response)
+        };
+    }
+
+    static EnemyPVP EnemyOf(FightResponse response)
+    {
+        return new EnemyPVP
+        {
+            OpponentDeck = response.OpponentDeck,
+            OpponentFormation = response.OpponentFormation,
+            OpponentInfo = response.OpponentInfo,
+            HeroList = response.HeroList,
+            EquipList = response.EquipList,
+            AssistAtk = response.AssistAtk,
+            AssistHp = response.AssistHp,
+            AssistSpd = response.AssistSpd,
+            AssistDef = response.AssistDef
         };
     }
 

@@ -9,6 +9,8 @@ using uFrame.MVVM;
 /// </summary>
 public partial class CommonSubSystemLoaderBase : uFrame.Kernel.SystemLoader
 {
+	private ArenaController _ArenaController;
+
 	private ButtonToggleController _ButtonToggleController;
 
 	private ChallengeMenuController _ChallengeMenuController;
@@ -69,6 +71,9 @@ public CommonSubSystemLoaderBase()
 /// Each controller getter creates its instance from the container on first read and then keeps it,
 /// so repeated reads and registration share one controller per loader.
 /// </summary>
+[uFrame.IOC.Inject]
+public virtual ArenaController ArenaController { get { return _ArenaController = _ArenaController ?? Container.CreateInstance(typeof(ArenaController)) as ArenaController; } set { _ArenaController  = value; } }
+
 [uFrame.IOC.Inject]
 public virtual ButtonToggleController ButtonToggleController { get { return _ButtonToggleController = _ButtonToggleController ?? Container.CreateInstance(typeof(ButtonToggleController)) as ButtonToggleController; } set { _ButtonToggleController  = value; } }
 
@@ -160,6 +165,7 @@ public override void Load()
 public override IEnumerator LoadAsync()
 {
 yield return null;
+Container.RegisterController<ArenaController>(this.ArenaController);
 Container.RegisterController<ButtonToggleController>(this.ButtonToggleController);
 Container.RegisterController<ChallengeMenuController>(this.ChallengeMenuController);
 yield return null;
