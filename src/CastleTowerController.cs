@@ -5,7 +5,7 @@ using uFrame.MVVM.ViewModels;
 
 /// <summary>
 /// Controller for the CastleTower view model: the detail shows the tower's current floor, the first
-/// open floor not yet cleared.
+/// open floor not yet cleared; the rewards show the tower's floors, each with what it gives.
 /// </summary>
 public class CastleTowerController : CastleTowerControllerBase
 {
@@ -23,6 +23,15 @@ public class CastleTowerController : CastleTowerControllerBase
 		{
 			ContentType = typeof(CastleTowerDetailViewModel),
 			BeforeShow = detail => ((CastleTowerDetailViewModel)detail).Stage = viewModel.Stage
+		});
+	}
+
+	public override void ShowTowerRewards(CastleTowerViewModel viewModel)
+	{
+		base.ShowTowerRewards(viewModel);
+		Publish(new OpenPopupCommand
+		{
+			ContentType = typeof(CastleTowerListViewModel)
 		});
 	}
 }
