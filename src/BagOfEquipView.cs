@@ -46,6 +46,9 @@ public class BagOfEquipView : BagOfEquipViewBase
 
         // Close filter combo box
         ViewBase.SetActive(ObjComboBoxFilter, false);
+
+        // Hide the entries the condition keeps out
+        Pool.FilterRefresh();
     }
 
     public override void EquipsOnAdd(EquipViewModel viewModel)

@@ -75,6 +75,7 @@ public class MailBoxController : MailBoxControllerBase
                     OnCreatedViewModel = viewModelObject =>
                     {
                         ((ShowItemRewardViewModel)viewModelObject).Rewards = response.RecieveRewards;
+                        ((ShowItemRewardViewModel)viewModelObject).RewardType = response.RecieveRewards[0].Type;
                     }
                 });
             }

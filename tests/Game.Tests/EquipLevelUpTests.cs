@@ -18,6 +18,12 @@ namespace Game.Tests
     [Collection("Engine")]
     public class EquipLevelUpTests : EquipWorld
     {
+        /// <summary>The strengthen bag's rows on the screen.</summary>
+        private static EquipView[] BagRows()
+        {
+            return CommonScene.Shown<BagOfEquipView>().GetComponentsInChildren<EquipView>().Where(v => v.name.StartsWith("EquippedEquipInBag")).ToArray();
+        }
+
         [Fact]
         public void AMaterialFromTheBagLevelsTheEquipmentUpAfterTheConfirm()
         {
@@ -27,13 +33,11 @@ namespace Game.Tests
             Login();
             var layers = CommonScene.Build(typeof(EquipSubSystemLoader));
             MVVMKernelExtensions.CreateViewModel<EquipmentMenuViewModel>().ExecuteOpenEquipLevelUp();
-            TestSupport.RunUntil(() => CommonScene.Shown<EquippedHeroViewBase>() != null && !layers.InProgressScreen);
-            var equipped = CommonScene.Shown<EquippedHeroViewBase>();
-            Tap(equipped, "ButtonReset");
-            TestSupport.RunUntil(() => equipped.EquippedHero.BagOfEquip != null && equipped.EquippedHero.BagOfEquip.Equips.Count == 3);
+            TestSupport.RunUntil(() => CommonScene.Shown<EquippedHeroView>() != null && !layers.InProgressScreen);
+            TestSupport.RunUntil(() => CommonScene.Shown<BagOfEquipView>() != null && BagRows().Length == 3);
 
-            // The sword chosen in the strengthen bag (as its view would choose it) opens the level-up screen.
-            equipped.EquippedHero.BagOfEquip.Equips.First(e => e.UserEquip.Id == 2401).ExecuteSelectEquip();
+            // The sword tapped in the strengthen bag opens the level-up screen.
+            Tap(BagRows().Single(v => v.Equip.UserEquip.Id == 2401), "ButtonSelect");
             TestSupport.RunUntil(() => CommonScene.Shown<EquipLevelUpView>() != null && !layers.InProgressScreen);
             var screen = CommonScene.Shown<EquipLevelUpView>();
             var levelUp = screen.EquipLevelUp;
@@ -70,6 +74,39 @@ namespace Game.Tests
             Assert.Equal(2, result.ResultView.Equip.UserEquip.Level);
             Assert.Equal(700, Service<UserMoneyService>.Instance.GetUserMoney().Gold);
             Assert.Null(Service<EquipService>.Instance.GetUserEquipById(2402));
+        }
+
+        [Fact]
+        public void AHighRarityMaterialAsksFirstAndNoneIsTakenPastTheTopLevel()
+        {
+            ThreeEquips();
+            Master<MasterEquip>("{\"id\":2404,\"Name\":\"Great Sword\",\"Type\":\"PWeapon\",\"Rarity\":5,\"Categories\":[2401],\"FixedStats\":[],\"RandomizedStats\":[]}");
+            Master<MasterSettingEquip>("{\"id\":1,\"LevelUpGoldConsumes\":[{\"Rarity\":2,\"Gold\":300}],\"LevelUpExpReceives\":[{\"BaseEquipRarity\":2,\"MaterialEquipRarity\":3,\"Exp\":400},"
+                + "{\"BaseEquipRarity\":2,\"MaterialEquipRarity\":5,\"Exp\":100}],\"RankUpGoldConsumes\":[],\"LevelUpWeaponStatReceives\":[],\"LevelUpArmorStatReceives\":[]}");
+            UserRows("{\"UserEquip\":{\"2404\":{\"_id\":2404,\"masterId\":2404,\"level\":1,\"createTime\":4}}}");
+            Login();
+            var layers = CommonScene.Build(typeof(EquipSubSystemLoader));
+            MVVMKernelExtensions.CreateViewModel<EquipmentMenuViewModel>().ExecuteOpenEquipLevelUp();
+            TestSupport.RunUntil(() => CommonScene.Shown<BagOfEquipView>() != null && BagRows().Length == 4 && !layers.InProgressScreen);
+            Tap(BagRows().Single(v => v.Equip.UserEquip.Id == 2401), "ButtonSelect");
+            TestSupport.RunUntil(() => CommonScene.Shown<EquipLevelUpView>() != null && !layers.InProgressScreen);
+            var screen = CommonScene.Shown<EquipLevelUpView>();
+            Func<long, EquipView> material = id => screen.GetComponentsInChildren<EquipView>().Single(v => v.name.StartsWith("LevelUpMaterialEquipInBag") && v.Equip.UserEquip.Id == id);
+            TestSupport.RunUntil(() => screen.GetComponentsInChildren<EquipView>().Count(v => v.name.StartsWith("LevelUpMaterialEquipInBag")) == 2);
+
+            Tap(material(2404), "ButtonSelect");
+            TestSupport.RunUntil(() => CommonScene.Shown<ConfirmPopupSystemView>() != null);
+            Assert.Equal("EquipLevelUp_ConfirmHighRarity", CommonScene.Shown<ConfirmPopupSystemView>().transform.Find("TextContent").GetComponent<Text>().text);
+            Tap(CommonScene.Shown<ConfirmPopupSystemView>(), "NoButton");
+            Assert.Empty(screen.EquipLevelUp.MaterialEquips);
+            Assert.False(material(2404).Equip.IsSelect);
+
+            Tap(material(2402), "ButtonSelect");
+            Assert.Equal(500, screen.EquipLevelUp.NextTotalExp);
+            Tap(material(2404), "ButtonSelect");
+            TestSupport.RunUntil(() => CommonScene.Shown<RetryPopupSystemView>() != null);
+            Assert.Equal("EQUIP_LEVELUP_MAX_LEVEL", CommonScene.Shown<RetryPopupSystemView>().transform.Find("TextContent").GetComponent<Text>().text);
+            Assert.Equal(new long[] { 2402 }, screen.EquipLevelUp.MaterialEquips.Select(e => e.UserEquip.Id));
         }
     }
 }

@@ -17,6 +17,12 @@ namespace Game.Tests
     [Collection("Engine")]
     public class EquipRankUpTests : EquipWorld
     {
+        /// <summary>The strengthen bag's rows on the screen.</summary>
+        private static EquipView[] BagRows()
+        {
+            return CommonScene.Shown<BagOfEquipView>().GetComponentsInChildren<EquipView>().Where(v => v.name.StartsWith("EquippedEquipInBag")).ToArray();
+        }
+
         [Fact]
         public void TooLittleGoldIsToldAndEnoughRanksTheEquipmentUpIntoTheResultPopup()
         {
@@ -28,13 +34,11 @@ namespace Game.Tests
             Login();
             var layers = CommonScene.Build(typeof(EquipSubSystemLoader), typeof(ShopSubSystemLoader));
             MVVMKernelExtensions.CreateViewModel<EquipmentMenuViewModel>().ExecuteOpenEquipLevelUp();
-            TestSupport.RunUntil(() => CommonScene.Shown<EquippedHeroViewBase>() != null && !layers.InProgressScreen);
-            var equipped = CommonScene.Shown<EquippedHeroViewBase>();
-            Tap(equipped, "ButtonReset");
-            TestSupport.RunUntil(() => equipped.EquippedHero.BagOfEquip != null && equipped.EquippedHero.BagOfEquip.Equips.Count == 3);
+            TestSupport.RunUntil(() => CommonScene.Shown<EquippedHeroView>() != null && !layers.InProgressScreen);
+            TestSupport.RunUntil(() => CommonScene.Shown<BagOfEquipView>() != null && BagRows().Length == 3);
 
-            // The staff at its top level, chosen in the strengthen bag (as its view would choose it), opens the rank-up popup.
-            equipped.EquippedHero.BagOfEquip.Equips.First(e => e.UserEquip.Id == 2402).ExecuteSelectEquip();
+            // The staff at its top level, tapped in the strengthen bag, opens the rank-up popup.
+            Tap(BagRows().Single(v => v.Equip.UserEquip.Id == 2402), "ButtonSelect");
             TestSupport.RunUntil(() => CommonScene.Shown<EquipRankUpView>() != null);
             var popup = CommonScene.Shown<EquipRankUpView>();
             Assert.Equal(800, popup.EquipRankUp.RequireGold);

@@ -9,13 +9,18 @@ using static Game.Tests.TestSupport;
 
 namespace Game.Tests
 {
-    // Selling equipment (EquipSellController), on the layer manager of the common scene: the sell
-    // screen from the equipment menu; selling nothing asks for one; select, unselect all, select
-    // again, confirm the gold and sell; the sold rows leave the list and the server's gold stays in
-    // the user data.
+    // Selling equipment (EquipSellView, EquipSellController), on the layer manager of the common
+    // scene: the sell screen from the equipment menu lists its rows; selling nothing asks for one;
+    // rows tapped, unselect all, tapped again, the gold confirmed and sold; the sold rows leave the
+    // list and the server's gold stays in the user data.
     [Collection("Engine")]
     public class EquipSellTests : EquipWorld
     {
+        private static EquipView[] Rows(Component screen)
+        {
+            return screen.transform.Find("ScrollView/Pool").GetComponentsInChildren<EquipView>();
+        }
+
         [Fact]
         public void SellingNothingAsksForOneAndTheSoldEquipmentLeavesTheListAsTheGoldRises()
         {
@@ -23,12 +28,11 @@ namespace Game.Tests
             Login();
             var layers = CommonScene.Build(typeof(EquipSubSystemLoader));
             uFrame.MVVM.MVVMKernelExtensions.CreateViewModel<EquipmentMenuViewModel>().ExecuteOpenEquipSell();
-            TestSupport.RunUntil(() => CommonScene.Shown<EquipSellViewBase>() != null && !layers.InProgressScreen);
-            var screen = CommonScene.Shown<EquipSellViewBase>();
+            TestSupport.RunUntil(() => CommonScene.Shown<EquipSellView>() != null && !layers.InProgressScreen);
+            var screen = CommonScene.Shown<EquipSellView>();
             var sell = screen.EquipSell;
-            Tap(screen, "ButtonReload");
-            TestSupport.RunUntil(() => sell.Equips.Count == 3);
-            Assert.Equal(new long[] { 2401, 2402 }, sell.Equips.Where(e => e.Visible).Select(e => e.UserEquip.Id));
+            TestSupport.RunUntil(() => sell.Equips.Count == 3 && Rows(screen).Length == 2);
+            Assert.Equal(new long[] { 2401, 2402 }, Rows(screen).Select(r => r.Equip.UserEquip.Id));
 
             Tap(screen, "ButtonSell");
             TestSupport.RunUntil(() => CommonScene.Shown<RetryPopupSystemView>() != null);
@@ -36,16 +40,15 @@ namespace Game.Tests
             Assert.Equal("EQUIP_SELECT_ONE_MESSAGE", retry.transform.Find("TextContent").GetComponent<Text>().text);
             Tap(retry, "OkButton");
 
-            // The screen's view base shows no rows; a row is chosen as its own view would choose it.
-            foreach (var row in sell.Equips.Where(e => e.Visible).ToList())
-                row.ExecuteSelectEquip();
-            Assert.Equal(2, sell.SelectedEquips.Count);
+            foreach (var row in Rows(screen))
+                Tap(row, "ButtonSelect");
+            Assert.Equal(new long[] { 2401, 2402 }, screen.transform.Find("SelectedEquips").GetComponentsInChildren<EquipView>().Select(v => v.Equip.UserEquip.Id));
             Tap(screen, "ButtonUnselectAll");
-            Assert.Empty(sell.SelectedEquips);
+            TestSupport.RunUntil(() => screen.transform.Find("SelectedEquips").GetComponentsInChildren<EquipView>().Length == 0);
             Assert.DoesNotContain(sell.Equips, e => e.IsSelect);
 
-            foreach (var row in sell.Equips.Where(e => e.Visible).ToList())
-                row.ExecuteSelectEquip();
+            foreach (var row in Rows(screen))
+                Tap(row, "ButtonSelect");
             Answer("EQUIP_SELL", "{\"userContext\":{\"insertOrUpdateMap\":{\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":6400}}},\"deleteMap\":{\"UserEquip\":[2401,2402]}}}");
             Tap(screen, "ButtonSell");
             TestSupport.RunUntil(() => CommonScene.Shown<PopupEquipConfirmViewBase>() != null);
@@ -54,11 +57,36 @@ namespace Game.Tests
             Assert.Equal(2, confirm.GetComponentsInChildren<EquipView>().Length);
             Tap(confirm, "ButtonYes");
 
-            TestSupport.RunUntil(() => sell.Equips.Count == 1);
-            Assert.Equal(2403, sell.Equips[0].UserEquip.Id);
-            Assert.Empty(sell.SelectedEquips);
+            TestSupport.RunUntil(() => sell.Equips.Count == 1 && screen.transform.Find("SelectedEquips").GetComponentsInChildren<EquipView>().Length == 0);
+            Assert.Empty(Rows(screen));
             Assert.Equal(6400, Service<UserMoneyService>.Instance.GetUserMoney().Gold);
             Assert.Equal(1, Service<EquipService>.Instance.TotalUserEquip);
+        }
+
+        [Fact]
+        public void ASixStarPieceAsksOnceMoreAndNoSellsNothing()
+        {
+            ThreeEquips();
+            Master<MasterEquip>("{\"id\":2406,\"Name\":\"Chain Mail\",\"Type\":\"Armor\",\"Rarity\":6,\"Categories\":[2402],\"FixedStats\":[],\"RandomizedStats\":[]}");
+            UserRows("{\"UserEquip\":{\"2406\":{\"_id\":2406,\"masterId\":2406,\"level\":1,\"createTime\":4}}}");
+            Login();
+            var layers = CommonScene.Build(typeof(EquipSubSystemLoader));
+            uFrame.MVVM.MVVMKernelExtensions.CreateViewModel<EquipmentMenuViewModel>().ExecuteOpenEquipSell();
+            TestSupport.RunUntil(() => CommonScene.Shown<EquipSellView>() != null && CommonScene.Shown<EquipSellView>().EquipSell.Equips.Count == 4 && Rows(CommonScene.Shown<EquipSellView>()).Length == 3);
+            var screen = CommonScene.Shown<EquipSellView>();
+            Tap(Rows(screen).Single(r => r.Equip.UserEquip.Id == 2406), "ButtonSelect");
+
+            Answer("EQUIP_SELL", "{\"userContext\":{\"insertOrUpdateMap\":{},\"deleteMap\":{\"UserEquip\":[2406]}}}");
+            Tap(screen, "ButtonSell");
+            TestSupport.RunUntil(() => CommonScene.Shown<PopupEquipConfirmViewBase>() != null);
+            Tap(CommonScene.Shown<PopupEquipConfirmViewBase>(), "ButtonYes");
+            TestSupport.RunUntil(() => CommonScene.Shown<ConfirmPopupSystemView>() != null);
+            var again = CommonScene.Shown<ConfirmPopupSystemView>();
+            Assert.Equal("EQUIP_SELL_SPECIAL", again.transform.Find("TextContent").GetComponent<Text>().text);
+            Tap(again, "NoButton");
+            for (int i = 0; i < 30; i++) Frame(TimeSpan.FromMilliseconds(10));
+            Assert.NotNull(Service<EquipService>.Instance.GetUserEquipById(2406));
+            Assert.Equal(2406, screen.EquipSell.SelectedEquips.Single().UserEquip.Id);
         }
     }
 }
