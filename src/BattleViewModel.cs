@@ -565,7 +565,7 @@ public class BattleViewModel : BattleViewModelBase
         Action start = () =>
         {
             Execute(new AnimationForStartBattleCommand());
-            AddCallBack(GameDefine.TIME_OF_ANIMATION_START, StartFight);
+            AddCallBack(GameDefine.TIME_OF_ANIMATION_START, StartFightWhenAppeared);
         };
         if (!HasShowConversationOpening(start))
         {
@@ -696,7 +696,6 @@ public class BattleViewModel : BattleViewModelBase
         CheckGlobalCDWhenUpdateTick();
         CheckAIAutoPickSkill();
         CheckUpdateHeroesAndProjectilesWhenUpdateTick();
-        CheckChangeBattleStateDone();
     }
 
     /// <summary>
@@ -841,10 +840,6 @@ public class BattleViewModel : BattleViewModelBase
         }
     }
 
-    protected virtual void CheckChangeBattleStateDone()
-    {
-    }
-
     public virtual void LogicOverlocking()
     {
         if (IsOverclocking && Tick >= TickOverlocking)
@@ -862,6 +857,25 @@ public class BattleViewModel : BattleViewModelBase
     #endregion
 
     #region Fight and turns
+
+    /// <summary>
+    /// The wave has come in: the mode's appear and enemy-appear conversations, where it has them,
+    /// play (or wait for what they wait for) before the fight starts.
+    /// </summary>
+    protected void StartFightWhenAppeared()
+    {
+        Action enemyAppeared = () =>
+        {
+            if (!HasShowConversationEnemyAppear(StartFight))
+            {
+                StartFight();
+            }
+        };
+        if (!HasShowConversationAppear(enemyAppeared))
+        {
+            enemyAppeared();
+        }
+    }
 
     public virtual void StartFight()
     {
@@ -1057,6 +1071,14 @@ public class BattleViewModel : BattleViewModelBase
         {
             return;
         }
+        CheckChangeBattleStateDone();
+    }
+
+    /// <summary>
+    /// The battle goes on after a turn: the other team's turn comes.
+    /// </summary>
+    protected virtual void CheckChangeBattleStateDone()
+    {
         IsTurnTeam1 = !IsTurnTeam1;
         if (IsTurnTeam1)
         {
@@ -1128,7 +1150,7 @@ public class BattleViewModel : BattleViewModelBase
         ResetAllGlobalCD();
         IsTurnTeam1 = true;
         BattleState = BattleState.BattleIsPrepare;
-        AddCallBack(0.5f, StartFight);
+        AddCallBack(0.5f, StartFightWhenAppeared);
     }
 
     public virtual void ResetAllGlobalCD()

@@ -650,6 +650,13 @@ public class LayerManagerController : LayerManagerControllerBase
                         }, true);
                     });
                 }
+                else
+                {
+                    // A battle left from outside battle (the first tutorial's, played from the
+                    // loading screen) opened the loading popup as it unloaded: it closes once the
+                    // scene has gone.
+                    CloseLoadingPopupHandler();
+                }
                 break;
         }
     }

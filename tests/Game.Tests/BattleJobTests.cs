@@ -44,25 +44,25 @@ namespace Game.Tests
         private static readonly Type Script = typeof(Player.Program).Assembly.GetType("Player.Script");
 
         /// <summary>The scene's objects, as the Player builds them when the game loads it.</summary>
-        private static void BuildScene(string name)
+        internal static void BuildScene(string name)
         {
             typeof(Player.Program).GetMethod("BuildScene", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { name });
         }
 
         /// <summary>The object an input line's PATH names (PATH#N the N-th), null while none shows.</summary>
-        private static GameObject Find(string path)
+        internal static GameObject Find(string path)
         {
             return (GameObject)Script.GetMethod("Find", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { path });
         }
 
-        private static string Text(string path)
+        internal static string Text(string path)
         {
             var text = Find(path).GetComponent<Text>();
             return text != null ? text.text : Find(path).GetComponent<TMPro.TextMeshProUGUI>().text;
         }
 
         /// <summary>Frames of game time, a little real time apart so that the server's answers land, until done holds.</summary>
-        private static void Until(Func<bool> done)
+        internal static void Until(Func<bool> done)
         {
             var clock = System.Diagnostics.Stopwatch.StartNew();
             while (!done() && clock.Elapsed.TotalSeconds < 60)
@@ -73,7 +73,7 @@ namespace Game.Tests
         }
 
         /// <summary>Taps the object at PATH a second after it shows, then lets a second pass.</summary>
-        private static void Tap(string path)
+        internal static void Tap(string path)
         {
             Until(() => Find(path) != null && !ButtonCommon.IsProcessing);
             for (int i = 0; i < 30; i++) EngineLoop.RunFrame();
