@@ -10,9 +10,9 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The documentary: the story menu's scenario menu lists the documentaries the user has unlocked
-    // (a locked one is not offered), selects the first, shows the one tapped, and its show-story
-    // button opens the chapter story menu popup with that documentary.
+    // The documentary: the scenario story menu (a popup of its own) lists the documentaries the
+    // user has unlocked (a locked one is not offered), selects the first, shows the one tapped, and
+    // its show-story button opens the chapter story menu popup with that documentary.
     [Collection("Engine")]
     public class DocumentaryTests : IDisposable
     {
@@ -52,8 +52,7 @@ namespace Game.Tests
             kernel.AddComponent<StorySubSystemLoader>();
             TestSupport.RunUntil(() => uFrameKernel.IsKernelLoaded);
 
-            var menu = new GameObject("Layer").transform.InstantiateView(Resources.Load<GameObject>("StoryMenu"), MVVMKernelExtensions.CreateViewModel<StoryMenuViewModel>());
-            var scenario = menu.GetComponentInChildren<SenarioStoryMenuView>();
+            var scenario = (SenarioStoryMenuView)new GameObject("Layer").transform.InstantiateView(Resources.Load<GameObject>("SenarioStoryMenu"), MVVMKernelExtensions.CreateViewModel<SenarioStoryMenuViewModel>());
             TestSupport.RunUntil(() => scenario.SenarioStoryMenu != null && scenario.SenarioStoryMenu.Chapters.Count == 2 && scenario.TmpTitle.text != "");
             Assert.Equal("Documentary 1", scenario.TmpTitle.text);
 
