@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UniRx;
+using uFrame.Kernel;
 using UnityEngine;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
@@ -57,11 +58,7 @@ public class DungeonCommonExchangeController : DungeonCommonExchangeControllerBa
 		{
 			return;
 		}
-		if (pack.ExchangeItem.Type == RewardType.Hero && Service<HeroService>.Instance.CheckFullbox())
-		{
-			return;
-		}
-		if (pack.ExchangeItem.Type == RewardType.Equip && Service<EquipService>.Instance.CheckFullbox())
+		if (IsBoxFull(pack.ExchangeItem))
 		{
 			return;
 		}
@@ -69,28 +66,7 @@ public class DungeonCommonExchangeController : DungeonCommonExchangeControllerBa
 		var request = new ExchangeDungeonCommonRequest { exchangedItemId = pack.ExchangeItem.Id };
 		request.Request<ExchangeDungeonCommonResponse>(response =>
 		{
-			UserHero hero = response.GetUserHero();
-			if (hero != null)
-			{
-				Publish(new OpenScreenCommand
-				{
-					ContentType = typeof(ShowNewHeroViewModel),
-					OnCreatedViewModel = vm => ((ShowNewHeroViewModel)vm).UserHero = hero
-				});
-			}
-			else
-			{
-				Publish(new OpenPopupCommand
-				{
-					ContentType = typeof(ShowMultipleRewardViewModel),
-					OnCreatedViewModel = vm =>
-					{
-						var rewards = (ShowMultipleRewardViewModel)vm;
-						rewards.ListRewardData = response.RecieveRewards;
-						rewards.ExecuteLoadRewardData();
-					}
-				});
-			}
+			ShowReceived(response.GetUserHero(), response.RecieveRewards);
 			// The points left change every pack's count.
 			viewModel.ExecuteUpdateDungeonCommonPacks();
 		});
@@ -170,19 +146,12 @@ public class DungeonCommonExchangeController : DungeonCommonExchangeControllerBa
 		if (isEquip)
 		{
 			viewModel.CurrentEquipPack = pack;
-			var equip = CreateViewModel<EquipViewModel>();
-			equip.UserEquip = new UserEquip { MasterId = item.ItemId, Level = 1 };
-			viewModel.CurrentEquip = equip;
+			viewModel.CurrentEquip = CreateEquipDetail(item);
 		}
 		else
 		{
 			viewModel.CurrentHeroPack = pack;
-			var icon = CreateViewModel<HeroIconViewModel>();
-			icon.Hero = new UserHero { MasterId = item.ItemId, Level = 1, Rarity = item.Rarity };
-			var detail = CreateViewModel<HeroDetailViewModel>();
-			detail.HeroIcon = icon;
-			viewModel.CurrentHero = detail;
-			detail.ExecuteReloadHeroDetail();
+			viewModel.CurrentHero = CreateHeroDetail(item);
 		}
 	}
 
@@ -190,9 +159,67 @@ public class DungeonCommonExchangeController : DungeonCommonExchangeControllerBa
 	/// The user's record of the pack (of the dungeon given, or a common one for none), else a new one
 	/// not yet exchanged.
 	/// </summary>
-	private static UserDungeonExchangeItem FindUserItem(List<UserDungeonExchangeItem> userItems, DungeonExchangeItem item, long dungeonId)
+	internal static UserDungeonExchangeItem FindUserItem(List<UserDungeonExchangeItem> userItems, DungeonExchangeItem item, long dungeonId)
 	{
 		return userItems.FirstOrDefault(x => x.ExchangeItemId == item.Id && (dungeonId > 0 ? x.DungeonId == dungeonId : x.DungeonId <= 0))
 			?? new UserDungeonExchangeItem(item.Id, dungeonId);
+	}
+
+	/// <summary>
+	/// Whether the box that the pack's hero or equip goes into is full (the check shows its message).
+	/// </summary>
+	internal static bool IsBoxFull(DungeonExchangeItem item)
+	{
+		return item.Type == RewardType.Hero && Service<HeroService>.Instance.CheckFullbox()
+			|| item.Type == RewardType.Equip && Service<EquipService>.Instance.CheckFullbox();
+	}
+
+	/// <summary>
+	/// What an exchange gave: a hero opens the new-hero screen, anything else the reward popup.
+	/// </summary>
+	internal static void ShowReceived(UserHero hero, List<RecieveReward> received)
+	{
+		if (hero != null)
+		{
+			uFrameKernel.EventAggregator.Publish(new OpenScreenCommand
+			{
+				ContentType = typeof(ShowNewHeroViewModel),
+				OnCreatedViewModel = vm => ((ShowNewHeroViewModel)vm).UserHero = hero
+			});
+			return;
+		}
+		uFrameKernel.EventAggregator.Publish(new OpenPopupCommand
+		{
+			ContentType = typeof(ShowMultipleRewardViewModel),
+			OnCreatedViewModel = vm =>
+			{
+				var rewards = (ShowMultipleRewardViewModel)vm;
+				rewards.ListRewardData = received;
+				rewards.ExecuteLoadRewardData();
+			}
+		});
+	}
+
+	/// <summary>
+	/// The detail of a pack's equip, as a new piece of level 1.
+	/// </summary>
+	internal static EquipViewModel CreateEquipDetail(DungeonExchangeItem item)
+	{
+		var equip = MVVMKernelExtensions.CreateViewModel<EquipViewModel>();
+		equip.UserEquip = new UserEquip { MasterId = item.ItemId, Level = 1 };
+		return equip;
+	}
+
+	/// <summary>
+	/// The detail of a pack's hero, as its master hero of level 1 at the pack's rarity.
+	/// </summary>
+	internal static HeroDetailViewModel CreateHeroDetail(DungeonExchangeItem item)
+	{
+		var icon = MVVMKernelExtensions.CreateViewModel<HeroIconViewModel>();
+		icon.Hero = new UserHero { MasterId = item.ItemId, Level = 1, Rarity = item.Rarity };
+		var detail = MVVMKernelExtensions.CreateViewModel<HeroDetailViewModel>();
+		detail.HeroIcon = icon;
+		detail.ExecuteReloadHeroDetail();
+		return detail;
 	}
 }

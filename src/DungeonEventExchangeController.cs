@@ -45,7 +45,7 @@ public class DungeonEventExchangeController : DungeonEventExchangeControllerBase
 				// The dungeon's record of now, with its event points.
 				pack.Dungeon = Service<DungeonService>.Instance.GetAll().FirstOrDefault(x => x.MasterId == pack.Dungeon.MasterId) ?? pack.Dungeon;
 			}
-			pack.UserExchangeItem = FindUserItem(userItems, pack.ExchangeItem, pack.Dungeon.MasterId);
+			pack.UserExchangeItem = DungeonCommonExchangeController.FindUserItem(userItems, pack.ExchangeItem, pack.Dungeon.MasterId);
 			// The view counts the points anew when the pack's item is set.
 			pack.ExchangeItem = pack.ExchangeItem;
 		}
@@ -63,11 +63,7 @@ public class DungeonEventExchangeController : DungeonEventExchangeControllerBase
 		{
 			return;
 		}
-		if (pack.ExchangeItem.Type == RewardType.Hero && Service<HeroService>.Instance.CheckFullbox())
-		{
-			return;
-		}
-		if (pack.ExchangeItem.Type == RewardType.Equip && Service<EquipService>.Instance.CheckFullbox())
+		if (DungeonCommonExchangeController.IsBoxFull(pack.ExchangeItem))
 		{
 			return;
 		}
@@ -80,28 +76,7 @@ public class DungeonEventExchangeController : DungeonEventExchangeControllerBase
 		};
 		request.Request<ExchangeDungeonEventResponse>(response =>
 		{
-			UserHero hero = response.GetUserHero();
-			if (hero != null)
-			{
-				Publish(new OpenScreenCommand
-				{
-					ContentType = typeof(ShowNewHeroViewModel),
-					OnCreatedViewModel = vm => ((ShowNewHeroViewModel)vm).UserHero = hero
-				});
-			}
-			else
-			{
-				Publish(new OpenPopupCommand
-				{
-					ContentType = typeof(ShowMultipleRewardViewModel),
-					OnCreatedViewModel = vm =>
-					{
-						var rewards = (ShowMultipleRewardViewModel)vm;
-						rewards.ListRewardData = response.RecieveRewards;
-						rewards.ExecuteLoadRewardData();
-					}
-				});
-			}
+			DungeonCommonExchangeController.ShowReceived(response.GetUserHero(), response.RecieveRewards);
 			// The points left and the pack's times change the packs offered and their counts.
 			viewModel.ExecuteUpdateDungeonEventPacks();
 		});
@@ -161,7 +136,7 @@ public class DungeonEventExchangeController : DungeonEventExchangeControllerBase
 			foreach (DungeonExchangeItem item in dungeon.Master.ExchangeItems)
 			{
 				ModelCollection<DungeonExchangePackViewModel> packs = GetPacks(viewModel, item.Type);
-				UserDungeonExchangeItem userItem = FindUserItem(userItems, item, dungeon.MasterId);
+				UserDungeonExchangeItem userItem = DungeonCommonExchangeController.FindUserItem(userItems, item, dungeon.MasterId);
 				if (packs == null || !userItem.IsValidEventNow())
 				{
 					continue;
@@ -205,9 +180,7 @@ public class DungeonEventExchangeController : DungeonEventExchangeControllerBase
 		{
 			case RewardType.Equip:
 				viewModel.CurrentEquipPack = pack;
-				var equip = CreateViewModel<EquipViewModel>();
-				equip.UserEquip = new UserEquip { MasterId = item.ItemId, Level = 1 };
-				viewModel.CurrentEquip = equip;
+				viewModel.CurrentEquip = DungeonCommonExchangeController.CreateEquipDetail(item);
 				break;
 			case RewardType.AdditionalAvatar:
 				viewModel.CurrentAvatarPack = pack;
@@ -217,23 +190,8 @@ public class DungeonEventExchangeController : DungeonEventExchangeControllerBase
 				break;
 			default:
 				viewModel.CurrentHeroPack = pack;
-				var icon = CreateViewModel<HeroIconViewModel>();
-				icon.Hero = new UserHero { MasterId = item.ItemId, Level = 1, Rarity = item.Rarity };
-				var detail = CreateViewModel<HeroDetailViewModel>();
-				detail.HeroIcon = icon;
-				viewModel.CurrentHero = detail;
-				detail.ExecuteReloadHeroDetail();
+				viewModel.CurrentHero = DungeonCommonExchangeController.CreateHeroDetail(item);
 				break;
 		}
-	}
-
-	/// <summary>
-	/// The user's record of the pack (of the dungeon given, or a common one for none), else a new one
-	/// not yet exchanged.
-	/// </summary>
-	private static UserDungeonExchangeItem FindUserItem(List<UserDungeonExchangeItem> userItems, DungeonExchangeItem item, long dungeonId)
-	{
-		return userItems.FirstOrDefault(x => x.ExchangeItemId == item.Id && (dungeonId > 0 ? x.DungeonId == dungeonId : x.DungeonId <= 0))
-			?? new UserDungeonExchangeItem(item.Id, dungeonId);
 	}
 }
