@@ -1,10 +1,19 @@
+using System;
 using uFrame.MVVM;
 
 /// <summary>
-/// The lose screens do their work in their views; the controller keeps the generated behaviour.
+/// The lose popups' buttons. The campaign's, the tower's and the dungeon's lose views take back,
+/// the gacha and the hero menu themselves (their bases bind those commands); the arena friend
+/// battle's lose view only sends them, and they are taken here the same way: the popup closes and
+/// the battle is left for the chosen screen. The strengthen help opens for every lose popup.
 /// </summary>
 public class BattleLoseController : BattleLoseControllerBase
 {
+    /// <summary>
+    /// The screen the arena friend battle's lose popup leaves for once it has closed (GoContinue).
+    /// </summary>
+    private Type _screenAfterClose;
+
     public override void InitializeBattleLose(BattleLoseViewModel viewModel)
     {
         base.InitializeBattleLose(viewModel);
@@ -18,5 +27,74 @@ public class BattleLoseController : BattleLoseControllerBase
     {
         base.ShowBattleResult(viewModel, arg);
         ((BattleLoseViewModel)viewModel).IsRecoverBattle = false;
+    }
+
+    /// <summary>
+    /// Back leads where the battle came from: for the arena friend battle the social screen, where
+    /// the reward of its win goes on to too (BattleRewardView).
+    /// </summary>
+    public override void HandleBack(BattleLoseViewModel viewModel)
+    {
+        base.HandleBack(viewModel);
+        ClosePopup(viewModel, typeof(SocialScreenViewModel));
+    }
+
+    public override void HandleOpenGachaTop(BattleLoseViewModel viewModel)
+    {
+        base.HandleOpenGachaTop(viewModel);
+        ClosePopup(viewModel, typeof(GachaViewModel));
+    }
+
+    public override void HandleOpenHeroMenu(BattleLoseViewModel viewModel)
+    {
+        base.HandleOpenHeroMenu(viewModel);
+        ClosePopup(viewModel, typeof(HeroMenuViewModel));
+    }
+
+    /// <summary>
+    /// The help on strengthening the heroes, with the fee the lose popup asks to continue.
+    /// </summary>
+    public override void OpenPopUpHelpUserStrengthen(BattleLoseViewModel viewModel)
+    {
+        base.OpenPopUpHelpUserStrengthen(viewModel);
+        Publish(new OpenPopupCommand
+        {
+            ContentType = typeof(HelpUserStrengthenViewModel),
+            OnCreatedViewModel = model =>
+            {
+                var help = (HelpUserStrengthenViewModel)model;
+                help.ContinueFee = viewModel.ValueRecover;
+                help.ContinueFeeType = viewModel.CurrencyTypeRecover;
+            }
+        });
+    }
+
+    /// <summary>
+    /// Once the popup has closed, the battle is left for the screen its button chose.
+    /// </summary>
+    public override void GoContinue(BattleEndStatusViewModel viewModel, GoContinueCommand arg)
+    {
+        base.GoContinue(viewModel, arg);
+        if (_screenAfterClose == null)
+        {
+            return;
+        }
+        var screen = _screenAfterClose;
+        _screenAfterClose = null;
+        if (BattleManager.Instance.battleViewModel != null)
+        {
+            BattleManager.Instance.battleViewModel.Execute(new QuitCommand());
+        }
+        Publish(new OpenScreenCommand { ContentType = screen, Schedule = true });
+    }
+
+    private void ClosePopup(BattleLoseViewModel viewModel, Type screen)
+    {
+        if (viewModel.ResultData.BattleType != BattleType.BattleArenaFriend)
+        {
+            return;
+        }
+        _screenAfterClose = screen;
+        Publish(new ClosePopupCommand { ContentViewName = viewModel.ResultData.ViewName });
     }
 }

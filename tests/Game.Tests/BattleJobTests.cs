@@ -13,14 +13,16 @@ namespace Game.Tests
     // The battle area's jobs through the game's own classes: the common scene's layers, every loader
     // and service with the server stand-in's rows, its answers in process, and the battle scene the
     // Player builds when the game loads it; the user's taps found as the Player's input lines find
-    // them. A mission's battle to its win, the deck prepare's start checks, a lost battle continued
-    // and given up, a battle given up from its pause menu, change leader, formation, a hero's review,
-    // and the replay list (which only the debug panel opens: through its controllers).
+    // them. A mission's battle to its win (an Easy one with the campaign's first deck too), the deck
+    // prepare's helpers and start checks, a lost battle continued and given up, a battle given up from
+    // its pause menu, a friend battle's lose and win popups and their ways out, change leader,
+    // formation, a hero's review, and the replay list (which only the debug panel opens: through its
+    // controllers).
     [Collection("Engine")]
     public class BattleJobTests : IDisposable
     {
         private readonly SocialSupport _server = new SocialSupport(new[] { "ADVENTURE_MISSION_START", "ADVENTURE_MISSION_FINISH", "ADVENTURE_MISSION_CONTINUE",
-            "HERO_SET_LEADER", "DECK_CHANGE_FORMATION", "DECK_UPGRADE_FORMATION" }.Select(name => (name, MiniJSON.Json.Serialize(HeroGame.DataFile(name)))).ToArray());
+            "HERO_SET_LEADER", "DECK_CHANGE_FORMATION", "DECK_UPGRADE_FORMATION", "HERO_GET_BATTLE_SUPPORTER" }.Select(name => (name, MiniJSON.Json.Serialize(HeroGame.DataFile(name)))).ToArray());
         private readonly HeroGame _game = new HeroGame();
 
         public BattleJobTests()
@@ -76,9 +78,9 @@ namespace Game.Tests
         private static void Tap(string path)
         {
             Until(() => Find(path) != null && !ButtonCommon.IsProcessing);
-            for (int i = 0; i < 30; i++) EngineLoop.RunFrame();
+            for (int i = 0; i < 30; i++) TestSupport.Frame(TimeSpan.Zero);
             Assert.True(EventSystem.Tap(Find(path)));
-            for (int i = 0; i < 30; i++) EngineLoop.RunFrame();
+            for (int i = 0; i < 30; i++) TestSupport.Frame(TimeSpan.Zero);
         }
 
         /// <summary>A finger kept on the object at PATH for a second, as on a hero icon.</summary>
@@ -86,9 +88,9 @@ namespace Game.Tests
         {
             Until(() => Find(path) != null);
             var lift = EventSystem.Press(Find(path));
-            for (int i = 0; i < 30; i++) EngineLoop.RunFrame();
+            for (int i = 0; i < 30; i++) TestSupport.Frame(TimeSpan.Zero);
             lift();
-            for (int i = 0; i < 30; i++) EngineLoop.RunFrame();
+            for (int i = 0; i < 30; i++) TestSupport.Frame(TimeSpan.Zero);
         }
 
         private static void Open(Type screen)
@@ -126,6 +128,31 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnEasyMissionsBattleWithTheCampaignsFirstDeckLoadsAndItsHeroesWinIt()
+        {
+            DeckOfMission(2801, 0);
+            Tap("HeroBattleDeckPrepare/BattlePrepareButton");
+            Tap("ConfirmPopupSystem/YesButton");
+            Tap("BattleCampaign/UI/ButtonX2");
+            var battle = BattleManager.Instance.battleViewModel;
+            Assert.Equal(new long[] { 2501, 2502 }, battle.Heroes.Select(h => h.Hero.MasterId));
+
+            Until(() => Find("BattleCampaignWinView/Box") != null);
+            Assert.Equal(BattleState.BattleIsWin, battle.BattleState);
+        }
+
+        [Fact]
+        public void TheDeckPrepareAsksForTheFriendHelpersOnceAndListsEachOnce()
+        {
+            DeckOfMission(2806, 0);
+            var prepare = Find("HeroBattleDeckPrepare").GetComponent<HeroBattleDeckPrepareView>().HeroBattleDeckPrepare;
+            // A second answer would come a little later.
+            for (int i = 0; i < 60; i++) TestSupport.Frame(TimeSpan.FromMilliseconds(5));
+            Assert.Equal(2, prepare.SummonFriends.Count);
+            Assert.Equal(2, Service<UserBattleDeckService>.Instance.Helpers.Count);
+        }
+
+        [Fact]
         public void TheDeckPrepareRefusesAnEmptyDeckAndADeckSetHoldingAHeroTwice()
         {
             DeckOfMission(2806, 2);
@@ -160,8 +187,10 @@ namespace Game.Tests
             Until(() => Find("BattleCampaignLoseView/Continue/ButtonGiveUp") != null);
             Assert.Null(Find("BattleCampaignLoseView/Step2/ButtonBack"));
             Tap("BattleCampaignLoseView/Continue/ButtonGiveUp");
-            var map = HeroGame.Published<OpenScreenCommand>(() => Tap("BattleCampaignLoseView/Step2/ButtonBack"));
-            Assert.Equal(typeof(AdventureMapViewModel), map.ContentType);
+            var opened = new System.Collections.Generic.List<OpenScreenCommand>();
+            using (uFrameKernel.EventAggregator.GetEvent<OpenScreenCommand>().Subscribe(opened.Add))
+                Tap("BattleCampaignLoseView/Step2/ButtonBack");
+            Assert.Equal(typeof(AdventureMapViewModel), opened.Single().ContentType);
         }
 
         [Fact]
@@ -176,6 +205,72 @@ namespace Game.Tests
             Tap("ConfirmPopupSystem/YesButton");
             Until(() => Find("BattleCampaignLoseView/Continue/ButtonGiveUp") != null);
             Assert.Equal(BattleState.BattleIsLose, BattleManager.Instance.battleViewModel.BattleState);
+        }
+
+        /// <summary>A friend's battle (her arena deck answered), made and set up as the deck prepare's start does, then ended.</summary>
+        private static BattleViewModel FriendBattleEnded(BattleState state)
+        {
+            var fight = new FightResponse();
+            fight.ParseData(HeroGame.DataFile("ARENA_FIGHT_WITH_FRIEND"));
+            BattleManager.Instance.InputBattleArenaFriend(fight);
+            Service<UserBattleDeckService>.Instance.CurrentBattleType = MasterBattleType.BattleArenaFriend;
+            BattleManager.Instance.PlayBattle(Service<UserBattleDeckService>.Instance.GetUserDeckByBattleTypeAndIndex(MasterBattleType.BattleArenaFriend));
+            BattleManager.Instance.CreateBattleViewModel();
+            var battle = BattleManager.Instance.battleViewModel;
+            battle.InitBattle();
+            battle.BattleState = state;
+            battle.PrepareSaveData();
+            return battle;
+        }
+
+        /// <summary>The screen the action opens, once it has been asked for.</summary>
+        private static OpenScreenCommand Opened(Action action)
+        {
+            OpenScreenCommand opened = null;
+            using (uFrameKernel.EventAggregator.GetEvent<OpenScreenCommand>().Subscribe(c => opened = c))
+            {
+                action();
+                Until(() => opened != null);
+            }
+            return opened;
+        }
+
+        [Fact]
+        public void AFriendBattleLostShowsTheStrengthenHelpWithItsFeeAndBackLeavesForTheSocialScreen()
+        {
+            FriendBattleEnded(BattleState.BattleIsLose);
+            Tap("BattleArenaFriendLoseView/ButtonHelp");
+            var help = Find("HelpUserStrengthen").GetComponent<HelpUserStrengthenView>().HelpUserStrengthen;
+            Assert.Equal(0, help.ContinueFee);
+            Tap("HelpUserStrengthen/ButtonBack");
+            Assert.Null(Find("HelpUserStrengthen"));
+
+            var social = Opened(() => Tap("BattleArenaFriendLoseView/ButtonBack"));
+            Assert.Equal(typeof(SocialScreenViewModel), social.ContentType);
+            Assert.Null(Find("BattleArenaFriendLoseView"));
+        }
+
+        [Fact]
+        public void AFriendBattleLostLeavesForTheHeroMenuOrTheGachaByTheirButtons()
+        {
+            FriendBattleEnded(BattleState.BattleIsLose);
+            Assert.Equal(typeof(HeroMenuViewModel), Opened(() => Tap("BattleArenaFriendLoseView/ButtonHeroMenu")).ContentType);
+
+            FriendBattleEnded(BattleState.BattleIsLose);
+            Assert.Equal(typeof(GachaViewModel), Opened(() => Tap("BattleArenaFriendLoseView/ButtonGacha")).ContentType);
+        }
+
+        [Fact]
+        public void AFriendBattleWonOpensItsRewardOnceTheBoxIsOpenedWhoseNextLeavesForTheSocialScreen()
+        {
+            FriendBattleEnded(BattleState.BattleIsWin);
+            Tap("BattleArenaFriendWinView/Box");
+            Until(() => Find("BattleReward/ButtonNext") != null);
+            Assert.Null(Find("BattleArenaFriendWinView"));
+            Assert.Equal("Continue", Text("BattleReward/ButtonNext/Text"));
+
+            var social = Opened(() => Tap("BattleReward/ButtonNext"));
+            Assert.Equal(typeof(SocialScreenViewModel), social.ContentType);
         }
 
         [Fact]
@@ -229,7 +324,7 @@ namespace Game.Tests
             Assert.Equal(2901, kaede.Hero.MasterId);
 
             // The skills can be picked once the fight has started, as the input waits for it.
-            for (int i = 0; i < 240; i++) EngineLoop.RunFrame();
+            for (int i = 0; i < 240; i++) TestSupport.Frame(TimeSpan.Zero);
             Assert.True(EventSystem.Tap(Find("SkillBattleIcon#2")));
             Until(() => kaede.State == HeroBattleState.Attack);
             Assert.Equal("Blade Storm", kaede.SkillWillCast.MasterSkill.Name);

@@ -12,7 +12,8 @@ namespace Game.Tests
     // request: the castle tower (its current floor's detail, the deck, the finish answer), castle
     // rush (the play answered, the battle's input, the points of the result), the arena's battle
     // with a friend (the fight answered, both teams in the battle), the raid's start; and the rules
-    // they rest on.
+    // they rest on (every mission and stage offered loads, a hero past the level cap stands at her
+    // over-limit health).
     [Collection("Engine")]
     public class BattleTypeTests
     {
@@ -212,6 +213,66 @@ namespace Game.Tests
                 Assert.Equal(new long[] { 2901, 2902 }, battle.Heroes.Select(h => h.Hero.MasterId));
                 Assert.Equal(new long[] { 2903 }, battle.HeroesEnemy.Select(h => h.Hero.MasterId));
                 Assert.Equal(3, battle.AllHeroes.Count);
+            }
+        }
+
+        // Every mission the map offers (each chapter's Easy, Normal and Hard) and every stage the
+        // dungeons offer loads its battle: its backgrounds read, its teams stand.
+        [Fact]
+        public void EveryMissionAndDungeonStageTheScreensOfferLoadsItsBattle()
+        {
+            using (new HeroGame())
+            {
+                var data = DataService<long, MasterData>.Instance;
+                var deck = Service<UserBattleDeckService>.Instance;
+                foreach (var chapter in data.GetAll<MasterChapter>())
+                    foreach (var mission in chapter.MissionsEasy.Concat(chapter.MissionsNormal).Concat(chapter.MissionsHard))
+                    {
+                        BattleManager.Instance.InputBattleCampaign(chapter, data.Get<MasterMission>(mission), DifficultyType.Easy, 0);
+                        deck.CurrentBattleType = MasterBattleType.BattleCampaign;
+                        AssertLoads(deck.GetUserDeckByBattleTypeAndIndex(MasterBattleType.BattleCampaign));
+                    }
+                foreach (var dungeon in data.GetAll<MasterDungeon>())
+                    foreach (var stage in new[] { dungeon.EasyDungeon, dungeon.NormalDungeon, dungeon.HardDungeon }.Where(id => id != 0))
+                    {
+                        BattleManager.Instance.InputBattleDungeon(null, null, DifficultyType.Easy, data.Get<MasterDungeonStage>(stage));
+                        deck.CurrentBattleType = MasterBattleType.BattleDungeon;
+                        AssertLoads(deck.GetUserDeckByBattleTypeAndIndex(MasterBattleType.BattleDungeon));
+                    }
+            }
+        }
+
+        private static void AssertLoads(UserDeck deck)
+        {
+            BattleManager.Instance.PlayBattle(deck);
+            BattleManager.Instance.CreateBattleViewModel();
+            var battle = BattleManager.Instance.battleViewModel;
+            battle.InitBattle();
+            Assert.NotEmpty(battle.Heroes);
+            Assert.NotEmpty(battle.HeroesEnemy);
+        }
+
+        // A friend's hero past the level cap (Aoi at 40, the cap 30) stands at her over-limit health,
+        // above her capped maximum.
+        [Fact]
+        public void AFriendsHeroPastTheLevelCapStartsAtHerOverLimitHealth()
+        {
+            using (new HeroGame())
+            {
+                var dir = new System.IO.DirectoryInfo(AppContext.BaseDirectory);
+                while (!System.IO.Directory.Exists(System.IO.Path.Combine(dir.FullName, "tests", "inputs"))) dir = dir.Parent;
+                var response = new FightResponse();
+                response.ParseData(Parser.GetDict(System.IO.File.ReadAllText(System.IO.Path.Combine(dir.FullName, "tests", "inputs", "battle", "friend-strong", "subcmd", "ARENA_FIGHT_WITH_FRIEND.json"))));
+                BattleManager.Instance.InputBattleArenaFriend(response);
+                Service<UserBattleDeckService>.Instance.CurrentBattleType = MasterBattleType.BattleArenaFriend;
+                BattleManager.Instance.PlayBattle(Service<UserBattleDeckService>.Instance.GetUserDeckByBattleTypeAndIndex(MasterBattleType.BattleArenaFriend));
+                BattleManager.Instance.CreateBattleViewModel();
+                var battle = BattleManager.Instance.battleViewModel;
+                battle.InitBattle();
+
+                var aoi = battle.HeroesEnemy.Single(h => h.Hero.MasterId == 2903);
+                Assert.Equal(1222, (int)aoi.CurrentHP);
+                Assert.Equal(900, (int)battle.HeroesEnemy.Single(h => h.Hero.MasterId == 2901).CurrentHP);
             }
         }
 

@@ -10,7 +10,8 @@ using Xunit;
 namespace Game.Tests
 {
     // The realtime battle: a started room's battle, its scene loaded by the layer manager, runs on the
-    // ticks the server stand-in relays to both players and its end goes back to the lobby; a player
+    // ticks the server stand-in relays to both players and its end goes back to the lobby; a skill
+    // icon's pick goes to the server, which relays it to both players in its next tick; a player
     // whose socket closes is shown disconnected, and the battle waits. The callback that takes it back
     // to the lobby is added once the battle is won, when its tick stands still, and still comes due.
     [Collection("Engine")]
@@ -73,6 +74,25 @@ namespace Game.Tests
                 })));
                 Assert.Equal(typeof(LobbyViewModel), opened.Single().ContentType);
                 Assert.NotEmpty(unloaded);
+            }
+        }
+
+        [Fact]
+        public void ASkillIconTappedSendsThePickWhichTheServerRelaysToBothPlayersInItsTick()
+        {
+            using (var game = new RealtimeGame())
+            using (var guest = new RealtimeGame.Player(game.Port))
+            {
+                long roomId;
+                var battle = StartedBattle(game, guest, out roomId);
+                var icon = CommonScene.Shown<BattleSpecialBossRealtimeView>().GetComponentsInChildren<SkillBattleIconView>().First(v => v.gameObject.activeInHierarchy);
+                var skill = icon.SkillBattleIcon.SkillBattleData;
+                ButtonCommon.Reset();
+                Assert.True(EventSystem.Tap(icon.gameObject));
+
+                var tick = guest.Wait(SubCmd.BATTLE_RECEIVE_TICK, m => m.Data<TickRecv>().Value.SkillsLength > 0).Data<TickRecv>().Value;
+                Assert.Equal((skill.Caster.Index, skill.Index), ((int)tick.Skills(0).Value.HeroIndex, (int)tick.Skills(0).Value.SkillIndex));
+                RealtimeGame.RunFor(() => battle.GetTeam1StackSkill().Contains(skill));
             }
         }
 

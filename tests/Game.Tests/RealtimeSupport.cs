@@ -186,11 +186,17 @@ namespace Game.Tests
             /// <summary>The first message of that SubCmd it has been sent, after waiting for it a while.</summary>
             public BattleMsg Wait(SubCmd subCmd)
             {
+                return Wait(subCmd, m => true);
+            }
+
+            /// <summary>The first message of that SubCmd it has been sent that matches, after waiting for it a while.</summary>
+            public BattleMsg Wait(SubCmd subCmd, Func<BattleMsg, bool> match)
+            {
                 for (int i = 0; i < 200; i++)
                 {
                     lock (_received)
                     {
-                        var found = _received.Find(m => m.SubCmd == subCmd);
+                        var found = _received.Find(m => m.SubCmd == subCmd && match(m));
                         if (found.ByteBuffer != null) return found;
                     }
                     Thread.Sleep(10);

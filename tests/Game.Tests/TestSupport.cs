@@ -80,6 +80,13 @@ namespace Game.Tests
         public static void NewGame(string dir)
         {
             EngineLoop.Reset();
+            // The requests' retry popup is one for all (BaseRequest's statics): one an earlier game
+            // left unanswered went with the engine's objects and its OK never runs, so every failed
+            // request of this game would be queued behind it with no popup, and its test would wait
+            // out in silence.
+            typeof(BaseRequest).GetField("_allowShowRetry", Hidden).SetValue(null, true);
+            typeof(BaseRequest).GetField("_isInRetry", Hidden).SetValue(null, false);
+            ((Queue<Action>)typeof(BaseRequest).GetField("QueueRetry", Hidden).GetValue(null)).Clear();
             ButtonCommon.Reset();
             Service.ReleaseInstances();
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);

@@ -46,5 +46,26 @@ namespace Game.Tests
             Assert.Equal(0, PlayerPrefs.GetInt("time_server_or_device", 1));
             Assert.Equal("Use Server", view.TestUseTimeServerText.text);
         }
+
+        // Shown by the layer manager (which sets its Visible again), it asks for the arena session once.
+        [Fact]
+        public void TheTimeManagerLoadsItsDataOnceAsItOpens()
+        {
+            var layers = CommonScene.Build(typeof(TimeSubSystemLoader));
+            int loads = 0;
+            using (uFrameKernel.EventAggregator.GetEvent<OpenPopupCommand>().Subscribe(c =>
+            {
+                var created = c.OnCreatedViewModel;
+                c.OnCreatedViewModel = vm =>
+                {
+                    if (created != null) created(vm);
+                    ((TimeManagerViewModel)vm).LoadDataTimeManager.Subscribe(_ => loads++);
+                };
+            }))
+                Service<NewsService>.Instance.OnClickBanner(new MasterBanner { Action = BannerAction.OpenDialog, Param1 = "TimeManagerViewModel" });
+            TestSupport.RunUntil(() => layers.CurrentPopup == typeof(TimeManagerViewModel) && CommonScene.Shown<TimeManagerView>() != null);
+            for (int i = 0; i < 30; i++) EngineLoop.RunFrame();
+            Assert.Equal(1, loads);
+        }
     }
 }

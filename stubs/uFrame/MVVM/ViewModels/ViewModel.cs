@@ -34,7 +34,7 @@ namespace uFrame.MVVM.ViewModels
         }
 
         /// <summary>
-        /// True once bound; every assignment tells the views bound to it (VisibleChanged).
+        /// True once bound; a change tells the views bound to it (VisibleChanged).
         /// </summary>
         public bool Visible
         {

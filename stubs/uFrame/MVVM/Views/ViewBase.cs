@@ -71,13 +71,20 @@ namespace uFrame.MVVM.Views
 
         /// <summary>
         /// Binds the view's handlers to its view model; overrides call the base first. VisibleChanged
-        /// gets each later change of Visible; its current value comes once the whole Bind has run
-        /// (SetupBindings), when the view has found its parts.
+        /// gets each later change of Visible (as uFrame's property bindings, only when the value
+        /// changes: the layer manager sets a shown view model's Visible to true again); its current
+        /// value comes once the whole Bind has run (SetupBindings), when the view has found its parts.
         /// </summary>
         public virtual void Bind()
         {
             IsBound = true;
-            AddBinding(ViewModelObject.VisibleProperty.Subscribe(new ActionObserver<bool>(VisibleChanged)));
+            var visible = ViewModelObject.Visible;
+            AddBinding(ViewModelObject.VisibleProperty.Subscribe(new ActionObserver<bool>(value =>
+            {
+                if (value == visible) return;
+                visible = value;
+                VisibleChanged(value);
+            })));
         }
 
         public virtual void AfterBind()
