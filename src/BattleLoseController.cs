@@ -3,9 +3,9 @@ using uFrame.MVVM;
 
 /// <summary>
 /// The lose popups' buttons. The campaign's, the tower's and the dungeon's lose views take back,
-/// the gacha and the hero menu themselves (their bases bind those commands); the arena friend
-/// battle's lose view only sends them, and they are taken here the same way: the popup closes and
-/// the battle is left for the chosen screen. The strengthen help opens for every lose popup.
+/// the gacha and the hero menu themselves (their bases bind those commands); the arena's and the
+/// arena friend battle's lose views only send them, and they are taken here the same way: the popup
+/// closes and the battle is left for the chosen screen (the arena's view chooses the arena). The strengthen help opens for every lose popup.
 /// </summary>
 public class BattleLoseController : BattleLoseControllerBase
 {
@@ -88,13 +88,17 @@ public class BattleLoseController : BattleLoseControllerBase
         Publish(new OpenScreenCommand { ContentType = screen, Schedule = true });
     }
 
+    /// <summary>
+    /// The arena battle's lose view leaves for the arena itself once its popup has closed.
+    /// </summary>
     private void ClosePopup(BattleLoseViewModel viewModel, Type screen)
     {
-        if (viewModel.ResultData.BattleType != BattleType.BattleArenaFriend)
+        BattleType type = viewModel.ResultData.BattleType;
+        if (type != BattleType.BattleArenaFriend && type != BattleType.BattlePVP)
         {
             return;
         }
-        _screenAfterClose = screen;
+        _screenAfterClose = type == BattleType.BattleArenaFriend ? screen : null;
         Publish(new ClosePopupCommand { ContentViewName = viewModel.ResultData.ViewName });
     }
 }

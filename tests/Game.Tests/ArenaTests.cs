@@ -165,7 +165,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ABattleLostToAStrongerOpponentShowsTheLosePopupWithItsResultAndGoesOnToTheArena()
+        public void ABattleLostToAStrongerOpponentShowsTheLosePopupWithItsResultAndItsBackGoesToTheArena()
         {
             var strong = @"{ ""userPlayerArena"": { ""userInfo"": { ""_id"": 2602, ""nickname"": ""Boro"" }, ""userArena"": { ""point"": 1480 } },
                 ""userDeck"": { ""_id"": 2961, ""userHeroIdList"": [ { ""userHeroId"": 2961, ""masterHeroId"": 2901, ""slotIndex"": 1 }, { ""userHeroId"": 2963, ""masterHeroId"": 2903, ""slotIndex"": 3 } ], ""userFormationId"": 2960 },
@@ -180,9 +180,10 @@ namespace Game.Tests
                 BattleJobTests.Until(() => BattleJobTests.Find("BattleArenaLoseView/LbScore") != null && BattleJobTests.Text("BattleArenaLoseView/LbScore") != string.Empty);
                 Assert.Equal(("1185(-15)", "1"), (BattleJobTests.Text("BattleArenaLoseView/LbScore"), BattleJobTests.Text("BattleArenaLoseView/LbBonusHonor")));
 
-                // Its continue (once the popup closes) leaves the battle for the arena.
-                BattleJobTests.Find("BattleArenaLoseView").GetComponent<BattleArenaLoseView>().BattleLose.Execute(new GoContinueCommand());
-                BattleJobTests.Until(() => CommonScene.Shown<ArenaView>() != null && CommonScene.Shown<ArenaView>().Arena.RankList.Count == 3);
+                // Its back closes it, and the battle is left for the arena.
+                var opened = BattleJobTests.Opened(() => BattleJobTests.Tap("BattleArenaLoseView/ButtonBack"));
+                Assert.Equal(typeof(ArenaViewModel), opened.ContentType);
+                Assert.Null(BattleJobTests.Find("BattleArenaLoseView"));
             }
         }
 

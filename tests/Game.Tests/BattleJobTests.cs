@@ -224,7 +224,7 @@ namespace Game.Tests
         }
 
         /// <summary>The screen the action opens, once it has been asked for.</summary>
-        private static OpenScreenCommand Opened(Action action)
+        internal static OpenScreenCommand Opened(Action action)
         {
             OpenScreenCommand opened = null;
             using (uFrameKernel.EventAggregator.GetEvent<OpenScreenCommand>().Subscribe(c => opened = c))
