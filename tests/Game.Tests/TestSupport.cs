@@ -104,7 +104,7 @@ namespace Game.Tests
             Service.ReleaseInstances();
             // The game's download manager is kept for the app's life, but the engine's reset destroys
             // it: the next test's game makes its own.
-            typeof(DownloadManager).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            typeof(DownloadManager).GetField("_instance", Hidden).SetValue(null, null);
         }
 
         public static int FreePort()
