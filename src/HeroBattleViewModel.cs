@@ -211,6 +211,7 @@ public class HeroBattleViewModel : HeroBattleViewModelBase
             SpeedAttackPercent = stats.SpeedAttackPercent + bonus.SpeedAttackPercent,
             LifeStealPercent = stats.LifeStealPercent + bonus.LifeStealPercent
         };
+        BattleManager.Instance.battleViewModel.RebuildForTeam(this);
     }
 
     public override int GetLevel()

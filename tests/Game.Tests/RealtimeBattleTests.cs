@@ -11,9 +11,10 @@ namespace Game.Tests
 {
     // The realtime battle: a started room's battle, its scene loaded by the layer manager, runs on the
     // ticks the server stand-in relays to both players and its end goes back to the lobby; a skill
-    // icon's pick goes to the server, which relays it to both players in its next tick; a player
-    // whose socket closes is shown disconnected, and the battle waits. The callback that takes it back
-    // to the lobby is added once the battle is won, when its tick stands still, and still comes due.
+    // icon's pick goes to the server, which relays it to both players in its next tick, and the team's
+    // next turn casts it to its end; a player whose socket closes is shown disconnected, and the battle
+    // waits. The callback that takes it back to the lobby is added once the battle is won, when its
+    // tick stands still, and still comes due.
     [Collection("Engine")]
     public class RealtimeBattleTests
     {
@@ -93,6 +94,29 @@ namespace Game.Tests
                 var tick = guest.Wait(SubCmd.BATTLE_RECEIVE_TICK, m => m.Data<TickRecv>().Value.SkillsLength > 0).Data<TickRecv>().Value;
                 Assert.Equal((skill.Caster.Index, skill.Index), ((int)tick.Skills(0).Value.HeroIndex, (int)tick.Skills(0).Value.SkillIndex));
                 RealtimeGame.RunFor(() => battle.GetTeam1StackSkill().Contains(skill));
+            }
+        }
+
+        [Fact]
+        public void APickedSkillIsCastToItsEndWithItsTeamsStatsAndTheBattleGoesOnToItsEnd()
+        {
+            using (var game = new RealtimeGame())
+            using (var guest = new RealtimeGame.Player(game.Port))
+            {
+                long roomId;
+                var battle = StartedBattle(game, guest, out roomId);
+                var icon = CommonScene.Shown<BattleSpecialBossRealtimeView>().GetComponentsInChildren<SkillBattleIconView>().First(v => v.gameObject.activeInHierarchy);
+                var skill = icon.SkillBattleIcon.SkillBattleData;
+                ButtonCommon.Reset();
+                Assert.True(EventSystem.Tap(icon.gameObject));
+                RealtimeGame.RunFor(() => battle.GetTeam1StackSkill().Contains(skill));
+
+                // The team's turn casts it: the ultimate leaves the stack as it starts, and its
+                // animation plays to its end, its hit dealt with the team's stats (its heroes' best).
+                RealtimeGame.RunFor(() => !battle.GetTeam1StackSkill().Contains(skill));
+                RealtimeGame.RunFor(() => skill.Caster.CurrentAnimation == null);
+                Assert.True(battle.HeroesEnemy.Single().IsDead);
+                RealtimeGame.RunFor(() => battle.BattleState == BattleState.BattleIsWin, 30);
             }
         }
 

@@ -14,29 +14,31 @@ namespace Game.Tests
 {
     // What the realtime tests share: the server stand-in (its master data naming the event's two
     // panel slots, and the rooms of players not connected, where a test gives them), the user
-    // registered on it, the event (its slots, co-op slot and wave with a weak boss), the heroes,
-    // their skill and animator, and the multi decks in the data store, and a second player on the
-    // battle socket with the game's own messages.
+    // registered on it, the event (its slots with their ultimate, co-op slot and wave with a weak
+    // boss), the heroes, their skill and animator, and the multi decks in the data store, and a
+    // second player on the battle socket with the game's own messages.
     internal sealed class RealtimeGame : IDisposable
     {
         public const string MasterRows =
             @"{ ""type"": ""MasterBattleMultiEvent"", ""id"": 3001, ""data"": { ""id"": 3001, ""Name"": ""Dragon of the Deep"", ""Slots"": [ 3001, 3002 ], ""CoopSlot"": { ""CoopSlotId"": 3003, ""PAtk"": 100, ""MAtk"": 100 },
                   ""Modes"": [ { ""DifficultMode"": 0, ""Wave"": 3001 } ], ""Reward"": [] } },
               { ""type"": ""MasterBattleMultiEvent"", ""id"": 3002, ""data"": { ""id"": 3002, ""Name"": ""Golem of the Peak"", ""Slots"": [ 3001, 3002 ], ""Modes"": [], ""Reward"": [] } },
-              { ""type"": ""MasterPlayerMultiSlot"", ""id"": 3001, ""data"": { ""id"": 3001, ""Name"": ""Guard"", ""SkillsActive"": [ 3001 ], ""Animator"": 3001, ""SlotType"": ""Def"" } },
-              { ""type"": ""MasterPlayerMultiSlot"", ""id"": 3002, ""data"": { ""id"": 3002, ""Name"": ""Strike"", ""SkillsActive"": [ 3001 ], ""Animator"": 3001, ""SlotType"": ""Atk1"" } },
+              { ""type"": ""MasterPlayerMultiSlot"", ""id"": 3001, ""data"": { ""id"": 3001, ""Name"": ""Guard"", ""SkillsActive"": [ 3002 ], ""Animator"": 3001, ""SlotType"": ""Def"" } },
+              { ""type"": ""MasterPlayerMultiSlot"", ""id"": 3002, ""data"": { ""id"": 3002, ""Name"": ""Strike"", ""SkillsActive"": [ 3002 ], ""Animator"": 3001, ""SlotType"": ""Atk1"" } },
               { ""type"": ""MasterPlayerMultiSlot"", ""id"": 3003, ""data"": { ""id"": 3003, ""Name"": ""Together"", ""SkillsActive"": [ 3001 ], ""Animator"": 3001, ""SlotType"": ""None"" } },
               { ""type"": ""MasterFormation"", ""id"": 3001, ""data"": { ""id"": 3001, ""Name"": ""Basic"", ""Type"": ""Basic"", ""FormationAttrs"": [] } },
               { ""type"": ""MasterHero"", ""id"": 3001, ""data"": { ""id"": 3001, ""Name"": ""Hana"", ""Stats"": [ 3011 ] } },
               { ""type"": ""MasterHeroStat"", ""id"": 3011, ""data"": { ""id"": 3011, ""Name"": ""Hana"", ""Rarity"": 3, ""MaxLevel"": 30, ""Speed"": 100, ""MinHp"": 1200, ""MaxHp"": 3600,
                   ""MinAtk"": 200, ""MaxAtk"": 600, ""MinDef"": 150, ""MaxDef"": 450, ""SkillsActive"": [ 3001 ], ""SkillsPassive"": [], ""Skins"": [], ""Animator"": 3001 } },
               { ""type"": ""MasterSkillActive"", ""id"": 3001, ""data"": { ""id"": 3001, ""Name"": ""Strike"", ""Cooldown"": 0, ""SkillType"": ""Atk1"", ""MainComponent"": 3001, ""SubComponents"": [] } },
+              { ""type"": ""MasterSkillActive"", ""id"": 3002, ""data"": { ""id"": 3002, ""Name"": ""Panel strike"", ""Cooldown"": 0, ""SkillType"": ""Skill1"", ""MainComponent"": 3001, ""SubComponents"": [] } },
               { ""type"": ""MasterSkillComponent"", ""id"": 3001, ""data"": { ""id"": 3001, ""TargetSelectionType"": ""Enemy"", ""SkillNumberTarget"": ""One"", ""TargetConditions"": [], ""Conditions"": [],
                   ""ActionsTrue"": [ { ""ActionId"": 3001, ""Rate"": 100 } ], ""ActionsFalse"": [] } },
               { ""type"": ""MasterSkillAction"", ""id"": 3001, ""data"": { ""id"": 3001, ""SkillActionEnum"": ""Action"", ""SkillActionType"": ""Attack"", ""StatType"": ""PhysicAtk"", ""StatValueType"": ""Percent"", ""StatValue"": 100, ""StateEffects"": [] } },
-              { ""type"": ""MasterAnimator"", ""id"": 3001, ""data"": { ""id"": 3001, ""Name"": ""Striker"", ""AdditionalSpines"": [], ""Animations"": [ 3001, 3002 ] } },
+              { ""type"": ""MasterAnimator"", ""id"": 3001, ""data"": { ""id"": 3001, ""Name"": ""Striker"", ""AdditionalSpines"": [], ""Animations"": [ 3001, 3002, 3003 ] } },
               { ""type"": ""MasterAnimation"", ""id"": 3001, ""data"": { ""id"": 3001, ""Name"": ""attack"", ""Type"": ""Atk1"", ""Duration"": 1.0, ""Events"": [ { ""Time"": 0.5, ""Type"": ""DealDamage"", ""DamagePercent"": 100 } ], ""ProjectileEvents"": [] } },
               { ""type"": ""MasterAnimation"", ""id"": 3002, ""data"": { ""id"": 3002, ""Name"": ""die"", ""Type"": ""Death"", ""Duration"": 1.0, ""Events"": [], ""ProjectileEvents"": [] } },
+              { ""type"": ""MasterAnimation"", ""id"": 3003, ""data"": { ""id"": 3003, ""Name"": ""skill1"", ""Type"": ""Skill1"", ""Duration"": 1.0, ""Events"": [ { ""Time"": 0.5, ""Type"": ""DealDamage"", ""DamagePercent"": 100 } ], ""ProjectileEvents"": [] } },
               { ""type"": ""MasterEnemy"", ""id"": 3001, ""data"": { ""id"": 3001, ""Name"": ""Deep Dragon"", ""Stats"": [ 3001 ] } },
               { ""type"": ""MasterEnemyStat"", ""id"": 3001, ""data"": { ""id"": 3001, ""Name"": ""Deep Dragon"", ""Rarity"": 3, ""MaxLevel"": 50, ""Speed"": 80, ""MinHp"": 100, ""MaxHp"": 200,
                   ""MinAtk"": 150, ""MaxAtk"": 300, ""MinDef"": 50, ""MaxDef"": 100, ""SkillsActive"": [ 3001 ], ""SkillsPassive"": [], ""Skins"": [], ""Animator"": 3001 } },
