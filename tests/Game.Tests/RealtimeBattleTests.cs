@@ -94,22 +94,6 @@ namespace Game.Tests
                 var tick = guest.Wait(SubCmd.BATTLE_RECEIVE_TICK, m => m.Data<TickRecv>().Value.SkillsLength > 0).Data<TickRecv>().Value;
                 Assert.Equal((skill.Caster.Index, skill.Index), ((int)tick.Skills(0).Value.HeroIndex, (int)tick.Skills(0).Value.SkillIndex));
                 RealtimeGame.RunFor(() => battle.GetTeam1StackSkill().Contains(skill));
-            }
-        }
-
-        [Fact]
-        public void APickedSkillIsCastToItsEndWithItsTeamsStatsAndTheBattleGoesOnToItsEnd()
-        {
-            using (var game = new RealtimeGame())
-            using (var guest = new RealtimeGame.Player(game.Port))
-            {
-                long roomId;
-                var battle = StartedBattle(game, guest, out roomId);
-                var icon = CommonScene.Shown<BattleSpecialBossRealtimeView>().GetComponentsInChildren<SkillBattleIconView>().First(v => v.gameObject.activeInHierarchy);
-                var skill = icon.SkillBattleIcon.SkillBattleData;
-                ButtonCommon.Reset();
-                Assert.True(EventSystem.Tap(icon.gameObject));
-                RealtimeGame.RunFor(() => battle.GetTeam1StackSkill().Contains(skill));
 
                 // The team's turn casts it: the ultimate leaves the stack as it starts, and its
                 // animation plays to its end, its hit dealt with the team's stats (its heroes' best).
