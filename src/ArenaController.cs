@@ -289,7 +289,7 @@ public class ArenaController : ArenaControllerBase
         {
             return;
         }
-        Stop(viewModel.Cooldown);
+        Utilities.Dispose(viewModel.Cooldown);
         viewModel.Cooldown = null;
         if (viewModel.NumberOfRetry < viewModel.MaxRetry)
         {
@@ -321,7 +321,7 @@ public class ArenaController : ArenaControllerBase
     /// </summary>
     private void ShowRanks(ArenaViewModel viewModel)
     {
-        Stop(viewModel.DisposLoadRank);
+        Utilities.Dispose(viewModel.DisposLoadRank);
         viewModel.RankList.Clear();
         viewModel.IsEmptyRank = viewModel.UserInfoRankList.Count == 0;
         viewModel.IsShowPageNavigate = viewModel.CurrentTab == ArenaTabType.Rank;
@@ -403,19 +403,11 @@ public class ArenaController : ArenaControllerBase
 
     private static void StopAll(ArenaViewModel viewModel)
     {
-        Stop(viewModel.Cooldown);
-        Stop(viewModel.DisposInitModel);
-        Stop(viewModel.DisposLoadRank);
+        Utilities.Dispose(viewModel.Cooldown);
+        Utilities.Dispose(viewModel.DisposInitModel);
+        Utilities.Dispose(viewModel.DisposLoadRank);
         viewModel.Cooldown = null;
         viewModel.DisposInitModel = null;
         viewModel.DisposLoadRank = null;
-    }
-
-    private static void Stop(IDisposable disposable)
-    {
-        if (disposable != null)
-        {
-            disposable.Dispose();
-        }
     }
 }
