@@ -149,21 +149,42 @@ namespace Game.Tests
             Assert.Equal(HeroIconStatusType.Selected, second.ViewModel.IconStatus);
         }
 
+        /// <summary>Player 7's home, a friend never sent honor, with the send's answer recording the time it was sent.</summary>
+        private FriendScreenViewBase GoHomeOfAFriendNeverSentHonor(LayerManagerViewModel layers)
+        {
+            SocialSupport.PutUser("{\"UserFriend\":{\"9\":{\"_id\":9,\"friendId\":7,\"friendStatus\":\"FRIEND\",\"lastTimeSendHonor\":0}}}");
+            _support.Answer("FRIEND_SEND_HONOR", "{\"userContext\":{\"insertOrUpdateMap\":{\"UserFriend\":{\"9\":{\"_id\":9,\"friendId\":7,\"friendStatus\":\"FRIEND\",\"lastTimeSendHonor\":\"$now\"}}},\"deleteMap\":{}}}");
+            return GoHome(layers);
+        }
+
         [Fact]
         public void AFriendNeverSentHonorCanBeSentItNowAndOnceSentWaitsTheSettingsHoursForTheNext()
         {
-            var layers = Start(true);
-            SocialSupport.PutUser("{\"UserFriend\":{\"9\":{\"_id\":9,\"friendId\":7,\"friendStatus\":\"FRIEND\",\"lastTimeSendHonor\":0}}}");
-            var screen = GoHome(layers).FriendScreen;
+            var screen = GoHomeOfAFriendNeverSentHonor(Start(true)).FriendScreen;
             Assert.True(screen.AlreadyFriend);
             Assert.Equal(0, screen.RemainSendPointTime);
             Assert.True(Service<UserFriendService>.Instance.CanSendHonor(7));
 
-            _support.Answer("FRIEND_SEND_HONOR", "{\"userContext\":{\"insertOrUpdateMap\":{\"UserFriend\":{\"9\":{\"_id\":9,\"friendId\":7,\"friendStatus\":\"FRIEND\",\"lastTimeSendHonor\":\"$now\"}}},\"deleteMap\":{}}}");
             ConfirmYes(screen.ExecuteSendHonor);
             TestSupport.RunUntil(() => screen.RemainSendPointTime > 0);
             Assert.InRange(screen.RemainSendPointTime, 23 * TimeHelper.MILISECOND_IN_HOUR, 24 * TimeHelper.MILISECOND_IN_HOUR);
             Assert.False(Service<UserFriendService>.Instance.CanSendHonor(7));
+        }
+
+        [Fact]
+        public void OnceHonorIsSentItsSendButtonGivesWayToTheTimeLeft()
+        {
+            var view = GoHomeOfAFriendNeverSentHonor(Start(true));
+            var send = view.transform.Find("SendHonor").gameObject;
+            var remain = view.transform.Find("RemainTime").gameObject;
+            Assert.True(send.activeSelf);
+            Assert.False(remain.activeSelf);
+
+            ConfirmYes(() => TestSupport.Tap(view, "SendHonor"));
+            TestSupport.RunUntil(() => view.FriendScreen.RemainSendPointTime > 0);
+            Assert.False(send.activeSelf);
+            Assert.True(remain.activeSelf);
+            Assert.StartsWith("23時間", remain.GetComponent<TMPro.TextMeshProUGUI>().text);
         }
 
         [Fact]
