@@ -57,6 +57,7 @@ public partial class HeroEquipsController : HeroEquipsControllerBase {
 
                 UserEquip userEquip = DataService<long, UserData>.Instance.Get<UserEquip>(userHeroEquip.UserEquipId);
                 eachVM.UserEquip = userEquip;
+                eachVM.ExecuteLoadEquip();
                 if (userHeroEquip.Type == EquipInHeroType.Equipped)
                 {
                     // A slot marked Equipped whose item can't be found is shown as unlocked and

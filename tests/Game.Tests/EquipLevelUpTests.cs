@@ -77,6 +77,29 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AfterTheResetTheBagTabShowsTheBagAgainAndItsPieceOpensTheLevelUpScreen()
+        {
+            ThreeEquips();
+            Master<MasterSettingEquip>("{\"id\":1,\"LevelUpGoldConsumes\":[],\"LevelUpExpReceives\":[],\"RankUpGoldConsumes\":[],\"LevelUpWeaponStatReceives\":[],\"LevelUpArmorStatReceives\":[]}");
+            Login();
+            var layers = CommonScene.Build(typeof(EquipSubSystemLoader));
+            MVVMKernelExtensions.CreateViewModel<EquipmentMenuViewModel>().ExecuteOpenEquipLevelUp();
+            TestSupport.RunUntil(() => CommonScene.Shown<BagOfEquipView>() != null && BagRows().Length == 3 && !layers.InProgressScreen);
+            var strengthen = CommonScene.Shown<EquippedHeroView>();
+
+            Tap(strengthen, "ButtonReset");
+            TestSupport.RunUntil(() => CommonScene.Shown<BagOfEquipView>() == null);
+            Tap(strengthen, "ButtonHeroEquipsTab");
+            Assert.Null(CommonScene.Shown<BagOfEquipView>());
+            Tap(strengthen, "ButtonEquipTab");
+            TestSupport.RunUntil(() => CommonScene.Shown<BagOfEquipView>() != null);
+
+            Tap(BagRows().Single(v => v.Equip.UserEquip.Id == 2402), "ButtonSelect");
+            TestSupport.RunUntil(() => CommonScene.Shown<EquipLevelUpView>() != null && !layers.InProgressScreen);
+            Assert.Equal(2402, CommonScene.Shown<EquipLevelUpView>().EquipLevelUp.BaseEquip.UserEquip.Id);
+        }
+
+        [Fact]
         public void AHighRarityMaterialAsksFirstAndNoneIsTakenPastTheTopLevel()
         {
             ThreeEquips();

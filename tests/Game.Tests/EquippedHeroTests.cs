@@ -105,6 +105,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheHerosSlotsShowThePiecesHeWearsAndAnEmptySlotHasNothingToTakeOff()
+        {
+            OpenScreen("{\"UserHero\":{\"2401\":{\"_id\":2401,\"masterId\":2401,\"level\":1,\"rarity\":3,\"heroEquips\":[{\"userEquipId\":2401,\"type\":\"Equipped\",\"typeEquip\":\"Weapon\"},"
+                + "{\"userEquipId\":2403,\"type\":\"Equipped\",\"typeEquip\":\"Armor\"}," + Slots + "]}},"
+                + "\"UserEquip\":{\"2401\":{\"_id\":2401,\"masterId\":2401,\"level\":1,\"userHeroId\":2401},\"2403\":{\"_id\":2403,\"masterId\":2403,\"level\":1,\"userHeroId\":2401}}}");
+            Tap(CommonScene.Shown<HeroBoxView>().GetComponentsInChildren<HeroIconView>().Single(), ".");
+            Func<int, Transform> name = slot => SlotRows()[slot].transform.Find("Equipped/TxtName");
+            Assert.Equal("Short Sword", name(0).GetComponent<Text>().text);
+            Assert.Equal("Leather Armor", name(1).GetComponent<Text>().text);
+            Assert.False(name(2).gameObject.activeInHierarchy);
+
+            Tap(SlotRows()[2], "ButtonChoose");
+            Tap(CommonScene.Shown<HeroEquipsView>(), "ButtonTakeOff");
+            Assert.Equal("PleaseChooseEquipInHero", Alert());
+        }
+
+        [Fact]
         public void ALockedSlotHidesTheBagAndAnOccupiedOneIsEmptiedBeforeTheNewPieceGoesOn()
         {
             OpenScreen("{" + Hero(2401) + ",\"UserEquip\":{\"2401\":{\"_id\":2401,\"masterId\":2401,\"level\":1,\"userHeroId\":2401},"
