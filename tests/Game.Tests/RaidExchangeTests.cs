@@ -10,8 +10,9 @@ namespace Game.Tests
 {
     // The raid exchange: its news banner opens it as a popup of its own, which lists the raid items
     // the user holds and a pack for each exchange of the raid setting (its reward drawn from the
-    // exchange's package, once); a pack's exchange shows what it gave and the items left, and its
-    // close closes it. Too few raid items is the server's answer, whose message shows.
+    // exchange's package, once, its equipment shown); a pack's exchange shows what it gave and the
+    // items left, and its close closes it. Too few raid items is the server's answer, whose message
+    // shows.
     [Collection("Engine")]
     public class RaidExchangeTests
     {
@@ -42,6 +43,20 @@ namespace Game.Tests
                 TestSupport.RunUntil(() => layers.CurrentPopup == typeof(RaidExchangeViewModel));
                 TestSupport.Tap(view, "ButtonClose");
                 TestSupport.RunUntil(() => layers.CurrentPopup == null);
+            }
+        }
+
+        [Fact]
+        public void EachPackShowsItsEquipmentsNameAndRarity()
+        {
+            using (new HeroGame())
+            {
+                CommonScene.Build();
+                MonsterSingleton.OpenDialog("RaidExchangeViewModel");
+                TestSupport.RunUntil(() => Packs().Length == 2 && Packs().All(p => p.GetComponentInChildren<MasterEquipView>() != null));
+                var equips = Packs().Select(p => p.GetComponentInChildren<MasterEquipView>()).ToArray();
+                Assert.Equal(new[] { "Leather Armor", "Great Sword" }, equips.Select(e => e.transform.Find("Name").GetComponent<Text>().text));
+                Assert.Equal(new[] { RarityType.One, RarityType.Five }, equips.Select(e => e.MasterEquip.Rarity));
             }
         }
 
