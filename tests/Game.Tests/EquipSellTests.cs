@@ -12,7 +12,7 @@ namespace Game.Tests
     // Selling equipment (EquipSellView, EquipSellController), on the layer manager of the common
     // scene: the sell screen from the equipment menu lists its rows; selling nothing asks for one;
     // rows tapped, unselect all, tapped again, the gold confirmed and sold; the sold rows leave the
-    // list and the server's gold stays in the user data.
+    // list and the server's gold stays in the user data. The confirm lists the selected pieces.
     [Collection("Engine")]
     public class EquipSellTests : EquipWorld
     {
@@ -21,17 +21,24 @@ namespace Game.Tests
             return screen.transform.Find("ScrollView/Pool").GetComponentsInChildren<EquipView>();
         }
 
+        /// <summary>The sell screen from the equipment menu, once it lists the three pieces (two rows).</summary>
+        private static EquipSellView OpenSell(LayerManagerViewModel layers)
+        {
+            uFrame.MVVM.MVVMKernelExtensions.CreateViewModel<EquipmentMenuViewModel>().ExecuteOpenEquipSell();
+            TestSupport.RunUntil(() => CommonScene.Shown<EquipSellView>() != null && !layers.InProgressScreen);
+            var screen = CommonScene.Shown<EquipSellView>();
+            TestSupport.RunUntil(() => screen.EquipSell.Equips.Count == 3 && Rows(screen).Length == 2);
+            return screen;
+        }
+
         [Fact]
         public void SellingNothingAsksForOneAndTheSoldEquipmentLeavesTheListAsTheGoldRises()
         {
             ThreeEquips();
             Login();
             var layers = CommonScene.Build(typeof(EquipSubSystemLoader));
-            uFrame.MVVM.MVVMKernelExtensions.CreateViewModel<EquipmentMenuViewModel>().ExecuteOpenEquipSell();
-            TestSupport.RunUntil(() => CommonScene.Shown<EquipSellView>() != null && !layers.InProgressScreen);
-            var screen = CommonScene.Shown<EquipSellView>();
+            var screen = OpenSell(layers);
             var sell = screen.EquipSell;
-            TestSupport.RunUntil(() => sell.Equips.Count == 3 && Rows(screen).Length == 2);
             Assert.Equal(new long[] { 2401, 2402 }, Rows(screen).Select(r => r.Equip.UserEquip.Id));
 
             Tap(screen, "ButtonSell");
@@ -61,6 +68,35 @@ namespace Game.Tests
             Assert.Empty(Rows(screen));
             Assert.Equal(6400, Service<UserMoneyService>.Instance.GetUserMoney().Gold);
             Assert.Equal(1, Service<EquipService>.Instance.TotalUserEquip);
+        }
+
+        [Fact]
+        public void TheConfirmListsTheSelectedPiecesAndOpenedAgainOnlyTheNewOnes()
+        {
+            ThreeEquips();
+            Login();
+            var layers = CommonScene.Build(typeof(EquipSubSystemLoader));
+            var screen = OpenSell(layers);
+            foreach (var row in Rows(screen))
+                Tap(row, "ButtonSelect");
+            Tap(screen, "ButtonSell");
+            TestSupport.RunUntil(() => layers.CurrentPopup == typeof(PopupEquipConfirmViewModel));
+            var confirm = CommonScene.Shown<PopupEquipConfirmView>();
+            Assert.Equal(new[] { "Short Sword 1", "Oak Staff 3" }, ConfirmRows(confirm));
+
+            Tap(confirm, "ButtonNo");
+            TestSupport.RunUntil(() => layers.CurrentPopup == null);
+            Tap(screen, "ButtonUnselectAll");
+            TestSupport.RunUntil(() => screen.EquipSell.SelectedEquips.Count == 0);
+            Tap(Rows(screen)[1], "ButtonSelect");
+            Tap(screen, "ButtonSell");
+            TestSupport.RunUntil(() => layers.CurrentPopup == typeof(PopupEquipConfirmViewModel));
+            Assert.Equal(new[] { "Oak Staff 3" }, ConfirmRows(confirm));
+        }
+
+        private static string[] ConfirmRows(Component confirm)
+        {
+            return confirm.GetComponentsInChildren<EquipView>().Select(v => v.transform.Find("TxtName").GetComponent<Text>().text + " " + v.Equip.Level).ToArray();
         }
 
         [Fact]
