@@ -584,6 +584,7 @@ public partial class EquippedHeroController : EquippedHeroControllerBase {
                     {
                         EquipViewModel equipVm = this.CreateViewModel<EquipViewModel>();
                         equipVm.UserEquip = equip.UserEquip;
+                        equipVm.ExecuteLoadEquip();
                         equipOpen.BaseEquip = equipVm;
                     }
                 }
@@ -601,6 +602,7 @@ public partial class EquippedHeroController : EquippedHeroControllerBase {
                     {
                         EquipViewModel equipVm = this.CreateViewModel<EquipViewModel>();
                         equipVm.UserEquip = equip.UserEquip;
+                        equipVm.ExecuteLoadEquip();
                         equipOpen.BaseEquip = equipVm;
 
                         equipOpen.CallbackYes = () => { ReloadAfterRankUp(viewModel); };

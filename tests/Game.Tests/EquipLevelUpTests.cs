@@ -42,6 +42,7 @@ namespace Game.Tests
             var screen = CommonScene.Shown<EquipLevelUpView>();
             var levelUp = screen.EquipLevelUp;
             Assert.Equal(2401, levelUp.BaseEquip.UserEquip.Id);
+            Assert.Equal("Short Sword", screen.transform.Find("BaseEquip/TxtName").GetComponent<Text>().text);
             TestSupport.RunUntil(() => levelUp.MaterialBag != null && levelUp.MaterialBag.Equips.Count == 3);
             Assert.Equal(new long[] { 2402 }, levelUp.MaterialBag.Equips.Where(e => e.Visible).Select(e => e.UserEquip.Id));
 

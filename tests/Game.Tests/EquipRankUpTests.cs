@@ -43,6 +43,7 @@ namespace Game.Tests
             var popup = CommonScene.Shown<EquipRankUpView>();
             Assert.Equal(800, popup.EquipRankUp.RequireGold);
             Assert.Equal("4", popup.transform.Find("LbNextRarity").GetComponent<Text>().text);
+            TestSupport.RunUntil(() => popup.transform.Find("Equip/TxtName").GetComponent<Text>().text == "Oak Staff");
 
             Tap(popup, "ButtonStartRankUp");
             TestSupport.RunUntil(() => layers.CurrentPopup == typeof(ShopNavigatorViewModel));
