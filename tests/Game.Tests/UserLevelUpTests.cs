@@ -90,13 +90,15 @@ namespace Game.Tests
         [Fact]
         public void TheStatusBarShowsTheExpToTheNextLevelAndMaxAtTheTopLevel()
         {
-            CommonScene.PutMaster(("MasterSettingPlayer", 1, "{\"id\":1,\"Requires\":[{\"Level\":1,\"RequiredExp\":0},{\"Level\":2,\"RequiredExp\":200}]}"));
-            Reply("{\"_id\":1,\"nickname\":\"Player\",\"level\":1,\"exp\":50}");
+            // The stand-in's level table; its dungeon finish leaves the user at level 1 with 10 exp of the
+            // 20 that level 2 needs. Level 8 is the table's top.
+            SocialSupport.PutMaster(SocialSupport.Shipped("MasterSettingPlayer", 1));
+            HeroGame.Answer("ADVENTURE_DUNGEON_FINISH");
             var bar = StatusBar();
-            TestSupport.RunUntil(() => Text(bar, "UserInfo/Exp/ValueText") == "25%");
-            Assert.Equal(0.25f, bar.Find("UserInfo/Exp").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
+            TestSupport.RunUntil(() => Text(bar, "UserInfo/Exp/ValueText") == "50%");
+            Assert.Equal(0.5f, bar.Find("UserInfo/Exp").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
 
-            Reply("{\"_id\":1,\"nickname\":\"Player\",\"level\":2,\"exp\":250}");
+            Reply("{\"_id\":1,\"nickname\":\"Player\",\"level\":8,\"exp\":140}");
             TestSupport.RunUntil(() => Text(bar, "UserInfo/Exp/ValueText") == "MAX");
         }
     }
