@@ -240,11 +240,16 @@ namespace Game.Tests
         public void AtTheCountdownsEndTheSessionIsAskedAgainAtMostMaxRetryTimes()
         {
             long now = TimeHelper.CurrentTimeStamp();
-            using (new ArenaGame(Session(now - 60000, now + 1500), ("ARENA_GET_NEXT_SESSION", @"{ ""session"": { ""_id"": 2, ""start"": " + (now - 1000) + @", ""end"": " + (now + 1000) + " } }")))
+            using (new ArenaGame(Session(now - 60000, now + 6000), ("ARENA_GET_NEXT_SESSION", @"{ ""session"": { ""_id"": 2, ""start"": " + (now - 1000) + @", ""end"": " + (now + 1000) + " } }")))
             {
                 var arena = OpenArena();
                 Assert.False(arena.InvertCountdown);
-                BattleJobTests.Until(() => arena.NumberOfRetry == arena.MaxRetry && arena.InvertCountdown && arena.CurrentTimeArena == 0);
+                // The session's times are the clock's and the retry's second is game time: the frames
+                // go no faster than the clock, as on a device.
+                var clock = System.Diagnostics.Stopwatch.StartNew();
+                while (!(arena.NumberOfRetry == arena.MaxRetry && arena.InvertCountdown && arena.CurrentTimeArena == 0) && clock.Elapsed.TotalSeconds < 60)
+                    TestSupport.Frame(TimeSpan.FromMilliseconds(34));
+                Assert.True(arena.NumberOfRetry == arena.MaxRetry && arena.InvertCountdown && arena.CurrentTimeArena == 0);
                 for (int i = 0; i < 120; i++) TestSupport.Frame(TimeSpan.FromMilliseconds(1));
                 Assert.Equal(arena.MaxRetry, arena.NumberOfRetry);
                 Assert.Null(arena.Cooldown);
