@@ -246,10 +246,7 @@ namespace Game.Tests
                 Assert.False(arena.InvertCountdown);
                 // The session's times are the clock's and the retry's second is game time: the frames
                 // go no faster than the clock, as on a device.
-                var clock = System.Diagnostics.Stopwatch.StartNew();
-                while (!(arena.NumberOfRetry == arena.MaxRetry && arena.InvertCountdown && arena.CurrentTimeArena == 0) && clock.Elapsed.TotalSeconds < 60)
-                    TestSupport.Frame(TimeSpan.FromMilliseconds(34));
-                Assert.True(arena.NumberOfRetry == arena.MaxRetry && arena.InvertCountdown && arena.CurrentTimeArena == 0);
+                BattleJobTests.Until(() => arena.NumberOfRetry == arena.MaxRetry && arena.InvertCountdown && arena.CurrentTimeArena == 0, 34);
                 for (int i = 0; i < 120; i++) TestSupport.Frame(TimeSpan.FromMilliseconds(1));
                 Assert.Equal(arena.MaxRetry, arena.NumberOfRetry);
                 Assert.Null(arena.Cooldown);

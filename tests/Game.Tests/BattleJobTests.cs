@@ -63,13 +63,13 @@ namespace Game.Tests
             return text != null ? text.text : Find(path).GetComponent<TMPro.TextMeshProUGUI>().text;
         }
 
-        /// <summary>Frames of game time, a little real time apart so that the server's answers land, until done holds.</summary>
-        internal static void Until(Func<bool> done)
+        /// <summary>Frames of game time, frameMilliseconds of real time apart (at least; a little, so that the server's answers land), until done holds.</summary>
+        internal static void Until(Func<bool> done, int frameMilliseconds = 1)
         {
             var clock = System.Diagnostics.Stopwatch.StartNew();
             while (!done() && clock.Elapsed.TotalSeconds < 60)
             {
-                TestSupport.Frame(TimeSpan.FromMilliseconds(1));
+                TestSupport.Frame(TimeSpan.FromMilliseconds(frameMilliseconds));
             }
             Assert.True(done());
         }
