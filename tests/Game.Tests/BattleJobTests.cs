@@ -289,7 +289,7 @@ namespace Game.Tests
             Tap("ChangeLeader/ButtonYes");
             Until(() => Service<UserInfoService>.Instance.UserInfo.LeaderId == 2302);
             Tap("PopupHeroDetail/PanelButtons/ButtonLeader");
-            Assert.StartsWith("Hero_Detail_Already_Leader", Text("RetryPopupSystem/TextContent"));
+            Assert.StartsWith("Already the leader. Leader skill: ", Text("RetryPopupSystem/TextContent"));
         }
 
         [Fact]

@@ -60,7 +60,7 @@ namespace Game.Tests
             Tap(popup, "ButtonOk");
             TestSupport.RunUntil(() => Total() == "3/55");
             TestSupport.RunUntil(() => CommonScene.Shown<RetryPopupSystemView>() != null);
-            Assert.Equal("ExpandEquipBox_Result", CommonScene.Shown<RetryPopupSystemView>().transform.Find("TextContent").GetComponent<Text>().text);
+            Assert.Equal("The equipment box grew by 5.", CommonScene.Shown<RetryPopupSystemView>().transform.Find("TextContent").GetComponent<Text>().text);
             Assert.Equal(55, Service<UserInfoService>.Instance.UserInfo.TotalEquipSlot);
         }
 
@@ -70,7 +70,7 @@ namespace Game.Tests
             var layers = OpenBag(50);
             Tap(CommonScene.Shown<BagOfEquipView>(), "ButtonAddSlot");
             TestSupport.RunUntil(() => CommonScene.Shown<RetryPopupSystemView>() != null);
-            Assert.Equal("EQUIP_MAX_BOX_STRING", CommonScene.Shown<RetryPopupSystemView>().transform.Find("TextContent").GetComponent<Text>().text);
+            Assert.Equal("The equipment box holds at most 50.", CommonScene.Shown<RetryPopupSystemView>().transform.Find("TextContent").GetComponent<Text>().text);
             TestSupport.RunUntil(() => layers.CurrentPopup == null);
             Assert.Equal(50, Service<UserInfoService>.Instance.UserInfo.TotalEquipSlot);
         }

@@ -120,7 +120,7 @@ namespace Game.Tests
 
             Tap(material(2404), "ButtonSelect");
             TestSupport.RunUntil(() => CommonScene.Shown<ConfirmPopupSystemView>() != null);
-            Assert.Equal("EquipLevelUp_ConfirmHighRarity", CommonScene.Shown<ConfirmPopupSystemView>().transform.Find("TextContent").GetComponent<Text>().text);
+            Assert.Equal("Use a 5-star piece as material?", CommonScene.Shown<ConfirmPopupSystemView>().transform.Find("TextContent").GetComponent<Text>().text);
             Tap(CommonScene.Shown<ConfirmPopupSystemView>(), "NoButton");
             Assert.Empty(screen.EquipLevelUp.MaterialEquips);
             Assert.False(material(2404).Equip.IsSelect);

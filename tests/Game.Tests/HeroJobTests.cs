@@ -66,7 +66,7 @@ namespace Game.Tests
             icon.ExecuteOnInitHeroIcon();
             icon.ExecuteOnChangeLabel(HeroIconLabelStatus.Gold);
             Assert.Equal(("Chika", 12, RarityType.Four, true, 400), (icon.Name, icon.Level, icon.Rarity, icon.IsLock, icon.Gold));
-            Assert.Equal("GOLD_FORMAT", icon.Label);
+            Assert.Equal("400 gold", icon.Label);
         }
 
         [Fact]

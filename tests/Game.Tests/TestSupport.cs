@@ -73,9 +73,10 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// A new game for a test: the engine, the buttons' shared guard and the services reset, and the
-        /// player's data in dir (PathHelper pointed at it, which keeps the first folder it reads) with
-        /// the local store opened there.
+        /// A new game for a test: the engine, the buttons' shared guard and the services reset, the
+        /// texts table read as the start reads it (IntroScene.PreloadLocalize), and the player's data
+        /// in dir (PathHelper pointed at it, which keeps the first folder it reads) with the local
+        /// store opened there.
         /// </summary>
         public static void NewGame(string dir)
         {
@@ -89,6 +90,7 @@ namespace Game.Tests
             ((Queue<Action>)typeof(BaseRequest).GetField("QueueRetry", Hidden).GetValue(null)).Clear();
             ButtonCommon.Reset();
             Service.ReleaseInstances();
+            Singleton<Localize>.Instance.ReloadStreamingAsset();
             Environment.SetEnvironmentVariable("GAME_DATA_DIR", dir);
             PathHelper.InitPath();
             Directory.CreateDirectory(Path.Combine(dir, "db"));
