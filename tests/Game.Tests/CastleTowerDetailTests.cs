@@ -5,15 +5,15 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The castle tower's screens: its rewards button opens the floor list as a popup of its own,
-    // which its close closes; its detail lists the current floor's enemies and the rewards it may
+    // The castle tower's screens: its rewards button opens the floor list (each floor by its number)
+    // as a popup of its own, which its close closes; its detail lists the current floor's enemies and the rewards it may
     // drop, each enemy once for each rarity across the floor's waves, each reward once across its
     // four drop lists.
     [Collection("Engine")]
     public class CastleTowerDetailTests
     {
         [Fact]
-        public void TheRewardsOpenTheFloorListWhoseCloseClosesItAndTheDetailListsTheFloorsEnemiesAndRewards()
+        public void TheRewardsOpenTheNumberedFloorListWhoseCloseClosesItAndTheDetailShowsTimesPlayedAndListsTheFloorsEnemiesAndRewards()
         {
             using (new HeroGame())
             {
@@ -23,12 +23,15 @@ namespace Game.Tests
                 TestSupport.RunUntil(() => layers.CurrentPopup == typeof(CastleTowerListViewModel) && CommonScene.Shown<TowerFloorView>() != null);
                 var list = CommonScene.Shown<CastleTowerListView>();
                 Assert.Equal(3, list.CastleTowerList.Floors.Count);
+                // The texts table, read as the start reads it (TestSupport.NewGame), gives each floor its number.
+                Assert.Equal(new[] { "Floor 1", "Floor 2", "Floor 3" }, list.GetComponentsInChildren<TowerFloorView>().Select(f => f.LbName.text));
                 TestSupport.Tap(list, "ButtonClose");
                 TestSupport.RunUntil(() => layers.CurrentPopup == null);
 
                 tower.ExecuteShowTowerDetail();
                 TestSupport.RunUntil(() => layers.CurrentPopup == typeof(CastleTowerDetailViewModel));
                 var detail = CommonScene.Shown<CastleTowerDetailView>().CastleTowerDetail;
+                Assert.Equal("Played 0 times", CommonScene.Shown<CastleTowerDetailView>().LbPlayTimes.text);
                 TestSupport.RunUntil(() => detail.Enemies.Count > 0);
                 Assert.Equal("Stage 2", detail.Stage.Master.Name);
                 Assert.Equal(new[] { "Goblin" }, detail.Enemies.Select(e => e.Name));
