@@ -265,7 +265,6 @@ public class BattleViewModel : BattleViewModelBase
         IsRunning = false;
         IsFinishBattle = false;
         BattleState = BattleState.BattleIsNone;
-        CurrentWave = 0;
         CurrentTurn = 1;
         CurrentTeam = 0;
         HeroTurn = 0;
@@ -308,6 +307,8 @@ public class BattleViewModel : BattleViewModelBase
         LoadBGMusic();
         CreateTotalAlly();
         CreateTotalEnemy();
+        // Set once the enemy waves are made: the views write the wave and the wave count from it.
+        CurrentWave = 0;
         PrepareHeroesForTeamAlly();
         PrepareHeroesForTeamEnemy();
         PrepareFirstTime();
