@@ -70,6 +70,7 @@ public class EquipRankUpController : EquipRankUpControllerBase
                 // share one with other screens.
                 EquipViewModel newClone = this.CreateViewModel<EquipViewModel>();
                 newClone.UserEquip = resultViewModel.UserEquip;
+                newClone.ExecuteLoadEquip();
                 var model = vm as Z510ViewModel;
                 if (model != null)
                 {

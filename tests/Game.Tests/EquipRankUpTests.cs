@@ -54,14 +54,20 @@ namespace Game.Tests
             TestSupport.RunUntil(() => layers.CurrentPopup == typeof(EquipRankUpViewModel));
 
             UserRows("{\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":1000}}}");
-            Answer("EQUIP_RANK_UP", "{\"userContext\":{\"insertOrUpdateMap\":{\"UserEquip\":{\"2402\":{\"_id\":2402,\"masterId\":2404,\"level\":0}},"
-                + "\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":200}}},\"deleteMap\":{}}}");
+            Answer("EQUIP_RANK_UP", "{\"userContext\":{\"insertOrUpdateMap\":{\"UserEquip\":{\"2402\":{\"_id\":2402,\"masterId\":2404,\"level\":1,"
+                + "\"stats\":[{\"statType\":\"MagicAtk\",\"value\":25,\"isFixed\":true}]}},\"UserMoney\":{\"1\":{\"_id\":1,\"gold\":200}}},\"deleteMap\":{}}}");
             Tap(popup, "ButtonStartRankUp");
             TestSupport.RunUntil(() => CommonScene.Shown<Z510View>() != null);
             var result = CommonScene.Shown<Z510View>();
             TestSupport.RunUntil(() => result.Z510.Items.Count == 1);
             Assert.Equal("Elder Staff", result.transform.Find("TxtHeader").GetComponent<Text>().text);
-            Assert.Equal(2404, result.GetComponentsInChildren<EquipView>().Single().Equip.UserEquip.MasterId);
+            // Its row shows the ranked piece: its name, level and stat lines.
+            var row = result.GetComponentsInChildren<EquipView>().Single();
+            Assert.Equal(2404, row.Equip.UserEquip.MasterId);
+            Assert.Equal(1, row.Equip.Level);
+            Assert.Equal("Elder Staff", row.transform.Find("TxtName").GetComponent<Text>().text);
+            Assert.Equal("MagicAtk\n", row.transform.Find("TxtStatNames").GetComponent<Text>().text);
+            Assert.Equal("25\n", row.transform.Find("TxtStatValues").GetComponent<Text>().text);
             Assert.Equal(200, Service<UserMoneyService>.Instance.GetUserMoney().Gold);
         }
     }
