@@ -120,6 +120,8 @@ namespace Game.Tests
             Assert.Equal("HeroDeckPrepare_NotEnoughHero", Text("ConfirmPopupSystem/TextContent"));
             Tap("ConfirmPopupSystem/YesButton");
             Tap("BattleCampaign/UI/ButtonAuto");
+            // The wave counter counts all the mission's waves from the first.
+            Assert.Equal("Wave 1/2", Text("BattleCampaign/UI/Wave"));
             Tap("BattleCampaign/UI/ButtonX2");
 
             Until(() => Find("BattleCampaignWinView/Box") != null);
@@ -134,6 +136,7 @@ namespace Game.Tests
             Tap("HeroBattleDeckPrepare/BattlePrepareButton");
             Tap("ConfirmPopupSystem/YesButton");
             Tap("BattleCampaign/UI/ButtonX2");
+            Assert.Equal("Wave 1/1", Text("BattleCampaign/UI/Wave"));
             var battle = BattleManager.Instance.battleViewModel;
             Assert.Equal(new long[] { 2501, 2502 }, battle.Heroes.Select(h => h.Hero.MasterId));
 

@@ -217,8 +217,7 @@ namespace Game.Tests
         }
 
         // Every mission the map offers (each chapter's Easy, Normal and Hard) and every stage the
-        // dungeons offer loads its battle: its backgrounds read, its teams stand, and the wave counter
-        // that the battle views write when the wave is set reads the first wave of all its waves.
+        // dungeons offer loads its battle: its backgrounds read, its teams stand.
         [Fact]
         public void EveryMissionAndDungeonStageTheScreensOfferLoadsItsBattle()
         {
@@ -231,27 +230,24 @@ namespace Game.Tests
                     {
                         BattleManager.Instance.InputBattleCampaign(chapter, data.Get<MasterMission>(mission), DifficultyType.Easy, 0);
                         deck.CurrentBattleType = MasterBattleType.BattleCampaign;
-                        AssertLoads(deck.GetUserDeckByBattleTypeAndIndex(MasterBattleType.BattleCampaign), data.Get<MasterMission>(mission).Waves.Count);
+                        AssertLoads(deck.GetUserDeckByBattleTypeAndIndex(MasterBattleType.BattleCampaign));
                     }
                 foreach (var dungeon in data.GetAll<MasterDungeon>())
                     foreach (var stage in new[] { dungeon.EasyDungeon, dungeon.NormalDungeon, dungeon.HardDungeon }.Where(id => id != 0))
                     {
                         BattleManager.Instance.InputBattleDungeon(null, null, DifficultyType.Easy, data.Get<MasterDungeonStage>(stage));
                         deck.CurrentBattleType = MasterBattleType.BattleDungeon;
-                        AssertLoads(deck.GetUserDeckByBattleTypeAndIndex(MasterBattleType.BattleDungeon), data.Get<MasterDungeonStage>(stage).Waves.Count);
+                        AssertLoads(deck.GetUserDeckByBattleTypeAndIndex(MasterBattleType.BattleDungeon));
                     }
             }
         }
 
-        private static void AssertLoads(UserDeck deck, int waves)
+        private static void AssertLoads(UserDeck deck)
         {
             BattleManager.Instance.PlayBattle(deck);
             BattleManager.Instance.CreateBattleViewModel();
             var battle = BattleManager.Instance.battleViewModel;
-            string counter = null;
-            battle.CurrentWaveProperty.ValueChanged += wave => counter = (wave + 1) + "/" + battle.WavesTeam2.Count;
             battle.InitBattle();
-            Assert.Equal("1/" + waves, counter);
             Assert.NotEmpty(battle.Heroes);
             Assert.NotEmpty(battle.HeroesEnemy);
         }
