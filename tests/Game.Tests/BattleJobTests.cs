@@ -13,21 +13,22 @@ namespace Game.Tests
     // The battle area's jobs through the game's own classes: the common scene's layers, every loader
     // and service with the server stand-in's rows, its answers in process, and the battle scene the
     // Player builds when the game loads it; the user's taps found as the Player's input lines find
-    // them. A mission's battle to its win (an Easy one with the campaign's first deck too), the deck
-    // prepare's helpers and start checks, a lost battle continued and given up, a battle given up from
-    // its pause menu, a friend battle's lose and win popups and their ways out, change leader,
-    // formation, a hero's review, and the replay list (which only the debug panel opens: through its
-    // controllers).
+    // them. A mission's battle with a helper to its win, its reward and the helper's friend request,
+    // back to the map (an Easy one with the campaign's first deck too to its win), the deck prepare's
+    // helpers and start checks, a lost battle continued and given up, a battle given up from its pause
+    // menu, a friend battle's lose and win popups and their ways out, change leader, formation, a
+    // hero's review, and the replay list (which only the debug panel opens: through its controllers).
     [Collection("Engine")]
     public class BattleJobTests : IDisposable
     {
         private readonly SocialSupport _server = new SocialSupport(new[] { "ADVENTURE_MISSION_START", "ADVENTURE_MISSION_FINISH", "ADVENTURE_MISSION_CONTINUE",
             "HERO_SET_LEADER", "DECK_CHANGE_FORMATION", "DECK_UPGRADE_FORMATION", "HERO_GET_BATTLE_SUPPORTER" }.Select(name => (name, MiniJSON.Json.Serialize(HeroGame.DataFile(name)))).ToArray());
         private readonly HeroGame _game = new HeroGame();
+        private readonly LayerManagerViewModel _layers;
 
         public BattleJobTests()
         {
-            CommonScene.Build();
+            _layers = CommonScene.Build();
             SocialSupport.AddSimpleLayer();
             _server.Login();
             EngineLoop.SceneLoading += BuildScene;
@@ -113,9 +114,10 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AMissionsBattleGoesFromItsDeckToTheWinPopupWithTheFinishAnswerApplied()
+        public void AMissionsBattleWithAHelperGoesFromItsDeckToTheWinPopupWithTheFinishAnswerAppliedAndPastTheRewardAndTheFriendRequestBackToTheMap()
         {
             DeckOfMission(2806, 1);
+            Tap("SummonFriend#1");
             Tap("HeroBattleDeckPrepare/BattlePrepareButton");
             Assert.Equal("HeroDeckPrepare_NotEnoughHero", Text("ConfirmPopupSystem/TextContent"));
             Tap("ConfirmPopupSystem/YesButton");
@@ -125,6 +127,16 @@ namespace Game.Tests
             Until(() => Find("BattleCampaignWinView/Box") != null);
             Assert.Equal(("Lv 2 : Player", "20", "100"), (Text("BattleCampaignWinView/LbLevel"), Text("BattleCampaignWinView/LbExp"), Text("BattleCampaignWinView/LbMoneyValues")));
             Assert.Equal((2, 1100L), (Service<UserInfoService>.Instance.UserInfo.Level, Service<UserMoneyService>.Instance.GetUserMoney().Gold));
+
+            // In the battle's location, as come from home: the box, the reward's next, the friend request
+            // for the helper (no friend); closed, the game goes back to the map without it.
+            _layers.LocationType = LocationType.Battle;
+            Tap("BattleCampaignWinView/Box");
+            Tap("BattleReward/ButtonNext");
+            Tap("FriendRequest/ButtonClose");
+            Until(() => _layers.CurrentScreen == typeof(AdventureMapViewModel) && _layers.Tasks.Count == 0);
+            Assert.Null(_layers.CurrentPopup);
+            Assert.Null(Find("FriendRequest"));
         }
 
         [Fact]
