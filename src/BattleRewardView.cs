@@ -99,7 +99,9 @@ public class BattleRewardView : BattleRewardViewBase {
     public override void GoHomeExecuted(GoHomeCommand command)
     {
         // Campaign and dungeon may first show the add-friend flow and quit only when it completes;
-        // realtime boss battles must leave the room on the server before quitting.
+        // realtime boss battles must leave the room on the server before quitting. The reward closes
+        // first, without its close going on (GoContinue).
+        this.Publish(new ClosePopupCommand() { ContentType = typeof(BattleRewardViewModel), BeforeClose = vm => { } });
         switch (BattleReward.ResultData.BattleType)
         {
             case BattleType.BattleCampaign:

@@ -142,7 +142,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AnEasyMissionsBattleWithTheCampaignsFirstDeckLoadsAndItsHeroesWinIt()
+        public void AnEasyMissionsBattleWithTheCampaignsFirstDeckLoadsAndItsHeroesWinItAndTheRewardsHomeGoesHomeWithoutIt()
         {
             DeckOfMission(2801, 0);
             Tap("HeroBattleDeckPrepare/BattlePrepareButton");
@@ -154,6 +154,14 @@ namespace Game.Tests
 
             Until(() => Find("BattleCampaignWinView/Box") != null);
             Assert.Equal(BattleState.BattleIsWin, battle.BattleState);
+
+            // The reward's home goes home without it, and without going on to the map.
+            _layers.LocationType = LocationType.Battle;
+            Tap("BattleCampaignWinView/Box");
+            Tap("BattleReward/ButtonHome");
+            Until(() => _layers.LocationType == LocationType.Home && _layers.Tasks.Count == 0);
+            Assert.Null(_layers.CurrentPopup);
+            Assert.Null(_layers.CurrentScreen);
         }
 
         [Fact]
