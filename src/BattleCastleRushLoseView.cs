@@ -55,6 +55,8 @@ public class BattleCastleRushLoseView : BattleCastleRushLoseViewBase
 
     public override void GoHomeExecuted(GoHomeCommand command)
     {
+        // The popup closes first, without its close going on (GoContinue).
+        Publish(new ClosePopupCommand(){ContentViewName = "BattleCastleRushLoseView", BeforeClose = vm => { }});
         QuitBattle();
     }
 

@@ -14,7 +14,8 @@ namespace Game.Tests
     // and service with the server stand-in's rows, its answers in process, and the battle scene the
     // Player builds when the game loads it; the user's taps found as the Player's input lines find
     // them. A mission's battle with a helper to its win, its reward and the helper's friend request,
-    // back to the map (an Easy one with the campaign's first deck too to its win), the deck prepare's
+    // back to the map (an Easy one with the campaign's first deck too to its win, and its reward's
+    // home), a castle rush from the challenge menu to its result popup and its home, the deck prepare's
     // helpers and start checks, a lost battle continued and given up, a battle given up from its pause
     // menu, a friend battle's lose and win popups and their ways out, change leader, formation, a
     // hero's review, and the replay list (which only the debug panel opens: through its controllers).
@@ -22,7 +23,8 @@ namespace Game.Tests
     public class BattleJobTests : IDisposable
     {
         private readonly SocialSupport _server = new SocialSupport(new[] { "ADVENTURE_MISSION_START", "ADVENTURE_MISSION_FINISH", "ADVENTURE_MISSION_CONTINUE",
-            "HERO_SET_LEADER", "DECK_CHANGE_FORMATION", "DECK_UPGRADE_FORMATION", "HERO_GET_BATTLE_SUPPORTER" }.Select(name => (name, MiniJSON.Json.Serialize(HeroGame.DataFile(name)))).ToArray());
+            "HERO_SET_LEADER", "DECK_CHANGE_FORMATION", "DECK_UPGRADE_FORMATION", "HERO_GET_BATTLE_SUPPORTER", "GUILD_GET_USER_GUILD",
+            "CASTLE_RUSH_GET_INFO", "CASTLE_RUSH_GET_MEMBER_BOARD", "CASTLE_RUSH_SUBMIT_RESULT" }.Select(name => (name, MiniJSON.Json.Serialize(HeroGame.DataFile(name)))).ToArray());
         private readonly HeroGame _game = new HeroGame();
         private readonly LayerManagerViewModel _layers;
 
@@ -162,6 +164,27 @@ namespace Game.Tests
             Until(() => _layers.LocationType == LocationType.Home && _layers.Tasks.Count == 0);
             Assert.Null(_layers.CurrentPopup);
             Assert.Null(_layers.CurrentScreen);
+        }
+
+        [Fact]
+        public void ARushBattlePlayedFromTheChallengeMenuToItsResultPopupWhoseHomeGoesHomeWithoutIt()
+        {
+            MonsterSingleton.OpenScreen("ChallengeMenuViewModel");
+            Tap("ChallengeMenu/ButtonCastleRush");
+            Tap("CastleRushTopPopup/ButtonOpenCastleRush");
+            Tap("CastleRushScreen/ButtonStartBattle");
+            Tap("HeroBattleDeckPrepare/BattlePrepareButton");
+            Tap("ConfirmPopupSystem/YesButton");
+            Tap("CastleRushTopPopup/ButtonOpenCastleRush");
+            Tap("BattleCastleRush/UI/ButtonX2");
+            Until(() => Find("BattleCastleRushLoseView/ButtonHome") != null);
+            Assert.Equal("(+180)", Text("BattleCastleRushLoseView/LbDamage"));
+
+            _layers.LocationType = LocationType.Battle;
+            Tap("BattleCastleRushLoseView/ButtonHome");
+            Until(() => _layers.LocationType == LocationType.Home && _layers.Tasks.Count == 0);
+            Assert.Null(_layers.CurrentPopup);
+            Assert.Null(Find("BattleCastleRushLoseView"));
         }
 
         [Fact]
