@@ -31,12 +31,12 @@ public class AdventureCloudControl:MonoBehaviour
 
     public void UpdateClouds()
     {
-        // A world id of zero or less falls back to world 1 for the chapter list, but worldData
-        // still uses the raw id.
+        // A world id of zero or less falls back to world 1 for both the chapter list and
+        // worldData.
         var worldId = Service<UserChapterService>.Instance.WorldId <= 0 ? 1 : Service<UserChapterService>.Instance.WorldId;
         var world = DataService<long, MasterData>.Instance.Get<MasterWorld>(worldId);
         Vector2 pos;
-        var worldData = DataService<long, MasterData>.Instance.Get<MasterWorld>(Service<UserChapterService>.Instance.WorldId);
+        var worldData = DataService<long, MasterData>.Instance.Get<MasterWorld>(worldId);
         // 前ループのアニメーション終了
         foreach (var tween in Tweeners)
         { 
