@@ -74,15 +74,15 @@ public class AdventureMapController : AdventureMapControllerBase
                 }
                 // At a chapter end the hero faces off the edge; this indexes i - 1 and so needs at
                 // least two missions.
-                if (i == viewModel.Missions.Count - 1 && isLeftToRight)
+                if (i == viewModel.Missions.Count - 1 && isLeftToRight && i - 1 >= 0)
                 {
                     currentPositionVM = viewModel.Missions[i - 1].Position;
                     nextPositionVM = viewModel.Missions[i].Position;
                 }
-                if (i == 0 && !isLeftToRight)
+                if (i == 0 && !isLeftToRight && i + 1 < viewModel.Missions.Count)
                 {
-                    // Likewise indexes i + 1, so a one-mission chapter run right-to-left would go
-                    // out of range.
+                    // Likewise indexes i + 1, so it is skipped for a one-mission chapter run
+                    // right-to-left.
                     currentPositionVM = viewModel.Missions[i + 1].Position;
                     nextPositionVM = viewModel.Missions[i].Position;
                 }
