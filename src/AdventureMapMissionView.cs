@@ -29,8 +29,8 @@ public class AdventureMapMissionView : AdventureMapMissionViewBase {
     private ViewBase heroAnimation;
 
     /// <summary>
-    /// IsInited lives on the view model, so a rebound view skips loading; _rectTrans is then left
-    /// null and PositionChanged does nothing.
+    /// IsInited lives on the view model, so a rebound view skips loading; PositionChanged fetches
+    /// _rectTrans itself when it is still null.
     /// </summary>
     public override void AfterBind() {
         base.AfterBind();
@@ -40,10 +40,9 @@ public class AdventureMapMissionView : AdventureMapMissionViewBase {
             AdventureMapMission.ExecuteLoadMissionData();
             AdventureMapMission.IsInited = true;
         }
-        // The subscription is never disposed, so each AfterBind adds another handler that outlives
-        // this view.
-        uFrameKernel.Instance.OnEvent<UnloadHeroAnimationCommand>()
-              .Subscribe(UnloadHeroAnimationCommandHandler);
+        // The subscription is added as a binding, so it is disposed when this view is unbound.
+        this.AddBinding(uFrameKernel.Instance.OnEvent<UnloadHeroAnimationCommand>()
+              .Subscribe(UnloadHeroAnimationCommandHandler));
     }
 
 
@@ -153,6 +152,9 @@ public class AdventureMapMissionView : AdventureMapMissionViewBase {
     }
 
     public override void PositionChanged(Vector3 arg1) {
+        if (_rectTrans == null) {
+            _rectTrans = GetComponent<RectTransform>();
+        }
         if (_rectTrans == null) {
             return;
         }
