@@ -34,6 +34,8 @@ public class AnimatorHelper : MonoBehaviour
 
     private float _eventFired = 0f;
 
+    private int _eventCycle;
+
     private bool isInit;
 
     #endregion
@@ -163,7 +165,13 @@ public class AnimatorHelper : MonoBehaviour
             {               
                 var currentClip = arrayInfo[0].clip;
                 // Playhead in seconds. A 2 s clip at normalized time 0.5 gives 1 s.
-                var seconds = currentClip.length * animatorStateInfo.normalizedTime;
+                var cycle = Mathf.FloorToInt(animatorStateInfo.normalizedTime);
+                if (animatorStateInfo.loop && cycle != _eventCycle)
+                {
+                    _eventCycle = cycle;
+                    _eventFired = float.MaxValue;
+                }
+                var seconds = currentClip.length * (animatorStateInfo.loop ? animatorStateInfo.normalizedTime - cycle : animatorStateInfo.normalizedTime);
 
                 if (currentClip != null)
                 {
