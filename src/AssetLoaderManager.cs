@@ -871,7 +871,7 @@ public class AssetLoaderManager : MonoBehaviour, IAssetLoaderManager
 				if (isAssetBundle)
 				{
 					asset = DownloadHandlerAssetBundle.GetContent(www);
-					tempTexture2d = asset.mainAsset as Texture2D;
+					tempTexture2d = asset != null ? asset.mainAsset as Texture2D : null;
 				}
 				else
 				{
