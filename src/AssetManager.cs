@@ -230,21 +230,22 @@ public class AssetManager : MonoBehaviour, IAssetManager
     {
       _loadingDependency = true;
       _currentLoadingDependency = _dependencyLoadQueue.Dequeue();
+      var loadingDependency = _currentLoadingDependency;
 
       // The timeout only releases the dependency slot; it does not stop the coroutine, so a late
-      // result from it can still reach the shared callback below.
+      // result from it can still arrive below.
       _currentLoadingDependency.StartTimeout(() => _loadingDependency = false);
 
-      LoadDependency(_currentLoadingDependency, (obj) =>
+      LoadDependency(loadingDependency, (obj) =>
       {
-        // The callback goes through _currentLoadingDependency, which may already be a newer entry
-        // by the time an older load finishes.
-        if (_currentLoadingDependency != null)
-        {
-          _currentLoadingDependency.Callback(obj);
-        }
+        // The callback goes to the entry this load was started for; the slot is released only if
+        // that entry is still the current one.
+        loadingDependency.Callback(obj);
 
-        _loadingDependency = false;
+        if (_currentLoadingDependency == loadingDependency)
+        {
+          _loadingDependency = false;
+        }
       });
     }
 
