@@ -95,9 +95,13 @@ namespace Assets.Ayakashi2.Scripts.UIComponent
                 case AnimContentButton.OnlyBackground:
                     if (GoBackgroundButton != null)
                     {
-                        // When GoBackgroundButton is null no tween is made, OnTweenComplete never
-                        // runs and later clicks stay ignored.
+                        // When GoBackgroundButton is null no tween is made and the callbacks run
+                        // at once.
                         OnAnimButton(GoBackgroundButton).OnComplete(OnTweenComplete);
+                    }
+                    else
+                    {
+                        OnTweenComplete();
                     }
                     break;
 
@@ -105,6 +109,10 @@ namespace Assets.Ayakashi2.Scripts.UIComponent
                     if (GoContentButton != null)
                     {
                         OnAnimButton(GoContentButton).OnComplete(OnTweenComplete);
+                    }
+                    else
+                    {
+                        OnTweenComplete();
                     }
                     break;
 
@@ -116,9 +124,13 @@ namespace Assets.Ayakashi2.Scripts.UIComponent
 
                     if (GoContentButton != null)
                     {
-                        // Only the background tween's completion runs the callbacks, so both
-                        // tweens should share the same duration.
-                        OnAnimButton(GoContentButton);
+                        // When a background is assigned, only its tween's completion runs the
+                        // callbacks, so both tweens should share the same duration.
+                        Tweener contentTween = OnAnimButton(GoContentButton);
+                        if (GoBackgroundButton == null)
+                        {
+                            contentTween.OnComplete(OnTweenComplete);
+                        }
                     }
                     break;
                 // With no animation the callbacks run at once and the flag clears straight away.
