@@ -34,15 +34,19 @@ namespace Assets.Ayakashi2.Scripts.ViewBattle
 				{
 					_cacheTemplate = UnityEngine.Object.Instantiate(go);
 					_cacheCutInTemplate = _cacheTemplate.GetComponent<BossCutInTemplate>();
-					_cacheCutInTemplate.transform.SetParent(base.transform);
-					_cacheCutInTemplate.transform.localPosition = Vector3.zero;
-					_cacheCutInTemplate.transform.localScale = Vector3.one;
+					_cacheTemplate.transform.SetParent(base.transform);
+					_cacheTemplate.transform.localPosition = Vector3.zero;
+					_cacheTemplate.transform.localScale = Vector3.one;
 					// The whole template is moved to the Focus layer.
 					Utilities.SetLayerOnAll(_cacheTemplate, LayerMask.NameToLayer("Focus"));
-					// This check comes after the template has already been used, so a prefab
-					// missing BossCutInTemplate fails on the lines above before it gets here.
+					// A prefab missing BossCutInTemplate is removed here and the callback runs at once.
 					if (_cacheTemplate == null || _cacheCutInTemplate == null)
 					{
+						if (_cacheTemplate != null)
+						{
+							UnityEngine.Object.Destroy(_cacheTemplate);
+							_cacheTemplate = null;
+						}
 						if (callback != null)
 						{
 							callback();
