@@ -778,7 +778,7 @@ namespace Assets.Scripts.Common.Conversation {
         {
             if (lastId != id && lastId != 0) {
                 // switch se -> stop current -> remove cache
-                AudioManager.Instance.StopSound(id);
+                AudioManager.Instance.StopSound(lastId);
                 AudioManager.Instance.ClearCacheById(lastId);
             }
             if (id != 0)
