@@ -41,6 +41,10 @@ public class AudioManager : MonoBehaviour, IAudioManager
 
     bool _isPauseMusic = false;
 
+    float _musicVolume = 1f;
+
+    readonly HashSet<AudioSource> _pausedSoundSources = new HashSet<AudioSource>();
+
     Action _onResume;
 
     /// <summary>
@@ -83,7 +87,7 @@ public class AudioManager : MonoBehaviour, IAudioManager
         set
         {
             _musicOff = value;
-            float volume = _musicOff ? 0f : 1f;
+            float volume = _musicOff ? 0f : _musicVolume;
             _musicAudioSource.volume = volume;
         }
     }
@@ -141,7 +145,7 @@ public class AudioManager : MonoBehaviour, IAudioManager
     {
         for (int i = 0; i < _soundAudioSources.Length; i++)
         {
-            if (_soundAudioSources[i].isPlaying == false)
+            if (_soundAudioSources[i].isPlaying == false && _pausedSoundSources.Contains(_soundAudioSources[i]) == false)
             {
                 return _soundAudioSources[i];
             }
@@ -437,6 +441,7 @@ public class AudioManager : MonoBehaviour, IAudioManager
         {
             audioSource.Stop();
         }
+        _pausedSoundSources.Clear();
     }
 
     /// <summary>
@@ -456,6 +461,7 @@ public class AudioManager : MonoBehaviour, IAudioManager
             if (audioSource.isPlaying && localAudios.Contains(clip) == false)
             {
                 audioSource.Pause();
+                _pausedSoundSources.Add(audioSource);
             }
         }
     }
@@ -466,6 +472,7 @@ public class AudioManager : MonoBehaviour, IAudioManager
         {
             audioSource.UnPause();
         }
+        _pausedSoundSources.Clear();
     }
 
     public void ClearCacheSound()
@@ -521,8 +528,8 @@ public class AudioManager : MonoBehaviour, IAudioManager
         if (string.IsNullOrEmpty(_musicUri) == false && _musicAudioSource.clip != null)
         {
             DestroyAudioClip(_musicAudioSource.clip);
-            _musicAudioSource.clip = null;
         }
+        _musicAudioSource.clip = null;
         _musicUri = string.Empty;
     }
 
@@ -548,6 +555,7 @@ public class AudioManager : MonoBehaviour, IAudioManager
     void PlayAudioClipMusic(AudioClip audioClip, float volume, bool loop)
     {
         _musicAudioSource.clip = audioClip;
+        _musicVolume = volume;
         _musicAudioSource.volume = _musicOff ? 0f : volume;
         _musicAudioSource.loop = loop;
         _musicAudioSource.Play();
