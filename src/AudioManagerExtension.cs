@@ -61,7 +61,7 @@ public static class AudioManagerExtension
                 // Requires an absolute uri; a relative path makes new Uri throw. The voice plays
                 // only when the file already exists locally, with no download.
                 Uri uri = new Uri(uriPath);
-                if (File.Exists(uri.AbsolutePath))
+                if (File.Exists(uri.LocalPath))
                 {
                     audioManager.PlaySound(resourceId, resource.UriPath, GetVolume(resource), false, 0, onSuccess);
                 }
