@@ -78,6 +78,7 @@ public class BackgroundEffectBattleView : BackgroundEffectBattleViewBase
     /// </summary>
     public void EffectDone()
     {
+        _cacheSkillEffect = null;
         BattleManager.Instance.battle.ParallaxManager.FrontGroundLayer.LayerParallax.OnFadeIn();
     }
     #endregion Load Main Object
