@@ -180,7 +180,7 @@ public class BackgroundRepeater : MonoBehaviour
 				break;
         }
         material.mainTextureOffset = offsetValue;
-        material.mainTextureScale = Vector2.zero;
+        material.mainTextureScale = Vector2.one;
         
         Utilities.SetActive(mesh.gameObject, true);
 	}
