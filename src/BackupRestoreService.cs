@@ -55,8 +55,7 @@ public class BackupRestoreService : Service<BackupRestoreService>
 	}
 
 	/// <summary>
-	/// Deletes only the top-level files of the folder. If it has subfolders, Directory.Delete
-	/// throws and the index entry stays.
+	/// Deletes the folder together with its files and subfolders, then removes the index entry.
 	/// </summary>
 	public void DeleteDb (string withName)
 	{
@@ -66,7 +65,7 @@ public class BackupRestoreService : Service<BackupRestoreService>
 			foreach (var file in files) {
 				File.Delete (file);
 			}
-			Directory.Delete (directoryPath);
+			Directory.Delete (directoryPath, true);
 		} else {
 			Debug.Log ("No folder found: " + directoryPath);
 		}
