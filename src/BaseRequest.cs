@@ -311,12 +311,12 @@ public abstract class BaseRequest
 	private void EnqueueRetry(Action retry, int error)
 	{
 		QueueRetry.Enqueue(retry);
-		if (_allowShowRetry)
+		// While the reset popup is showing, the retry popup is skipped and queued retries stay
+		// pending.
+		if (_allowShowRetry && !RealtimeHelper.AlreadyShowResetPopup)
 		{
 			_allowShowRetry = false;
-			// While the reset popup is showing, the retry popup is skipped and queued retries stay
-			// pending.
-			if(!RealtimeHelper.AlreadyShowResetPopup) ShowRetryPopup(GetRetryMessage(error), delegate
+			ShowRetryPopup(GetRetryMessage(error), delegate
 			{
 				_allowShowRetry = true;
 				// The queue is drained into a list first, so a retry that fails again goes into
