@@ -663,6 +663,7 @@ public class BattleSpecialBossRealtimeViewModel : BattleSpecialBossRealtimeViewM
                         else if (Tick == tickRecv.Tick - 1)
                         {
                             AddTickMsg(tickRecv);
+                            _ticks.RemoveAll(x => x.Tick == tickRecv.Tick);
                             Tick = tickRecv.Tick;
                             PerformTick(tickRecv);
                             ticks.RemoveAt(0);
@@ -998,6 +999,8 @@ public class BattleSpecialBossRealtimeViewModel : BattleSpecialBossRealtimeViewM
                 {
                     return true;
                 }
+
+                return false;
             }
             else
             {
@@ -1864,7 +1867,7 @@ public class BattleSpecialBossRealtimeViewModel : BattleSpecialBossRealtimeViewM
             }
             
             _team1PanelsWillBeStack.Clear();
-            if (!IsReconnecting)
+            if (!IsReconnecting && _casting != null)
             {
                 UpdatePanelUI(_casting.Caster);
             }
@@ -2583,7 +2586,7 @@ public class BattleSpecialBossRealtimeViewModel : BattleSpecialBossRealtimeViewM
                 deads.TryGetValue(hero.SlotIndex, out isDead);
                 // A slot counts as empty only while every hero in it is dead; one living hero
                 // keeps the slot false.
-                if (isDead && hero.IsDead)
+                if (isDead && !hero.IsDead)
                 {
                     deads[hero.SlotIndex] = hero.IsDead;    
                 }   
