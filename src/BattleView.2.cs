@@ -73,7 +73,7 @@ public class BattleSpecialBossRealtimeViewBase : BattleRealtimeView
 		// the ones added here.
 		base.Bind();
 		this.BindCommandExecuted<HidePanelCanPickCommand>(BattleSpecialBossRealtime.HidePanelCanPickCommand, HidePanelCanPickExecuted);
-		this.BindCommandExecuted<HidePanelCanPickCommand>(BattleSpecialBossRealtime.HidePanelCanPickCommand, HidePanelCanPickExecuted);
+		this.BindCommandExecuted<PushPowerCommand>(BattleSpecialBossRealtime.PushPowerCommand, PushPowerExecuted);
 		this.BindCommandExecuted<LoadPanelsForTeamsCommand>(BattleSpecialBossRealtime.LoadPanelsForTeamsCommand, LoadPanelsForTeamsExecuted);
 		this.BindCommandExecuted<ShowPanelCanPickCommand>(BattleSpecialBossRealtime.ShowPanelCanPickCommand, ShowPanelCanPickExecuted);
 		// This handler receives the model's power percent as a float. Any range limit comes from
