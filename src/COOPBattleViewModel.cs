@@ -253,9 +253,9 @@ public class COOPBattleViewModel : COOPBattleViewModelBase
     }
     public override void Rebuild()
     {
-        // Both lines write Patk, so the value left is the one from MAtk.
+        // Physical and magic attack come straight from the coop slot.
         HeroStatsInfo.Patk = (int)CoopSlot.PAtk;
-        HeroStatsInfo.Patk = (int)CoopSlot.MAtk;
+        HeroStatsInfo.Matk = (int)CoopSlot.MAtk;
     }
     protected override void AttackDone()
     {
