@@ -58,7 +58,13 @@ public class CRMService : Service<CRMService>
                 }
             }
             callback(@event);
-        }, null);
+        }, code =>
+        {
+            if (onError != null)
+            {
+                onError(Convert.ToInt32(code), code.ToString());
+            }
+        });
     }
 
     public void JoinCRMEvent(MasterCRMEvent masterCRMEvent, MasterCRMEventType fromEventType, Action<UserCRMEvent> callback, Action<int, string> onError = null)
@@ -84,8 +90,12 @@ public class CRMService : Service<CRMService>
             callback(response.UserEvent);
         }, code =>
         {
-            // Failures are only logged; neither callback nor onError is invoked.
+            // Failures are logged and reported through onError when one is supplied.
             UnityEngine.Debug.Log(code);
+            if (onError != null)
+            {
+                onError(Convert.ToInt32(code), code.ToString());
+            }
         });
     }
 
