@@ -81,17 +81,17 @@ public class ConfirmPopupNonUFrame : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// All queued yes callbacks run in the order they were queued, and then the queue is cleared.
+	/// The queue is cleared and the popup hidden, and then all queued yes callbacks run in the order they were queued.
 	/// </summary>
 	public void OnClickYes()
 	{
-        foreach (var action in _callbackYesQueue)
+        var actions = _callbackYesQueue.ToArray();
+		Hide();
+        foreach (var action in actions)
         {
             if (action != null)
                 action();
         }
-		
-		Hide();
 	}
 	
 	public void OnClickNo()
