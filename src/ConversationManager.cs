@@ -393,8 +393,13 @@ public class ConversationManager : Singleton<ConversationManager>
 				if(storyType == StoryScreenType.Title)
 				{
 						ConversationAdvetureMission temp = Service<UserChapterService>.Instance.GetCurrentChapterAndMission(Service<UserChapterService>.Instance.DifficultyType);
-						// If the current chapter lookup returns null, reading ChapterId throws.
-						ShowChapterTitle(temp.ChapterId);
+						// If the title cannot be shown, the queued item is closed at once.
+						if (temp == null || DialogConversation == null || ConversationView == null
+						    || DataService<long, MasterData>.Instance.Get<MasterChapter> (temp.ChapterId) == null) {
+								CloseAndCheckNextConverstion();
+						} else {
+								ShowChapterTitle(temp.ChapterId);
+						}
 				}
 				else
 				{
