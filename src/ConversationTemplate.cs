@@ -269,17 +269,17 @@ public class ConversationTemplate : MonoBehaviour
         for (var i = 0; i < content.Length; i += chunkSize)
         {
             var numberOfCharacter = i + chunkSize;
-            // For the last short chunk the length is chunkSize minus the overflow: for "Hello" at
-            // i=4, 6-5=1, giving "o".
-            var tempString = content.Substring(i, numberOfCharacter > content.Length ? numberOfCharacter - content.Length : chunkSize);
+            // For the last short chunk the length is the remaining characters: for "Hello" at
+            // i=4, 5-4=1, giving "o".
+            var tempString = content.Substring(i, numberOfCharacter > content.Length ? content.Length - i : chunkSize);
 
             // A chunk ending in a backslash is extended by one character so an escape pair is
             // never split across steps, and the index skips that extra character.
             if (tempString.EndsWith("\\"))
             {
                 numberOfCharacter += 1;
-                // At the end of the string this length is chunkSize+1 minus the overflow.
-                tempString = content.Substring(i, numberOfCharacter > content.Length ? numberOfCharacter - content.Length : chunkSize + 1);
+                // At the end of the string this length is the remaining characters.
+                tempString = content.Substring(i, numberOfCharacter > content.Length ? content.Length - i : chunkSize + 1);
                 i = i + 1;
             }
             outPut.Add(tempString);
