@@ -577,6 +577,10 @@ namespace Core.MVVM
 
                 foreach (var field in fields)
                 {
+                    if (field.IsLiteral)
+                    {
+                        continue;
+                    }
                     field.SetValue(this, null);
                 }
 
