@@ -137,7 +137,14 @@ public class CylefenNumText : MonoBehaviour
                         // 2 to 4 are removed one after another at index 2.
                         this.listNum.RemoveAt(i);
                         if(gameObj!=null){
-                            Destroy( gameObj );
+                            if (Application.isPlaying)
+                            {
+                                Destroy( gameObj );
+                            }
+                            else
+                            {
+                                DestroyImmediate( gameObj );
+                            }
                         }
                         forCount --;
                     }
