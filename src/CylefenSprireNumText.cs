@@ -129,7 +129,14 @@ public class CylefenSprireNumText : MonoBehaviour
                         // slot i; forCount drops by one to keep the bound in step.
                         this.listNum.RemoveAt(i);
                         if(gameObj!=null){
-                            Destroy( gameObj );
+                            if (Application.isPlaying)
+                            {
+                                Destroy( gameObj );
+                            }
+                            else
+                            {
+                                DestroyImmediate( gameObj );
+                            }
                         }
                         forCount --;
                     }
