@@ -338,8 +338,8 @@ public partial class DataService<TKey, TClass> : IDataService<TKey> where TClass
 
 		dataAction.OnSuccess = () =>
 		{
-			// If the model is memory-only, Data is never set, so objs is null here.
-			var objs = dataAction.Data as List<object>;
+			// If the model is memory-only, Data is never set, so the memory cache is read instead.
+			var objs = dataAction.Data as List<object> ?? GetAll(typeof(T).Name);
 			var output = new List<T>();
 			foreach (var obj in objs)
 			{
@@ -363,7 +363,7 @@ public partial class DataService<TKey, TClass> : IDataService<TKey> where TClass
 
 		dataAction.OnSuccess = () =>
 		{
-			var objs = dataAction.Data as List<object>;
+			var objs = dataAction.Data as List<object> ?? GetAll(model.Name);
 			var output = new List<object>();
 			foreach (var obj in objs)
 			{
