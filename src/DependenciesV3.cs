@@ -107,8 +107,8 @@ public class DependenciesV3 : Singleton<DependenciesV3>
 
 	private void processUpdate()
 	{
-		// Called once per fetched bundle, for dependencies and for the parent alike; each call
-		// adds one pending asset load to requestBundle.
+		// Called once per fetched bundle, for dependencies and for the parent alike; each call for
+		// a queued id adds one pending asset load to requestBundle.
 		global::System.Action<long, WWW> loadDone = delegate(long id, WWW www)
 		{
 			AssetBundle assetBundle = www.assetBundle;
@@ -120,9 +120,9 @@ public class DependenciesV3 : Singleton<DependenciesV3>
 			{
 				skillBundleLoaded.Add(id, assetBundle);
 			}
-			requestBundle++;
 			if (dicWWWQueueLoad.ContainsKey(id))
 			{
+				requestBundle++;
 				DataQueueLoad dataQueueLoad = dicWWWQueueLoad[id];
 				StartCoroutine(getRequestBundle(id, dataQueueLoad.assetName, assetBundle));
 				dataQueueLoad.isDone = true;
@@ -195,20 +195,22 @@ public class DependenciesV3 : Singleton<DependenciesV3>
 		OnClearDicWWWQueueLoad();
 		if (curAction.Count > 0)
 		{
-			// Only the first prefab in curAction is passed on, and only when its id has a
-			// callback, which in practice is the parent skill; dependency prefabs are dropped by
-			// Clear.
-			if (callBack.ContainsKey(curAction.First().Key))
+			// The prefab stored under the parent skill id, or null when it has none, goes to the
+			// parent's callback; dependency prefabs are dropped by Clear.
+			GameObject prefab;
+			curAction.TryGetValue(globalSkillData.Key, out prefab);
+			if (callBack.ContainsKey(globalSkillData.Key))
 			{
-				global::System.Action<GameObject> action = callBack[curAction.First().Key];
-				GameUtil.FixMaterialShader(curAction.First().Value, true);
-				action(curAction.First().Value);
-				if (dicQueueLoad.ContainsKey(curAction.First().Key))
-				{
-					dicQueueLoad.Remove(curAction.First().Key);
-				}
-				curAction.Clear();
+				global::System.Action<GameObject> action = callBack[globalSkillData.Key];
+				callBack.Remove(globalSkillData.Key);
+				GameUtil.FixMaterialShader(prefab, true);
+				action(prefab);
 			}
+			if (dicQueueLoad.ContainsKey(globalSkillData.Key))
+			{
+				dicQueueLoad.Remove(globalSkillData.Key);
+			}
+			curAction.Clear();
 		}
 		else
 		{
@@ -219,6 +221,7 @@ public class DependenciesV3 : Singleton<DependenciesV3>
 				dicQueueLoad.Remove(globalSkillData.Value.parentRes.Id);
 			}
 			global::System.Action<GameObject> action2 = callBack[globalSkillData.Value.parentRes.Id];
+			callBack.Remove(globalSkillData.Value.parentRes.Id);
 			action2(null);
 		}
 		isStartLoading = true;
@@ -269,6 +272,9 @@ public class DependenciesV3 : Singleton<DependenciesV3>
 		keysToRemove.Clear();
 		curAction.Clear();
 		c_item = null;
+		StopAllCoroutines();
+		requestBundle = 0;
+		isStartLoading = true;
 	}
 
 	private void OnClearDicWWWQueueLoad()
