@@ -43,6 +43,7 @@ public class EffectBattle : MonoBehaviour
 		Target = target;
 		SkillBattle = skillBattle;
 		PivotType = pivotType;
+		PauseTime = pauseTime;
 		OnLoadEffect();
 	}
 
@@ -63,6 +64,7 @@ public class EffectBattle : MonoBehaviour
 		SkillBattle = skillBattle;
 		EffectId = effectId;
 		PivotType = pivotType;
+		PauseTime = pauseTime;
 		OnLoadEffect();
 	}
 
@@ -250,7 +252,7 @@ public class EffectBattle : MonoBehaviour
 			};
 			AssetLoaderManager.Instance.LoadPrefab(EffectId, callBackAction);
 		}
-		else
+		else if (BattleManager.Instance.battleViewModel != null)
 		{
 			BattleManager.Instance.battleViewModel.AddCallBack(2f, OnDestroyEffect);
 		}
