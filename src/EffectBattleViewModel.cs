@@ -22,8 +22,7 @@ public class EffectBattleViewModel : EffectBattleViewModelBase
     }
 
     /// <summary>
-    /// This overload stores neither pauseTime nor an effect id, so PauseTime and EffectId keep
-    /// whatever values they already had.
+    /// This overload stores no effect id, so EffectId keeps whatever value it already had.
     /// </summary>
     public void Init(HeroBattleViewModel caster, HeroBattleViewModel target, SkillBattle skillBattle, EffectPivotType pivotType = EffectPivotType.Hit, Int64 pauseTime = 0)
     {
@@ -31,6 +30,7 @@ public class EffectBattleViewModel : EffectBattleViewModelBase
         Target = target;
         SkillBattle = skillBattle;
         PivotType = pivotType;
+        PauseTime = pauseTime;
     }
 
     public void Init(HeroBattleViewModel caster, HeroBattleViewModel target, Int64 effectId, EffectPivotType pivotType = EffectPivotType.Hit, Int64 pauseTime = 0)
@@ -43,8 +43,7 @@ public class EffectBattleViewModel : EffectBattleViewModelBase
     }
 
     /// <summary>
-    /// This overload also leaves pauseTime unstored; only the id-only overload above sets
-    /// PauseTime.
+    /// This overload sets the skill, the effect id and PauseTime together.
     /// </summary>
     public void Init(HeroBattleViewModel caster, HeroBattleViewModel target, SkillBattle skillBattle, Int64 effectId, EffectPivotType pivotType = EffectPivotType.Hit, Int64 pauseTime = 0)
     {
@@ -53,6 +52,7 @@ public class EffectBattleViewModel : EffectBattleViewModelBase
         SkillBattle = skillBattle;
         EffectId = effectId;
         PivotType = pivotType;
+        PauseTime = pauseTime;
     }
 
     /// <summary>
