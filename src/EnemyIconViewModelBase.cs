@@ -143,12 +143,12 @@ public class EnemyIconViewModelBase : ViewModel {
         base.FillProperties(list);
         // These entries must cover every property created in Bind, otherwise the missing ones are
         // left out of serialization and binding metadata.
-        list.Add(new ViewModelPropertyInfo(this._RarityProperty, false, false, false, false));
+        list.Add(new ViewModelPropertyInfo(this._RarityProperty, false, false, true, false));
         list.Add(new ViewModelPropertyInfo(this._HeroProperty, false, false, false, false));
         list.Add(new ViewModelPropertyInfo(this._NameProperty, false, false, false, false));
         list.Add(new ViewModelPropertyInfo(this._LevelProperty, false, false, false, false));
         list.Add(new ViewModelPropertyInfo(this._IconProperty, false, false, false, false));
-        // HeroType is the only property here flagged in the third position, unlike the other five.
+        // HeroType, like Rarity, is flagged in the third position, unlike the other four.
         list.Add(new ViewModelPropertyInfo(this._HeroTypeProperty, false, false, true, false));
     }
 }
