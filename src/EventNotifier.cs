@@ -17,7 +17,7 @@ where T : IEventNotifier, new()
         {
             if (_instance == null)
             {
-				_instance = new EventNotifier<T>();
+				_instance = new T();
             }
 
 			return _instance;
