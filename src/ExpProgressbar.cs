@@ -43,7 +43,8 @@ public class ExpProgressbar : MonoBehaviour
 	/// </summary>
 	public void OnProgressbar(float curPercent, float nextPercent, int numOfStep = 0, int isMinus = 1)
 	{
-		Sequence seq = DOTween.Sequence ();
+		this.DOKill (false);
+		Sequence seq = DOTween.Sequence ().SetTarget (this);
 
 		if (numOfStep == 0)
 		{
