@@ -11,12 +11,15 @@ public class ExpandHeroBoxView : ExpandHeroBoxViewBase
 {
 	public TMPro.TextMeshProUGUI TextRuby;
     /// <summary>
-    /// Runs the reload on every visibility change, whether the view is being shown or hidden.
+    /// Runs the reload only when the view is being shown.
     /// </summary>
     public override void VisibleChanged(bool arg1)
     {
         base.VisibleChanged(arg1);
-        ExecuteReloadPageExpandHero();
+        if (arg1)
+        {
+            ExecuteReloadPageExpandHero();
+        }
     }
 
     public override void RubyChanged(string arg1)
