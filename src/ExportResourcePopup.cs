@@ -58,10 +58,10 @@ public class ExportResourcePopup : MonoBehaviour
 
     private static void Copy(MasterResource resource, string dir)
     {
-        // The extension is the second dot separated part of the URL; an id 7 with "a.png" becomes
-        // "7.png".
+        // The extension is the last dot separated part of the URL; an id 7 with "a.png" becomes
+        // "7.png", and a URL without a dot gives no extension.
         var url = resource.ResourceUrl.Split('.');
-        var name = resource.Id + "." + url[1];
+        var name = resource.Id + (url.Length > 1 ? "." + url[url.Length - 1] : "");
         // Resources without a local file are skipped.
         if (System.IO.File.Exists(resource.FilePath))
         {
