@@ -191,7 +191,7 @@ public class GachaAnimationController : GachaAnimationControllerBase
         for (int i = 0; i < viewModel.Heroes.Count; i++) {
             var hero = viewModel.Heroes[i];
             if (hero == null) {
-                viewModel.LoadingMulti--;
+                OnHeroAnimationLoadComplete(viewModel);
                 continue;
             }
 
