@@ -42,10 +42,11 @@ public class GachaPackButtonView : GachaPackButtonViewBase
 			// keeps referring to that view's cached gacha.
 			if(GachaPack.OnRefreshLimitNumber == null)
 			{
-				// May run before any UserGachaChanged, in which case RefreshUI passes a null
-				// curUserGacha.
+				// May run before any UserGachaChanged, in which case there is nothing to redraw
+				// yet.
 				GachaPack.OnRefreshLimitNumber = () =>
 				{
+					if(curUserGacha == null) return;
 					this.RefreshUI();
 					this.UpdateLimitedObject(curUserGacha);
 				};
