@@ -809,6 +809,8 @@ public class GachaView : GachaViewBase
             return;
 
         var list = Gacha.CurrentGroup.Items;
+        if (list == null)
+            return;
         if (Gacha.CurrentBannerItem == null)
         {
             Gacha.CurrentBannerItem = list.FirstOrDefault();
