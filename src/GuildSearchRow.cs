@@ -38,10 +38,12 @@ public class GuildSearchRow : ScrollItem {
 		if(guildInfo == null)
 			return;
 		
-		// An icon id of zero or less keeps the previous sprite.
+		// An icon id of zero or less leaves the icon empty.
+		Icon.sprite = null;
 		if(guildInfo.Icon > 0)
 			AssetLoaderManager.Instance.LoadSprite(guildInfo.Icon, sprite => {
-				Icon.sprite = sprite;
+				if(_data != null && _data.GuildInfo != null && _data.GuildInfo.Icon == guildInfo.Icon)
+					Icon.sprite = sprite;
 			});
 		IsPublic.enabled = guildInfo.Publish;
 		GuildName.text = guildInfo.Name;
