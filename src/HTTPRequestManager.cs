@@ -167,7 +167,7 @@ public class HTTPRequestManager
     {
         object[] objects = o as object[];
         byte[] data = objects [0] as byte[];
-        string rs = objects [1] as string;
+        string rs = objects [1].ToString ();
         string path = objects [2] as string;
         try {
             // An existing file at the path is never overwritten, so a stale or partial file from
@@ -438,7 +438,6 @@ public class HTTPRequestManager
         IDisposable rs = null;
         var dlPath = PathHelper.FilePath;
         var path = Path.Combine (dlPath, filename);
-        url = string.Empty;
         if (callbackProcess == null)
             rs = ObservableWWW.GetWWW (url, headers).Timeout (TimeSpan.FromSeconds (_timeOut))
                 .Subscribe (x => OnSuccessDownloadFile (path, resourceId, x, onComplete, onError), e => {
