@@ -123,6 +123,11 @@ public partial class HeroAnimationView : HeroAnimationViewBase {
                 HeroAnimation.ExecuteOnChangeSkin(skinName);
             }
 
+            // This id becomes the newest request, so a pending load of another id is stale.
+            if (pushLoadStack.Count == 0 || pushLoadStack.Peek() != animationId) {
+                pushLoadStack.Push(animationId);
+            }
+
             HeroAnimation.ExecuteOnLoadComplete();
             return;
         }
@@ -188,9 +193,10 @@ public partial class HeroAnimationView : HeroAnimationViewBase {
 
                 GameUtil.FixMaterialShader(skeleton.gameObject, true);
 
-                // The stack is cleared only after a successful bind. Pending stale callbacks then
-                // fall back to their own id and pass the stale check.
+                // After a successful bind the stack keeps only the bound id, so older pending
+                // callbacks still fail the stale check.
                 pushLoadStack.Clear();
+                pushLoadStack.Push(animationId);
             } else {
                 HeroAnimation.ExecuteOnLoadComplete();
             }
@@ -284,8 +290,8 @@ public partial class HeroAnimationView : HeroAnimationViewBase {
     }
 
     /// <summary>
-    /// On destroy only the textures and the data asset are dropped. The skeleton reference is not
-    /// released here.
+    /// On destroy the skeleton reference is released, and the textures and the data asset are
+    /// dropped.
     /// </summary>
     protected override void OnDestroy() {
         base.OnDestroy();
@@ -297,6 +303,7 @@ public partial class HeroAnimationView : HeroAnimationViewBase {
             return;
         }
         
+        AssetManager.Instance.UnloadSkeleton(_animationId, _skeletonReferenceId);
         if (!AssetLoaderManager.Instance.IsReferenceSkeleton(_animationId)) {
             GameUtil.ClearSkeletonTexture(skeleton.gameObject, true);
         }
