@@ -122,6 +122,13 @@ public class HeroBattleAnimation
 
     public void CheckJumpAnimationForSkill(SkillBattle skillBattle)
     {
+        // The pre-built hurt sounds are removed here, and they are added again at the end from the
+        // remaining hurt events.
+        for (var i = 0; i < _bonusSound.Count; i++)
+        {
+            _applyTimeList.Remove(_bonusSound[i]);
+        }
+
         if (skillBattle.AttackEachTargetOnce)
         {
             // Example: 5 blinks but only 3 targets gives 2 to skip, so the span from the first
@@ -129,13 +136,6 @@ public class HeroBattleAnimation
             var numberLackBullet = skillBattle.AllBlinkCount - skillBattle.Caster.MaxTargets.Count;
 	        if (numberLackBullet > 0)
 	        {
-		        // The pre-built hurt sounds are removed here, and they are added again at the end
-		        // from the remaining hurt events.
-		        for (var i = 0; i < _bonusSound.Count; i++)
-		        {
-			        _applyTimeList.Remove(_bonusSound[i]);
-		        }
-
 				MasterAnimationEvent firstBlinkItem = null;
 				var countBlink = 0;
 				var isCanJump = false;
