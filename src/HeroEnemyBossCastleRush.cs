@@ -42,7 +42,7 @@ public class HeroEnemyBossCastleRush : HeroEnemy
             else
             {
                 // Partial band: for example, LevelFrom 11 and Level 15 count 5 levels.
-                val = Level + 1 - strongerParam.LevelFrom;
+                val = Level + (strongerParam.LevelFrom == 1 ? 0 : 1) - strongerParam.LevelFrom;
             }
 
             // Each term is truncated separately, and every band adds to the same minimum base, so
