@@ -285,10 +285,10 @@ public class HeroIconView : HeroIconViewBase, IPointerClickHandler, IPointerDown
     }
 
     /// <summary>
-    /// Cached so recycled cells skip re-applying the same badge; it starts at 0, so a first value
-    /// of type 0 is skipped too.
+    /// Cached so recycled cells skip re-applying the same badge; it starts at -1, so the first
+    /// value is always applied.
     /// </summary>
-    private int _lastHeroType;
+    private int _lastHeroType = -1;
     public override void HeroTypeChanged(HeroType arg1)
     {
         int newType = (int) arg1;
