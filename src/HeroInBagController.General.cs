@@ -41,15 +41,15 @@ public partial class HeroInBagController : HeroInBagControllerBase
         {
             viewModel.Rarity = hero.Rarity.ToInt();
             viewModel.Level = hero.Level;
-            viewModel.Name = hero.Master.Name;
         
             MasterHeroBase master = hero.Master;
             MasterHeroStatBase attr = hero.HeroBaseAttr;
         
-            // MasterHero and Type are set only when a master record exists; otherwise they keep
+            // MasterHero, Name and Type are set only when a master record exists; otherwise they keep
             // their previous values.
             if (master != null)
             {
+                viewModel.Name = master.Name;
                 viewModel.MasterHero = (MasterHero) master;
                 viewModel.Type = master.Type;
             }
