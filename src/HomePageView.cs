@@ -31,6 +31,7 @@ public class HomePageView : HomePageViewBase
     protected override void OnDestroy()
     {
         base.OnDestroy();
+        _checkInterval.StopWithoutNull();
         if (HomePage != null)
         {
             if (HomePage.Disposable != null)
