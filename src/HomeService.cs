@@ -57,6 +57,7 @@ public class HomeService : Service<HomeService>
     }
 
     private bool _pause = false;
+    private bool _running = false;
 
     public void Pause()
     {
@@ -100,6 +101,7 @@ public class HomeService : Service<HomeService>
     {
         if (_queue.Count > 0)
         {
+            _running = true;
             Action<Action> action = _queue.Dequeue();
             action(() =>
             {
@@ -117,6 +119,7 @@ public class HomeService : Service<HomeService>
         }
         else
         {
+            _running = false;
             if (onSuccess != null)
             {
                 onSuccess();
@@ -131,7 +134,7 @@ public class HomeService : Service<HomeService>
     public void ExecuteAtHome(Action<Action> action)
     {
         QueueAction(action);
-        if (AtHome)
+        if (AtHome && !_running)
         {
             ProcessQueue(null);
         }
