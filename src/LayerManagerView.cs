@@ -776,9 +776,9 @@ public class LayerManagerView : LayerManagerViewBase
             if (layerModel.LayerView.transform.parent != parent)
             {
                 layerModel.LayerView.transform.SetParent(parent);
-                transform.localPosition = Vector3.zero;
-                transform.localScale = Vector3.one;
-                transform.localRotation = Quaternion.identity;
+                layerModel.LayerView.transform.localPosition = Vector3.zero;
+                layerModel.LayerView.transform.localScale = Vector3.one;
+                layerModel.LayerView.transform.localRotation = Quaternion.identity;
 
                 RectTransform rect = layerModel.LayerView.GetComponent<RectTransform>();
                 if (rect != null)
