@@ -1138,7 +1138,7 @@ public class LayerManagerViewModel : LayerManagerViewModelBase {
             }
 
             if (viewModel.LayerView != null && 
-                viewModel.ContentView.gameObject != null)
+                (viewModel.ContentView == null || viewModel.ContentView.gameObject != null))
             {
                 GameUtil.DestroyObj(viewModel.LayerView.gameObject);
                 UnityEngine.Object.Destroy(viewModel.LayerView);
