@@ -120,9 +120,28 @@ public class LayerParallax : MonoBehaviour
 
     private void OnLoadAnims()
     {
+        OnHideUnusedClones();
         OnLoadAnim(midSprite.transform, LayerDatas[_curIndex].AnimSourceList, _curAnimIndex);
         OnLoadAnim(nextSprite.transform, LayerDatas[_nextIndex].AnimSourceList, _nextAnimIndex);
         OnLoadAnim(prevSprite.transform, LayerDatas[_prevIndex].AnimSourceList, _prevAnimIndex);
+    }
+
+    private void OnHideUnusedClones()
+    {
+        for (int i = 0; i < AnimCloneList.Count; i++)
+        {
+            List<GameObject> anims = i == _curAnimIndex ? LayerDatas[_curIndex].AnimSourceList
+                : i == _nextAnimIndex ? LayerDatas[_nextIndex].AnimSourceList
+                : i == _prevAnimIndex ? LayerDatas[_prevIndex].AnimSourceList : null;
+
+            foreach (KeyValuePair<int, GameObject> target in AnimCloneList[i])
+            {
+                bool isUsed = anims != null && anims.Exists(a => a != null && a.GetInstanceID() == target.Key);
+                if (isUsed || target.Value == null) continue;
+                target.Value.transform.SetParent(null);
+                target.Value.SetActive(false);
+            }
+        }
     }
 
     private void OnLoadRepeats()
@@ -292,6 +311,7 @@ public class LayerParallax : MonoBehaviour
             }
 
             targetClone.transform.SetParent(holder);
+            if (!_isFadedOut && !targetClone.activeSelf) targetClone.SetActive(true);
 
             GameUtil.FixMaterialShader(targetClone, false);
 
@@ -385,8 +405,8 @@ public class LayerParallax : MonoBehaviour
     {
         Renderer[] renderers = GetComponentsInChildren<Renderer>(true);
 
-        // The tween array is sized from the renderer count on first use only and reused
-        // afterwards; running tweens are killed first so two fades never compete.
+        // The tween array is sized from the renderer count on first use, grown when more
+        // renderers exist, and reused; running tweens are killed first so two fades never compete.
         if (_tweeners != null && _tweeners.Length > 0)
         {
             foreach (Tweener t in _tweeners) KillTweener(t);
@@ -395,6 +415,8 @@ public class LayerParallax : MonoBehaviour
         {
             _tweeners = new Tweener[renderers.Length];
         }
+
+        if (_tweeners.Length < renderers.Length) System.Array.Resize(ref _tweeners, renderers.Length);
 
         for (int i = 0; i < renderers.Length; i++)
         {
