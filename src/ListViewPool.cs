@@ -391,9 +391,9 @@ public class ListViewPool : MonoBehaviour
     [ContextMenu("UpdateSize")]
     public void UpdateSize()
     {
-        // Only visible models take space: rows are visible count divided by columns rounded up,
-        // e.g. 7 in 3 columns gives 3 rows. A null model in the list would throw here.
-        var vibisableCount = _listModels.Count(x => x.Visible);
+        // Only visible models and null fillers take space: rows are that count divided by columns
+        // rounded up, e.g. 7 in 3 columns gives 3 rows.
+        var vibisableCount = _listModels.Count(x => x == null || x.Visible);
 
         float row = (int)Math.Ceiling((float)vibisableCount / (float)Colum);
         float height = Padding.y * row + MarginTop + MarginBottom;
@@ -656,7 +656,7 @@ public class ListViewPool : MonoBehaviour
         int inVisibleCount = 0;        
         for (int i = 0; i < atIndex; i++)
         {
-            if (_listModels[i].Visible == false)
+            if (_listModels[i] != null && _listModels[i].Visible == false)
             {
                 inVisibleCount++;
             }
