@@ -19,6 +19,7 @@ public class LoadingForBattleController : LoadingForBattleControllerBase
         base.LoadHeroAnimationLoading(viewModel);
 
         HeroAnimationViewModel heroAnimation = CreateViewModel<HeroAnimationViewModel>();
+        viewModel.HeroLoading = heroAnimation;
     }
 
     public override void LoadDataForLoading(LoadingForBattleViewModel viewModel,
