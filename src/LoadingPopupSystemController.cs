@@ -77,15 +77,15 @@ public class LoadingPopupSystemController : LoadingPopupSystemControllerBase
         if (viewModelCast.QueueCommand.Count > 0)
         {
             OpenLoadingPopupCommand cmd = viewModelCast.QueueCommand.Dequeue();
-            // If that was the last request, hide. Otherwise show the content of the request just
-            // taken off the queue.
+            // If that was the last request, hide. Otherwise show the content of the next request
+            // in the queue.
             if (viewModelCast.QueueCommand.Count < 1)
             {
                 viewModelCast.Visible = false;
             }
             else
             {
-                ProcessCmd(viewModelCast, cmd);
+                ProcessCmd(viewModelCast, viewModelCast.QueueCommand.Peek());
             }
         }
         else {
