@@ -57,8 +57,8 @@ public partial class LoadingPopupSystemViewBase : PopupSystemView
     }
     public virtual void ExecuteShowLoading()
     {
-        // Parameterless overload; the command carries no loading options.
-        LoadingPopupSystem.ShowLoading.OnNext(new ShowLoadingCommand(){Sender = LoadingPopupSystem,});
+        // Parameterless overload; the command carries default loading options.
+        LoadingPopupSystem.ShowLoading.OnNext(new ShowLoadingCommand(){Sender = LoadingPopupSystem,Argument = new OpenLoadingPopupCommand(),});
     }
     public virtual void ExecuteShowLoading(OpenLoadingPopupCommand arg)
     {
