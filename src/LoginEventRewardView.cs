@@ -202,14 +202,14 @@ public class LoginEventRewardView : LoginEventRewardViewBase
     {
         // Recorded before the tween starts, so a drag that begins mid-tween is measured from the
         // target page.
-        lastestScrollPos = stepSlide * (float)curSlideIndex;
+        lastestScrollPos = Mathf.Min(stepSlide * (float)curSlideIndex, 1f);
 
         // Tweens over half a second from the live position; earlier tweens are not killed, so
         // rapid clicks can overlap.
         DOTween.To((val) =>
         {
             scroll.horizontalNormalizedPosition = val;
-        }, scroll.horizontalNormalizedPosition, stepSlide * (float)curSlideIndex, 0.5f);
+        }, scroll.horizontalNormalizedPosition, lastestScrollPos, 0.5f);
     }
 
     public void CheckShowSlideButton()
