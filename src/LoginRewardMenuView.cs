@@ -231,7 +231,7 @@ public class LoginRewardMenuView : LoginRewardMenuViewBase
 			emptyCell.transform.SetSiblingIndex(int.MaxValue - i);
 		}
 
-		for (int i = count; i < listEmptyCell.Count; i++)
+		for (int i = Mathf.Max(count, 0); i < listEmptyCell.Count; i++)
 		{
 			SetActive(listEmptyCell[i], false);
 		}
