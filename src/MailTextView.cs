@@ -39,6 +39,10 @@ public class MailTextView : MailTextViewBase
 
     private void OnSetTween(TextMeshProUGUI txt, string content)
     {
+        if (_textTween != null)
+        {
+            StopCoroutine(_textTween);
+        }
         _textTween = StartCoroutine(OnTweenText(txt, content));
     }
     
@@ -102,9 +106,8 @@ public class MailTextView : MailTextViewBase
             MailText.TipsText = new ModelCollection<string>();
             if (tipsTexts != null)
             {
-                // This adds to the existing count rather than replacing it, so reloading raises
-                // the tip count.
-                _NumTipsText += tipsTexts.Count;
+                // This replaces the existing count, so reloading keeps the real tip count.
+                _NumTipsText = tipsTexts.Count;
                 foreach (var tipsText in tipsTexts)
                 {
                     MailText.TipsText.Add(tipsText.Message);
@@ -117,8 +120,7 @@ public class MailTextView : MailTextViewBase
                 _showTexts.Add(notifyText);
             }
 
-            // Index access assumes at least one tip; with none, the loop reads outside the
-            // collection.
+            // With no tips, no tips are added.
             AddTipsTextsRandom();
             
             
@@ -136,11 +138,15 @@ public class MailTextView : MailTextViewBase
     }
     
     /// <summary>
-    /// Draws a tip index different from randB, redrawing until it differs; this needs at least two
-    /// tips to end.
+    /// Draws a tip index different from randB, redrawing until it differs; with fewer than two
+    /// tips randB is returned.
     /// </summary>
     private int randomDif(int randB)
     {
+        if (_NumTipsText < 2)
+        {
+            return randB;
+        }
         int randC = UnityEngine.Random.Range(0, _NumTipsText);
         if (randC == randB)
         {
@@ -151,6 +157,10 @@ public class MailTextView : MailTextViewBase
 
     private void AddTipsTextsRandom()
     {
+        if (_NumTipsText == 0)
+        {
+            return;
+        }
         // Picks three tips, each different from the one before it; the same tip can still recur
         // across non-adjacent picks.
         int a = UnityEngine.Random.Range(0, _NumTipsText);
@@ -166,7 +176,7 @@ public class MailTextView : MailTextViewBase
     {
         // Removes the three tips appended after the notices, from the last one back, so earlier
         // indices stay valid.
-        for (int i = _NumNotifyText + 2; i > _NumNotifyText - 1; i--)
+        for (int i = _showTexts.Count - 1; i > _NumNotifyText - 1; i--)
         {
             _showTexts.RemoveAt(i);
         }
@@ -176,7 +186,7 @@ public class MailTextView : MailTextViewBase
     {
         base.OnShowTextExecuted(command);
 
-        if (MailText.MailTextNum >= _showTexts.Count || MailText.MailTextNum < 0)
+        if (_showTexts == null || MailText.MailTextNum >= _showTexts.Count || MailText.MailTextNum < 0)
         {
             Debug.LogError("MailText.MailTextNum >= _showTexts.Count ");
             return;
@@ -186,7 +196,7 @@ public class MailTextView : MailTextViewBase
         MailText.MailTextNum++;
         // After the last of the three tips (index notices + 2) the cycle restarts and a fresh set
         // of tips is drawn.
-        if (MailText.MailTextNum > _NumNotifyText + 2)
+        if (MailText.MailTextNum > _NumNotifyText + 2 || MailText.MailTextNum >= _showTexts.Count)
         {
             MailText.MailTextNum = 0;
             RemoveTipsTextsRandom();
