@@ -93,8 +93,7 @@ public class MaintenanceService : Service<MaintenanceService>
 
     private bool IsLock(FeatureDefine feature)
     {
-        var maintenance = Service<MasterSettingService>.Instance.Maintenance;
-        return maintenance != null && maintenance.IsMaintenanceFeature(feature);
+        return IsMaintenanceFeature(feature);
     }
 
     // POPUPが2枚出ないように一度GetSetterを通す
