@@ -53,6 +53,9 @@ public class MasterCRMEvent : MasterModel {
 		get {
 			if (_partner == null) {
 				var id = PartnerADRID;
+#if UNITY_IOS
+				id = PartnerIOSID;
+#endif
 				_partner = DataService<long, MasterData>.Instance.Get<MasterCRMPartner>(id);
 			}
 			return _partner;
