@@ -1138,7 +1138,7 @@ public class MasterResourceService:Service<MasterResourceService>
         var setting = DataService<long, MasterData>.Instance.GetOne<MasterSettingRaid>();
         if (setting != null)
         {
-            hashSet.Add(setting.EmptyStory);
+            AddStory(hashSet, setting.EmptyStory);
         }
     }
 
