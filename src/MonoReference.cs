@@ -31,7 +31,10 @@ public abstract class MonoReference<T> : MonoBehaviour where T : MonoBehaviour
     {
         OnDestroyObj();
         // Cleared after OnDestroyObj, so overrides can still read Instance.
-        instance = null;
+        if (instance == gameObject.GetComponent<T>())
+        {
+            instance = null;
+        }
     }
 
     /// <summary>
