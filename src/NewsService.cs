@@ -62,9 +62,9 @@ public class NewsService : Service<NewsService>
             }
             else
             {
-                // When settings are missing, _helpPages stays as an empty, non-null list, so this
-                // branch runs only once. Later calls return that cached empty list even if
-                // settings load afterwards.
+                // When settings are missing, _helpPages is left null, so a later call builds it
+                // again once settings have loaded.
+                _helpPages = null;
                 return new List<MasterPage>();
             }
         }
