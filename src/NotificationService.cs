@@ -183,9 +183,9 @@ public class NotificationService: Service<NotificationService>
     public void PushNotificationWithNotLoop(string message, long startDay, string timeToExecute)
     {
         var startTimeToExecute = GetStartTimeToExecute(startDay,timeToExecute);
-        // No future check here: a start time already passed gives a zero or negative delay to
-        // CreateLocalpush.
-        CreateNotification(message, (startTimeToExecute -TimeHelper.CurrentTimeStamp()) / 1000);       
+        // Only a start time still in the future is posted; a start already passed gets no reminder.
+        if (startTimeToExecute > TimeHelper.CurrentTimeStamp())
+            CreateNotification(message, (startTimeToExecute -TimeHelper.CurrentTimeStamp()) / 1000);       
     }
 
     /// <summary>
