@@ -60,9 +60,8 @@ public class PageTab : MonoBehaviour
 
 	public void OnNextPage()
 	{
-		// On the last page it returns before the loop check, so IsLoop never wraps forward to page
-		// 1.
-		if (_index == _numOfPage)
+		// On the last page this guard passes, so with IsLoop set it wraps forward to page 1.
+		if (_index > _numOfPage)
 		{
 			return;
 		}
