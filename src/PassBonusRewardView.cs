@@ -82,8 +82,8 @@ public class PassBonusRewardView : PassBonusRewardViewBase
         Service<PassBonusService>.Instance.SaveShowRewardToday();
         var userPassBonus = Service<PassBonusService>.Instance.GetOrCreateUserPassBonus();
 
-        // No user pass bonus means nothing to show; a retry popup replaces the content.
-        if (userPassBonus == null)
+        // No user pass bonus or master data means nothing to show; a retry popup replaces the content.
+        if (userPassBonus == null || userPassBonus.Master == null)
         {
             this.Publish(new OpenRetryPopupCommand
             {
@@ -227,8 +227,9 @@ public class PassBonusRewardView : PassBonusRewardViewBase
     public void ClickNext()
     {
         // Another reward remains only while the index is below Count - 1; the last tap, or having
-        // no package, closes the popup. A tap during an animation is ignored rather than closing.
-        if (_rewardPackage != null && _currentRewardIndex < _rewardPackage.Rewards.Count - 1)
+        // no package or reward list, closes the popup. A tap during an animation is ignored rather than closing.
+        if (_rewardPackage != null && _rewardPackage.Rewards != null &&
+            _currentRewardIndex < _rewardPackage.Rewards.Count - 1)
         {
             if (!_canTap)
                 return;
