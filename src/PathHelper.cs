@@ -151,8 +151,11 @@ public class PathHelper
         if (File.Exists(filePath)) {
             return true;
         }
-		var localPath = new System.Uri(filePath).LocalPath;
-		return File.Exists(localPath);
+		System.Uri uri;
+		if (!System.Uri.TryCreate(filePath, System.UriKind.Absolute, out uri)) {
+			return false;
+		}
+		return File.Exists(uri.LocalPath);
     }
 
     /// <summary>
