@@ -104,6 +104,10 @@ public class PlayerMultiPanelDeckView : PlayerMultiPanelDeckViewBase
         base.LoadPanelDeckDataExecuted(command);
         var deck = Service<UserBattleDeckService>.Instance.GetUserDeckByBattleTypeAndIndex(
             Service<UserBattleDeckService>.Instance.CurrentBattleType, PlayerMultiPanelDeck.SlotIndex);
+        if (deck == null)
+        {
+            return;
+        }
         var postions = GetPostionsByFormationType(deck.UserFormation.MasterFormation.Type);
         for (int i = 0; i < PlayerMultiPanelDeck.HeroIcons.Count; i++)
         {
