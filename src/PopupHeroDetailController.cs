@@ -294,7 +294,10 @@ public partial class PopupHeroDetailController : PopupHeroDetailControllerBase
                         }
 
                         viewModel.HeroAnim.IsInDeck = false;
-                        viewModel.RefIcon.IsInDeck = false;
+                        if (viewModel.RefIcon != null)
+                        {
+                            viewModel.RefIcon.IsInDeck = false;
+                        }
                         CheckCallbackRoot(viewModel);
                     },
                     (e) =>
