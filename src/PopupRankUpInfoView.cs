@@ -121,10 +121,12 @@ public class PopupRankUpInfoView : PopupRankUpInfoViewBase
     var view = (HeroAnimationView)viewBase;
     view.HeroAnimation
         .OnLoadComplete
+        .Take(1)
         .Subscribe(command =>
         {
             OnChangeLayer(command.Sender as HeroAnimationViewModel);
-        });
+        })
+        .AddTo(view);
     view.ExecuteOnLoadAnimation(heroAnimation.Hero);
   }
 

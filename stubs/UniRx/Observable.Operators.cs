@@ -21,6 +21,11 @@ namespace UniRx
             return RxObservable.Where(source, predicate);
         }
 
+        public static IObservable<T> Take<T>(this IObservable<T> source, int count)
+        {
+            return RxObservable.Take(source, count);
+        }
+
         public static IObservable<TResult> SelectMany<T, TResult>(this IObservable<T> source, Func<T, IObservable<TResult>> selector)
         {
             return RxObservable.SelectMany(source, selector);
