@@ -20,9 +20,8 @@ public partial class PopupWarningSellHeroController : PopupWarningSellHeroContro
 
         var vm = viewModel as PopupWarningSellHeroViewModel;
 
-        // Price and Topaz come from slots 4 and 5; a length of exactly 5 passes this check but has
-        // no slot 5.
-        if (viewModel.ObjecPassParm != null && viewModel.ObjecPassParm.Length > 4)
+        // Price and Topaz come from slots 4 and 5, so the array must hold at least six entries.
+        if (viewModel.ObjecPassParm != null && viewModel.ObjecPassParm.Length > 5)
         {
             // The cast is an unboxing cast, so the stored values must be boxed decimals.
             vm.Price = (decimal)viewModel.ObjecPassParm[4];
