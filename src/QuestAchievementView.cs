@@ -298,9 +298,8 @@ public class QuestAchievementView : QuestAchievementViewBase, IItemDelegate {
         {
             QuestStatus status = Service<QuestService>.Instance.GetQuestItemStatus(questItem.QuestItemMasterData.QuestParentId, questItem.QuestItemMasterData.Id);
 
-            // Counts every status other than None and Processing, so quests whose reward was
-            // already received are also sent.
-            bool isQuestComplete = (!(status == QuestStatus.None || status == QuestStatus.Processing));
+            // Counts only quests that are cleared with the reward not yet received.
+            bool isQuestComplete = status == QuestStatus.ClearNotReceivedReward;
 
             if (isQuestComplete)
             {
