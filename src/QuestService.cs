@@ -1254,15 +1254,15 @@ public class QuestService : Service<QuestService>
                 }
             }
 
-            // An item with no progress entry yet is added with status None, and this first save
-            // does not check it against the max.
+            // An item with no progress entry yet is added with status None, or cleared when this
+            // first save already reaches the max.
             if (!isExisted)
             {
                 UserQuestProcess process = new UserQuestProcess()
                 {
                     QuestItemId = questItemId,
                     Progress = numProcessAditional,
-                    Status = QuestStatus.None
+                    Status = numProcessAditional >= numProcessMax ? QuestStatus.ClearNotReceivedReward : QuestStatus.None
                 };
 
                 userQuest.QuestItemsProgress.Add(process);
