@@ -156,6 +156,7 @@ public abstract class RealtimeBase
         _socket.OnError += HandleOnError;
         _socket.OnMessage += HandleOnMessage;
         _socket.OnClose += HandleOnClose;
+        System.Threading.Tasks.Task.Run(_socket.Connect);
 
         HandleConnectRealtime();
     }
@@ -476,6 +477,7 @@ public abstract class RealtimeBase
             // first send instead.
             if (!_isCallbackWhenConnected)
             {
+                _isCallbackWhenConnected = true;
                 CheckHandleOpen();
                 CallbackAllActionWhenConnected();
             }
@@ -498,7 +500,13 @@ public abstract class RealtimeBase
             }
             else
             {
-                listener.Callback(null);
+                listener.Remove();
+                _callbacksWhenSendDone.Remove(pair.Key);
+                i--;
+                if (listener.Callback != null)
+                {
+                    listener.Callback(null);
+                }
             }
         }
     }
