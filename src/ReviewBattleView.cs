@@ -248,7 +248,11 @@ public class ReviewBattleView : ReviewBattleViewBase
 
                 Vector3 impactPoint;
                 SkillEffect skillEff = curObj.GetComponent<SkillEffect>();
-                if (skillEff != null)
+                if (ReviewBattle.CurrentHero == null)
+                {
+                    impactPoint = Vector3.zero;
+                }
+                else if (skillEff != null)
                 {
                     impactPoint = ReviewCommonEffectView.GetImpactPoint(targetParent.gameObject, ReviewBattle.CurrentHero.Hero,
                         skillEff.EffectPivotType);
@@ -428,7 +432,7 @@ public class ReviewBattleView : ReviewBattleViewBase
             BattleExtensions.FirstOrDefault(DataService<long, MasterData>.Instance.GetAll<MasterFormation>(), x => x.ResourceId == arg1.Resource.Id);
         if (formation != null)
         {
-            for (int i = 0; i < ReviewBattle.Heroes.Count; i++)
+            for (int i = 0; i < ReviewBattle.Heroes.Count && i < ListSlot.Count; i++)
             {
                 // Indexes 0 to 4 are placed as the first team, and index 5 and up as the second
                 // team's deck positions 0 to 4.
