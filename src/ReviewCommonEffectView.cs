@@ -13,6 +13,7 @@ public class ReviewCommonEffectView : ReviewCommonEffectViewBase
     public GameObject ObjLoading;
     private GameObject _objCurrentEffect;
     private HeroAnimationView _heroAnimation;
+    private int _effectLoadVersion;
 
     public override void VisibleChanged(bool arg1)
     {
@@ -42,15 +43,20 @@ public class ReviewCommonEffectView : ReviewCommonEffectViewBase
         // The loading overlay is closed only when the callback runs, whether or not a prefab was
         // returned.
         OpenLoading();
+        int loadVersion = ++_effectLoadVersion;
         AssetLoaderManager.Instance.LoadPrefab(prefabId, (gameObj) =>
         {
+            if (loadVersion != _effectLoadVersion)
+            {
+                return;
+            }
             if (gameObj != null)
             {
                 //Init effect to slot
                 GameObject curObj = GameObject.Instantiate(gameObj);
-                curObj.transform.localScale = Vector3.one;
                 // The effect is parented to the hero transform, not to EffectParent.
                 curObj.transform.SetParent(HeroParent);
+                curObj.transform.localScale = Vector3.one;
 
                 Vector3 impactPoint;
                 SkillEffect skillEff = curObj.GetComponent<SkillEffect>();
