@@ -70,7 +70,7 @@ public class ReviewHomeView : ReviewHomeViewBase
         // Copying the slot's x scale back into Scale makes the scale label follow the newly
         // selected slot.
         HeroAnimationViewModel heroCtrl = ReviewHome.CurrentHero;
-        if(heroCtrl != null)
+        if(heroCtrl != null && ReviewHome.Current < ListSlot.Count)
         {
             Transform slot = ListSlot[ReviewHome.Current];
             ReviewHome.Scale = slot.transform.localScale.x;
@@ -157,6 +157,8 @@ public class ReviewHomeView : ReviewHomeViewBase
 
         // A null motion clears the selection without changing the playing animation.
         if (arg1 == null)
+            return;
+        if (ReviewHome.Current >= ListSlot.Count)
             return;
 
 		Transform slot = ListSlot[ReviewHome.Current];
@@ -247,8 +249,8 @@ public class ReviewHomeView : ReviewHomeViewBase
     public void OnShowMotionPopup()
     {
 		// Hides motions the current hero's skeleton lacks, so the popup lists only playable ones.
-		Transform slot = ListSlot[ReviewHome.Current];
-		var heroAnim = slot.GetComponentInChildren<HeroAnimationView>();
+		Transform slot = ReviewHome.Current < ListSlot.Count ? ListSlot[ReviewHome.Current] : null;
+		var heroAnim = slot != null ? slot.GetComponentInChildren<HeroAnimationView>() : null;
 		if (heroAnim != null)
         {
             foreach (var motion in ReviewHome.Motions)
