@@ -114,8 +114,8 @@ public class ReviewMonsterDetailView : ReviewMonsterDetailViewBase
                 if (gameObj != null)
                 {
                     var go = UnityEngine.Object.Instantiate<GameObject>(gameObj);
-                    go.transform.localScale = Vector3.one;
                     go.transform.SetParent(HeroParent.transform);
+                    go.transform.localScale = Vector3.one;
                 
                     Vector3 position;
                     SkillEffect skillEffect = go.GetComponent<SkillEffect>();
@@ -178,7 +178,7 @@ public class ReviewMonsterDetailView : ReviewMonsterDetailViewBase
         base.IsLoopMotionChanged(isloop);
 
         ReviewMotionViewModel currentmotion = ReviewMonsterDetail.CurrentMotion;
-        if ( _heroAnimation != null && _heroAnimation.skeleton != null)
+        if (currentmotion != null && _heroAnimation != null && _heroAnimation.skeleton != null)
         {
             var skeleton = _heroAnimation.skeleton.skeleton;
             if (skeleton != null)
