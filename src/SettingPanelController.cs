@@ -56,7 +56,7 @@ public class SettingPanelController : SettingPanelControllerBase
 							Service<LoginRewardService>.Instance.GetTodayReward((ok, master, index) =>
 							{
 								// When the today-reward lookup reports failure, no popup opens and
-								// callbackFinish is never called.
+								// callbackFinish is called at once.
 								if (ok)
 								{
 									this.uFrame().Publish(new OpenPopupCommand
@@ -68,6 +68,10 @@ public class SettingPanelController : SettingPanelControllerBase
 											callbackFinish();
 										}
 									});
+								}
+								else
+								{
+									callbackFinish();
 								}
 							});
 						});
