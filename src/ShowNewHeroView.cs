@@ -237,7 +237,7 @@ public class ShowNewHeroView : ShowNewHeroViewBase
 
     public override void AfterClose()
     {
-        base.BeforeClose();
+        base.AfterClose();
     }
 
     /// <summary>
