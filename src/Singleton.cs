@@ -47,7 +47,7 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        if (_instance != null)
+        if (_instance != null && _instance != this)
         {
             DestroyImmediate(this.gameObject);
         }
