@@ -91,7 +91,7 @@ public class SkillEffect : MonoBehaviour
 				var ps = this._particleSystems[i];
 				// restart is false so each call continues the particle system instead of rewinding
 				// it.
-				ps.Simulate(deltaTime, true, false);
+				ps.Simulate(deltaTime, false, false);
 			}
 
 			_lastTime = Time.realtimeSinceStartup;
