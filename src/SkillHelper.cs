@@ -70,7 +70,7 @@ public static class SkillHelper
                 return hero.HeroStatsInfo.Patk;
 
             case StatType.Cooldown:
-                return (int)hero.SkillWillCast.MaxCD;
+                return hero.SkillWillCast != null ? (int)hero.SkillWillCast.MaxCD : 0;
 
             default:
                 return 0;
