@@ -87,6 +87,7 @@ public class SkinParamInfo : MonoBehaviour {
             txtEmptyGo.SetActive(true);
         else
             txtEmptyGo.SetActive(false);
+        txtParamInfo.SetActive(!txtEmptyGo.activeSelf);
 
         for (int i = 0; i < listStat.Count; i++)
         {
