@@ -359,6 +359,8 @@ public class SkinRoomView : SkinRoomViewBase
                 lastChild.SetAsFirstSibling();
                 beginCheckLoop = false;
                 checkingPlus++;
+                lastestScrollPos += stepSlide;
+                curSlideIndex++;
             }
         }
         else if (scroll.horizontalNormalizedPosition > 1.1f)
@@ -370,6 +372,8 @@ public class SkinRoomView : SkinRoomViewBase
                 firstChild.SetAsLastSibling();
                 beginCheckLoop = false;
                 checkingPlus++;
+                lastestScrollPos -= stepSlide;
+                curSlideIndex--;
             }
         }
     }
