@@ -105,11 +105,15 @@ public partial class SkinShopController : SkinShopControllerBase
 				// Sale entries whose AvatarId has no master skin are dropped, which shifts later
 				// skins to lower positions.
 				var masterSkins = new List<MasterHeroSkin>();
+				var saleIndices = new List<int>();
+				var saleIndex = 0;
 				foreach (var v in shopItem.HeroAvatarsForSale) {
 						var skin = DataService<long, MasterData>.Instance.Get<MasterHeroSkin>(v.AvatarId);
 						if (skin != null) {
 								masterSkins.Add(skin);
+								saleIndices.Add(saleIndex);
 						}
+						saleIndex++;
 				}
 
 				var skins = masterSkins;
@@ -121,7 +125,7 @@ public partial class SkinShopController : SkinShopControllerBase
 				if (viewModel.HeroSkinIcons.Count == 0 || viewModel.HeroSkinIcons.Count < count) {
 						for (int i = viewModel.HeroSkinIcons.Count; i < count; i++) {
 								var tmp = this.CreateViewModel<HeroSkinIconForSaleViewModel>();
-								tmp.index = i;
+								tmp.index = saleIndices[i];
 								viewModel.HeroSkinIcons.Add(tmp);
 								tmp.OnClickOnItem.Subscribe(cmd=>OnClickSkinIcon(viewModel, cmd.Sender as HeroSkinIconForSaleViewModel));
 						}
@@ -147,10 +151,9 @@ public partial class SkinShopController : SkinShopControllerBase
 										tmp.SkinIconStatus = HeroIconStatusType.Selected;
 										viewModel.LastSkin = tmp;
 										viewModel.CurentSelectSkin = tmp;
-										// Reads the sale list by the filtered position i; when an
-										// entry was dropped above, this points at a different sale
-										// item than the icon shows.
-										viewModel.currentSaleSkin = shopItem.HeroAvatarsForSale [i];
+										// Reads the sale list by the original position of the
+										// sale item that this icon shows.
+										viewModel.currentSaleSkin = shopItem.HeroAvatarsForSale [saleIndices[i]];
 
 								}
 						}
