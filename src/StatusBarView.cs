@@ -452,8 +452,8 @@ public class StatusBarView : StatusBarViewBase
                 listBanner[i].transform.SetSiblingIndex(i);
             }
             ReSetupByCenterIndex();
-            // This resets y and z as well as x.
-            ParentBanners.localPosition = Vector3.zero;
+            // Only x is reset; y and z keep their values.
+            ParentBanners.localPosition = new Vector3(0, ParentBanners.localPosition.y, ParentBanners.localPosition.z);
             lockMove = false;
         });
     }
@@ -479,7 +479,7 @@ public class StatusBarView : StatusBarViewBase
                 listBanner[i].transform.SetSiblingIndex(i);
             }
             ReSetupByCenterIndex();
-            ParentBanners.localPosition = Vector3.zero;
+            ParentBanners.localPosition = new Vector3(0, ParentBanners.localPosition.y, ParentBanners.localPosition.z);
             lockMove = false;
         });
     }
