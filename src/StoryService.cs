@@ -521,7 +521,7 @@ public class StoryService : Service<StoryService>
             }
         }
 
-        DataService<long, UserData>.Instance.DeleteList<UserConversation>(list.Select(item => item.Id).ToList(), null);
+        DataService<long, UserData>.Instance.DeleteList<UserConversation>(list.Select(item => item.Id).ToList(), onSuccess);
     }
 
     /// <summary>
