@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -11,6 +12,8 @@ public class StreamingLoader : MonoBehaviour
     
     public bool ClearOnDestroy = true;
 
+    private static readonly Dictionary<string, int> _keyUsers = new Dictionary<string, int>();
+
     // Use this for initialization
     void Awake ()
     {
@@ -18,6 +21,9 @@ public class StreamingLoader : MonoBehaviour
         _image = GetComponent<Image>();
         if (!string.IsNullOrEmpty(StreamingKey))
         {
+            int users;
+            _keyUsers.TryGetValue(StreamingKey, out users);
+            _keyUsers[StreamingKey] = users + 1;
             Singleton<StreamingTextureManager>.Instance.LoadStreamingAssetToSprite(StreamingKey, sprite =>
             {
                 if (sprite != null)
@@ -43,10 +49,20 @@ public class StreamingLoader : MonoBehaviour
 
     void OnDestroy()
     {
-        if (ClearOnDestroy)
+        bool lastUser = ReleaseKey(StreamingKey);
+        if (ClearOnDestroy && lastUser)
         {
             Singleton<StreamingTextureManager>.Instance.ClearCacheSpriteById(StreamingKey);
         }
+    }
+
+    private static bool ReleaseKey(string key)
+    {
+        int users;
+        if (string.IsNullOrEmpty(key) || !_keyUsers.TryGetValue(key, out users)) return true;
+        if (users > 1) { _keyUsers[key] = users - 1; return false; }
+        _keyUsers.Remove(key);
+        return true;
     }
 
     public enum SpriteMode
