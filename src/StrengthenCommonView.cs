@@ -138,9 +138,9 @@ public class StrengthenCommonView : StrengthenCommonViewBase
     {
       var parent = transHeroBoxHolder == null ? GetComponent<RectTransform>() : transHeroBoxHolder;
       var rect = viewBase.transform.GetComponent<RectTransform>();
-      // The box takes the holder's anchored position and size, so the holder and the box must use
-      // matching anchors for the box to line up.
-      rect.anchoredPosition = parent.anchoredPosition;
+      // The box takes the holder's size, and its anchored position unless it is the holder's child,
+      // so the holder and the box must use matching anchors for the box to line up.
+      rect.anchoredPosition = rect.parent == parent ? Vector2.zero : parent.anchoredPosition;
       rect.sizeDelta = parent.sizeDelta;
     }
   }
