@@ -104,6 +104,7 @@ public class SummonFriendView : SummonFriendViewBase, IScrollItemView
 
 
         SummonFriend.Type = arg1.SummonFriendType;
+        RemoveCooldown();
         CheckCanSupport(arg1);
     }
 
