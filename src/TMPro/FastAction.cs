@@ -40,8 +40,9 @@ namespace TMPro
             var node = delegates.First;
             while (node != null)
             {
+                var next = node.Next;
                 node.Value.Invoke();
-                node = node.Next;
+                node = node.List != null ? node.Next : next;
             }
         }
     }
@@ -78,8 +79,9 @@ namespace TMPro
             var node = delegates.First;
             while (node != null)
             {
+                var next = node.Next;
                 node.Value.Invoke(a);
-                node = node.Next;
+                node = node.List != null ? node.Next : next;
             }
         }
     }
@@ -116,8 +118,9 @@ namespace TMPro
             var node = delegates.First;
             while (node != null)
             {
+                var next = node.Next;
                 node.Value.Invoke(a, b);
-                node = node.Next;
+                node = node.List != null ? node.Next : next;
             }
         }
     }
@@ -154,8 +157,9 @@ namespace TMPro
             var node = delegates.First;
             while (node != null)
             {
+                var next = node.Next;
                 node.Value.Invoke(a, b, c);
-                node = node.Next;
+                node = node.List != null ? node.Next : next;
             }
         }
     }
