@@ -200,7 +200,7 @@ public class ThreadManager
 		else
 			if (milliseconds != 0)
 		{
-			Observable.Interval(TimeSpan.FromMilliseconds(milliseconds))
+			Observable.Timer(TimeSpan.FromMilliseconds(milliseconds))
 					.Subscribe(x => _run(), e =>
 					{
 
@@ -214,29 +214,48 @@ public class ThreadManager
 	{
 		var key = new KeyValuePair<string, string>(model, id);
 		int  i  = Thread.CurrentThread.ManagedThreadId;
-		// Monitor.Enter on a struct boxes a new object each time, so separate calls never share a
+		// Each key maps to one shared gate object, so separate calls for the same item share a
 		// lock.
-		Monitor.Enter(key);
-
-		if (!LockedItemDict.ContainsKey(key))
+		object gate;
+		lock (LockedItemDict)
 		{
-			LockedItemDict.Add(key, i);
+			if (!LockGateDict.TryGetValue(key, out gate))
+			{
+				gate = new object();
+				LockGateDict.Add(key, gate);
+			}
+		}
+		Monitor.Enter(gate);
+
+		lock (LockedItemDict)
+		{
+			if (!LockedItemDict.ContainsKey(key))
+			{
+				LockedItemDict.Add(key, i);
+			}
 		}
 	}
 
 	public void UnlockItem(string model, string id)
 	{
 		var key = new KeyValuePair<string, string>(model, id);
-		// Exit runs only for keys recorded by LockItem; the dictionary itself is shared with no
-		// lock around it.
-		if (LockedItemDict.ContainsKey(key))
+		// Exit runs only for keys recorded by LockItem; the dictionary itself is accessed under a
+		// lock.
+		object gate = null;
+		lock (LockedItemDict)
 		{
-			LockedItemDict.Remove(key);
-			Monitor.Exit(key);
+			if (LockedItemDict.ContainsKey(key))
+			{
+				LockedItemDict.Remove(key);
+				gate = LockGateDict[key];
+			}
 		}
+		if (gate != null)
+			Monitor.Exit(gate);
 	}
 
 	Dictionary<KeyValuePair<string, string>, int> LockedItemDict = new Dictionary<KeyValuePair<string, string>, int>();
+	Dictionary<KeyValuePair<string, string>, object> LockGateDict = new Dictionary<KeyValuePair<string, string>, object>();
 	static ThreadManager _instance;
 	public int mainThread;
 }
