@@ -235,9 +235,10 @@ public static class TimeHelper
 
 	public static bool CheckNowIsInTime(System.DateTime startDate, System.DateTime endDate)
 	{
-		long startTime = ConvertDateTimeToMiliseconds(startDate);
-		long endTime = ConvertDateTimeToMiliseconds(endDate);
 		long now = CurrentTimeStamp();
+		System.DateTime serverNow = TimeManager.GetServerTime();
+		long startTime = startDate.Kind == DateTimeKind.Utc ? ConvertDateTimeToMiliseconds(startDate) : now + (long)(startDate - serverNow).TotalMilliseconds;
+		long endTime = endDate.Kind == DateTimeKind.Utc ? ConvertDateTimeToMiliseconds(endDate) : now + (long)(endDate - serverNow).TotalMilliseconds;
 		return now >= startTime && now <= endTime;
 	}
 
