@@ -73,6 +73,10 @@ public class TimeManagerController : TimeManagerControllerBase
                 UpdateData(viewModel);
 
 
+                if (viewModel.Cooldown != null)
+                {
+                    viewModel.Cooldown.Dispose();
+                }
                 viewModel.Cooldown = Observable.Interval(TimeSpan.FromMilliseconds(1000)).Subscribe(_ =>
                 {
                     UpdateData(viewModel);
