@@ -8,6 +8,7 @@ public class TimeScaleBehaviour : MonoBehaviour
 {
     private float _duration = 1f;
     private float _preTimeScaleStart = 1f;
+    private float _baseTimeScale = 1f;
 	private float _timeScaleDefault = 1f;
     private bool _isRunning;
     private float _currentDuration;
@@ -57,7 +58,8 @@ public class TimeScaleBehaviour : MonoBehaviour
         _currentDuration = 0;
         // Replaces the previous factor rather than stacking; e.g. timeScale 1.2 with old factor 1
         // and start 0.5 gives 0.6.
-        Time.timeScale = Time.timeScale / _preTimeScaleStart * start;
+        _baseTimeScale = _preTimeScaleStart != 0f ? Time.timeScale / _preTimeScaleStart : _baseTimeScale;
+        Time.timeScale = _baseTimeScale * start;
         _preTimeScaleStart = start;
 
         if (OnStart != null)
@@ -83,7 +85,7 @@ public class TimeScaleBehaviour : MonoBehaviour
 
             // Divides out exactly the applied factor, keeping other changes made to timeScale
             // meanwhile.
-            Time.timeScale /= _preTimeScaleStart;
+            Time.timeScale = _preTimeScaleStart != 0f ? Time.timeScale / _preTimeScaleStart : _baseTimeScale;
             _preTimeScaleStart = 1;
             _currentDuration = 0;
         }
