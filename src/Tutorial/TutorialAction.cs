@@ -41,6 +41,12 @@ namespace Tutorial
                     runner.Stop();
                 }
             }
+
+            while (this._lockedWaits > 0)
+            {
+                this._lockedWaits--;
+                this.Unlock();
+            }
         }
 
         #region Pointer
@@ -248,7 +254,7 @@ namespace Tutorial
         /// </summary>
         private void WaitTargetAnimButton(string key, Action<TutorialTargetAnimButton> onSuccess)
         {
-            this.Lock();
+            this.LockWait();
 
             TutorialTargetAnimButton target = null;
             Runner runner = Runner.UpdateUntil(() =>
@@ -257,13 +263,15 @@ namespace Tutorial
                 return target != null;
             }, () =>
             {
-                this.Unlock();
+                this.UnlockWait();
                 ActionUtil.Execute<TutorialTargetAnimButton>(onSuccess, target);
             });
             this.AddRunner(runner);
         }
 
         private readonly Queue<Runner> _runners = new Queue<Runner>();
+
+        private int _lockedWaits;
 
         private void AddRunner(Runner runner)
         {
@@ -272,7 +280,7 @@ namespace Tutorial
 
         private void WaitTarget(string key, Action<TutorialTarget> onSuccess)
         {
-            this.Lock();
+            this.LockWait();
 
             TutorialTarget target = null;
             Runner runner = Runner.UpdateUntil(() =>
@@ -281,7 +289,7 @@ namespace Tutorial
                 return target != null;
             }, () =>
             {
-                this.Unlock();
+                this.UnlockWait();
                 onSuccess(target);
             });
             this.AddRunner(runner);
@@ -306,7 +314,7 @@ namespace Tutorial
         /// </summary>
         private void WaitGetObject<T>(Action<T> onSuccess) where T : UnityEngine.Object
         {
-            this.Lock();
+            this.LockWait();
 
             T result = null;
 
@@ -317,7 +325,7 @@ namespace Tutorial
             },
             () =>
             {
-                this.Unlock();
+                this.UnlockWait();
                 onSuccess(result);
             });
             this.AddRunner(runner);
@@ -330,9 +338,17 @@ namespace Tutorial
         protected void LockUntil(Func<bool> condition, Action onSuccess, bool addRunner = true)
         {
             this.Lock();
+            if (addRunner)
+            {
+                this._lockedWaits++;
+            }
 
             Runner runner = Runner.UpdateUntil(condition, () =>
             {
+                if (addRunner)
+                {
+                    this._lockedWaits--;
+                }
                 this.Unlock();
                 onSuccess();
             });
@@ -409,11 +425,23 @@ namespace Tutorial
 
         /// <summary>
         /// Lock and Unlock must stay paired, since each wait unlocks exactly once, in its success
-        /// path.
+        /// path or in Stop.
         /// </summary>
         private void Lock()
         {
             EventSystemManager.Instance.Lock(string.Empty);
+        }
+
+        private void LockWait()
+        {
+            this.Lock();
+            this._lockedWaits++;
+        }
+
+        private void UnlockWait()
+        {
+            this._lockedWaits--;
+            this.Unlock();
         }
 
         private void Unlock()
@@ -440,11 +468,11 @@ namespace Tutorial
 
         protected void LockUntilTime(float time, Action action)
         {
-            this.Lock();
+            this.LockWait();
 
             Runner runner = Runner.Delay(time, () =>
             {
-                this.Unlock();
+                this.UnlockWait();
 
                 if (action != null)
                 {
@@ -457,11 +485,11 @@ namespace Tutorial
 
         protected void LockOneFrame(Action action)
         {
-            this.Lock();
+            this.LockWait();
 
             Runner runner = Runner.DelayOneFrame(() =>
             {
-                this.Unlock();
+                this.UnlockWait();
 
                 if (action != null)
                 {
