@@ -597,12 +597,12 @@ public class TutorialService : Service<TutorialService>
             });
         };
 
-        // The action is stored as current only after Execute returns. If OnFinish runs inside
-        // Execute, this line sets it again afterwards.
-        action.Execute();
+        // The action is stored as current before Execute, so OnFinish running inside Execute
+        // clears it as usual.
         _currentTutorialAction = action;
         _currentTutorialDefine = tutorial;
         DisableBackKey = true;
+        action.Execute();
         // Gacha logs an extra HeroRecruiting screen before its own mapped screen event, so it
         // records two events.
         if (tutorial == TutorialDefine.Gacha)
@@ -981,7 +981,7 @@ public class TutorialService : Service<TutorialService>
             var datas = Service<UnlockFeatureService>.Instance.GetAllUnlockFeatureData().OrderBy(x => x.UnlockLevel);
             foreach (var data in datas)
             {
-                if (CheckCondition(GetTutorialDefine(data)))
+                if (_tutorialMapping.ContainsKey(data.Type) && CheckCondition(GetTutorialDefine(data)))
                 {
                     // CastleRush is offered both when it has never started and when it was started
                     // but not finished; any other status hides it.
