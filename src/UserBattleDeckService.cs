@@ -68,10 +68,11 @@ public class UserBattleDeckService : Service<UserBattleDeckService>
             DeckIds = decks,
         };
 
-        // complete is never called once the request is sent; only the no-change path invokes it.
+        // complete is called with the server response once the update succeeds.
         request.Request<BatteUpdateDeckResponse>(res =>
         {
             uFrame.Kernel.uFrameKernelExtensions.Publish(uFrame.Kernel.uFrameKernel.Instance, new CloseWaitingPopupCommand());
+            complete(res);
         },
         e =>
         {
