@@ -120,7 +120,7 @@ public class UserBattleRealtimeService : Service<UserBattleRealtimeService>
         {
             // This overload branches on the event's RewardType, unlike the one above which reads
             // Reward[0].Type; any other drop type adds nothing.
-            if (masterBattleMultiEvent.RewardType == BattleRealtimeDropType.Character)
+            if (masterBattleMultiEvent.RewardType == BattleRealtimeDropType.All)
             {
                 foreach (var slot in userBattleRealtime.Slots)
                 {
@@ -131,7 +131,7 @@ public class UserBattleRealtimeService : Service<UserBattleRealtimeService>
                     }
                 }
             }
-            else if (masterBattleMultiEvent.RewardType == BattleRealtimeDropType.All)
+            else if (masterBattleMultiEvent.RewardType == BattleRealtimeDropType.Character)
             {
                 foreach (var slot in userBattleRealtime.Slots)
                 {
