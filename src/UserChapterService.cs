@@ -249,9 +249,9 @@ public class UserChapterService : Service<UserChapterService>
 	{
 		var businessResult = new BusinessResult();
 		// GetListUserChapter never returns null for a master chapter that existed at OnInit, so
-		// the null branch only runs for a chapter id missing from that list.
+		// this branch runs for an Id-0 placeholder or a chapter id missing from that list.
 		var userChapter = GetListUserChapter().Where(x => x.MasterChapterId == chapterId).FirstOrDefault();
-		if (userChapter == null)
+		if (userChapter == null || userChapter.Id == 0)
 		{
 			userChapter = new UserChapter();
 			// An Id of -1 marks a record created here rather than loaded, before it is handed to
@@ -285,8 +285,8 @@ public class UserChapterService : Service<UserChapterService>
 			}
 		}
 				
-		// Reached for a first clear of this mission, including when userChapter is a shared
-		// placeholder from GetListUserChapter, which then gets the new entry added to its list.
+		// Reached for a first clear of this mission, including when userChapter is a new record
+		// created above in place of a placeholder from GetListUserChapter.
 		var missionItemComplete1 = new MissionItemComplete();
 		missionItemComplete1.MissionId = missionIdComplete;
 		missionItemComplete1.Star = star;
