@@ -253,9 +253,9 @@ public class UserDeckService : Service<UserDeckService>
         {
             var isSameHero = currentDeck.UserHeroIdList.Any(x => x.MasterHeroId == userHeroInsert.MasterId && !ReferenceEquals(x, currentSlotInDeck));
             // When only currentDeck was given, the answer comes from the in-deck check alone. With
-            // other decks left over, only those decks are searched and isSameHero is not used.
+            // other decks left over, an in-deck match answers at once; otherwise those decks are searched.
             userDecksFake.Remove(currentDeck);
-            if (userDecksFake.Count == 0)
+            if (isSameHero || userDecksFake.Count == 0)
             {
                 return isSameHero;
             }
