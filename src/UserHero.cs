@@ -468,7 +468,7 @@ public class UserHero : HeroBase
     {
         get
         {
-            if (HeroAttr.OverLimitFactorExp == 0)
+            if (HeroAttr.OverLimitFactorExp == 0 && Level > GameDefine.MAX_LEVEL_NORMAL)
             {
                 // Row 0 of this table is the first level past the normal cap, and the column is
                 // rarity minus one.
@@ -538,7 +538,7 @@ public class UserHero : HeroBase
     private int InitFormulaOverlimit(int value)
     {
         // Counts levels past the normal cap. ResetValue adds the result on top of the Max stats.
-        return (int)Math.Round((Level - GameDefine.MAX_LEVEL_NORMAL) * value / (GameDefine.MAX_LEVEL_OVERLIMIT - GameDefine.MAX_LEVEL_NORMAL - 1f), 0);
+        return (int)Math.Round((Level - GameDefine.MAX_LEVEL_NORMAL) * value / (float)(GameDefine.MAX_LEVEL_OVERLIMIT - GameDefine.MAX_LEVEL_NORMAL), 0);
     }
 
     public override void ResetValue()

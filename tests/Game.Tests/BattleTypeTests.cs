@@ -271,7 +271,7 @@ namespace Game.Tests
                 battle.InitBattle();
 
                 var aoi = battle.HeroesEnemy.Single(h => h.Hero.MasterId == 2903);
-                Assert.Equal(1222, (int)aoi.CurrentHP);
+                Assert.Equal(1200, (int)aoi.CurrentHP);
                 Assert.Equal(900, (int)battle.HeroesEnemy.Single(h => h.Hero.MasterId == 2901).CurrentHP);
             }
         }
