@@ -352,7 +352,7 @@ public class UserInfoService : Service<UserInfoService>
     /// </summary>
     public long TimeToFullStamina()
     {
-        if (this.UserInfo.Stamina > this.UserInfo.MaxStamina)
+        if (this.UserInfo.Stamina >= this.UserInfo.MaxStamina)
         {
             return 0;
         }
@@ -444,7 +444,7 @@ public class UserInfoService : Service<UserInfoService>
     public long TimeToFullArenaKey()
     {
         var maxKey = Service<ArenaService>.Instance.MasteSettingrArena.MaxStamina;
-        if (this.UserInfo.ArenaKey > maxKey)
+        if (this.UserInfo.ArenaKey >= maxKey)
         {
             return 0;
         }
