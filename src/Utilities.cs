@@ -37,6 +37,8 @@ public static class Utilities
 
   int _smartCounter;
 
+  static readonly System.Random _random = new System.Random();
+
   public void AddNumber(long number, int percent)
   {
    if (_randomType != RandomType.Number)
@@ -134,7 +136,7 @@ public static class Utilities
     _smartCounter = RANDOM_RANGE - 1;
    }
 
-   var random = new System.Random();
+   var random = _random;
    var index = random.Next(0, RANDOM_RANGE);
    return _numbers[index];
   }
@@ -157,7 +159,7 @@ public static class Utilities
     _smartCounter = RANDOM_RANGE - 1;
    }
 
-   var random = new System.Random();
+   var random = _random;
    var index = random.Next(0, RANDOM_RANGE);
    return _actions[index];
   }
@@ -506,11 +508,10 @@ public static class Utilities
  /// </summary>
  public static Rect GetScreenRect(RectTransform fullRectTransform, RectTransform contentRectTransform)
  {
-  // rect.x is the left edge measured from the pivot, so with centred pivots this equals the width
-  // ratio. A 540-wide content in a 1080-wide root on a 1920 screen gives sw 960 and x 480. The
-  // result is always centred on screen.
-  float width = contentRectTransform.rect.x / fullRectTransform.rect.x;
-  float height = contentRectTransform.rect.y / fullRectTransform.rect.y;
+  // The ratio of the content size to the root size. A 540-wide content in a 1080-wide root on a
+  // 1920 screen gives sw 960 and x 480. The result is always centred on screen.
+  float width = contentRectTransform.rect.width / fullRectTransform.rect.width;
+  float height = contentRectTransform.rect.height / fullRectTransform.rect.height;
 
   var sw = Screen.width * width;
   var sh = Screen.height * height;
@@ -572,6 +573,11 @@ public static class Utilities
    // rather than keeping the previous one.
    lastRefId = AssetManager.Instance.LoadSpriteWithReference(lastId, (spr) =>
    {
+    if (img == null)
+    {
+     return;
+    }
+
     if (spr != null)
     {
      Utilities.SetImg(img, spr);
@@ -610,6 +616,11 @@ public static class Utilities
    lastId = id;
    lastRefId = AssetManager.Instance.LoadSpriteWithReference(lastId, (spr) =>
    {
+    if (sprRender == null)
+    {
+     return;
+    }
+
     if (spr != null)
     {
      Utilities.SetSprite(sprRender, spr);
