@@ -38,6 +38,10 @@ public class VersionControl
 	
 	public static int VersionToInt(string version)
 	{
+        if (string.IsNullOrEmpty(version))
+        {
+            return 0;
+        }
         var numbers = version.Split('.');
         if (numbers.Count() != 3)
         {
