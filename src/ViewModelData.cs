@@ -17,7 +17,7 @@ public class ViewModelData
     {
         var source = ViewModelBase as IViewModelData;
         if (source != null)
-            if (source.ViewModelData != null && (object) source.ViewModelData.ViewModelBase == source)
+            if (source.ViewModelData != null && (object) source.ViewModelData == this)
                 CacheDataFromViewModel();
     }
 
