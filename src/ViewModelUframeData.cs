@@ -17,7 +17,7 @@ public class ViewModelUframeData
         var source = ViewModelBase as IViewModelUframeData;
         if (source != null)
             if (source.ViewModelUframeData != null &&
-                (object) source.ViewModelUframeData.ViewModelBase == source)
+                (object) source.ViewModelUframeData == this)
                 CacheDataFromViewModel();
     }
 
