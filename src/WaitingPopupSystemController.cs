@@ -65,8 +65,8 @@ public class WaitingPopupSystemController : WaitingPopupSystemControllerBase
     }
 
     /// <summary>
-    /// Each hide takes one request off the queue and applies its settings. It stays visible while a
-    /// threshold timer is still pending.
+    /// Each hide takes one request off the queue and applies the next one's settings. It stays visible
+    /// while requests remain queued or a threshold timer is still pending.
     /// </summary>
     public override void HidePopupSystem(PopupSystemViewModel viewModel)
     {
@@ -74,12 +74,15 @@ public class WaitingPopupSystemController : WaitingPopupSystemControllerBase
 
         if (viewModelCast.QueueCommand.Count > 0)
         {
-            OpenWaitingPopupCommand cmd = viewModelCast.QueueCommand.Dequeue();
-            ProcessCmd(viewModelCast, cmd);
+            viewModelCast.QueueCommand.Dequeue();
+            if (viewModelCast.QueueCommand.Count > 0)
+            {
+                ProcessCmd(viewModelCast, viewModelCast.QueueCommand.Peek());
+            }
         }
         // A pending timer keeps the pop-up up, and OnThreshold hides it later if the queue is
         // empty.
-        if (viewModelCast.DisposableWaiting == null)
+        if (viewModelCast.DisposableWaiting == null && viewModelCast.QueueCommand.Count < 1)
         {
             viewModelCast.Visible = false;
         }
