@@ -10,6 +10,7 @@ public class WidgetManagerView : WidgetManagerViewBase
     //-----------------------
 
     private uFrame.MVVM.Views.ViewBase _statusBarView = null;
+    private bool _statusBarLoading = false;
 
     //--------------
 
@@ -58,13 +59,21 @@ public class WidgetManagerView : WidgetManagerViewBase
 
         // Each started load adds one, LoadComponentDone subtracts one, and reaching zero raises
         // LoadWidgetDone.
-        WidgetManager.NumberLoading = 0;
+        if (!_statusBarLoading) {
+            WidgetManager.NumberLoading = 0;
+        }
 
-        if (_statusBarView == null) {
+        if (_statusBarView == null && !_statusBarLoading) {
+            _statusBarLoading = true;
             WidgetManager.NumberLoading++;
             // LoadComponentDone is the completion callback, so it runs only when the coroutine
             // ends without error.
-            Observable.FromCoroutine(() => InitView(WidgetManager.StatusBar, _TransBar)).Subscribe(_ => {}, LoadComponentDone);
+            Observable.FromCoroutine(() => InitView(WidgetManager.StatusBar, _TransBar)).Subscribe(_ => {}, () => {
+                _statusBarLoading = false;
+                LoadComponentDone();
+            });
+        } else if (WidgetManager.NumberLoading == 0) {
+            this.ExecuteLoadWidgetDone();
         }
     }
 
