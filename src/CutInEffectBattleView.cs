@@ -39,7 +39,7 @@ public class CutInEffectBattleView : CutInEffectBattleViewBase {
         }
 
         // While a skill effect is cached, the foreground fade-out is reapplied every frame until
-        // DestroyEffect clears the cache.
+        // the effect completes or DestroyEffect clears the cache.
         if (_cacheSkillEffect != null) {
             BattleManager.Instance.battle.ParallaxManager.FrontGroundLayer.LayerParallax.OnFadeOut();
         }
@@ -87,6 +87,7 @@ public class CutInEffectBattleView : CutInEffectBattleViewBase {
     /// </summary>
     private void EffectDone()
     {
+        _cacheSkillEffect = null;
         BattleManager.Instance.battle.ParallaxManager.FrontGroundLayer.LayerParallax.OnFadeIn();
     }
 
