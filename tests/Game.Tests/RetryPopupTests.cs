@@ -85,6 +85,37 @@ namespace Game.Tests
             Assert.False(layer.IsShowingSystemPopup());
         }
 
+        // A request that fails while the reset popup shows gets no retry popup of its own; the next
+        // failure once it is gone offers retry, which sends both.
+        [Fact]
+        public void AFailureWhileTheResetPopupShowsStillLetsTheNextFailureOfferRetry()
+        {
+            var layer = Layer();
+            var queue = (Queue<Action>)typeof(BaseRequest).GetField("QueueRetry", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            bool first = false, second = false;
+            RealtimeHelper.AlreadyShowResetPopup = true;
+            try
+            {
+                new StartupRequest().Request<StartupResponse>(r => first = true, e => Assert.Fail("error " + e));
+                TestSupport.RunUntil(() => queue.Count == 1);
+                Assert.False(layer.IsShowingSystemPopup());
+            }
+            finally
+            {
+                RealtimeHelper.AlreadyShowResetPopup = false;
+            }
+
+            new StartupRequest().Request<StartupResponse>(r => second = true, e => Assert.Fail("error " + e));
+            TestSupport.RunUntil(() => layer.IsShowingSystemPopup());
+            _listener.Prefixes.Add($"http://127.0.0.1:{_port}/");
+            _listener.Start();
+            _listener.BeginGetContext(Answer, null);
+            TestSupport.RunUntil(() => !ButtonCommon.IsProcessing);
+            Assert.True(EventSystem.Tap(layer.NotifyPopup.OkButton.gameObject));
+            TestSupport.RunUntil(() => first && second);
+            Assert.Equal(2, _asked);
+        }
+
         [Fact]
         public void AConfirmShowsItsQuestionAndAnswersNo()
         {
