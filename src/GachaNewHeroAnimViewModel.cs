@@ -263,7 +263,7 @@ public class GachaNewHeroAnimViewModelBase : ViewModel {
         list.Add(new ViewModelPropertyInfo(_CharacterIdProperty, false, false, false, false));
         list.Add(new ViewModelPropertyInfo(_NameProperty, false, false, false, false));
         list.Add(new ViewModelPropertyInfo(_DescriptionProperty, false, false, false, false));
-        list.Add(new ViewModelPropertyInfo(_RarityProperty, false, false, false, false));
+        list.Add(new ViewModelPropertyInfo(_RarityProperty, false, false, true, false));
     }
 }
 
