@@ -11,12 +11,15 @@ public class ExpandEquipBoxView : ExpandEquipBoxViewBase
 {
 	public TMPro.TextMeshProUGUI TextRuby;
     /// <summary>
-    /// Reloads the expand page on every visibility change, both when shown and when hidden.
+    /// Reloads the expand page only when the view is being shown.
     /// </summary>
     public override void VisibleChanged(bool arg1)
     {
         base.VisibleChanged(arg1);
-        ExecuteReloadPageExpandEquip();
+        if (arg1)
+        {
+            ExecuteReloadPageExpandEquip();
+        }
     }
 
     public override void RubyChanged(string arg1)
