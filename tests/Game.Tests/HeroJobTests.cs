@@ -276,6 +276,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheLastExpansionOfTheBoxClosesItsPopupWithoutTheLimitMessage()
+        {
+            Service<UserInfoService>.Instance.UserInfo.ExpandHeroSlot = 145;
+            var expand = MVVMKernelExtensions.CreateViewModel<ExpandHeroBoxViewModel>();
+            expand.ExpandType = ExpandSlotType.Hero;
+            int yes = 0;
+            expand.CallbackYes = () => yes++;
+            Show("ExpandHeroBox", expand);
+            Assert.Equal(("195", "200"), (expand.Current, expand.Next));
+
+            // The box grew to its cap; the popup closes as the layer manager closes it.
+            Service<UserInfoService>.Instance.UserInfo.ExpandHeroSlot = 150;
+            var limit = HeroGame.Published<OpenRetryPopupCommand>(() => expand.Visible = false);
+            Assert.Null(limit);
+            Assert.Equal(0, yes);
+        }
+
+        [Fact]
         public void MaterialRankUpCountsTheSourceMaterialsByTheNumberAndAsksBeforeItRuns()
         {
             var rankup = MVVMKernelExtensions.CreateViewModel<MaterialRankupViewModel>();
