@@ -43,10 +43,12 @@ public class GuildMemberRow : ScrollItem {
 		if(guildMember == null)
 			return;
 		
-		// An AvatarId of zero or less keeps whatever sprite the row already had.
+		// An AvatarId of zero or less leaves the avatar empty.
+		Avatar.sprite = null;
 		if(guildMember.AvatarId > 0)
 			AssetLoaderManager.Instance.LoadSprite(guildMember.AvatarId, spr => {
-				Avatar.sprite = spr;
+				if(_data != null && _data.GuildMember != null && _data.GuildMember.AvatarId == guildMember.AvatarId)
+					Avatar.sprite = spr;
 			});
 
 		Level.text = string.Format("Lv{0}", guildMember.Level);
