@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using uFrame.MVVM;
+using uFrame.MVVM.Views;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -15,9 +17,9 @@ namespace Game.Tests
 
         public void Dispose() { _game.Dispose(); }
 
-        private void Rewards(long lastReceived)
+        private void Rewards(long lastReceived, int count = 5)
         {
-            var days = string.Join(", ", Enumerable.Range(0, 5).Select(i => "{ \"ItemId\": 2803, \"Name\": \"Day " + (i + 1) + "\", \"Message\": \"\" }"));
+            var days = string.Join(", ", Enumerable.Range(0, count).Select(i => "{ \"ItemId\": 2803, \"Name\": \"Day " + (i + 1) + "\", \"Message\": \"\" }"));
             _game.Master(@"
 { ""type"": ""MasterLoginReward"", ""id"": 2801, ""data"": { ""id"": 2801, ""ForNewBie"": false, ""Filters"": [], ""Rewards"": [ " + days + @" ] } },
 { ""type"": ""MasterRewardPackage"", ""id"": 2803, ""data"": { ""id"": 2803, ""Name"": ""Gold x100"", ""Rewards"": [ { ""Type"": 4, ""Number"": 100 } ] } }");
@@ -39,6 +41,19 @@ namespace Game.Tests
             Assert.Equal(5, menu.Days.Count);
             Assert.Equal(2, menu.CurrentDay.Day);
             Assert.True(menu.IsNewDay);
+        }
+
+        [Fact]
+        public void AMonthOfThirtyOneDaysShowsEveryDayOnTheMenu()
+        {
+            Rewards(TimeHelper.CurrentTimeStamp(), 31);
+
+            var menu = MVVMKernelExtensions.CreateViewModel<LoginRewardMenuViewModel>();
+            new GameObject("Screen").transform.InstantiateView(Resources.Load<GameObject>("LoginRewardMenu"), menu);
+            menu.ExecuteReloadLoginRewardMenu();
+
+            Assert.Equal(31, menu.Days.Count(d => d.Visible));
+            Assert.Equal(2, menu.CurrentDay.Day);
         }
 
         [Fact]
