@@ -241,10 +241,10 @@ public class ReviewBattleView : ReviewBattleViewBase
                 Transform targetParent = ListSlot[ReviewBattle.Current];
                 //Init effect to slot
                 GameObject curObj = GameObject.Instantiate(gameObj);
-                // Scale is reset before parenting, so the scale of 1 applies in the world, and the
+                // Scale is reset after parenting, so the effect takes the slot's scale, and the
                 // scaling of the impact point below multiplies by 1.
-                curObj.transform.localScale = Vector3.one;
                 curObj.transform.SetParent(targetParent.transform);
+                curObj.transform.localScale = Vector3.one;
 
                 Vector3 impactPoint;
                 SkillEffect skillEff = curObj.GetComponent<SkillEffect>();
