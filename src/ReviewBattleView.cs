@@ -172,7 +172,7 @@ public class ReviewBattleView : ReviewBattleViewBase
         }
 
         HeroAnimationViewModel hero = ReviewBattle.CurrentHero;
-        if (hero != null)
+        if (hero != null && ReviewBattle.Current < ListSlot.Count)
         {
             // Pulls the slot's current x scale back into the view model so the scale label and
             // buttons start from that slot's real size.
