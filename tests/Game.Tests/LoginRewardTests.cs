@@ -9,7 +9,8 @@ namespace Game.Tests
 {
     // The login rewards at home: with today's bonus received (the home check's answer), the daily
     // check opens the login reward menu, whose days come from the master rewards with today marked;
-    // a bonus last received on another day opens nothing.
+    // a bonus last received on another day opens nothing, and the settings panel's login reward
+    // then goes on to the login event's day.
     [Collection("Engine")]
     public class LoginRewardTests : IDisposable
     {
@@ -64,6 +65,18 @@ namespace Game.Tests
             Service<HomeService>.Instance.NewLoginRewardTime = TimeHelper.CurrentTimeStamp();
 
             Assert.Empty(_game.Published<OpenPopupCommand>(() => Service<DailyService>.Instance.CheckDaily(new CheckDailyCommand())));
+        }
+
+        [Fact]
+        public void TheSettingsLoginRewardWithoutTodaysBonusGoesOnToTheLoginEventsDay()
+        {
+            _game.Master(@"{ ""type"": ""MasterLoginReward"", ""id"": 2802, ""data"": { ""id"": 2802, ""ForNewBie"": true, ""LoginEvent"": true, ""Filters"": [], ""Rewards"": [ { ""ItemId"": 2803, ""Name"": ""Day 1"", ""Message"": """" }, { ""ItemId"": 2803, ""Name"": ""Day 2"", ""Message"": """" } ] } }");
+            Rewards(TimeHelper.CurrentTimeStamp() - 24L * 3600 * 1000);
+            _game.User(@"{ ""UserLoginEvent"": { ""2801"": { ""_id"": 2801, ""loginEvents"": [ { ""masterLoginEventId"": 2802, ""count"": 1 } ] } } }");
+
+            var panel = MVVMKernelExtensions.CreateViewModel<SettingPanelViewModel>();
+            var opened = _game.Published<OpenPopupCommand>(() => panel.ExecuteOpenLoginReward(), 10);
+            Assert.Equal(typeof(LoginEventRewardViewModel), opened.Single().ContentType);
         }
     }
 }
