@@ -176,6 +176,11 @@ public class LoginRewardMenuView : LoginRewardMenuViewBase
 			lastId = id;
 			lastRefId = AssetManager.Instance.LoadSpriteWithReference(lastId, (spr) =>
 			{
+				if (img == null)
+				{
+					return;
+				}
+
 				if (spr != null)
 				{
 					SetImage(img, spr);
