@@ -256,6 +256,11 @@ public class LoginEventRewardView : LoginEventRewardViewBase
 			lastId = id;
 			lastRefId = AssetManager.Instance.LoadSpriteWithReference(lastId, (spr) =>
 			{
+				if (img == null)
+				{
+					return;
+				}
+
 				if (spr != null)
 				{
                     SetImage(img, spr);
