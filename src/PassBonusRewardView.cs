@@ -161,6 +161,11 @@ public class PassBonusRewardView : PassBonusRewardViewBase
             img.color = Color.clear;
             lastRefId = AssetManager.Instance.LoadSpriteWithReference(lastId, (Sprite spr) =>
             {
+                if (img == null)
+                {
+                    return;
+                }
+
                 if (spr != null)
                 {
                     SetImage(img, spr);
