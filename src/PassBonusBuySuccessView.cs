@@ -56,6 +56,10 @@ public class PassBonusBuySuccessView : PassBonusBuySuccessViewBase {
 
             lastId = id;
             lastRefId = AssetManager.Instance.LoadSpriteWithReference(lastId, spr => {
+                if (img == null) {
+                    return;
+                }
+
                 if (spr != null) {
                     SetImage(img, spr);
                     if (isNativeSize) {
