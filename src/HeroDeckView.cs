@@ -99,8 +99,9 @@ public class HeroDeckView : HeroDeckViewBase
 		{
 			var holder = transHeroBoxHolder == null ? gameObject.transform.GetComponent<RectTransform>() : transHeroBoxHolder;
 			var heroBoxRec = viewBase.transform.GetComponent<RectTransform>();
-			// The hero list copies the holder's position and size so it fills the holder's area.
-			heroBoxRec.anchoredPosition = holder.anchoredPosition;
+			// The hero list copies the holder's size, and its position unless it is the holder's child,
+			// so it fills the holder's area.
+			heroBoxRec.anchoredPosition = heroBoxRec.parent == holder ? Vector2.zero : holder.anchoredPosition;
 			heroBoxRec.sizeDelta = holder.sizeDelta;
 		}
 	}
