@@ -118,8 +118,9 @@ public partial class HeroBoxContainerView : HeroBoxContainerViewBase {
     }
 
     /// <summary>
-    /// Matches the view's anchored position and size to the holder, or to this transform when no
-    /// holder is set. Each value is written only when it differs.
+    /// Matches the view's size to the holder, or to this transform when no holder is set, and its
+    /// anchored position too unless it is that transform's child (then zero). Each value is written
+    /// only when it differs.
     /// </summary>
     private void SetSize(ViewBase viewBase) {
 
@@ -127,8 +128,9 @@ public partial class HeroBoxContainerView : HeroBoxContainerViewBase {
             RectTransform trans = transHeroBoxHolder == null ? GetComponent<RectTransform>() : transHeroBoxHolder;
             RectTransform t = viewBase.transform.GetComponent<RectTransform>();
 
-            if (!Utilities.Vector2Equal(t.anchoredPosition, trans.anchoredPosition)) {
-                t.anchoredPosition = trans.anchoredPosition;
+            Vector2 position = t.parent == trans ? Vector2.zero : trans.anchoredPosition;
+            if (!Utilities.Vector2Equal(t.anchoredPosition, position)) {
+                t.anchoredPosition = position;
             }
 
             if (!Utilities.Vector2Equal(t.sizeDelta, trans.sizeDelta)) {
