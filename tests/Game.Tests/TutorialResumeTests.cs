@@ -7,7 +7,8 @@ namespace Game.Tests
 {
     // TutorialService on the user's tutorial records: a started tutorial resumes, a finished one does
     // not start again (its caller goes on at once), edit deck follows a finished gacha tutorial, and
-    // the first tutorial counts as running until it is finished.
+    // the first tutorial counts as running until it is finished; the home's guide check goes on past
+    // a feature that has no guide tutorial.
     [Collection("Engine")]
     public class TutorialResumeTests : IDisposable
     {
@@ -49,6 +50,18 @@ namespace Game.Tests
             Assert.True(goneOn);
             Assert.False(tutorial.IsRunningTutorial());
             Assert.False(ButtonCommon.DisableAllButton);
+        }
+
+        // The home's guide check goes on past an unlocked feature that has no guide tutorial (the
+        // realtime battle's).
+        [Fact]
+        public void TheHomesGuideCheckGoesOnPastAFeatureWithNoGuideTutorial()
+        {
+            CommonScene.PutMaster(("MasterUnlockFeatures", 1, "{\"id\":1,\"UnlockFeatures\":[{\"Type\":" + (int)UnlockFeatureType.RTMB + ",\"UnlockLevel\":1}]}"));
+            Apply("");
+            bool goneOn = false;
+            Service<TutorialService>.Instance.CheckShowGuideFeatureAtHome(() => goneOn = true);
+            Assert.True(goneOn);
         }
     }
 }
