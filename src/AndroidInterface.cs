@@ -605,8 +605,7 @@ public class AndroidInterface
 
     public int GetUsedMemorySizeInMB()
     {
-        var size = CallMethodReturnInt("getUsedMemorySizeInMB");
-        return size;
+        return CallMethodReturnInt("getUsedMemorySizeInMB");
     }
 
     public void ResetApp()

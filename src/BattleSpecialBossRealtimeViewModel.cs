@@ -1609,8 +1609,7 @@ public class BattleSpecialBossRealtimeViewModel : BattleSpecialBossRealtimeViewM
             {
                 skills.Sort((x, y) =>
                 {
-                    int result = x.CurrentCD.CompareTo(y.CurrentCD);
-                    return result;
+                    return x.CurrentCD.CompareTo(y.CurrentCD);
                 });
             }
 
@@ -1969,8 +1968,7 @@ public class BattleSpecialBossRealtimeViewModel : BattleSpecialBossRealtimeViewM
 
     public bool HasCOOP()
     {
-        bool check = ScoreCOOP >= BattleConfigData.MaxScoreToCOOP;
-        return check;
+        return ScoreCOOP >= BattleConfigData.MaxScoreToCOOP;
     }
 
     #region OVERRIDE COOP

@@ -83,8 +83,7 @@ public class CastleRushService : Service<CastleRushService>
         DateTime endDate = date.Add(time);
         // ExtraTime is in minutes and the timestamp in milliseconds, so 5 extra minutes adds
         // 300000.
-        long endTime = TimeUtil.ServerTimeToTimeStamp(endDate) + masterRush.ExtraTime * 60000L;
-        return endTime;
+        return TimeUtil.ServerTimeToTimeStamp(endDate) + masterRush.ExtraTime * 60000L;
     }
 
     public List<RewardInRush> GetListRewardEasy()

@@ -13,8 +13,7 @@ public class ChecksumHelper
     public static string Checksum(byte[] bytes)
     {
         var md5 = new MD5CryptoServiceProvider();
-        string result = ByteArrayToString(md5.ComputeHash(bytes));
-        return result;
+        return ByteArrayToString(md5.ComputeHash(bytes));
     }
 
 

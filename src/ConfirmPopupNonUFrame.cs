@@ -126,7 +126,6 @@ public class ConfirmPopupNonUFrame : MonoBehaviour
         rectTrans.anchorMax = new Vector2(1f, 1f);
         rectTrans.sizeDelta = new Vector2(0f, 0f);
 
-        var cpUFrame = go.GetComponent<ConfirmPopupNonUFrame>();
-        return cpUFrame;
+        return go.GetComponent<ConfirmPopupNonUFrame>();
 	}
 }

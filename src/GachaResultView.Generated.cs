@@ -50,8 +50,7 @@ public class GachaResultView : GachaResultViewBase {
 
     long getImageBackGroundIDbyKey (string key)
     {
-        long GameImageID = Service<MasterSettingService>.Instance.SettingScreen.GetBackground (key);
-        return GameImageID;
+        return Service<MasterSettingService>.Instance.SettingScreen.GetBackground (key);
     }
 
     void clearImageByID (long id)

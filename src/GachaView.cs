@@ -666,14 +666,12 @@ public class GachaView : GachaViewBase
 
     private long getImageBackGroundIDbyKey(string key)
     {
-        var id = Service<MasterSettingService>.Instance.SettingScreen.GetBackground(key);
-        return id;
+        return Service<MasterSettingService>.Instance.SettingScreen.GetBackground(key);
     }
 
     private long getImageCharacterIDbyKey(string key)
     {
-        var id = Service<MasterSettingService>.Instance.SettingScreen.GetCharacter(key);
-        return id;
+        return Service<MasterSettingService>.Instance.SettingScreen.GetCharacter(key);
     }
 
     private void clearImageByID(long id)

@@ -16,7 +16,6 @@ public class GetLeaderDetailRequest : SocketRequest
     public override Dictionary<string, object> GetParam()
     {
         // The key sent is "opponentId", not "userId".
-        var param = new Dictionary<string, object> {{"opponentId", UserId}};
-        return param;
+        return new Dictionary<string, object> {{"opponentId", UserId}};
     }
 }

@@ -103,8 +103,7 @@ public class HeroBase : UserModel
             if (Master == null)
             {
                 // Without a master, each call returns a new empty stat object.
-                var result = new MasterHeroStat();
-                return result;
+                return new MasterHeroStat();
             }
             return Master.GetAttrs(Rarity);
         }

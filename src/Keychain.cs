@@ -15,8 +15,7 @@ public class Keychain
 
         if (File.Exists(keychainPath))
         {
-            string input = File.ReadAllText(keychainPath);
-            return input;
+            return File.ReadAllText(keychainPath);
         }
 
         // A missing file reads as empty, and VendorIdHelper treats that as no stored id.

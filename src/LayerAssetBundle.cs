@@ -104,8 +104,7 @@ public class LayerAssetBundle : MonoBehaviour
 
 	public Sprite CreateSprite(Texture2D tex)
 	{
-		Sprite result = Sprite.Create(tex, new Rect(0f, 0f, tex.width, tex.height), new Vector2(0.5f, 0.5f), 100f, 0u, SpriteMeshType.Tight);
-		return result;
+		return Sprite.Create(tex, new Rect(0f, 0f, tex.width, tex.height), new Vector2(0.5f, 0.5f), 100f, 0u, SpriteMeshType.Tight);
 	}
 
 	private void OnLoadBackground(SpriteRenderer sprRender, Sprite sprite)

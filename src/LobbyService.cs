@@ -48,8 +48,7 @@ public class LobbyService : Service<LobbyService>
     {
         var userDeck = Service<UserBattleDeckService>.Instance.GetUserBattleDeckByBattleType(MasterBattleType.BattleMulti).ListUserDeck[index];
         var battleUserDeck = Service<BattleModelService>.Instance.GetBattleUserDeckFromUserDeck(userDeck);
-        var strDeck = Json.Serialize(battleUserDeck.GetDict());
-        return strDeck;
+        return Json.Serialize(battleUserDeck.GetDict());
     }
 
     public void SearchRoomsWithPageAndName(int page, string name, long eventId, Action<List<Room>, int> getComplete,

@@ -13,8 +13,7 @@ public class LogRequest : SocketRequest
 	/// The log text is sent as a single "data" string under the CHEAT_LOG command.
 	/// </summary>
 	public override Dictionary<string, object> GetParam() {
-		var param = new Dictionary<string, object> { { "data", Data } };
-		return param;
+		return new Dictionary<string, object> { { "data", Data } };
 	}
 
 	public override com.lanbeto.aya2.flatbuffers.api.SubCmd GetCommand(){

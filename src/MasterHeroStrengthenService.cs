@@ -22,8 +22,7 @@ public class MasterHeroStrengthenService : Service<MasterHeroStrengthenService>
         {
             return null;
         }
-        var heroLevelExpReceivce = heroStrengthen.LevelUpExpReceives.FirstOrDefault(exp => exp.Rarity == rarity);
-        return heroLevelExpReceivce;
+        return heroStrengthen.LevelUpExpReceives.FirstOrDefault(exp => exp.Rarity == rarity);
     }
 
     public int[] LevelUpCost

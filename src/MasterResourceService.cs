@@ -53,8 +53,7 @@ public class MasterResourceService:Service<MasterResourceService>
 
     private List<MasterResource> GetListAll()
     {
-        var listResource = DataService<long, MasterData>.Instance.GetAll<MasterResource>();
-        return listResource;
+        return DataService<long, MasterData>.Instance.GetAll<MasterResource>();
     }
 
     private List<MasterResource> GetListSkipStoryVoice()
@@ -68,8 +67,7 @@ public class MasterResourceService:Service<MasterResourceService>
 
     private List<MasterResource> GetListStoryVoice()
     {
-        var listResource = GetListAll().Where(x => x.ResourceSubType == ResourceSubTypeEnum.CHARACTER_STORY_VOICE).ToList();
-        return listResource;
+        return GetListAll().Where(x => x.ResourceSubType == ResourceSubTypeEnum.CHARACTER_STORY_VOICE).ToList();
     }
 
     /// <summary>

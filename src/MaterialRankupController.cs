@@ -48,8 +48,7 @@ public class MaterialRankupController : MaterialRankupControllerBase
 
             if (diff1 == 0)
             {
-                var diff2 = m1.Type.ToInt() - m2.Type.ToInt();
-                return diff2;
+                return m1.Type.ToInt() - m2.Type.ToInt();
             }
 
             return diff1;

@@ -675,8 +675,7 @@ public class QuestSPMissionView : QuestSPMissionViewBase
     {
         DateTime dayEnd = TimeUtil.CurrentServerEndDayTime();
         long dayMilisecond = TimeUtil.ServerTimeToTimeStamp(dayEnd);
-        long duration = dayMilisecond - currentTime;
-        return duration;
+        return dayMilisecond - currentTime;
     }
 
     private long GetRemainingWeekly(long currentTime)
@@ -685,16 +684,14 @@ public class QuestSPMissionView : QuestSPMissionViewBase
         long startWeek = TimeUtil.ServerTimeToTimeStamp(TimeHelper.GetStartOfWeek(TimeHelper.GetDateTime(), DayOfWeek.Monday));
         
         long weekEnd = startWeek + TimeHelper.MILISECOND_IN_DAY * 7;
-        long duration = weekEnd - currentTime;
-        return duration;
+        return weekEnd - currentTime;
     }
 
     private long GetRemainingMonth(long currentTime)
     {
         DateTime monthEnd = TimeUtil.CurrentServerEndMonthTime();
         long monthMilisecond = TimeUtil.ServerTimeToTimeStamp(monthEnd);
-        long duration = monthMilisecond - currentTime;
-        return duration;
+        return monthMilisecond - currentTime;
     }
 
     private int GetTotalDayOfMonth(long currentTime)

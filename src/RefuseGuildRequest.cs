@@ -13,8 +13,7 @@ public class RefuseGuildRequest : GuildRequest
     {
         // The key names the user whose join request is refused, not a guild; the guild comes from
         // the base class.
-        var param = new Dictionary<string, object> { { "requestedUserId", RequestedUserId } };
-        return param;
+        return new Dictionary<string, object> { { "requestedUserId", RequestedUserId } };
     }
 
     public override com.lanbeto.aya2.flatbuffers.api.SubCmd GetCommand()

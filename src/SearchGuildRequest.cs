@@ -12,8 +12,7 @@ public class SearchGuildRequest : GuildRequest
     public override Dictionary<string, object> GetParam()
     {
         // A null Name is serialized as a null value. The result is read by SearchGuildResponse.
-        var param = new Dictionary<string, object> {{"name", Name}};
-        return param;
+        return new Dictionary<string, object> {{"name", Name}};
     }
 
     public override com.lanbeto.aya2.flatbuffers.api.SubCmd GetCommand()

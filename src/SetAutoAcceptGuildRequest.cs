@@ -15,8 +15,7 @@ public class SetAutoAcceptGuildRequest : GuildRequest
 
     public override Dictionary<string, object> GetParam()
     {
-        var param = new Dictionary<string, object> { { "publish", IsPublish } };
-        return param;
+        return new Dictionary<string, object> { { "publish", IsPublish } };
     }
 
     public override com.lanbeto.aya2.flatbuffers.api.SubCmd GetCommand()

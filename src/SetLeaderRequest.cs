@@ -16,7 +16,6 @@ public class SetLeaderRequest : SocketRequest
     public override Dictionary<string, object> GetParam()
     {
         // Sends the leader id under the HERO_SET_LEADER command.
-        var param = new Dictionary<string, object> {{"leaderId", LeaderId}};
-        return param;
+        return new Dictionary<string, object> {{"leaderId", LeaderId}};
     }
 }

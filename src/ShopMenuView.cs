@@ -335,8 +335,7 @@ public class ShopMenuView : ShopMenuViewBase {
         var packs = ShopService.Instance.GetAllShopPackages();
         packs.Sort((MasterShopPackage p1, MasterShopPackage p2) =>
         {
-            int result = p1.Priority - p2.Priority;
-            return result;
+            return p1.Priority - p2.Priority;
         });
         int pos = 0;
         foreach (var master in packs)
@@ -384,8 +383,7 @@ public class ShopMenuView : ShopMenuViewBase {
         var packs = ShopService.Instance.GetAllShopPackages();
         packs.Sort((MasterShopPackage p1, MasterShopPackage p2) =>
         {
-            int result = p1.Priority - p2.Priority;
-            return result;
+            return p1.Priority - p2.Priority;
         });
         var pos = 0;
         foreach (var master in packs)
@@ -430,8 +428,7 @@ public class ShopMenuView : ShopMenuViewBase {
         var packs = ShopService.Instance.GetAllShopPackages();
         packs.Sort((MasterShopPackage p1, MasterShopPackage p2) =>
         {
-            int result = p1.Priority - p2.Priority;
-            return result;
+            return p1.Priority - p2.Priority;
         });
         int pos = 0;
         foreach (var master in packs)
@@ -477,8 +474,7 @@ public class ShopMenuView : ShopMenuViewBase {
         var packs = ShopService.Instance.GetAllShopPackages();
         packs.Sort((MasterShopPackage p1, MasterShopPackage p2) =>
         {
-            var result = p1.Priority - p2.Priority;
-            return result;
+            return p1.Priority - p2.Priority;
         });
         var pos = 0;
         foreach (var master in packs)
@@ -522,8 +518,7 @@ public class ShopMenuView : ShopMenuViewBase {
         var packs = ShopService.Instance.GetAllShopPackages();
         packs.Sort((MasterShopPackage p1, MasterShopPackage p2) =>
         {
-            int result = p1.Priority - p2.Priority;
-            return result;
+            return p1.Priority - p2.Priority;
         });
         int pos = 0;
         foreach (var master in packs)

@@ -120,8 +120,7 @@ public partial class ShowItemRewardViewBase : uFrame.MVVM.Views.ViewBase
     
     public virtual uFrame.MVVM.Views.ViewBase ItemsCreateView(uFrame.MVVM.ViewModels.ViewModel viewModel)
     {
-        var instance = this.InstantiateView(viewModel);
-        return instance;
+        return this.InstantiateView(viewModel);
     }
     
     public virtual void ItemsAdded(uFrame.MVVM.Views.ViewBase view)

@@ -82,8 +82,7 @@ public partial class ShowMultipleRewardViewBase : uFrame.MVVM.Views.ViewBase
     
     public virtual uFrame.MVVM.Views.ViewBase RewardItemsCreateView(uFrame.MVVM.ViewModels.ViewModel viewModel)
     {
-        var instance = this.InstantiateView(viewModel);
-        return instance;
+        return this.InstantiateView(viewModel);
     }
     
     public virtual void RewardItemsAdded(uFrame.MVVM.Views.ViewBase view)

@@ -80,8 +80,7 @@ public partial class TabMenuViewBase : uFrame.MVVM.Views.ViewBase
     
     public virtual uFrame.MVVM.Views.ViewBase TabsCreateView(uFrame.MVVM.ViewModels.ViewModel viewModel)
     {
-        var instance = this.InstantiateView(viewModel);
-        return instance;
+        return this.InstantiateView(viewModel);
     }
     
     public virtual void TabsAdded(uFrame.MVVM.Views.ViewBase view)

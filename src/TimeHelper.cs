@@ -94,24 +94,21 @@ public static class TimeHelper
         dt = dt.AddMilliseconds(time).ToLocalTime();
         // The value is read as an absolute timestamp in the device's local time, not as a
         // duration. Month and minute both use the "m" label.
-        string strTime = string.Format("{0:D2}m{1:D2}d{2:D2}h{3:D2}m{4:D2}s", dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second);
-        return strTime;
+        return string.Format("{0:D2}m{1:D2}d{2:D2}h{3:D2}m{4:D2}s", dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second);
     }
 
     public static string ConvertFromNowToFormatHourMinute(long time)
     {
         System.DateTime dt = new System.DateTime(1970, 1, 1, 0, 0, 0, 0, DateTimeKind.Utc);
         dt = dt.AddMilliseconds(time).ToLocalTime();
-        string strTime = string.Format("{0:D2}:{1:D2}", dt.Hour, dt.Minute);
-        return strTime;
+        return string.Format("{0:D2}:{1:D2}", dt.Hour, dt.Minute);
     }
 
     public static string ConvertFromNowToFormatFullDate(long time)
     {
         System.DateTime dt = new System.DateTime(1970, 1, 1, 0, 0, 0, 0, DateTimeKind.Utc);
         dt = dt.AddMilliseconds(time).ToLocalTime();
-        string strTime = string.Format("{0:D2}月{1:D2}日 {2:D2}:{3:D2}", dt.Month, dt.Day, dt.Hour, dt.Minute);
-        return strTime;
+        return string.Format("{0:D2}月{1:D2}日 {2:D2}:{3:D2}", dt.Month, dt.Day, dt.Hour, dt.Minute);
     }
 
     public static string ConvertFromSecondsToFormatMinuteSecond(long seconds)

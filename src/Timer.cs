@@ -29,7 +29,6 @@ public class Timer
 
     public static Timer New()
     {
-        var timer = new Timer();
-        return timer;
+        return new Timer();
     }
 }

@@ -806,8 +806,7 @@ public class HeroAnimationDetailViewBase : HeroAnimationView
     public virtual uFrame.MVVM.Views.ViewBase SkillsCreateView(uFrame.MVVM.ViewModels.ViewModel viewModel)
     {
         // Instantiate the view.
-        ViewBase view = base.InstantiateView(viewModel);
-        return view;
+        return base.InstantiateView(viewModel);
     }
 
     /// <summary>
@@ -830,8 +829,7 @@ public class HeroAnimationDetailViewBase : HeroAnimationView
     public virtual uFrame.MVVM.Views.ViewBase PassiveSkillsCreateView(uFrame.MVVM.ViewModels.ViewModel viewModel)
     {
         // Instantiate the view.
-        ViewBase view = base.InstantiateView(viewModel);
-        return view;
+        return base.InstantiateView(viewModel);
     }
 
     /// <summary>

@@ -12,8 +12,7 @@ public class UpdateAboutRequest : GuildRequest
     public override Dictionary<string, object> GetParam()
     {
         // The command sent is GUILD_UPDATE_INTRO, so "about" is the guild introduction text.
-        var param = new Dictionary<string, object> {{"about", About}};
-        return param;
+        return new Dictionary<string, object> {{"about", About}};
     }
 
     public override com.lanbeto.aya2.flatbuffers.api.SubCmd GetCommand()

@@ -12,8 +12,7 @@ public class UpdateGuildNameRequest : GuildRequest
     public override Dictionary<string, object> GetParam()
     {
         // Renames the caller's current guild, which the base class identifies by id.
-        var param = new Dictionary<string, object> { { "name", Name } };
-        return param;
+        return new Dictionary<string, object> { { "name", Name } };
     }
 
     public override com.lanbeto.aya2.flatbuffers.api.SubCmd GetCommand()

@@ -12,8 +12,7 @@ public class UpdateIconRequest : GuildRequest
     public override Dictionary<string, object> GetParam()
     {
         // The icon is sent as a numeric id, not as an image.
-        var param = new Dictionary<string, object> { { "icon", Icon } };
-        return param;
+        return new Dictionary<string, object> { { "icon", Icon } };
     }
 
     public override com.lanbeto.aya2.flatbuffers.api.SubCmd GetCommand()

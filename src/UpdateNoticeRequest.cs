@@ -12,8 +12,7 @@ public class UpdateNoticeRequest : GuildRequest
     public override Dictionary<string, object> GetParam()
     {
         // The notice text is sent as is. Any limits on it are applied elsewhere.
-        var param = new Dictionary<string, object> { { "notice", Notice } };
-        return param;
+        return new Dictionary<string, object> { { "notice", Notice } };
     }
 
     public override com.lanbeto.aya2.flatbuffers.api.SubCmd GetCommand()

@@ -111,8 +111,7 @@ public class UserBattleDeckService : Service<UserBattleDeckService>
         type = type == MasterBattleType.BattleArenaFriend ? MasterBattleType.BattleArena : type;
         // Returns null when no deck set of this type is loaded; the getters below dereference it
         // without a check.
-        UserBattleDeck ubd = DataService<long, UserData>.Instance.GetAll<UserBattleDeck>().FirstOrDefault(x => x.Type == type);
-        return ubd;
+        return DataService<long, UserData>.Instance.GetAll<UserBattleDeck>().FirstOrDefault(x => x.Type == type);
     }
 
     public UserDeck GetCurrentDeck()

@@ -433,14 +433,12 @@ public class UserDeckService : Service<UserDeckService>
     public bool IsUserHeroInDeck(long id)
     {
         var userHeroes = GetAllUserHeroIdInAllDecks();
-        var isInDeck = userHeroes.Contains(id);
-        return isInDeck;
+        return userHeroes.Contains(id);
     }
 
     public bool IsUserHeroInDeck(UserHero userHero)
     {
         var userHeroes = GetAllUserHeroIdInAllDecks();
-        var isInDeck   = userHeroes.Contains(userHero.Id);
-        return isInDeck;
+        return userHeroes.Contains(userHero.Id);
     }
 }

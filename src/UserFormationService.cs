@@ -45,8 +45,7 @@ public class UserFormationService : Service<UserFormationService> {
 	{
 		var allUserFormation = DataService<long, UserData>.Instance.GetAll<UserFormation>();
 		// Returns the first formation of that type, or null if the user has none.
-		var userFormation    = allUserFormation.FirstOrDefault(x => x.MasterFormation.Type == formationType);
-		return userFormation;
+		return allUserFormation.FirstOrDefault(x => x.MasterFormation.Type == formationType);
 	}
 
 	public UserFormation Get(long id){                

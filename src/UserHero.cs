@@ -113,8 +113,7 @@ public class UserHero : HeroBase
     public MasterHeroSkin CurrentHeroSkin
     {
         get { 
-			var currHeroSkin = DataService<long, MasterData>.Instance.Get<MasterHeroSkin>(CurrentSkinId); 
-			return currHeroSkin;
+			return DataService<long, MasterData>.Instance.Get<MasterHeroSkin>(CurrentSkinId);
 			}
     }
 
@@ -127,8 +126,7 @@ public class UserHero : HeroBase
                 int skinNumber = GetSkinNumber(CurrentHeroSkin.SkinName) - 1;
                 // Skin numbers are grouped three per spine. Numbers 1 to 3 give index 0 and 4 to 6
                 // give index 1, e.g. (4-1)/3 = 1.
-                int spineIndex = skinNumber/3;
-                return spineIndex;
+                return skinNumber/3;
             }
             return 0;
         }
@@ -389,8 +387,7 @@ public class UserHero : HeroBase
         }
         // The row is the level itself and the column is rarity minus one, so rarity One reads
         // column 0. The cast to long drops any fraction.
-        long expReceived = (long)(Service<MasterHeroStrengthenService>.Instance.ExpNormalNextLevel[lv, Extensions.ToInt(Rarity) - 1] * specialFactor);
-        return expReceived;
+        return (long)(Service<MasterHeroStrengthenService>.Instance.ExpNormalNextLevel[lv, Extensions.ToInt(Rarity) - 1] * specialFactor);
     }
     public long CurrentExpLevel
     {
@@ -401,8 +398,7 @@ public class UserHero : HeroBase
             {
                 specialFactor = Service<MasterHeroStrengthenService>.Instance.MasterHeroStrengthen.SpecialFactor < 1 ? 1 : Service<MasterHeroStrengthenService>.Instance.MasterHeroStrengthen.SpecialFactor;
             }
-            long expReceived = (long)(Service<MasterHeroStrengthenService>.Instance.ExpNormalNextLevel[Level, Extensions.ToInt(Rarity) - 1] * specialFactor);
-            return expReceived;
+            return (long)(Service<MasterHeroStrengthenService>.Instance.ExpNormalNextLevel[Level, Extensions.ToInt(Rarity) - 1] * specialFactor);
         }
     }
 

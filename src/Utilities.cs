@@ -348,15 +348,13 @@ public static class Utilities
   // This multiplies the current alpha by from instead of setting it, so alpha 0.5 with from 1
   // stays 0.5 before the fade to 'to'.
   sprite.color *= new Color(1, 1, 1, from);
-  var tweener = sprite.DOFade(to, duration).OnComplete(callback);
-  return tweener;
+  return sprite.DOFade(to, duration).OnComplete(callback);
  }
 
  public static Tweener OnFadeImage(this Image img, float from, float to, float duration, TweenCallback callback = null)
  {
   img.color *= new Color(1, 1, 1, from);
-  var tweener = img.DOFade(to, duration).OnComplete(callback);
-  return tweener;
+  return img.DOFade(to, duration).OnComplete(callback);
  }
 
  #endregion

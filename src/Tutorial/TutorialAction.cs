@@ -100,8 +100,7 @@ namespace Tutorial
             TutorialLayer.Instance.ShowText(text, showBlack);
             GameObject pointerObject = TutorialLayer.Instance.ShowPointer(targetPosition);
 
-            var result = new PointerData { Pointer = pointerObject };
-            return result;
+            return new PointerData { Pointer = pointerObject };
         }
 
         protected void ShowText(string text, float y = 0)

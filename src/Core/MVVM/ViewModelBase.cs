@@ -468,8 +468,7 @@ namespace Core.MVVM
 
         public IDisposable Subscribe(Action<T> action)
         {
-            ModelSignalBinding<T> binding = new ModelSignalBinding<T>(_viewModelOwner, this, action);
-            return binding;
+            return new ModelSignalBinding<T>(_viewModelOwner, this, action);
         }
 
         /// <summary>

@@ -72,8 +72,7 @@ namespace Assets.Ayakashi2.Scripts.ViewBattle
             if (tex == null) return null;
             // Centre pivot at 100 pixels per unit, so a 1280×720 texture becomes 12.8×7.2 units,
             // matching BackgroundWidthUnit and BackgroundHeightUnit.
-            var result = Sprite.Create(tex, new Rect(0f, 0f, tex.width, tex.height), new Vector2(0.5f, 0.5f), 100f, 0, SpriteMeshType.FullRect);      
-            return result;
+            return Sprite.Create(tex, new Rect(0f, 0f, tex.width, tex.height), new Vector2(0.5f, 0.5f), 100f, 0, SpriteMeshType.FullRect);
         }
     }
 }

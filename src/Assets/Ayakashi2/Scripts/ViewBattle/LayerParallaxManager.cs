@@ -562,8 +562,7 @@ namespace Assets.Ayakashi2.Scripts.ViewBattle
 
         public static float GetWaveDistance()
         {
-            float waveDis = (BackgroundWidthUnit * GROUND_LAYER_SCALE);
-            return waveDis;
+            return BackgroundWidthUnit * GROUND_LAYER_SCALE;
         }
 
         public static float BackgroundWidthUnit
@@ -584,8 +583,7 @@ namespace Assets.Ayakashi2.Scripts.ViewBattle
 
         public static float GetScaleFactor()
         {
-            float result = 1;
-            return result;
+            return 1;
         }
 
         private void OnDrawGizmos()
