@@ -242,7 +242,7 @@ public abstract class BaseRequest
 		}
 
 		// The 0.4-second wait happens before the loader is hidden and the popup is shown.
-		Delay(0.4f, delegate
+		Delay(GameDefine.DELAY_RETRY_NETWORK, delegate
 		{
 			HideLoading();
 			if (DisableRetry)

@@ -101,7 +101,7 @@ public class BattleView : BattleViewBase
 
 	private int _currentSpeed = 1;
 
-	private int _maxSpeed = 2;
+	private int _maxSpeed = DEFAULT_MAX_SPEED;
 
 	private Camera _cameraUI;
 

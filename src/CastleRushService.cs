@@ -83,7 +83,7 @@ public class CastleRushService : Service<CastleRushService>
         DateTime endDate = date.Add(time);
         // ExtraTime is in minutes and the timestamp in milliseconds, so 5 extra minutes adds
         // 300000.
-        return TimeUtil.ServerTimeToTimeStamp(endDate) + masterRush.ExtraTime * 60000L;
+        return TimeUtil.ServerTimeToTimeStamp(endDate) + masterRush.ExtraTime * TimeUtil.MilisecondInMinute;
     }
 
     public List<RewardInRush> GetListRewardEasy()

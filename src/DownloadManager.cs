@@ -150,7 +150,7 @@ public class DownloadManager : MonoBehaviour, IDownloadManager
     
     private int GetMaxThread()
     {
-        return _inBackground ? 2 : 8;
+        return _inBackground ? DownloadConfig.BackgroundDownloadMaxThread : DownloadConfig.MaxThread;
     }
     
     private void UpdatePercent()
@@ -187,7 +187,7 @@ public class DownloadManager : MonoBehaviour, IDownloadManager
     {
         // After 15 s the request fails with TimeoutException and maps to Timeout. Any other error
         // maps to Connection.
-        Observable.Timeout(ObservableWWW.GetWWW(url), TimeSpan.FromSeconds(15)).Subscribe(x =>
+        Observable.Timeout(ObservableWWW.GetWWW(url), TimeSpan.FromSeconds(DownloadConfig.DownloadTimeout)).Subscribe(x =>
         {
             var data = new WriteFileData()
             {

@@ -118,7 +118,7 @@ public class Downloader : MonoBehaviour, IDownloader
         // Checksum and file write run off the main thread. Every outcome is sent back to the main
         // thread before the tracking dictionary is touched.
         ObservableWWW.GetWWW(url)
-                     .Timeout(TimeSpan.FromSeconds(15))
+                     .Timeout(TimeSpan.FromSeconds(DownloadConfig.DownloadTimeout))
                      .Subscribe(x =>
                      {
                          var data = x.bytes;

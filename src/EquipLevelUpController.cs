@@ -192,7 +192,7 @@ public class EquipLevelUpController : EquipLevelUpControllerBase
     {
         // The bag selection is undone on every rejection path so the bag and the material list
         // stay in step.
-        if (viewModel.MaterialEquips.Count >= 5)
+        if (viewModel.MaterialEquips.Count >= GameDefine.EquipLevelUpMaxMaterial)
         {
             equipInBag.ExecuteDeSelectEquip();
             Publish(new OpenRetryPopupCommand { Content = Localize.Get("EQUIP_LEVELUP_MAX_MATERIAL"), Title = Localize.Get("Error") });

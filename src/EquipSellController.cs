@@ -77,7 +77,7 @@ public class EquipSellController : EquipSellControllerBase
         int currentCount = viewModel.SelectedEquips.Count;
         // Selection is capped at 15; past that the tap is ignored but the row's IsSelect is left
         // unchanged and SelectFlag still bumps so the view refreshes.
-        if (currentCount < 15)
+        if (currentCount < GameDefine.MaxEquipToSell)
         {
             // Set flag changed
             arg.IsSelect = true;

@@ -112,8 +112,8 @@ public class LayerAssetBundle : MonoBehaviour
 		sprRender.sprite = sprite;
 		// The sprite is stretched to fill 1280x720 pixel units whatever the texture size. For
 		// example, a 640x360 texture gets scale (2, 2).
-		float x = 1280f / sprite.rect.width;
-		float y = 720f / sprite.rect.height;
+		float x = BG_SIZE_BASE_WIDTH / sprite.rect.width;
+		float y = BG_SIZE_BASE_HEIGHT / sprite.rect.height;
 		sprRender.transform.localScale = new Vector3(x, y, 1f);
 	}
 }

@@ -271,8 +271,8 @@ public class LayerParallax : MonoBehaviour
         float scaleFactor = LayerParallaxManager.GetScaleFactor();
         // Scales the sprite so its pixel size maps onto a 1280x720 frame times the manager's
         // factor; e.g. a 640 px wide sprite with factor 1 gets x scale 2.
-        float sprWidth = (1280f / sprite.rect.width) * scaleFactor;
-        float sprHeight = (720f / sprite.rect.height) * scaleFactor;
+        float sprWidth = (LayerParallaxManager.BG_SIZE_BASE_WIDTH / sprite.rect.width) * scaleFactor;
+        float sprHeight = (LayerParallaxManager.BG_SIZE_BASE_HEIGHT / sprite.rect.height) * scaleFactor;
         sprRender.transform.localScale = new Vector3(sprWidth, sprHeight, 1);
     }
 

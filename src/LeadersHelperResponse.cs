@@ -69,7 +69,7 @@ public class LeaderHelper : BaseModel
 		if (LastSupportedTime == 0)
 			return true;
 
-		return ( LastSupportedTime <= TimeHelper.CurrentTimeStamp() - 86400000L); 
+		return ( LastSupportedTime <= TimeHelper.CurrentTimeStamp() - TimeUtil.MilisecondInDay); 
 	}
 
 	/// <summary>
@@ -81,7 +81,7 @@ public class LeaderHelper : BaseModel
 		if (!CanSupport())
 		{
 			long delta = TimeHelper.CurrentTimeStamp() - LastSupportedTime;
-			return Formatter.FormatDeltaTime(86400000L - delta);
+			return Formatter.FormatDeltaTime(TimeUtil.MilisecondInDay - delta);
 		}
 
 		return string.Empty;

@@ -373,7 +373,7 @@ public partial class LoadingScreen : MonoBehaviour
         // A free value of zero or below is treated as unknown and lets loading continue. Values
         // from 1 to 49 show a retry popup and check again after 0.6 s, and this repeats for as
         // long as storage stays low.
-        if (free > 0 && free < 50)
+        if (free > 0 && free < MasterSettingService.MinimumRequireMemory)
         {
             var msg = IsJpLanguage()
                 ? "ストレージメモリが低すぎます\nメモリを解放してもう一度お試しください"

@@ -1444,7 +1444,7 @@ public class QuestService : Service<QuestService>
         long miliSecondsSubtractWeek = currentDateTimeLocal - weekTimeStampSaveLocal;
         // 86400 × 7 × 1000 = 604,800,000 ms, one week. The saved mark is then moved to the start
         // of the current week (Sunday), not to now.
-        if (miliSecondsSubtractWeek >= 86400 * 7 * 1000)
+        if (miliSecondsSubtractWeek >= 7 * TimeUtil.MilisecondInDay)
         {
             ResetDataUserQuestWeekly();
 

@@ -235,7 +235,7 @@ public class UserInfoService : Service<UserInfoService>
             long currentTime = TimeHelper.CurrentTimeStamp();
             // Exactly 86400000 ms, one full day, must pass since the stored date; the dungeon
             // reset runs first, and the date is only moved forward once the reset calls back.
-            if (currentTime - UserInfo.CurrentDate >= 86400000)
+            if (currentTime - UserInfo.CurrentDate >= TimeUtil.MilisecondInDay)
             {
                 Action nextProcess = delegate()
                 {

@@ -124,7 +124,7 @@ namespace RealtimeNamespace
                 StopConnectTimeout();
                 // A socket that has not opened within 5 seconds is treated as a disconnect.
                 // OnConnected stops this timer.
-                _connectTimeout = RealtimeHelper.Delay(5, () => {
+                _connectTimeout = RealtimeHelper.Delay(Config.ConnectTimeout, () => {
                     ProcessOnDisconnect("Timeout");
                 });
             }
