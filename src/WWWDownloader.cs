@@ -26,7 +26,7 @@ public class WWWDownloader : MonoBehaviour
 	/// </summary>
 	public Action<string, Error, string> onDownloadError { get; set; }
 
-	public WWW ww;
+	public WWW www;
 	public string PersistentPath;
 
 	/// <summary>
@@ -34,29 +34,29 @@ public class WWWDownloader : MonoBehaviour
 	/// </summary>
 	public WWW DownloadWithoutWait(string resourceId, string resourceUrl, string filename)
 	{
-		ww = new WWW(resourceUrl);
-		StartCoroutine(WaitForWriteFile(ww, resourceId, resourceUrl, filename));
-		return ww;
+		www = new WWW(resourceUrl);
+		StartCoroutine(WaitForWriteFile(www, resourceId, resourceUrl, filename));
+		return www;
 	}
 
-	private IEnumerator WaitForWriteFile(WWW ww, string resourceId, string url, string filename)
+	private IEnumerator WaitForWriteFile(WWW www, string resourceId, string url, string filename)
 	{
-		if (ww != null)
+		if (www != null)
 		{
 			string path = Path.Combine(PersistentPath, filename);
-			yield return StartCoroutine(WaitForDone(ww, () =>
+			yield return StartCoroutine(WaitForDone(www, () =>
 			{
-				if (string.IsNullOrEmpty(ww.error))
+				if (string.IsNullOrEmpty(www.error))
 				{
-					byte[] data = ww.bytes;
-					OnComplete(resourceId, ww);
+					byte[] data = www.bytes;
+					OnComplete(resourceId, www);
 					// The file write runs off the main thread, so WriteFile and
 					// onDownloadCompleteWithData run on a pool thread.
 					ThreadPool.QueueUserWorkItem(WriteFile, new object[] { data, resourceId, path });
 				}
 				else
 				{
-					OnError(resourceId, Error.CONNECTION, ww.error);
+					OnError(resourceId, Error.CONNECTION, www.error);
 					DestroySelf();
 				}
 			}, (err, errMsg) =>
@@ -80,27 +80,27 @@ public class WWWDownloader : MonoBehaviour
 	private IEnumerator DownloadFile(string resourceId, string resourceUrl, string filename)
 	{
 		var path = Path.Combine(PersistentPath, filename);
-		ww = new WWW(resourceUrl);
-		yield return StartCoroutine(WaitForDone(ww, () =>
+		www = new WWW(resourceUrl);
+		yield return StartCoroutine(WaitForDone(www, () =>
 		{
-			if (string.IsNullOrEmpty(ww.error))
+			if (string.IsNullOrEmpty(www.error))
 			{
-				var data = ww.bytes;
-				OnComplete(resourceId, ww);
+				var data = www.bytes;
+				OnComplete(resourceId, www);
 				ThreadPool.QueueUserWorkItem(WriteFile, new object[] { data, resourceId, path });
 			}
 			else
 			{
-				OnError(resourceId, Error.CONNECTION, ww.error);
+				OnError(resourceId, Error.CONNECTION, www.error);
 				DestroySelf();
 			}
 		}, (err, errMsg) =>
 		{
 			OnError(resourceId, err, errMsg);
-			if (ww != null && ww.isDone)
+			if (www != null && www.isDone)
 			{
-				ww.Dispose();
-				ww = null;
+				www.Dispose();
+				www = null;
 			}
 			DestroySelf();
 		}));
@@ -108,10 +108,10 @@ public class WWWDownloader : MonoBehaviour
 
 	void OnDestroy()
     {
-        if (this.ww != null)
+        if (this.www != null)
         {
-            this.ww.Dispose();
-            this.ww = null;
+            this.www.Dispose();
+            this.www = null;
         }
     }
 
@@ -123,7 +123,7 @@ public class WWWDownloader : MonoBehaviour
 	{
 		float timeStart = Time.time;
 		bool isError = false;
-		// Both paths end in a final disposal, so callers must take ww.bytes inside
+		// Both paths end in a final disposal, so callers must take www.bytes inside
 		// completedCallback.
 		while (!www.isDone && !isError)
 		{
@@ -190,11 +190,11 @@ public class WWWDownloader : MonoBehaviour
 	/// <summary>
 	/// Gọi khi download và lưu file hoàn tất
 	/// </summary>
-	public void OnComplete(string item, WWW ww)
+	public void OnComplete(string item, WWW www)
 	{
 		if (onDownloadComplete != null)
 		{
-			onDownloadComplete(item, ww);
+			onDownloadComplete(item, www);
 		}
 	}
 

@@ -59,7 +59,7 @@ public class WWWService
 		}
 		else if (canRetry)
 		{
-			ReDownloadResourceOnErrorUniweb(dlResource, onComplete, onError);
+			ReDownloadResourceOnErrorUnityWebRequest(dlResource, onComplete, onError);
 		}
 		else
 		{
@@ -106,7 +106,7 @@ public class WWWService
 		});
 	}
 
-	private static void ReDownloadResourceOnErrorUniweb(MasterResource dlResource, Action<long, UnityEngine.Networking.UnityWebRequest> onComplete, Action<long, Error, string> onErrorGUI)
+	private static void ReDownloadResourceOnErrorUnityWebRequest(MasterResource dlResource, Action<long, UnityEngine.Networking.UnityWebRequest> onComplete, Action<long, Error, string> onErrorGUI)
 	{
 		var dlInfo = new DownloadInfo()
 		{
