@@ -1783,7 +1783,7 @@ public class BattleViewModel : BattleViewModelBase
 
     #endregion
 
-    #region Battle helpers (bfix)
+    #region Battle helpers
 
     /// <summary>
     /// The caster's last step of a skill, as the realtime battle does it for its casters: double
@@ -1856,7 +1856,7 @@ public class BattleViewModel : BattleViewModelBase
 
     #endregion
 
-    #region View calls (bview2)
+    #region View calls
     /// <summary>
     /// A user switched auto on or off. In a battle of one player that user is team 1.
     /// </summary>
@@ -1893,7 +1893,7 @@ public class BattleViewModel : BattleViewModelBase
         }
     }
     #endregion
-    #region Damage popups and camera (dmg)
+    #region Damage popups and camera
     /// <summary>
     /// Shows the damage a hero takes over it; nothing is shown in a fast battle.
     /// </summary>
