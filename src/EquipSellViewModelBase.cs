@@ -182,15 +182,15 @@ public class EquipSellViewModelBase : ViewModel
     protected override void FillCommands(List<ViewModelCommandInfo> list)
     {
         base.FillCommands(list);
-        list.Add(new ViewModelCommandInfo("ReloadEquipSellDone", (ISignal)ReloadEquipSellDone) { ParameterType = typeof(void) });
-        list.Add(new ViewModelCommandInfo("UnselectAllEquip", (ISignal)UnselectAllEquip) { ParameterType = typeof(void) });
-        list.Add(new ViewModelCommandInfo("ReloadPageEquipSell", (ISignal)ReloadPageEquipSell) { ParameterType = typeof(void) });
-        list.Add(new ViewModelCommandInfo("StartSellEquips", (ISignal)StartSellEquips) { ParameterType = typeof(void) });
-        list.Add(new ViewModelCommandInfo("AddEquipSlot", (ISignal)AddEquipSlot) { ParameterType = typeof(void) });
+        list.Add(new ViewModelCommandInfo("ReloadEquipSellDone", ReloadEquipSellDone) { ParameterType = typeof(void) });
+        list.Add(new ViewModelCommandInfo("UnselectAllEquip", UnselectAllEquip) { ParameterType = typeof(void) });
+        list.Add(new ViewModelCommandInfo("ReloadPageEquipSell", ReloadPageEquipSell) { ParameterType = typeof(void) });
+        list.Add(new ViewModelCommandInfo("StartSellEquips", StartSellEquips) { ParameterType = typeof(void) });
+        list.Add(new ViewModelCommandInfo("AddEquipSlot", AddEquipSlot) { ParameterType = typeof(void) });
         // These two take an EquipViewModel, matching the Argument set in the Execute methods
         // above.
-        list.Add(new ViewModelCommandInfo("SelectEquipToSell", (ISignal)SelectEquipToSell) { ParameterType = typeof(EquipViewModel) });
-        list.Add(new ViewModelCommandInfo("DeSelectEquipToSell", (ISignal)DeSelectEquipToSell) { ParameterType = typeof(EquipViewModel) });
+        list.Add(new ViewModelCommandInfo("SelectEquipToSell", SelectEquipToSell) { ParameterType = typeof(EquipViewModel) });
+        list.Add(new ViewModelCommandInfo("DeSelectEquipToSell", DeSelectEquipToSell) { ParameterType = typeof(EquipViewModel) });
     }
     /// <summary>
     /// The four flags on each entry are passed through unchanged; only the sort direction sets the
@@ -199,12 +199,12 @@ public class EquipSellViewModelBase : ViewModel
     protected override void FillProperties(List<ViewModelPropertyInfo> list)
     {
         base.FillProperties(list);
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_SortDirectionProperty, false, false, true, false));
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_SelectFlagProperty, false, false, false, false));
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_SelectConditionProperty, false, false, false, false));
+        list.Add(new ViewModelPropertyInfo(_SortDirectionProperty, false, false, true, false));
+        list.Add(new ViewModelPropertyInfo(_SelectFlagProperty, false, false, false, false));
+        list.Add(new ViewModelPropertyInfo(_SelectConditionProperty, false, false, false, false));
         // Both collections are registered with their first two flags set to true, unlike the
         // scalar properties.
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_SelectedEquips, true, true, false, false));
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_Equips, true, true, false, false));
+        list.Add(new ViewModelPropertyInfo(_SelectedEquips, true, true, false, false));
+        list.Add(new ViewModelPropertyInfo(_Equips, true, true, false, false));
     }
 }

@@ -346,12 +346,12 @@ public class EquipViewModelBase : ViewModel
     protected override void FillCommands(List<ViewModelCommandInfo> list)
     {
         base.FillCommands(list);
-        list.Add(new ViewModelCommandInfo("ShowEquip", (ISignal)ShowEquip) { ParameterType = typeof(bool) });
-        list.Add(new ViewModelCommandInfo("OnEffect", (ISignal)OnEffect) { ParameterType = typeof(void) });
-        list.Add(new ViewModelCommandInfo("LoadCompareEquip", (ISignal)LoadCompareEquip) { ParameterType = typeof(void) });
-        list.Add(new ViewModelCommandInfo("DeSelectEquip", (ISignal)DeSelectEquip) { ParameterType = typeof(void) });
-        list.Add(new ViewModelCommandInfo("SelectEquip", (ISignal)SelectEquip) { ParameterType = typeof(void) });
-        list.Add(new ViewModelCommandInfo("LoadEquip", (ISignal)LoadEquip) { ParameterType = typeof(void) });
+        list.Add(new ViewModelCommandInfo("ShowEquip", ShowEquip) { ParameterType = typeof(bool) });
+        list.Add(new ViewModelCommandInfo("OnEffect", OnEffect) { ParameterType = typeof(void) });
+        list.Add(new ViewModelCommandInfo("LoadCompareEquip", LoadCompareEquip) { ParameterType = typeof(void) });
+        list.Add(new ViewModelCommandInfo("DeSelectEquip", DeSelectEquip) { ParameterType = typeof(void) });
+        list.Add(new ViewModelCommandInfo("SelectEquip", SelectEquip) { ParameterType = typeof(void) });
+        list.Add(new ViewModelCommandInfo("LoadEquip", LoadEquip) { ParameterType = typeof(void) });
     }
     /// <summary>
     /// One entry per property, in the same order as the fields; the third flag is true only for
@@ -360,23 +360,23 @@ public class EquipViewModelBase : ViewModel
     protected override void FillProperties(List<ViewModelPropertyInfo> list)
     {
         base.FillProperties(list);
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_CompareValuesProperty, false, false, false, false));
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_IsSelectProperty, false, false, false, false));
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_LevelProperty, false, false, false, false));
+        list.Add(new ViewModelPropertyInfo(_CompareValuesProperty, false, false, false, false));
+        list.Add(new ViewModelPropertyInfo(_IsSelectProperty, false, false, false, false));
+        list.Add(new ViewModelPropertyInfo(_LevelProperty, false, false, false, false));
         // Rarity, UseCase and Type are the enum-typed properties and differ from the rest only in
         // this third flag.
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_RarityProperty, false, false, true, false));
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_IsDisableProperty, false, false, false, false));
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_UseCaseProperty, false, false, true, false));
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_SiblingIndexProperty, false, false, false, false));
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_StatValuesProperty, false, false, false, false));
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_StatNamesProperty, false, false, false, false));
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_UserEquipProperty, false, false, false, false));
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_EquipToCompareProperty, false, false, false, false));
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_ExpProperty, false, false, false, false));
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_PriceProperty, false, false, false, false));
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_TypeProperty, false, false, true, false));
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_NameProperty, false, false, false, false));
-        list.Add(new ViewModelPropertyInfo((IObservableProperty)_IconProperty, false, false, false, false));
+        list.Add(new ViewModelPropertyInfo(_RarityProperty, false, false, true, false));
+        list.Add(new ViewModelPropertyInfo(_IsDisableProperty, false, false, false, false));
+        list.Add(new ViewModelPropertyInfo(_UseCaseProperty, false, false, true, false));
+        list.Add(new ViewModelPropertyInfo(_SiblingIndexProperty, false, false, false, false));
+        list.Add(new ViewModelPropertyInfo(_StatValuesProperty, false, false, false, false));
+        list.Add(new ViewModelPropertyInfo(_StatNamesProperty, false, false, false, false));
+        list.Add(new ViewModelPropertyInfo(_UserEquipProperty, false, false, false, false));
+        list.Add(new ViewModelPropertyInfo(_EquipToCompareProperty, false, false, false, false));
+        list.Add(new ViewModelPropertyInfo(_ExpProperty, false, false, false, false));
+        list.Add(new ViewModelPropertyInfo(_PriceProperty, false, false, false, false));
+        list.Add(new ViewModelPropertyInfo(_TypeProperty, false, false, true, false));
+        list.Add(new ViewModelPropertyInfo(_NameProperty, false, false, false, false));
+        list.Add(new ViewModelPropertyInfo(_IconProperty, false, false, false, false));
     }
 }

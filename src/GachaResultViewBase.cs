@@ -60,7 +60,7 @@ public class GachaResultViewBase : ViewBase {
 				// null, and a view whose model is not a GachaAnimationViewModel also gives null
 				// through the "as" cast.
 				vHost.GachaAnimation = _GachaAnimation == null ? null : (ViewService.FetchViewModel(_GachaAnimation) as GachaAnimationViewModel);
-				vHost.State = ((GachaResultStep)(_State));
+				vHost.State = _State;
 				// Same rule as GachaAnimation: null when unset or when the fetched model is not a
 				// GachaPackViewModel.
 				vHost.Pack = _Pack == null ? null : (ViewService.FetchViewModel(_Pack) as GachaPackViewModel);

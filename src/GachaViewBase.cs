@@ -53,9 +53,9 @@ public class GachaViewBase : ViewBase {
 				var vHost = ((GachaViewModel)(model));
 				// These are plain values copied from the inspector, not referenced views, so no
 				// view model lookup is involved.
-				vHost.CurrentGroup = ((MasterGachaGroup)(_CurrentGroup));
-				vHost.CurrentBannerItem = ((GachaBannerItem)(_CurrentBannerItem));
-				vHost.ResultType = ((GachaResultType)(_ResultType));
+				vHost.CurrentGroup = _CurrentGroup;
+				vHost.CurrentBannerItem = _CurrentBannerItem;
+				vHost.ResultType = _ResultType;
 			  }
   		public  override void Bind () {
   		base.Bind();

@@ -206,26 +206,26 @@ public class HeroSortFilterBase
     public virtual void Deserialize(string json)
     {
         var node = uFrame.Json.JSON.Parse(json);
-		if (node["CanExpandEquip"] != null) this.CanExpandEquip = (bool)node["CanExpandEquip"].AsBool;
-		if (node["HasEquip"] != null) this.HasEquip = (bool)node["HasEquip"].AsBool;
+		if (node["CanExpandEquip"] != null) this.CanExpandEquip = node["CanExpandEquip"].AsBool;
+		if (node["HasEquip"] != null) this.HasEquip = node["HasEquip"].AsBool;
 		// With no SortType key this assigns whatever AsInt gives for the missing node rather than
 		// keeping the current value.
 		this.SortType = (HeroSortType)node["SortType"].AsInt;
-		if (node["IsExpandMaterial"] != null) this.IsExpandMaterial = (bool)node["IsExpandMaterial"].AsBool;
-		if (node["CanRankUp"] != null) this.CanRankUp = (bool)node["CanRankUp"].AsBool;
-		if (node["IsHideInDeck"] != null) this.IsHideInDeck = (bool)node["IsHideInDeck"].AsBool;
-		if (node["IsHideLeader"] != null) this.IsHideLeader = (bool)node["IsHideLeader"].AsBool;
+		if (node["IsExpandMaterial"] != null) this.IsExpandMaterial = node["IsExpandMaterial"].AsBool;
+		if (node["CanRankUp"] != null) this.CanRankUp = node["CanRankUp"].AsBool;
+		if (node["IsHideInDeck"] != null) this.IsHideInDeck = node["IsHideInDeck"].AsBool;
+		if (node["IsHideLeader"] != null) this.IsHideLeader = node["IsHideLeader"].AsBool;
 		this.SortDirection = (SortDirection)node["SortDirection"].AsInt;
-		if (node["IsOverlimit"] != null) this.IsOverlimit = (bool)node["IsOverlimit"].AsBool;
-		if (node["CanLevelUp"] != null) this.CanLevelUp = (bool)node["CanLevelUp"].AsBool;
-		if (node["CanOverlimit"] != null) this.CanOverlimit = (bool)node["CanOverlimit"].AsBool;
-		if (node["IsMaxRarity"] != null) this.IsMaxRarity = (bool)node["IsMaxRarity"].AsBool;
-		if (node["IsMaxLevelNormal"] != null) this.IsMaxLevelNormal = (bool)node["IsMaxLevelNormal"].AsBool;
-		if (node["IsMaxLevelOverlimit"] != null) this.IsMaxLevelOverlimit = (bool)node["IsMaxLevelOverlimit"].AsBool;
+		if (node["IsOverlimit"] != null) this.IsOverlimit = node["IsOverlimit"].AsBool;
+		if (node["CanLevelUp"] != null) this.CanLevelUp = node["CanLevelUp"].AsBool;
+		if (node["CanOverlimit"] != null) this.CanOverlimit = node["CanOverlimit"].AsBool;
+		if (node["IsMaxRarity"] != null) this.IsMaxRarity = node["IsMaxRarity"].AsBool;
+		if (node["IsMaxLevelNormal"] != null) this.IsMaxLevelNormal = node["IsMaxLevelNormal"].AsBool;
+		if (node["IsMaxLevelOverlimit"] != null) this.IsMaxLevelOverlimit = node["IsMaxLevelOverlimit"].AsBool;
 		if (node["RecommendMasterId"] != null) this.RecommendMasterId = node["RecommendMasterId"].AsString;
 		if (node["ExceptHeroId"] != null) this.ExceptHeroId = node["ExceptHeroId"].AsString;
 		if (node["ExpectMasterHeroId"] != null) this.ExpectMasterHeroId = node["ExpectMasterHeroId"].AsString;
-		if (node["IsHideLockHero"] != null) this.IsHideLockHero = (bool)node["IsHideLockHero"].AsBool;
-		if (node["IsFilterGoldHero"] != null) this.IsFilterGoldHero = (bool)node["IsFilterGoldHero"].AsBool;
+		if (node["IsHideLockHero"] != null) this.IsHideLockHero = node["IsHideLockHero"].AsBool;
+		if (node["IsFilterGoldHero"] != null) this.IsFilterGoldHero = node["IsFilterGoldHero"].AsBool;
     }
 }

@@ -72,11 +72,11 @@ public class InputDialogViewBase : ViewBase {
 			protected override void InitializeViewModel( ViewModel model ) {
 				base.InitializeViewModel(model);
 				var vHost = ((InputDialogViewModel)(model));
-				vHost.TextSumit = ((System.String)(_TextSumit));
-				vHost.LockUntilFinishInput = ((System.Boolean)(_LockUntilFinishInput));
-				vHost.Message = ((System.String)(_Message));
-				vHost.Title = ((System.String)(_Title));
-				vHost.TextCancel = ((System.String)(_TextCancel));
+				vHost.TextSumit = _TextSumit;
+				vHost.LockUntilFinishInput = _LockUntilFinishInput;
+				vHost.Message = _Message;
+				vHost.Title = _Title;
+				vHost.TextCancel = _TextCancel;
 			  }
   		public  override void Bind () {
   		base.Bind();

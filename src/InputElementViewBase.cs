@@ -64,11 +64,11 @@ public class InputElementViewBase : ViewBase {
 				var vHost = ((InputElementViewModel)(model));
 				// Content type and character limit only reach the field through the overridable
 				// change handlers; Bind itself does not apply them to _ValueInput.
-				vHost.ContentType = ((InputField.ContentType)(_ContentType));
-				vHost.Value = ((System.String)(_Value));
-				vHost.CharacterLimit = ((System.Int32)(_CharacterLimit));
-				vHost.PlaceHolder = ((System.String)(_PlaceHolder));
-				vHost.Name = ((System.String)(_Name));
+				vHost.ContentType = _ContentType;
+				vHost.Value = _Value;
+				vHost.CharacterLimit = _CharacterLimit;
+				vHost.PlaceHolder = _PlaceHolder;
+				vHost.Name = _Name;
 			  }
   		public  override void Bind () {
   		base.Bind();

@@ -52,7 +52,7 @@ public class LayerSubSystemLoaderBase : SystemLoader
         }
         set
         {
-            _WaitingPopupSystemController = (WaitingPopupSystemController)value;
+            _WaitingPopupSystemController = value;
         }
     }
 
@@ -69,7 +69,7 @@ public class LayerSubSystemLoaderBase : SystemLoader
         }
         set
         {
-            _InputPopupSystemController = (InputPopupSystemController)value;
+            _InputPopupSystemController = value;
         }
     }
 
@@ -86,7 +86,7 @@ public class LayerSubSystemLoaderBase : SystemLoader
         }
         set
         {
-            _ConfirmPopupSystemController = (ConfirmPopupSystemController)value;
+            _ConfirmPopupSystemController = value;
         }
     }
 
@@ -103,7 +103,7 @@ public class LayerSubSystemLoaderBase : SystemLoader
         }
         set
         {
-            _PopupSystemController = (PopupSystemController)value;
+            _PopupSystemController = value;
         }
     }
 
@@ -120,7 +120,7 @@ public class LayerSubSystemLoaderBase : SystemLoader
         }
         set
         {
-            _LayerController = (LayerController)value;
+            _LayerController = value;
         }
     }
 
@@ -137,7 +137,7 @@ public class LayerSubSystemLoaderBase : SystemLoader
         }
         set
         {
-            _AlertPopupSystemController = (AlertPopupSystemController)value;
+            _AlertPopupSystemController = value;
         }
     }
 
@@ -154,7 +154,7 @@ public class LayerSubSystemLoaderBase : SystemLoader
         }
         set
         {
-            _RetryPopupSystemController = (RetryPopupSystemController)value;
+            _RetryPopupSystemController = value;
         }
     }
 
@@ -171,7 +171,7 @@ public class LayerSubSystemLoaderBase : SystemLoader
         }
         set
         {
-            _LayerManagerController = (LayerManagerController)value;
+            _LayerManagerController = value;
         }
     }
 
@@ -188,7 +188,7 @@ public class LayerSubSystemLoaderBase : SystemLoader
         }
         set
         {
-            _LoadingPopupSystemController = (LoadingPopupSystemController)value;
+            _LoadingPopupSystemController = value;
         }
     }
 

@@ -358,17 +358,17 @@ public class SellHeroViewBase : HeroBoxContainerView
     /// </summary>
     public virtual void ExecuteChangeHeroMaterialTab()
     {
-        SellHero.ChangeHeroMaterialTab.OnNext(new ChangeHeroMaterialTabCommand(){ Sender = this.SellHero as uFrame.MVVM.ViewModels.ViewModel});
+        SellHero.ChangeHeroMaterialTab.OnNext(new ChangeHeroMaterialTabCommand(){ Sender = this.SellHero });
     }
     
     public virtual void ExecuteOnReserSellList()
     {
-        SellHero.OnReserSellList.OnNext(new OnReserSellListCommand(){ Sender = this.SellHero as uFrame.MVVM.ViewModels.ViewModel});
+        SellHero.OnReserSellList.OnNext(new OnReserSellListCommand(){ Sender = this.SellHero });
     }
     
     public virtual void ExecuteChangeHeroTab()
     {
-        SellHero.ChangeHeroTab.OnNext(new ChangeHeroTabCommand(){ Sender = this.SellHero as uFrame.MVVM.ViewModels.ViewModel});
+        SellHero.ChangeHeroTab.OnNext(new ChangeHeroTabCommand(){ Sender = this.SellHero });
     }
     
     /// <summary>
@@ -377,32 +377,32 @@ public class SellHeroViewBase : HeroBoxContainerView
     /// </summary>
     public virtual void ExecuteExpandHeroBox()
     {
-        SellHero.ExpandHeroBox.OnNext(new ExpandHeroBoxCommand(){ Sender = this.SellHero as uFrame.MVVM.ViewModels.ViewModel});
+        SellHero.ExpandHeroBox.OnNext(new ExpandHeroBoxCommand(){ Sender = this.SellHero });
     }
     
     public virtual void ExecuteOnFilterGoldHero()
     {
-        SellHero.OnFilterGoldHero.OnNext(new OnFilterGoldHeroCommand(){ Sender = this.SellHero as uFrame.MVVM.ViewModels.ViewModel});
+        SellHero.OnFilterGoldHero.OnNext(new OnFilterGoldHeroCommand(){ Sender = this.SellHero });
     }
     
     public virtual void ExecuteOnFilterRarity()
     {
-        SellHero.OnFilterRarity.OnNext(new OnFilterRarityCommand(){ Sender = this.SellHero as uFrame.MVVM.ViewModels.ViewModel});
+        SellHero.OnFilterRarity.OnNext(new OnFilterRarityCommand(){ Sender = this.SellHero });
     }
     
     public virtual void ExecuteOnSellHero()
     {
-        SellHero.OnSellHero.OnNext(new OnSellHeroCommand(){ Sender = this.SellHero as uFrame.MVVM.ViewModels.ViewModel});
+        SellHero.OnSellHero.OnNext(new OnSellHeroCommand(){ Sender = this.SellHero });
     }
     
     public virtual void ExecuteOnAddSellHero()
     {
-        SellHero.OnAddSellHero.OnNext(new OnAddSellHeroCommand(){ Sender = this.SellHero as uFrame.MVVM.ViewModels.ViewModel});
+        SellHero.OnAddSellHero.OnNext(new OnAddSellHeroCommand(){ Sender = this.SellHero });
     }
     
     public virtual void ExecuteOnRemoveSellHero()
     {
-        SellHero.OnRemoveSellHero.OnNext(new OnRemoveSellHeroCommand(){ Sender = this.SellHero as uFrame.MVVM.ViewModels.ViewModel});
+        SellHero.OnRemoveSellHero.OnNext(new OnRemoveSellHeroCommand(){ Sender = this.SellHero });
     }
     
     /// <summary>
@@ -411,19 +411,19 @@ public class SellHeroViewBase : HeroBoxContainerView
     /// </summary>
     public virtual void ExecuteOnFilterRarity(RarityType arg)
     {
-        SellHero.OnFilterRarity.OnNext(new OnFilterRarityCommand(){ Sender = this.SellHero as uFrame.MVVM.ViewModels.ViewModel, Argument = arg});
+        SellHero.OnFilterRarity.OnNext(new OnFilterRarityCommand(){ Sender = this.SellHero, Argument = arg});
     }
     
     public virtual void ExecuteOnAddSellHero(HeroIconViewModel arg)
     {
-        SellHero.OnAddSellHero.OnNext(new OnAddSellHeroCommand(){ Sender = this.SellHero as uFrame.MVVM.ViewModels.ViewModel, Argument = arg});
+        SellHero.OnAddSellHero.OnNext(new OnAddSellHeroCommand(){ Sender = this.SellHero, Argument = arg});
     }
 
     public virtual void ExecuteOnRemoveSellHero(HeroIconViewModel arg)
     {
         SellHero.OnRemoveSellHero.OnNext(new OnRemoveSellHeroCommand()
         {
-            Sender = this.SellHero as uFrame.MVVM.ViewModels.ViewModel, 
+            Sender = this.SellHero, 
             Argument = arg
         });
     }
