@@ -41,7 +41,7 @@ public class AttackActionHandler : SkillActionHandler
 		{
 			if (skillAction.StatValueType == StatValueType.Percent)
 			{
-				var objective = skillAction.ObjectiveParameter == ObjectiveParameter.Target && target != null ? (LeaderBattleViewModel)target : caster;
+				var objective = skillAction.ObjectiveParameter == ObjectiveParameter.Target && target != null ? target : caster;
 				var dependValue = skillAction.StatType != StatType.None
 					? SkillHelper.GetStatValue (objective, skillAction.StatType)
 					: caster.GetTotalAtk (0, outputData.DamageType);

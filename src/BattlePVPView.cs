@@ -40,7 +40,7 @@ public class BattlePVPView : BattlePVPViewBase
             {
                 EnemyId = BattlePVP.BattleArenaInputData.EnemyPvp.OpponentInfo.UserInfo.Id
             };
-            (request as BaseRequest).Request();
+            request.Request();
         }
     }
 

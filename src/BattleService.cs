@@ -292,7 +292,7 @@ public class BattleService : Service<BattleService>
 	{
 		FinishRaidBattleRequest req = new FinishRaidBattleRequest{
 			stageId = data.UserRaidStage.Id,
-			damaged = (long)data.Damage
+			damaged = data.Damage
 		};
 
 		// Request errors still call onComplete, so the caller always continues.

@@ -152,7 +152,7 @@ public class BattleSpecialBossRealtimeView : BattleSpecialBossRealtimeViewBase
         }
         else
         {
-            Time.timeScale = (float)GameDefine.MAX_TIME_SCALE;
+            Time.timeScale = GameDefine.MAX_TIME_SCALE;
         }
     }
     public override void CurrentTurnChanged(int arg1)

@@ -318,7 +318,7 @@ public class BattleView : BattleViewBase
 
 	public override void CreateLoadingViewExecuted(CreateLoadingViewCommand command)
 	{
-		_loadingForBattleView = (uFrame.MVVM.Views.ViewExtensions.InstantiateView(base.transform, loadingForBattle, (uFrame.MVVM.ViewModels.ViewModel)base.Battle.LoadingForBattle, null) as LoadingForBattleView);
+		_loadingForBattleView = (uFrame.MVVM.Views.ViewExtensions.InstantiateView(base.transform, loadingForBattle, base.Battle.LoadingForBattle, null) as LoadingForBattleView);
 		if (_loadingForBattleView != null)
 		{
 			_loadingForBattleView.transform.SetParent(UICanvas.transform);
@@ -444,7 +444,7 @@ public class BattleView : BattleViewBase
 		projectileBattleView.ProjectileBattle.PositionView = projectileBattleView.ProjectileBattle.PositionModel;
 		// Mirrors the projectile horizontally by the caster's facing direction. Scale is reset to
 		// one first, so repeated adds do not compound the flip.
-		projectileBattleView.transform.localScale = new Vector3((float)projectileBattleView.ProjectileBattle.Caster.Direction * projectileBattleView.transform.localScale.x, projectileBattleView.transform.localScale.y, projectileBattleView.transform.localScale.z);
+		projectileBattleView.transform.localScale = new Vector3(projectileBattleView.ProjectileBattle.Caster.Direction * projectileBattleView.transform.localScale.x, projectileBattleView.transform.localScale.y, projectileBattleView.transform.localScale.z);
 		projectileBattleView.LoadMainObject();
 	}
 
@@ -1332,7 +1332,7 @@ public class BattleView : BattleViewBase
 			Sprite value = null;
 			// A missing hero icon leaves the prefab's default sprite in place rather than failing.
 			IconsCapture.TryGetValue(hero.Hero.HeroIcon, out value);
-			GameObject gameObject = UnityEngine.Object.Instantiate(StackHeroIconPrefab, StackHero) as GameObject;
+			GameObject gameObject = UnityEngine.Object.Instantiate(StackHeroIconPrefab, StackHero);
 			StackHeroIcon component = gameObject.GetComponent<StackHeroIcon>();
 			component.transform.localScale = Vector3.one;
 			component.IsTeam1 = hero.IsTeam1;
@@ -1361,7 +1361,7 @@ public class BattleView : BattleViewBase
 		// With n = 5 icons that step is 0.1, giving 1.4, 1.3, 1.2, 1.1. When n is 1 the divisor is
 		// zero and the value is infinite, but with a single icon it is never applied.
 		float num = 0.6f - 0.2f;
-		float scaleAverage = num / (float)(stack.Count - 1);
+		float scaleAverage = num / (stack.Count - 1);
 		List<StackHeroIcon> list = StackHeroesIcon.Where((StackHeroIcon x) => !stack.Contains(x)).ToList();
 		// Icons that are not shown in the order are pushed to the lowest sibling slots so they
 		// draw behind the ordered ones.

@@ -52,7 +52,7 @@ public class BuffEffectBattle : MonoBehaviour
 		if (BadStatusType == BadStatusType.Frozen)
 		{
 			_canAddCache = true;
-			MainEffect = (GameObject)Instantiate(Resources.Load<GameObject>("Prefabs/BadStatus/Frozen"));
+			MainEffect = Instantiate(Resources.Load<GameObject>("Prefabs/BadStatus/Frozen"));
 			InitMainEffect();
 		}
 		else if (EffectId != 0 && BattleManager.Instance.battleViewModel != null && !BattleManager.Instance.battleViewModel.IsVerifyFail)
@@ -73,7 +73,7 @@ public class BuffEffectBattle : MonoBehaviour
 				if (gameObj != null)
 				{
 					_canAddCache = true;
-					MainEffect = (GameObject)Instantiate(gameObj);
+					MainEffect = Instantiate(gameObj);
 					InitMainEffect();
 				}
 

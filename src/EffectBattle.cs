@@ -191,7 +191,7 @@ public class EffectBattle : MonoBehaviour
 									// scale apply to the particles.
 									particleSystem.scalingMode = ParticleSystemScalingMode.Local;
 									Vector3 localScale = particleSystem.gameObject.transform.localScale;
-									particleSystem.gameObject.transform.localScale = new Vector3(localScale.x * (float)Direction, localScale.y, localScale.z);
+									particleSystem.gameObject.transform.localScale = new Vector3(localScale.x * Direction, localScale.y, localScale.z);
 								}
 							}
 							_cacheSkillEffect = MainEffect.GetComponent<SkillEffect>();

@@ -20,7 +20,7 @@ public class HealActionHandler : SkillActionHandler
 		outputData.IsSelectMoreTarget = input.IsSelectMoreTarget;
 		outputData.NumberTarget = input.NumberTarget;
 		outputData.DamageType = SkillDamageType.Heal;
-		var objective = skillAction.ObjectiveParameter == ObjectiveParameter.Target && input.FixedTarget != null ? (LeaderBattleViewModel)input.FixedTarget : input.Caster;
+		var objective = skillAction.ObjectiveParameter == ObjectiveParameter.Target && input.FixedTarget != null ? input.FixedTarget : input.Caster;
 		var dependValue = skillAction.StatType != StatType.None
 			? SkillHelper.GetStatValue (objective, skillAction.StatType)
 			: (input.FixedTarget != null ? input.FixedTarget.GetTotalHP () : 0);

@@ -31,7 +31,7 @@ public class PlayerMultiDetailController : PlayerMultiDetailControllerBase
         viewModel.IsHost = isHost;
 
         // State values: 0 is empty, 1 is waiting, 2 is ready; only 2 counts as ready.
-        viewModel.IsReady = (sbyte)viewModel.PlayerMulti.State == 2; // empty = 0, waiting = 1, ready = 2
+        viewModel.IsReady = viewModel.PlayerMulti.State == 2; // empty = 0, waiting = 1, ready = 2
 
         UserFormation userFormation = null;
         List<UserHero> userHeroes = null;

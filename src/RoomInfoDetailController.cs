@@ -37,7 +37,7 @@ public class RoomInfoDetailController : RoomInfoDetailControllerBase
 
             // Empty slots are listed but never get player details loaded, since they have no
             // player to read.
-            playerViewModel.IsEmpty = (sbyte)slot.Value.State == 0; // empty = 0, waiting = 1, ready = 2
+            playerViewModel.IsEmpty = slot.Value.State == 0; // empty = 0, waiting = 1, ready = 2
             // kick
             playerViewModel.EnableKick = false;
             playerViewModel.RoomId = viewModel.RoomMsg.RoomInfo.Value.RoomId;

@@ -221,7 +221,7 @@ public class RoomInfoDetailView : RoomInfoDetailViewBase
     /// </summary>
     private void refeshData(RoomUpdateRecv roomInfoDetail)
     {
-        RoomInfoDetail.RoomMsg = (RoomUpdateRecv)roomInfoDetail;
+        RoomInfoDetail.RoomMsg = roomInfoDetail;
         if (RoomInfoDetail.RoomMsg.RoomInfo.Value.OwnerId == Service<UserInfoService>.Instance.UserInfo.Id)
         {
             Service<BattleRealtimeClient>.Instance.ChangeBattleRealtimeState(BattleRealtimeClient.BattleRealtimeState.Owner);

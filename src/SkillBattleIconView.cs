@@ -59,22 +59,22 @@ public class SkillBattleIconView : SkillBattleIconViewBase
         switch (heroType)
         {
             case HeroType.Attack:
-                BoderSkillIcon.color = new Color32((byte)252, (byte)0, (byte)24, (byte)255);
+                BoderSkillIcon.color = new Color32(252, 0, 24, 255);
                 break;
             case HeroType.Balanced:
-                BoderSkillIcon.color = new Color32((byte)152, (byte)14, (byte)194, (byte)255);
+                BoderSkillIcon.color = new Color32(152, 14, 194, 255);
                 break;
             case HeroType.Defence:
-                BoderSkillIcon.color = new Color32((byte)195, (byte)110, (byte)13, (byte)255);
+                BoderSkillIcon.color = new Color32(195, 110, 13, 255);
                 break;
             case HeroType.Magic:
-                BoderSkillIcon.color = new Color32((byte)2, (byte)96, (byte)163, (byte)255);
+                BoderSkillIcon.color = new Color32(2, 96, 163, 255);
                 break;
             case HeroType.Support:
-                BoderSkillIcon.color = new Color32((byte)27, (byte)199, (byte)27, (byte)255);
+                BoderSkillIcon.color = new Color32(27, 199, 27, 255);
                 break;
             default:
-                BoderSkillIcon.color = new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+                BoderSkillIcon.color = new Color32(0, 0, 0, 255);
                 break;
         }
     }

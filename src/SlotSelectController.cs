@@ -27,7 +27,7 @@ public class SlotSelectController : SlotSelectControllerBase
             var slot = viewModel.Slots[i];
             slot.SlotName = "Slot " + slotTypes[i];
             // Only empty versus occupied is shown here; waiting and ready both show as Full.
-            slot.SlotPlayerStatus = (sbyte)viewModel.RoomMsg.RoomInfo.Value.Slots(i).Value.State == 0
+            slot.SlotPlayerStatus = viewModel.RoomMsg.RoomInfo.Value.Slots(i).Value.State == 0
                                                 ? SlotStatus.Free
                                                 : SlotStatus.Full;
             // NOTE: uFrame workaround, we make our own subscribe to init child viewmodel value

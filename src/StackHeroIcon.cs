@@ -141,13 +141,13 @@ public class StackHeroIcon : MonoBehaviour
 
         _sequence = DOTween.Sequence();
 
-        _sequence.Append(CanvasGroupStack.DOFade((float)0, 0.25f)
+        _sequence.Append(CanvasGroupStack.DOFade(0, 0.25f)
             .OnComplete(() =>
             {
                 // Position changes only after the fade-out, so the jump is not seen.
                 transform.localPosition = localPosition;
             }))
-        .Insert((float)0, transform.DOScale(scale, _sequence.Duration(true)))
+        .Insert(0, transform.DOScale(scale, _sequence.Duration(true)))
         .Append(CanvasGroupStack.DOFade(1, 0.25f))
         .OnComplete(() =>
         {
@@ -215,7 +215,7 @@ public class StackHeroIcon : MonoBehaviour
             _sequence = null;
         }
         _sequence = DOTween.Sequence();
-        _sequence.Append(CanvasGroupStack.DOFade((float)0, 0.5f))
+        _sequence.Append(CanvasGroupStack.DOFade(0, 0.5f))
         .OnComplete(() =>
         {
             _sequence.Kill(false);

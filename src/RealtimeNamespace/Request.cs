@@ -46,7 +46,7 @@ namespace RealtimeNamespace
             if (_isDone) return;
             _isDone = true;
             StopTimeout();
-            ActionUtil.Execute(_onError, (int) error);
+            ActionUtil.Execute(_onError, error);
         }
 
         private void StopTimeout()
