@@ -478,7 +478,7 @@ public class AdventureDungeonController : AdventureDungeonControllerBase
                             startTime += TimeHelper.MILISECOND_IN_DAY;
                         }
                         double now2 = nowInMilis;
-                        double nowToStart = (double)startTime - now2;
+                        double nowToStart = startTime - now2;
                         time = (long)nowToStart;
                     }
                 }
@@ -646,7 +646,7 @@ public class AdventureDungeonController : AdventureDungeonControllerBase
                 foreach (var schedule in schedules)
                 {
                     long startTime = TimeHelper.GetTimeInDayByString(schedule.StartTime);
-                    long now = (long)(nowInMilis);
+                    long now = nowInMilis;
                     if (now < startTime)
                     {
                         // An upcoming event is reported only if it starts within the next two

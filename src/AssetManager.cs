@@ -370,7 +370,7 @@ public class AssetManager : MonoBehaviour, IAssetManager
           {
             if (o == null)
             {
-              ActionUtil.Execute(callBack, (GameObject)null);
+              ActionUtil.Execute(callBack, null);
             }
             else
             {
@@ -435,7 +435,7 @@ public class AssetManager : MonoBehaviour, IAssetManager
     }
     else
     {
-      ActionUtil.Execute(callBack, (GameObject)null);
+      ActionUtil.Execute(callBack, null);
     }
   }
 
@@ -1344,7 +1344,7 @@ public class AssetManager : MonoBehaviour, IAssetManager
     }
     else
     {
-      ActionUtil.Execute(callback, (GameObject)null);
+      ActionUtil.Execute(callback, null);
     }
   }
 
@@ -1518,7 +1518,7 @@ public class AssetManager : MonoBehaviour, IAssetManager
         var assetBundle = WebUtil.GetAssetBundle(request);
 
         LoadAsset(id, assetBundle, assetName, callback, isCache);
-      }, (error) => { ActionUtil.Execute(callback, id, (object)null); });
+      }, (error) => { ActionUtil.Execute(callback, id, null); });
     }
     else
     {
@@ -1527,7 +1527,7 @@ public class AssetManager : MonoBehaviour, IAssetManager
         var assetBundle = WebUtil.GetAssetBundle(request);
 
         LoadAsset(id, assetBundle, assetName, callback, isCache);
-      }, (error) => { ActionUtil.Execute(callback, id, (object)null); });
+      }, (error) => { ActionUtil.Execute(callback, id, null); });
     }
   }
 

@@ -45,7 +45,7 @@ public static class AudioManagerExtension
         {
             // Volume is a percentage in master data, e.g. 50 gives 0.5. Values above 100 clamp to
             // 1.
-            return Mathf.Clamp01((float) resource.Volume / 100f);
+            return Mathf.Clamp01(resource.Volume / 100f);
         }
         return 1f;
     }
@@ -236,7 +236,7 @@ public static class AudioManagerExtension
             // is recorded.
             AudioManager.Instance.StopCurrentSystemVoice();
             _currentSystemVoice = soundId;
-            AudioManager.Instance.PlaySound(soundId, (Action)null);
+            AudioManager.Instance.PlaySound(soundId, null);
         }
     }
 
@@ -264,7 +264,7 @@ public static class AudioManagerExtension
             // voice can overlap.
             AudioManager.Instance.StopCurrentVoice();
             _currentVoice = voice;
-            AudioManager.Instance.PlaySound(_currentVoice, (Action)null);
+            AudioManager.Instance.PlaySound(_currentVoice, null);
         }
     }
 

@@ -1820,7 +1820,7 @@ public partial class Cheater : MonoBehaviour
         yield return www;
         // Loads the first asset in the bundle and hands it to the callback. An empty name list
         // would throw, and the callback never runs if the bundle fails to load.
-        var ab = www.assetBundle as AssetBundle;
+        var ab = www.assetBundle;
         if(ab != null)
         {
             var allAssetName = ab.GetAllAssetNames();
@@ -2075,7 +2075,7 @@ public partial class Cheater : MonoBehaviour
 			}
 		}
 
-		GameObject go = Instantiate (ButtonPrefabs, Vector3.zero, Quaternion.identity) as GameObject;
+		GameObject go = Instantiate (ButtonPrefabs, Vector3.zero, Quaternion.identity);
 		go.transform.SetParent (ButtonPrefabsParent.transform);
 		go.transform.localPosition = Vector3.zero;
 		go.transform.localScale = Vector3.one;
@@ -2551,7 +2551,7 @@ public partial class Cheater : MonoBehaviour
 
         // This needs an active battle; battleViewModel is used without a null check.
         foreach(HeroBattleViewModel item in BattleManager.Instance.battleViewModel.Heroes) {
-            GameObject currentItem = Instantiate(HeroIconFromBattlePrefab, Vector3.zero, Quaternion.identity) as GameObject;
+            GameObject currentItem = Instantiate(HeroIconFromBattlePrefab, Vector3.zero, Quaternion.identity);
             currentItem.transform.SetParent(HeroIconPanelLeft.transform);
             currentItem.transform.localScale = Vector3.one;
             currentItem.GetComponent<HeroStatFromBattle>().HeroViewModel = item;
@@ -2559,7 +2559,7 @@ public partial class Cheater : MonoBehaviour
             OnLoadIcon(currentItem.GetComponent<Image>(), item.Hero.Master.MasterHeroIcon);
         }
         foreach(HeroBattleViewModel item in BattleManager.Instance.battleViewModel.HeroesEnemy){
-            GameObject currentItemRight = Instantiate(HeroIconFromBattlePrefab, Vector3.zero, Quaternion.identity) as GameObject;
+            GameObject currentItemRight = Instantiate(HeroIconFromBattlePrefab, Vector3.zero, Quaternion.identity);
             currentItemRight.transform.SetParent(HeroIconPanelRight.transform);
             currentItemRight.transform.localScale = Vector3.one;
             currentItemRight.GetComponent<HeroStatFromBattle>().HeroViewModel = item;

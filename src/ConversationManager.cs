@@ -66,7 +66,7 @@ public class ConversationManager : Singleton<ConversationManager>
 						if (_dialogConversation == null) {
 								GameObject tmp = Resources.Load (DIALOG_CONVERSATION_TEMPLATE) as GameObject;
 								if (tmp != null) {
-										_dialogConversation = (GameObject)Instantiate (tmp);
+										_dialogConversation = Instantiate (tmp);
 								}
 						}
 						return _dialogConversation;

@@ -53,7 +53,7 @@ public partial class HeroAnimationView : HeroAnimationViewBase {
     /// load complete, so listeners waiting for the load are never left hanging.
     /// </summary>
     public override void OnLoadAnimationExecuted(OnLoadAnimationCommand command) {
-        HeroBase heroBase = command.Argument as HeroBase;
+        HeroBase heroBase = command.Argument;
 
         if (heroBase == null || skeleton == null) {
             ExecuteOnLoadComplete();

@@ -79,7 +79,7 @@ public class HeroBoxContainerController : HeroBoxContainerControllerBase {
         // is ignored.
         if(viewModel.HeroBox != null && viewModel.HeroBox is HeroBoxViewModel)
         {
-            (viewModel.HeroBox as HeroBoxViewModel).BoxDescription = arg;
+            viewModel.HeroBox.BoxDescription = arg;
         }
     }
 }

@@ -119,7 +119,7 @@ public class HeroFusionController : HeroFusionControllerBase
 						popup.MaterialHeroIconParam = viewModel.Material2Hero;
 						// Price is truncated to int before it is widened to decimal, matching the
 						// int cost passed on to the fusion call.
-						popup.PriceParam = (decimal)(int)viewModel.Price;
+						popup.PriceParam = (int)viewModel.Price;
 						popup.OnConfirmCallBack = OnCallbackCheckHeroEquip;
 						popup.ObjParam = new object[] { viewModel };
 					}

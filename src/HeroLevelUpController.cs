@@ -696,7 +696,7 @@ public class HeroLevelUpController : HeroLevelUpControllerBase
             levelUpBlResult.GoldCost += tempGold.GoldCost;
             var oldUserHero = levelUpBlResult.NewUserHero == null ? baseHero.UserHeroClone : levelUpBlResult.NewUserHero.UserHeroClone;
             mainViewModel.OldUserHero = oldUserHero;
-            mainViewModel.Price = (decimal) levelUpBlResult.GoldCost;
+            mainViewModel.Price = levelUpBlResult.GoldCost;
             // Calculate new level base old level and total exp
             LevelUpBLResult newHero = Service<UserStrengthenService>.Instance.OnHeroLevelUp(oldUserHero.UserHeroClone, tempGold.TotalExpCollect, true);
             // OverExp keeps only the value from the latest material and is not summed.
@@ -736,7 +736,7 @@ public class HeroLevelUpController : HeroLevelUpControllerBase
                 levelUpBlResult.TotalExpCollect -= tempGold.TotalExpCollect;
                 levelUpBlResult.GoldCost -= tempGold.GoldCost;
                 moddifiListViewModel.OldUserHero = levelUpBlResult.NewUserHero.UserHeroClone;
-                moddifiListViewModel.Price = (decimal) levelUpBlResult.GoldCost;
+                moddifiListViewModel.Price = levelUpBlResult.GoldCost;
                 if (levelUpBlResult.OverExp > 0)
                 {
                     tempGold.TotalExpCollect -= levelUpBlResult.OverExp;

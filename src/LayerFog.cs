@@ -28,7 +28,7 @@ public class LayerFog : MonoBehaviour
 		}
 		// The texture offset slides by half the texture width in the given direction over
 		// SlideTime, then snaps back to zero after OnMoveComplete runs.
-		_material.DOOffset(new Vector2(0.5f * (float)dir, 0f), SlideTime).OnComplete(delegate
+		_material.DOOffset(new Vector2(0.5f * dir, 0f), SlideTime).OnComplete(delegate
 		{
 			if (OnMoveComplete != null)
 			{

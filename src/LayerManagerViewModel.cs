@@ -117,7 +117,7 @@ public class LayerManagerViewModel : LayerManagerViewModelBase {
         // destroy views
         foreach (var kv in CommonViews)
         {
-            var baseView = kv.Value as ViewBase;
+            var baseView = kv.Value;
             GameUtil.DestroyObj(baseView.gameObject);
         }
         CommonViews.Clear();
@@ -125,7 +125,7 @@ public class LayerManagerViewModel : LayerManagerViewModelBase {
         // dispose viewmodels
         foreach (var kv in CommonViewModels)
         {
-            var vm = kv.Value as ViewModel;
+            var vm = kv.Value;
             vm = null;
         }
         CommonViewModels.Clear();

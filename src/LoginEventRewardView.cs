@@ -202,7 +202,7 @@ public class LoginEventRewardView : LoginEventRewardViewBase
     {
         // Recorded before the tween starts, so a drag that begins mid-tween is measured from the
         // target page.
-        lastestScrollPos = Mathf.Min(stepSlide * (float)curSlideIndex, 1f);
+        lastestScrollPos = Mathf.Min(stepSlide * curSlideIndex, 1f);
 
         // Tweens over half a second from the live position; earlier tweens are not killed, so
         // rapid clicks can overlap.

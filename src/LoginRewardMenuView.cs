@@ -225,7 +225,7 @@ public class LoginRewardMenuView : LoginRewardMenuViewBase
 			}
 			else
 			{
-				emptyCell = Instantiate(PrefabEmptyCell) as GameObject;
+				emptyCell = Instantiate(PrefabEmptyCell);
 				listEmptyCell.Add(emptyCell);
 			}
 

@@ -25,7 +25,7 @@ public class MaterialView : MaterialViewBase
 	public TextMeshProUGUI TmpNumRequest;
 	public TextMeshProUGUI TmpHavePerRequest;
 
-	private static Color ColorEnough = new Color32((byte)227, (byte)201, (byte)125, 255);
+	private static Color ColorEnough = new Color32(227, 201, 125, 255);
 	private static Color ColorLack = Color.red;
 
     public override void IsSelectChanged(bool arg1)

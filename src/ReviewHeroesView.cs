@@ -133,7 +133,7 @@ public class ReviewHeroesView : ReviewHeroesViewBase, IItemDelegate
         {
             // A second reference hero with fixed stats is built once from a clone of the first
             // model and then reused.
-            HeroAnimationViewModel vmRef = arg1.Clone(true) as HeroAnimationViewModel;
+            HeroAnimationViewModel vmRef = arg1.Clone(true);
             vmRef.Hero = new UserHero();
             vmRef.Hero.MasterId = 1;
             vmRef.Hero.Level = 1;

@@ -30,7 +30,7 @@ public class RewardPackageView : RewardPackageViewBase
         {
             SetText(LbInfor, string.Empty);
             // A null package clears both the name and the icon.
-            SetImage(ImgIcon, (Sprite)null);
+            SetImage(ImgIcon, null);
         }
         else
         {

@@ -358,8 +358,8 @@ public class SellHeroController : SellHeroControllerBase
             viewModel.SellHeroList.Add(arg);
             // Totals are kept in decimal; with gold 100 and 250 on two selected heroes, TotalGold
             // is 350.
-            viewModel.TotalGold += (decimal)arg.Gold;
-            viewModel.TotalTopaz += (decimal)arg.Topaz;
+            viewModel.TotalGold += arg.Gold;
+            viewModel.TotalTopaz += arg.Topaz;
         }
     }
 
@@ -383,8 +383,8 @@ public class SellHeroController : SellHeroControllerBase
                 }
                 // The amounts subtracted come from arg, not from the found item; both come from
                 // the same Data through the clone.
-                viewModel.TotalGold -= (decimal)arg.Gold;
-                viewModel.TotalTopaz -= (decimal)arg.Topaz;
+                viewModel.TotalGold -= arg.Gold;
+                viewModel.TotalTopaz -= arg.Topaz;
                 viewModel.SellHeroList.Remove(item);
             }
         }

@@ -101,7 +101,7 @@ public class ShopMenuView : ShopMenuViewBase {
                 if (count > 0 || tab == ShopTabType.Ruby || tab == ShopTabType.Other || tab == ShopTabType.Special)
                 {
                     countTab += 1;
-                    var go = Instantiate(PrefabTab) as GameObject;
+                    var go = Instantiate(PrefabTab);
                     go.transform.SetParent(TabParent);
                     go.transform.localPosition = Vector3.zero;
                     go.transform.localScale = Vector3.one;

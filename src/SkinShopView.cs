@@ -75,7 +75,7 @@ public class SkinShopView : SkinShopViewBase
 
             // Assumes the prefab's view is a HeroAnimationView. If it is not, the cast throws
             // before the load animation runs.
-            HeroAnimationView _heroAnimationView = (HeroAnimationView)_heroViewBase as HeroAnimationView;
+            HeroAnimationView _heroAnimationView = (HeroAnimationView)_heroViewBase;
             _heroAnimationView.ExecuteOnLoadAnimation(arg1.Hero);
         }
     }
@@ -197,7 +197,7 @@ public class SkinShopView : SkinShopViewBase
     {
         if (viewBase != null)
         {
-            HeroAnimationView _heroAnimationView = (HeroAnimationView)viewBase as HeroAnimationView;
+            HeroAnimationView _heroAnimationView = (HeroAnimationView)viewBase;
             _heroAnimationView.ExecuteOnUnloadAnimation();
             ViewBase.DestroyViewBase(ref viewBase);
         }

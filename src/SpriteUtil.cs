@@ -12,6 +12,6 @@ public class SpriteUtil
 
 	public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, int pixelPerUnit)
 	{
-		return Sprite.Create(texture, rect, pivot, (float)pixelPerUnit, 0, SpriteMeshType.FullRect);
+		return Sprite.Create(texture, rect, pivot, pixelPerUnit, 0, SpriteMeshType.FullRect);
 	}
 }

@@ -85,7 +85,7 @@ public static class TimeHelper
 	public static string TimeSpanToFullTime(TimeSpan span)
 	{
 		// TimeSpan.Hours excludes whole days, so 26 hours shows as 02.
-		return string.Format("{0:00}時 {1:00}分", (int)span.Hours, (int)span.Minutes);
+		return string.Format("{0:00}時 {1:00}分", span.Hours, span.Minutes);
 	}
 
     public static string ConvertFromNowToFormatHourMinuteSecond(long time)

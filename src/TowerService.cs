@@ -25,7 +25,7 @@ public class TowerService : Service<TowerService> {
 		}
 		// Only stages past the highest recorded index get placeholders; e.g. records up to index 2
 		// with index 1 cleared create stages 3.. and open none, since 2 is already recorded.
-		for (int i = (int)(indexLevel+1); i < towerMaster.Stages.Count; i++) {
+		for (int i = indexLevel+1; i < towerMaster.Stages.Count; i++) {
 			UserTowerStage us = CreateUserModel (towerMaster.Stages [i]);
 			if (i == indexOpenned + 1) {
 				us.IsOpen = true;

@@ -14,7 +14,7 @@ public static class UIUtil
 		// local scale and position, so copying afterwards keeps the prefab's values.
 		var fromRect = prefab.GetComponent<RectTransform>();
 
-		var g = GameObject.Instantiate(prefab) as GameObject;
+		var g = GameObject.Instantiate(prefab);
 		var toRect = g.GetComponent<RectTransform>();
 
 		toRect.SetParent(parent.transform);

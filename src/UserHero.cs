@@ -647,7 +647,7 @@ public class UserHero : HeroBase
     {
         get
         {
-            int countNormalEquip = HeroEquips.Count(x => (int)x.Type == (int)EquipInHeroType.Lock && x.TypeEquip == EquipSlotType.Unknown);
+            int countNormalEquip = HeroEquips.Count(x => x.Type == (int)EquipInHeroType.Lock && x.TypeEquip == EquipSlotType.Unknown);
             // Only rarity Six can expand, and only with more than two locked equip slots among the
             // unassigned slots.
             return Rarity == RarityType.Six && countNormalEquip > 2;

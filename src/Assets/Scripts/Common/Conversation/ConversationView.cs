@@ -369,7 +369,7 @@ namespace Assets.Scripts.Common.Conversation {
                 }
                 if (emojiGo != null)
                 {
-                    GameObject go = Instantiate(emojiGo, holder) as GameObject;
+                    GameObject go = Instantiate(emojiGo, holder);
                     if (go != null)
                     {
                         GameUtil.FixMaterialShader(go, false);
