@@ -193,7 +193,7 @@ public sealed class Battle
                 room.SameType = create.SameTypeRequire;
                 var host = NewMember(create.Player.Value, from);
                 room.OwnerId = host.UserId;
-                room.Slots[Math.Clamp((int)create.SlotIndex, 0, room.Slots.Length - 1)] = host;
+                room.Slots[Math.Clamp(create.SlotIndex, 0, room.Slots.Length - 1)] = host;
                 _rooms.Add(room);
                 body = b => RoomUpdate(b, room);
                 break;

@@ -68,7 +68,7 @@ namespace UniRx
 
         internal static void StopRoutine(Coroutine routine)
         {
-            if (routine != null && instance != null) ((MonoBehaviour)instance).StopCoroutine(routine);
+            if (routine != null && instance != null) instance.StopCoroutine(routine);
         }
 
         internal static void ScheduleAt(double due, bool unscaled, Action action)
