@@ -5,7 +5,7 @@ using uFrame.Kernel;
 using uFrame.MVVM.Views;
 
 /// <summary>
-/// Extension point for the news menu; currently adds nothing.
+/// The news menu view; its news pages, details and banners are in NewsMenuView.NewsAndBanners.cs.
 /// </summary>
 public partial class NewsMenuView : NewsMenuViewBase
 {

@@ -4,7 +4,7 @@ using UnityEngine;
 using com.lanbeto.aya2.flatbuffers.common;
 
 /// <summary>
-/// This part keeps the initialisation; LoadRewardData is in ShowItemRewardController.2.cs.
+/// This part keeps the initialisation; LoadRewardData is in ShowItemRewardController.LoadRewardData.cs.
 /// </summary>
 public partial class ShowItemRewardController : ShowItemRewardControllerBase
 {

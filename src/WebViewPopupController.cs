@@ -3,7 +3,7 @@ using uFrame.MVVM.ViewModels;
 using UnityEngine;
 
 /// <summary>
-/// Close remains an empty base hook.
+/// This part keeps the initialisation; Close is in WebViewPopupController.Close.cs.
 /// </summary>
 public partial class WebViewPopupController : WebViewPopupControllerBase
 {
