@@ -115,8 +115,15 @@ public class BackupRestoreView : MonoBehaviour
         //Destroy old item
         foreach (BackUpItemHandler item in ListItems)
         {
-            // Destroy is deferred to frame end, so old rows stay visible until then.
-            Destroy(item.gameObject);
+            // In play mode Destroy is deferred to frame end, so old rows stay visible until then.
+            if (Application.isPlaying)
+            {
+                Destroy(item.gameObject);
+            }
+            else
+            {
+                DestroyImmediate(item.gameObject);
+            }
         }
         ListItems.Clear();
 
