@@ -21,15 +21,15 @@ public class TeamBattlePlayerViewModel : TeamBattlePlayerViewModelBase
     //--------------------METHODS: GETTERS--------------------
     public override int GetLevel()
     {
-        // Level and rarity come from the first hero, so Heroes must be non-empty.
+        // Level and rarity come from the first hero, so Heroes must be non-empty for the level;
+        // the rarity is the base one until a hero joins (InitHero asks it for a summoning skill).
         var hero = this.Heroes[0];
         return hero.Hero.Level;
     }
 
     public override RarityType GetRarity()
     {
-        var hero = this.Heroes[0];
-        return hero.Hero.Rarity;
+        return this.Heroes.Count > 0 ? this.Heroes[0].Hero.Rarity : base.GetRarity();
     }
 
     //------------------------METHODS: INIT------------------------
