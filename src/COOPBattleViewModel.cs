@@ -22,7 +22,8 @@ public class COOPBattleViewModel : COOPBattleViewModelBase
 
     /// <summary>
     /// Level and rarity come from the first hero of the first team, so TeamPlayers and its first
-    /// Heroes list must be non-empty before these are called.
+    /// Heroes list must be non-empty before the level is asked; the rarity is the base one until
+    /// the teams are given (InitHero asks it for a summoning skill).
     /// </summary>
     public override int GetLevel()
     {
@@ -32,8 +33,7 @@ public class COOPBattleViewModel : COOPBattleViewModelBase
 
     public override RarityType GetRarity()
     {
-        var hero = TeamPlayers[0].Heroes[0];
-        return hero.Hero.Rarity;
+        return TeamPlayers != null ? TeamPlayers[0].GetRarity() : base.GetRarity();
     }
 
 

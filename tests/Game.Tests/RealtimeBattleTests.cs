@@ -79,20 +79,23 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ABattleWhosePanelsUltimateSummonsStartsWithItsTeams()
+        public void ABattleWhosePanelsUltimateSummonsStartsWithItsTeamsAndItsCoop()
         {
             using (var game = new RealtimeGame())
             using (var guest = new RealtimeGame.Player(game.Port))
             {
-                // The panels' animator: its Skill1 animation, their ultimate's, summons, so each is
-                // asked its rarity while it is made, before any hero has joined it.
-                game.Data.Master(@"{ ""type"": ""MasterAnimator"", ""id"": 3001, ""data"": { ""id"": 3001, ""Name"": ""Striker"", ""AdditionalSpines"": [], ""Animations"": [ 3001, 3002, 3003 ] } },
+                // The panels' and the co-op's animator: its Skill1 animation, their ultimate's, summons,
+                // so each is asked its rarity while it is made, before any hero has joined it.
+                game.Data.Master(@"{ ""type"": ""MasterPlayerMultiSlot"", ""id"": 3003, ""data"": { ""id"": 3003, ""Name"": ""Together"", ""SkillsActive"": [ 3002 ], ""Animator"": 3001, ""SlotType"": ""None"" } },
+                    { ""type"": ""MasterAnimator"", ""id"": 3001, ""data"": { ""id"": 3001, ""Name"": ""Striker"", ""AdditionalSpines"": [], ""Animations"": [ 3001, 3002, 3003 ] } },
                     { ""type"": ""MasterAnimation"", ""id"": 3003, ""data"": { ""id"": 3003, ""Name"": ""skill1"", ""Type"": ""Skill1"", ""Duration"": 1.0, ""Events"": [ { ""Time"": 0.5, ""Type"": ""Summon"" } ], ""ProjectileEvents"": [] } }");
                 long roomId;
                 var battle = StartedBattle(game, guest, out roomId);
                 Assert.Equal(2, battle.TeamPlayers.Count);
                 Assert.NotNull(battle.COOPBattle);
                 var skill = battle.TeamPlayers[0].SkillsActive.Single();
+                Assert.Same(skill.MasterSkill, skill.SkillDealDamageActual);
+                skill = battle.COOPBattle.SkillsActive.Single();
                 Assert.Same(skill.MasterSkill, skill.SkillDealDamageActual);
             }
         }
