@@ -207,14 +207,13 @@ public class BattleReviewViewModel: BattleReviewViewModelBase
             return;
         }
 
-        _isCasting = true;
-
         var hero = AllHeroes.FirstOrDefault(x => x.Index == heroIndex);
 
         if (hero != null && hero.CanUse)
         {
             if (HasExistedSkill(heroIndex, skillIndex) || _team1StackSkill.Count < QueueSkill)
             {
+                _isCasting = true;
                 CreateSkillPick(heroIndex, skillIndex);
             }
         }

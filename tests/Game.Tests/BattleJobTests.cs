@@ -382,6 +382,29 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AReviewsPickOfAHeroThatCannotActLeavesTheNextPickFreeToCast()
+        {
+            Open(typeof(HeroListViewModel));
+            Hold("HeroBox/HeroScrollView/Content/HeroIcon#13");
+            Tap("PopupHeroDetail/PanelButtons/ButtonReview");
+            Until(() => Find("SkillBattleIcon#2") != null);
+            var review = (BattleReviewViewModel)BattleManager.Instance.battleViewModel;
+            var kaede = review.Heroes.Single();
+            for (int i = 0; i < 240; i++) TestSupport.Frame(TimeSpan.Zero);
+
+            // While a summon stands in Kaede's place she cannot act: her pick is not taken.
+            kaede.CanUse = false;
+            Assert.True(EventSystem.Tap(Find("SkillBattleIcon#2")));
+            for (int i = 0; i < 30; i++) TestSupport.Frame(TimeSpan.Zero);
+            Assert.Equal(HeroBattleState.Idle, kaede.State);
+            kaede.CanUse = true;
+            ButtonCommon.Reset();
+            Assert.True(EventSystem.Tap(Find("SkillBattleIcon#2")));
+            Until(() => kaede.State == HeroBattleState.Attack);
+            Assert.Equal("Blade Storm", kaede.SkillWillCast.MasterSkill.Name);
+        }
+
+        [Fact]
         public void TheReplayListShowsTheStoredReplaysPlaysTheOneChosenAndCloses()
         {
             SocialSupport.PutUser(@"{ ""UserBattleReplay"": { ""2950"": { ""_id"": 2950, ""sessionId"": 1, ""seed"": 7, ""result"": 1, ""operations"": [],
