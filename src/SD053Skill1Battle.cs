@@ -5,7 +5,7 @@ public class SD053Skill1Battle:SkillBattle{
     
 	public override void Blink()
     {
-        // The counter is raised twice per call, so each call moves on by two.
+        // The counter is raised once per call, so each call moves on to the next target.
         _blinkCount++;
         if (_blinkCount == 1)
         {
@@ -18,7 +18,6 @@ public class SD053Skill1Battle:SkillBattle{
             Caster.PositionModel = Caster.TargetPoint;
             Caster.NextPositionModel = Caster.TargetPoint;
         }
-        _blinkCount++;
         if(_blinkCount<=5)//5 for Oneal
         {
             // When there are fewer targets than the counter, the skill stops instead of reading

@@ -89,5 +89,22 @@ namespace Game.Tests
             Assert.Equal((def - 20, 1), (hero.GetTotalDef(), hero.ListBuffs.Count));
         }
 
+        [Fact]
+        public void AHoppingSkillsBlinksGoToEachOfItsTargetsInTurn()
+        {
+            var hero = Hero(true);
+            var skill = new SD053Skill1Battle(hero.MaxSkillsActive[0].MasterSkill, hero);
+            skill.PerformSkill();
+            hero.MaxTargets.Clear();
+            hero.MaxTargets.AddRange(_battle.AllHeroes.Where(x => !x.IsTeam1));
+            var visited = new List<int>();
+            foreach (var target in hero.MaxTargets)
+            {
+                skill.Blink();
+                visited.Add(hero.MaxTargets.IndexOf(hero.Targets.Single()));
+            }
+            Assert.Equal(Enumerable.Range(0, hero.MaxTargets.Count), visited);
+        }
+
     }
 }
