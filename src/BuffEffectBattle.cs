@@ -63,10 +63,9 @@ public class BuffEffectBattle : MonoBehaviour
 					return;
 
 				// This component may have been destroyed before the asynchronous load returned.
-				// The loaded object is then discarded and no instance is made.
+				// No instance is made then; the loaded prefab is the loader's shared one and stays.
 				if (this == null)
 				{
-					DestroyImmediate(gameObj, true);
 					return;
 				}
 
