@@ -158,13 +158,9 @@ public class EffectBattle : MonoBehaviour
 				if (!(gameObj == null))
 				{
 					// The load callback can arrive after this component has been destroyed. In
-					// that case the loaded asset is destroyed at once instead of being
-					// instantiated.
-					if (this == null)
-					{
-						UnityEngine.Object.DestroyImmediate(gameObj, true);
-					}
-					else if (base.gameObject != null)
+					// that case nothing is instantiated; the loaded prefab is the loader's shared
+					// one and stays.
+					if (this != null && base.gameObject != null)
 					{
 						// Only an object whose prefab loaded is marked as poolable. Failed or
 						// skipped loads fall through to Destroy in OnDestroyEffect.

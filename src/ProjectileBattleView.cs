@@ -37,10 +37,9 @@ public class ProjectileBattleView : ProjectileBattleViewBase
 					return;
 
 				// The view may be destroyed before the asynchronous load finishes. In that case
-				// the loaded object is destroyed immediately instead of instantiated.
+				// nothing is instantiated; the loaded prefab is the loader's shared one and stays.
 				if (this == null)
 				{
-					DestroyImmediate(gameObj, true);
 					return;
 				}
 
