@@ -25,14 +25,15 @@ public class BuffBattleView : BuffBattleViewBase {
     /// <summary>
     /// Loads the effect prefab by id and parents a copy at local origin with unit scale. EffectId 0
     /// means no visual. Loading is asynchronous, so _main may still be null when the buff is
-    /// removed.
+    /// removed; a load that returns once the view is pooled or shows another buff is dropped.
     /// </summary>
     public void LoadMainObject(){
         if (BuffBattle.EffectId != 0){
             //Load EffectId
 
+            var buff = BuffBattle;
             Action<GameObject> action = (gameObj) => {
-                if (gameObj != null){
+                if (gameObj != null && this.gameObject.activeSelf && BuffBattle == buff){
                     _main = UnityEngine.Object.Instantiate(gameObj);
                     _main.transform.SetParent(this.gameObject.transform);
                     _main.transform.localScale = new Vector3(1, 1, 1);
