@@ -35,15 +35,15 @@ public class AspectGameObject : MonoBehaviour
         
         if (_aspectRatioFitter.aspectMode == AspectRatioFitter.AspectMode.WidthControlsHeight)
         {
-            // The scale is multiplied, not set, so every call compounds. Height 1200 with MinYSize
-            // 1000 multiplies the scale by 1.2. Other fitter modes leave the scale unchanged.
+            // The scale is set, not multiplied, so a second call keeps it. Height 1200 with MinYSize
+            // 1000 sets the scale to 1.2. Other fitter modes leave the scale unchanged.
             var ratio = _rectTransformParent.sizeDelta.y / MinYSize;
-            transform.localScale = new Vector3(transform.localScale.x * ratio, transform.localScale.y * ratio, 1f);
+            transform.localScale = new Vector3(ratio, ratio, 1f);
         }
         else if (_aspectRatioFitter.aspectMode == AspectRatioFitter.AspectMode.HeightControlsWidth)
         {
             var ratio = _rectTransformParent.sizeDelta.x / MinXSize;
-            transform.localScale = new Vector3(transform.localScale.x * ratio, transform.localScale.y * ratio, 1f);
+            transform.localScale = new Vector3(ratio, ratio, 1f);
         }
     }
 }

@@ -40,5 +40,24 @@ namespace Game.Tests
 
             Assert.Equal(typeof(ShopMenuViewModel), opened?.ContentType);
         }
+
+        [Fact]
+        public void TheHomePagesScaleFollowsItsParentsHeightHoweverOftenItIsFitted()
+        {
+            var canvas = new GameObject("Canvas", typeof(RectTransform));
+            canvas.AddComponent<UnityEngine.UI.AspectRatioFitter>().aspectMode = UnityEngine.UI.AspectRatioFitter.AspectMode.WidthControlsHeight;
+            ((RectTransform)canvas.transform).sizeDelta = new Vector2(720, 1200);
+            var page = new GameObject("HomePage", typeof(RectTransform));
+            page.transform.SetParent(canvas.transform);
+            var aspect = page.AddComponent<AspectGameObject>();
+            aspect.MinYSize = 1000;
+
+            // Its own Start (SelfRatio) and the home page's Start both fit it.
+            aspect.OnChangeRatio();
+            aspect.OnChangeRatio();
+
+            Assert.Equal(1.2f, page.transform.localScale.y, 3);
+            Assert.Equal(1.2f, page.transform.localScale.x, 3);
+        }
     }
 }
