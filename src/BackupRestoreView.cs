@@ -42,10 +42,12 @@ public class BackupRestoreView : MonoBehaviour
 
     public void OnRestoreClick()
     {
-        // Acts only when a row is selected; with none selected nothing happens.
+        // Acts only when a row is selected; with none selected nothing happens. The selected
+        // backup is copied back over "db", then the game quits so its next start opens it.
         BackUpItemHandler item = GetCurrentItem();
         if (item != null)
         {
+            Service<BackupRestoreService>.Instance.CopyFolder(Application.persistentDataPath + "/" + item.Data.Name, Application.persistentDataPath + "/db");
             Application.Quit();
         }
     }

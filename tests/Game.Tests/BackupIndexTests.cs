@@ -46,5 +46,34 @@ namespace Game.Tests
             Assert.Equal("second", Assert.Single(service.GetBackUpAll().Items).Name);
             Assert.False(Directory.Exists(Path.Combine(_dir, "first")));
         }
+
+        [Fact]
+        public void RestoringTheSelectedBackupCopiesItBackOverTheDatabaseBeforeQuitting()
+        {
+            Service<BackupRestoreService>.Instance.BackupDb("first");
+            File.WriteAllText(Path.Combine(_dir, "db", "user.db"), "later rows");
+
+            var row = new GameObject("Row");
+            row.SetActive(false);
+            var handler = row.AddComponent<BackUpItemHandler>();
+            handler.LbName = new GameObject("LbName").AddComponent<UnityEngine.UI.Text>();
+            handler.LbTimeCreate = new GameObject("LbTimeCreate").AddComponent<UnityEngine.UI.Text>();
+            handler.LbTimeUpdate = new GameObject("LbTimeUpdate").AddComponent<UnityEngine.UI.Text>();
+            handler.ObjInSelect = new GameObject("Selected");
+            foreach (var part in new Component[] { handler.LbName, handler.LbTimeCreate, handler.LbTimeUpdate, handler.ObjInSelect.transform })
+                part.transform.SetParent(row.transform);
+            var dialog = new GameObject("BackupRestore");
+            dialog.SetActive(false);
+            var view = dialog.AddComponent<BackupRestoreView>();
+            view.Parent = dialog.transform;
+            view.PrefabItem = row;
+            view.InputName = new GameObject("InputName").AddComponent<UnityEngine.UI.InputField>();
+            view.ShowDialog();
+
+            view.ListItems[0].OnClick();
+            view.OnRestoreClick();
+
+            Assert.Equal("rows", File.ReadAllText(Path.Combine(_dir, "db", "user.db")));
+        }
     }
 }
