@@ -183,9 +183,10 @@ public class GachaNewHeroAnimView : GachaNewHeroAnimViewBase
 
     public override void Bind()
     {
-        base.Bind();
-        // Title visibility follows IsNew, so _TxtTitle has to be assigned before Bind.
+        // Title visibility follows IsNew, so _TxtTitle has to be assigned before Bind, and the
+        // title is taken before base.Bind pushes the first IsNew.
         _objTitle = _TxtTitle.gameObject;
+        base.Bind();
 
     }
 }

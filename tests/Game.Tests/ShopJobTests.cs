@@ -180,6 +180,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheNewHerosTitleIsHiddenUntilTheDrawnHeroIsNew()
+        {
+            var hero = MVVMKernelExtensions.CreateViewModel<GachaNewHeroAnimViewModel>();
+            var template = Resources.Load<GameObject>("GachaResult").transform.Find("Templates/GachaAnimation/Templates/GachaNewHeroAnim").gameObject;
+            var view = new GameObject("Layer").transform.InstantiateView(template, hero);
+            var title = view.transform.Find("TxtTitle").gameObject;
+            Assert.False(title.activeSelf);
+
+            hero.IsNew = true;
+            Assert.True(title.activeSelf);
+        }
+
+        [Fact]
         public void TheGuerrillaHeroOpensItsShopWhereGoldBuysAndRubiesFallShort()
         {
             Apply("\"UserTutorial\":{\"2502\":{\"_id\":2502,\"tutorialDefine\":15,\"status\":\"Finished\"}}");
