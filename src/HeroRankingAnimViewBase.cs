@@ -103,11 +103,6 @@ public class HeroRankingAnimViewBase : uFrame.MVVM.Views.ViewBase {
     {
         base.Bind();
         
-        if (this._BindHeroRank)
-        {
-            this.BindProperty(HeroRankingAnim.HeroRankProperty, HeroRankChanged, this._HeroRankOnlyWhenChanged);
-        }
-        
         if (this._BindHeroAnim)
         {
             // HeroAnimChanged receives the nested model object, so with only-when-changed set it
@@ -118,6 +113,11 @@ public class HeroRankingAnimViewBase : uFrame.MVVM.Views.ViewBase {
         if (this._BindNum)
         {
             this.BindProperty(HeroRankingAnim.NumProperty, NumChanged, this._NumOnlyWhenChanged);
+        }
+        
+        if (this._BindHeroRank)
+        {
+            this.BindProperty(HeroRankingAnim.HeroRankProperty, HeroRankChanged, this._HeroRankOnlyWhenChanged);
         }
         
     }

@@ -59,5 +59,27 @@ namespace Game.Tests
             Assert.Equal("Archer", Text(view, "IconSlots/IconSlot1/HeroRankingIcon(Clone)/NamePanel/Name"));
             Assert.Equal("7位", Text(view, "IconSlots/IconSlot2/HeroRankingIcon(Clone)/Rank"));
         }
+
+        [Fact]
+        public void AnAnimatedSlotBoundToARankedModelShowsThatModelsNumber()
+        {
+            _support.Login();
+            SocialSupport.PutMaster("{\"type\":\"MasterSettingScreen\",\"data\":{\"id\":1,\"ScreenSettings\":[],\"CharacterSettings\":[]}}");
+            var kernel = new GameObject("Kernel");
+            kernel.AddComponent<uFrameKernel>();
+            kernel.AddComponent<HeroSubSystemLoader>();
+            TestSupport.RunUntil(() => uFrameKernel.IsKernelLoaded);
+            var screen = MVVMKernelExtensions.CreateViewModel<HeroRankingScreenViewModel>();
+            var view = new GameObject("Layer").transform.InstantiateView(Resources.Load<GameObject>("HeroRankingScreen"), screen);
+            TestSupport.RunUntil(() => screen.HeroIcons.Count == 5);
+
+            // The slot's view given a model whose number and rank are already set, as a view is rebound.
+            var ranked = MVVMKernelExtensions.CreateViewModel<HeroRankingAnimViewModel>();
+            ranked.Num = 4;
+            ranked.HeroRank = new HeroRank { Change = -2 };
+            view.transform.Find("AnimSlots/AnimSlot1").GetComponentInChildren<HeroRankingAnimView>().ViewModelObject = ranked;
+
+            Assert.Equal("4位(↓2)", Text(view, "AnimSlots/AnimSlot1/Rank"));
+        }
     }
 }
