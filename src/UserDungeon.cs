@@ -246,10 +246,10 @@ public class UserDungeon : UserMasterModel {
                 foreach (var schedule in Master.Schedules.Where(x => x.Day == dayOfWeekTomorrow)) {
                     TimeInDay tiD = GetTimeInDay(schedule.StartTime);
                     tiD.DungeonSchedule = schedule;
-                    // Only tomorrow's schedules at or before the current clock time get 24 hours
-                    // added, e.g. 08:00 becomes 32:00. Later ones are skipped.
-                    if (tiD.CompareTo(now) <= 0) {
-                        tiD.Hour += 24;
+                    // Tomorrow's schedules get 24 hours added, e.g. 08:00 becomes 32:00, so each
+                    // one starts after the current clock time.
+                    tiD.Hour += 24;
+                    if (tiD.CompareTo(now) > 0) {
                         timesInDay.Add(tiD);
                     }
                 }

@@ -7,7 +7,7 @@ namespace Game.Tests
 {
     // The dungeons: the list holds each weekly dungeon; going to one open now leads to the battle's
     // deck, to one closed today (no ticket to open it) to the alert that says so; the x2 event asks
-    // which tickets to spend.
+    // which tickets to spend; a closed one counts down to its next schedule, tomorrow's too.
     [Collection("Engine")]
     public class DungeonTests : IDisposable
     {
@@ -45,6 +45,33 @@ namespace Game.Tests
 
             var popup = _game.Published<OpenPopupCommand>(() => dungeons.ExecuteBuyX2Event());
             Assert.Equal(typeof(PopupMoneyUseViewModel), popup.Single().ContentType);
+        }
+
+        [Fact]
+        public void AClosedDungeonCountsDownToTomorrowsScheduleThatStartsLaterInTheDayThanNow()
+        {
+            // Wednesday 10:00; the cave opens only on Thursday at 20:00, 34 hours on.
+            Singleton<TimeManager>.Instance.UpdateTime(new DateTimeOffset(2026, 12, 16, 10, 0, 0, TimeSpan.Zero).ToUnixTimeMilliseconds(), 0);
+            try
+            {
+                _game.Master(@"
+{ ""type"": ""MasterSettingTutorial"", ""id"": 1, ""data"": { ""id"": 1 } },
+{ ""type"": ""MasterDungeon"", ""id"": 2802, ""data"": { ""id"": 2802, ""Name"": ""Ice cave"", ""Type"": 0, ""RewardType"": 2, ""EasyDungeon"": 2801, ""Schedules"": [ { ""ScheduleId"": ""i4"", ""Day"": 4, ""StartTime"": ""20:00"", ""EndTime"": ""22:00"" } ] } },
+{ ""type"": ""MasterDungeonStage"", ""id"": 2801, ""data"": { ""id"": 2801, ""RequireStamina"": 6, ""Waves"": [], ""DropRewards"": [], ""DropRewards2"": [], ""DropRewards3"": [], ""DropRewards4"": [] } }");
+                _game.User(@"{ ""UserInfo"": { ""1"": { ""_id"": 1, ""level"": 1 } } }");
+                _game.Kernel(typeof(CommonSubSystemLoader), typeof(DungeonSubSystemLoader));
+
+                var dungeons = MVVMKernelExtensions.CreateViewModel<AdventureDungeonViewModel>();
+                dungeons.DungeonType = DungeonType.Weekly;
+                dungeons.DungeonRewardType = DungeonRewardType.All;
+                dungeons.ExecuteLoadDataDungeons();
+                TestSupport.RunUntil(() => dungeons.CurrentDungeon != null);
+                Assert.InRange(dungeons.Dungeons.Single().Time, 34 * 3600000L - 60000, 34 * 3600000L);
+            }
+            finally
+            {
+                Singleton<TimeManager>.Instance.UpdateTime(DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), 0);
+            }
         }
     }
 }
