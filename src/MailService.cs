@@ -771,12 +771,12 @@ public class MailService : Service<MailService>
 
     public void CreateMailByRewardPackage(long id, MasterRewardPackage package, MailSenderType senderType, string senderName)
     {
-        // Every reward in the package becomes its own mail, and all of them reuse the same id.
-        // Each one is stored with Put under that id.
+        // Every reward in the package becomes its own mail, with ids counting up from id, so each
+        // one is stored with Put under its own id.
         List<MasterReward> rewards = Service<RewardService>.Instance.GetMasterRewardsFromPackage(package.Id);
         foreach (var reward in rewards)
         {
-            this.CreateMailByReward(id, reward, senderType, senderName);
+            this.CreateMailByReward(id++, reward, senderType, senderName);
         }
     }
 

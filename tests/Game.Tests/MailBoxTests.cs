@@ -13,9 +13,10 @@ namespace Game.Tests
 {
     // The mail box through MailBoxSubSystemLoader: the honor tab lists the unexpired honor mails, a
     // row's button opens the confirm popup, claim all asks the server stand-in, whose answer takes
-    // the mails away and shows the honor in the reward popup; a summon ticket's mail draws its hero
-    // or equip into the user's data and shows it; the new hero screen shows the hero's stats from
-    // the stat row of the rarity it got (the nearest the hero has).
+    // the mails away and shows the honor in the reward popup; a reward package makes a mail of each
+    // of its rewards; a summon ticket's mail draws its hero or equip into the user's data and shows
+    // it; the new hero screen shows the hero's stats from the stat row of the rarity it got (the
+    // nearest the hero has).
     [Collection("Engine")]
     public class MailBoxTests : IDisposable
     {
@@ -75,6 +76,16 @@ namespace Game.Tests
             Assert.Empty(box.MailItems);
             Assert.False(claimAll.interactable);
             Assert.Equal(new long[] { 3, 4 }, Service<MailService>.Instance.GetAllMail().Select(m => m.Id).OrderBy(id => id).ToArray());
+        }
+
+        [Fact]
+        public void ARewardPackagePutsEachOfItsRewardsInTheMailBox()
+        {
+            SocialSupport.PutMaster("{\"type\":\"MasterRewardPackage\",\"data\":{\"id\":9,\"Rewards\":[{\"Type\":\"Gold\",\"Number\":100},{\"Type\":\"Honor\",\"Number\":50}]}}");
+            LoadKernel();
+
+            Service<MailService>.Instance.CreateMailByRewardPackage(1, Service<RewardService>.Instance.GetMasterRewardPackageById(9), MailSenderType.Arena, "Arena");
+            Assert.Equal(new[] { RewardType.Gold, RewardType.Honor }, Service<MailService>.Instance.GetAllMail().OrderBy(m => m.Id).Select(m => m.Reward.Type).ToArray());
         }
 
         [Fact]
