@@ -185,12 +185,12 @@ public class PathHelper
     }
 
     /// <summary>
-    /// Reads the backing field directly, so it yields "/Resources/adr/" if no path property or
+    /// Reads the path through its property, so the paths are read first if no path property or
     /// InitPath has run yet.
     /// </summary>
     private static string GetLocalAssetBundleFolder()
     {
-        return string.Format(ASSETBUNDLE_STREAMING_PATH, _applicationStreamingAssetPath);
+        return string.Format(ASSETBUNDLE_STREAMING_PATH, StreamingAssetPath);
     }
 
     /// <summary>
