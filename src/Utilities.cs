@@ -284,6 +284,9 @@ public static class Utilities
   return Vector2.SqrMagnitude(a - b) < 0.0001f;
  }
 
+ // The smallest positive normal float.
+ public const float FLOAT_MIN_NORMAL = 1.17549435E-38f;
+
  public static bool FloatEqual(float a, float b, float epsilon = float.Epsilon)
  {
   var absA = Math.Abs(a);
@@ -296,11 +299,11 @@ public static class Utilities
    return true;
   }
 
-  else if (a == 0 || b == 0 || diff < float.MinValue)
+  else if (a == 0 || b == 0 || diff < FLOAT_MIN_NORMAL)
   {
    // a or b is zero or both are extremely close to it
    // relative error is less meaningful here
-   return diff < epsilon * float.MinValue;
+   return diff < epsilon * FLOAT_MIN_NORMAL;
   }
   else
   { // use relative error

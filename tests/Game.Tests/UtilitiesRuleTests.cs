@@ -15,6 +15,13 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void FloatEqualTakesAValueWithinEpsilonOfTheSmallestNormalFloatAsZero()
+        {
+            Assert.True(Utilities.FloatEqual(0f, 1e-40f, 0.5f));
+            Assert.False(Utilities.FloatEqual(0f, 1e-3f, 0.5f));
+        }
+
+        [Fact]
         public void CamelToUnderScoreSplitsOnlyWhereACapitalFollowsALowerCaseLetterOrDigit()
         {
             Assert.Equal("Hero_Level2_Up", "HeroLevel2Up".CamelToUnderScore());
