@@ -217,9 +217,9 @@ public class AnimatorHelper : MonoBehaviour
             return true;
         }
 
-        if (a == 0 || b == 0 || diff < float.MinValue)
+        if (a == 0 || b == 0 || diff < Utilities.FLOAT_MIN_NORMAL)
         {
-            return diff < epsilon * float.MinValue;
+            return diff < epsilon * Utilities.FLOAT_MIN_NORMAL;
         }
 
         return diff / (absA + absB) < epsilon;
