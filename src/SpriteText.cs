@@ -78,12 +78,12 @@ public class SpriteText: MonoBehaviour
                             gameObj.transform.SetParent(Parent.transform);
                             gameObj.transform.localPosition = new Vector3(visibleCounter * CharacterSpace, 0f, 0f);
 
-                            sum += (visibleCounter * CharacterSpace);
-
                             gameObj.transform.localScale = new Vector3(1, 1, 1);
 
                             _damageSprites.Add(gameObj);
                         }
+
+                        sum += (visibleCounter * CharacterSpace);
 
                         var currentSprite = _damageSprites[visibleCounter];
 
@@ -169,9 +169,8 @@ public class SpriteText: MonoBehaviour
                     
                 }
 
-                // sum holds only the offsets of sprites created in this call. For example, three
-                // new sprites at spacing 0.3 give 0 + 0.3 + 0.6 = 0.9, and the parent shifts by
-                // -0.3.
+                // sum holds the offsets of every sprite shown, new or reused. For example, three
+                // sprites at spacing 0.3 give 0 + 0.3 + 0.6 = 0.9, and the parent shifts by -0.3.
                 Parent.transform.localPosition = new Vector3(-sum / _text.Length, 0, 0);
             }
         }

@@ -5,7 +5,7 @@ using Xunit;
 namespace Game.Tests
 {
     // Floating battle numbers (SpriteTextFull) rise with a DOMove tween and are hidden and put back
-    // by its OnComplete.
+    // by its OnComplete; SpriteText's row of digits is centred on its parent.
     [Collection("Engine")]
     public class TweenTests
     {
@@ -43,6 +43,25 @@ namespace Game.Tests
 
             EngineLoop.RunFrames(30);
             Assert.Equal(1, finished);
+        }
+
+        [Fact]
+        public void SpriteTextCentresASecondTextThatReusesTheSpritesOfTheFirst()
+        {
+            var text = new GameObject("damage").AddComponent<SpriteText>();
+            text.Parent = new GameObject("parent");
+            var sprite = new GameObject("sprite");
+            sprite.AddComponent<SpriteRenderer>();
+            text.DamageSprite = sprite;
+            text.TextSprites = new List<Sprite>(new Sprite[16]);
+            text._damageSprites = new List<GameObject>();
+
+            // Two hits of three digits at spacing 0.3: sprites at 0, 0.3 and 0.6, centred by -0.3.
+            text.SetText("120");
+            Assert.Equal(-0.3f, text.Parent.transform.localPosition.x, 4);
+            text.SetText("345");
+            Assert.Equal(3, text._damageSprites.Count);
+            Assert.Equal(-0.3f, text.Parent.transform.localPosition.x, 4);
         }
     }
 }
