@@ -83,6 +83,20 @@ public class ComputeBadgeNumView : ComputeBadgeNumViewBase
         ComputeBadgeNum.Visible = enough;
     }
 
+    /// <summary>
+    /// Drops the badge callbacks with the bindings, so the service does not keep a destroyed view
+    /// and a rebind subscribes only the types of its new model.
+    /// </summary>
+    public override void Unbind()
+    {
+        base.Unbind();
+        foreach (var type in _types)
+        {
+            Service<BadgeNumService>.Instance.Unsubscribe(type, OnChangeBadgeNum);
+        }
+        _types.Clear();
+    }
+
     public override void VisibleChanged(bool arg1)
     {
         base.VisibleChanged(arg1);
