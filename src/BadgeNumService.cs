@@ -115,9 +115,16 @@ public class BadgeNumService : Service<BadgeNumService>
 		}
 	}
 
-	/// <summary>
-	/// Local badge subscriptions have no matching Unsubscribe; only CleanEvent removes them.
-	/// </summary>
+	public void Unsubscribe(int type, Action<LocalBadgeNum> callback)
+	{
+		if (type < 1) return;
+
+		List<Action<LocalBadgeNum>> lst;
+		if (_mapLocalBadgeEvent.TryGetValue (type, out lst)) {
+			lst.Remove (callback);
+		}
+	}
+
 	public void Unsubscribe(int type, Action<UserBadgeNum> callback)
 	{
 		if (type < 1) return;

@@ -50,6 +50,25 @@ public class BadgeNumView : BadgeNumViewBase
     }
 
     /// <summary>
+    /// Drops the badge callback with the bindings, so the service does not keep a destroyed view and
+    /// a rebound one does not follow its old model's type.
+    /// </summary>
+    public override void Unbind()
+    {
+        base.Unbind();
+        if (BadgeNum == null) return;
+
+        if (LocalBadge)
+        {
+            Service<BadgeNumService>.Instance.Unsubscribe(BadgeNum.Type, OnChangeLocalBadgeNum);
+        }
+        else
+        {
+            Service<BadgeNumService>.Instance.Unsubscribe(BadgeNum.Type, OnChangeServerBadgeNum);
+        }
+    }
+
+    /// <summary>
     /// Visible drives only the badge object, not this view's own GameObject.
     /// </summary>
     public override void VisibleChanged(bool arg1)
