@@ -241,7 +241,7 @@ public class QuestItemView : QuestItemViewBase, IScrollItemView
 
         Service<RewardService>.Instance.EnableRewardSound(QuestItem.QuestItemMasterData.Reward);
 
-        // Saved before the request so currency gained from the claim shows up as a difference.
+        // Saved before the request so items gained from the claim show up as a difference.
         QuantityData lastData = QuantityData.Current();
 
         request.Request<QuestClaimRewardResponse>(respone =>
@@ -254,7 +254,7 @@ public class QuestItemView : QuestItemViewBase, IScrollItemView
 
             QuantityData newData = QuantityData.Current();
             QuantityData deltaData = QuantityData.Compare(lastData, newData);
-            // The currency difference is added to the response list so the popup shows it too.
+            // The item difference is added to the response list so the popup shows it too.
             respone.RecieveRewards.AddRange(deltaData.ToRewards());
 
             ShowRewardRecieve(QuestItem, respone.RecieveRewards);
