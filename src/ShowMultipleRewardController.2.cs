@@ -14,6 +14,11 @@ public class ShowMultipleRewardController : ShowMultipleRewardControllerBase
 	public ShowMultipleRewardController()
 	{
 	}
+
+	public override void InitializeShowMultipleReward(ShowMultipleRewardViewModel viewModel)
+	{
+		base.InitializeShowMultipleReward(viewModel);
+	}
 	/// <summary>
 	/// One item view model is built per received reward, in list order. Each is added to the list
 	/// before its own load command runs.
