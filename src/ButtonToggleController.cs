@@ -24,8 +24,8 @@ public class ButtonToggleController : ButtonToggleControllerBase
     {
         base.Toggle(viewModel);
 
-        // A tab menu toggle keeps its Visible value; the tab menu records the selection through
-        // CurrentTab instead.
+        // A tab menu toggle leaves Visible to the tab menu, which shows only the opened tab and
+        // records it as CurrentTab.
         if (viewModel.InTabMenu)
         {
             return;

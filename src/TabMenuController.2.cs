@@ -17,6 +17,9 @@ public class TabMenuController : TabMenuControllerBase
         {
             tab.Visible = tab == arg;
         }
+
+        // The tab passed in is recorded as the current tab.
+        viewModel.CurrentTab = arg;
     }
 
     public override void ResetTab(TabMenuViewModel viewModel)

@@ -9,7 +9,7 @@ using uFrame.MVVM.ViewModels;
 public class TabMenuViewModel : TabMenuViewModelBase
     {
         /// <summary>
-        /// Adds nothing to the generated tab menu base.
+        /// Adds CurrentTab, the tab last opened through OpenTab, to the generated tab menu base.
         /// </summary>
         public TabMenuViewModel(string id) : 
                 base(id) {
@@ -17,6 +17,7 @@ public class TabMenuViewModel : TabMenuViewModelBase
 
         #region Properties
         
+	        		 public ButtonToggleViewModel CurrentTab;
         #endregion
    
 
