@@ -14,6 +14,8 @@ public class AudioInfo
 	public float Volume;
 
 	public bool Loop;
+
+	public bool Streaming;
 }
 
 public class MusicInfo : AudioInfo
