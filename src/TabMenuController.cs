@@ -1,10 +1,7 @@
-using uFrame.MVVM;
-using uFrame.MVVM.ViewModels;
 using UnityEngine;
 
 public class TabMenuController : TabMenuControllerBase
 {
-
     public override void InitializeTabMenu(TabMenuViewModel viewModel)
     {
         base.InitializeTabMenu(viewModel);
@@ -14,9 +11,26 @@ public class TabMenuController : TabMenuControllerBase
     {
         base.OpenTab(viewModel, arg);
 
-        // Only the current tab is recorded; the toggles do not change their own visibility in a
-        // tab menu.
+        // Exactly one tab ends up visible, the one passed in; if arg is not in Tabs, every tab is
+        // hidden.
+        foreach (ButtonToggleViewModel tab in viewModel.Tabs)
+        {
+            tab.Visible = tab == arg;
+        }
+
+        // The tab passed in is recorded as the current tab.
         viewModel.CurrentTab = arg;
     }
 
+    public override void ResetTab(TabMenuViewModel viewModel)
+    {
+        base.ResetTab(viewModel);
+
+        // Resetting always shows the first tab only; an empty Tabs list leaves nothing visible.
+        for (int i = 0; i < viewModel.Tabs.Count; i++)
+        {
+            var tab = viewModel.Tabs[i];
+            tab.Visible = i == 0;
+        }
+    }
 }
