@@ -34,9 +34,9 @@ public class BattleSpecialBossRealtimeViewModel : BattleSpecialBossRealtimeViewM
     public override void InitRealtime()
     {
         onConnectedId = Service<BattleRealtimeClient>.Instance.OnConnected(SendReconnect);
-        // Both this registration and the one above use OnConnected; ClearRealtime removes both
-        // stored ids.
-        onCloseId = Service<BattleRealtimeClient>.Instance.OnConnected(() => PauseBattle(false));
+        // A dropped link pauses the battle; the reconnect above resumes it once the server confirms.
+        // ClearRealtime removes both stored ids.
+        onCloseId = Service<BattleRealtimeClient>.Instance.OnClose(() => PauseBattle(true));
         Service<BattleRealtimeClient>.Instance.OnNotify(SubCmd.BATTLE_RECEIVE_LOAD_DONE, ReceivePlayerLoadBattleDone);
         Service<BattleRealtimeClient>.Instance.OnNotify(SubCmd.BATTLE_RECEIVE_ALL_LOAD_DONE, ReceiveAllLoadBattleDone);
         Service<BattleRealtimeClient>.Instance.OnNotify(SubCmd.BATTLE_RECEIVE_TICK, ReceiveTick);
@@ -52,7 +52,7 @@ public class BattleSpecialBossRealtimeViewModel : BattleSpecialBossRealtimeViewM
     protected override void ClearRealtime()
     {
         Service<BattleRealtimeClient>.Instance.RemoveOnConnected(onConnectedId);
-        Service<BattleRealtimeClient>.Instance.RemoveOnConnected(onCloseId);
+        Service<BattleRealtimeClient>.Instance.RemoveOnClose(onCloseId);
         Service<BattleRealtimeClient>.Instance.RemoveNotifyId(SubCmd.BATTLE_RECEIVE_LOAD_DONE);
         Service<BattleRealtimeClient>.Instance.RemoveNotifyId(SubCmd.BATTLE_RECEIVE_ALL_LOAD_DONE);
         Service<BattleRealtimeClient>.Instance.RemoveNotifyId(SubCmd.BATTLE_RECEIVE_TICK);

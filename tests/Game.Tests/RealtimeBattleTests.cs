@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using com.lanbeto.aya2.flatbuffers.multi;
 using uFrame.Kernel;
 using UnityEngine;
@@ -13,8 +14,8 @@ namespace Game.Tests
     // ticks the server stand-in relays to both players and its end goes back to the lobby; a skill
     // icon's pick goes to the server, which relays it to both players in its next tick, and the team's
     // next turn casts it to its end; a player whose socket closes is shown disconnected, and the battle
-    // waits. The callback that takes it back to the lobby is added once the battle is won, when its
-    // tick stands still, and still comes due.
+    // waits; a battle whose own socket closes is paused. The callback that takes it back to the lobby
+    // is added once the battle is won, when its tick stands still, and still comes due.
     [Collection("Engine")]
     public class RealtimeBattleTests
     {
@@ -149,6 +150,26 @@ namespace Game.Tests
                 System.Threading.Thread.Sleep(500);
                 EngineLoop.RunFrames(5);
                 Assert.Equal(tick, battle.Tick);
+            }
+        }
+
+        [Fact]
+        public void ABattleWhoseOwnSocketClosesIsPaused()
+        {
+            using (var game = new RealtimeGame())
+            using (var guest = new RealtimeGame.Player(game.Port))
+            {
+                long roomId;
+                var battle = StartedBattle(game, guest, out roomId);
+                Assert.True(battle.IsRunning);
+
+                // The host's own link drops: its battle socket closes under it.
+                var hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+                var client = (RealtimeClient)typeof(BattleRealtimeClient).GetField("_client", hidden).GetValue(Service<BattleRealtimeClient>.Instance);
+                var socket = (WebSocketSharp.WebSocket)typeof(RealtimeNamespace.ConnectionManager).GetField("_webSocket", hidden).GetValue(client.ConnectionManager);
+                socket.Close();
+                RealtimeGame.RunFor(() => client.ConnectionManager.State == RealtimeNamespace.ConnectionState.Disconnect, 5);
+                Assert.False(battle.IsRunning);
             }
         }
 
