@@ -1,6 +1,6 @@
 /// <summary>
-/// Base behaviour for a plain pop-up. Showing unlocks input, and hiding runs AfterClose and then
-/// restores the lock.
+/// Base behaviour for a plain pop-up. Showing unlocks input, and hiding restores the lock and then
+/// runs AfterClose, so a pop-up that the callback shows keeps its unlock.
 /// </summary>
 public class PopupSystemController : PopupSystemControllerBase
 {
@@ -21,6 +21,7 @@ public class PopupSystemController : PopupSystemControllerBase
     public override void HidePopupSystem(PopupSystemViewModel viewModel)
     {
         base.HidePopupSystem(viewModel);
+        EventSystemManager.Instance.ResumeLock();
         viewModel.Visible = false;
 
         // AfterClose runs after Visible is false, so a callback that opens another pop-up is not
@@ -29,6 +30,5 @@ public class PopupSystemController : PopupSystemControllerBase
         {
             viewModel.AfterClose();
         }
-        EventSystemManager.Instance.ResumeLock();
     }
 }

@@ -106,6 +106,35 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void APopupThatAnAfterCloseShowsTakesTapsWhileInputIsLocked()
+        {
+            // Input locked as while a request runs; each system popup lets taps through.
+            new GameObject("EventSystem").AddComponent<EventSystem>();
+            EventSystemManager.Instance.Lock();
+            try
+            {
+                string entered = null;
+                uFrameKernel.Instance.Publish(new OpenInputPopupCommand { Title = "Name", DefaultData = "Player", Enter = text => entered = text });
+                TestSupport.RunUntil(() => CommonScene.Shown<InputPopupSystemView>() != null && _layers.Tasks.Count == 0);
+                uFrameKernel.Instance.Publish(new OpenConfirmPopupCommand { Content = "Sure?" });
+                TestSupport.RunUntil(() => CommonScene.Shown<ConfirmPopupSystemView>() != null && _layers.Tasks.Count == 0);
+                var input = CommonScene.Shown<InputPopupSystemView>();
+                var confirm = CommonScene.Shown<ConfirmPopupSystemView>();
+                confirm.ConfirmPopupSystem.AfterClose = () => input.InputPopupSystem.ExecuteShowInput(new OpenInputPopupCommand { Title = "Name", DefaultData = "Hero", Enter = text => entered = text });
+
+                Tap(confirm, "NoButton");
+                TestSupport.RunUntil(() => !confirm.ConfirmPopupSystem.Visible && _layers.Tasks.Count == 0);
+                Tap(input, "ButtonSubmit");
+                TestSupport.RunUntil(() => !_layers.HasSystemPopup());
+                Assert.Equal("Hero", entered);
+            }
+            finally
+            {
+                EventSystemManager.Instance.Reset();
+            }
+        }
+
+        [Fact]
         public void AnAlertShowsItsTextAndClosesItselfAfterThreeSeconds()
         {
             uFrameKernel.Instance.Publish(new OpenAlertPopupCommand { Content = "Locked" });
