@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UniRx;
 
 /// <summary>
@@ -15,7 +16,7 @@ public class PopupConfirmExpandEquipController : PopupConfirmExpandEquipControll
 
         // Items are removed one at a time rather than by replacing the list, so existing bindings
         // on Types stay attached.
-        bool subscribed = viewModel.Types.Count > 0;
+        var subscribed = viewModel.Types.ToList();
         while (viewModel.Types.Count > 0)
         {
             viewModel.Types.RemoveAt(0);
@@ -23,8 +24,9 @@ public class PopupConfirmExpandEquipController : PopupConfirmExpandEquipControll
 
         foreach (EquipTypeSlotViewModel vm in viewModel.ParamTypes)
         {
-            // A slot keeps the subscription of the first load, so a reload does not choose twice.
-            if (!subscribed)
+            // A slot already shown keeps the subscription of its first load, so a reload does not
+            // choose twice; the new slots of a later show are subscribed.
+            if (!subscribed.Contains(vm))
             {
                 vm.SelectThisEquipType.Subscribe(command =>
                 {

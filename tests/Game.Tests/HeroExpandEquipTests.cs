@@ -85,5 +85,53 @@ namespace Game.Tests
             Assert.Null(DataService<long, UserData>.Instance.Get<UserHero>(2402));
             Assert.Equal(2, Service<MaterialService>.Instance.Rainbow.Quantity);
         }
+
+        [Fact]
+        public void TheSlotTypePopupShownAgainSendsTheChosenTypeOnce()
+        {
+            ThreeEquips();
+            Master<MasterHero>("{\"id\":2401,\"Name\":\"Knight\",\"SubType\":\"Physic\",\"Stats\":[2401]}");
+            Master<MasterHeroStat>("{\"id\":2401,\"Name\":\"Knight\",\"Rarity\":6,\"MaxLevel\":50,\"Speed\":100,\"MinHp\":800,\"MaxHp\":2000,\"MinAtk\":150,\"MaxAtk\":400,"
+                + "\"MinDef\":120,\"MaxDef\":300,\"SkillsActive\":[],\"SkillsPassive\":[],\"Skins\":[]}");
+            Master<MasterMaterial>("{\"id\":2401,\"Name\":\"Rainbow\",\"Type\":\"Rainbow\"}");
+            Master<MasterHeroStrengthen>("{\"id\":1,\"SpecialFactor\":1,\"ExpandConfigs\":[{\"Rarity\":6,\"Rainbow\":1,\"Gold\":500}]}");
+            UserRows("{\"UserHero\":{" + Hero(2401, Locked) + "," + Hero(2402, Locked) + "},\"UserMaterial\":{\"2401\":{\"_id\":2401,\"masterId\":2401,\"quantity\":3}}}");
+            Login();
+            var layers = CommonScene.Build(typeof(EquipSubSystemLoader), typeof(HeroBoxSubSystemLoader), typeof(StrengthenSubSystemLoader));
+            MVVMKernelExtensions.CreateViewModel<EquipmentMenuViewModel>().ExecuteOpenEquipExpand();
+            TestSupport.RunUntil(() => CommonScene.Shown<HeroExpandEquipView>() != null && !layers.InProgressScreen);
+            var screen = CommonScene.Shown<HeroExpandEquipView>();
+            TestSupport.RunUntil(() => Icons().Length == 2);
+            Tap(Icons().First(i => i.HeroIcon.Hero.Id == 2401), ".");
+            TestSupport.RunUntil(() => Icons().Length == 1);
+            Tap(Icons().Single(), ".");
+
+            // The slot type popup closed without a choice, then shown again with new slots, and
+            // reloaded once more with the same ones.
+            Func<PopupConfirmExpandEquipView> popup = () =>
+            {
+                Tap(screen, "ButtonExpand");
+                TestSupport.RunUntil(() => CommonScene.Shown<PopupHeroExpandEquipView>() != null);
+                Tap(CommonScene.Shown<PopupHeroExpandEquipView>(), "ButtonYes");
+                TestSupport.RunUntil(() => layers.CurrentPopup == typeof(PopupConfirmExpandEquipViewModel) && CommonScene.Shown<PopupConfirmExpandEquipView>().GetComponentsInChildren<EquipTypeSlotView>().Length == 2);
+                return CommonScene.Shown<PopupConfirmExpandEquipView>();
+            };
+            Tap(popup(), "ButtonClose");
+            TestSupport.RunUntil(() => layers.CurrentPopup == null);
+            var shown = popup();
+            shown.ExecuteReloadConfirmExpandEquip();
+            TestSupport.RunUntil(() => shown.GetComponentsInChildren<EquipTypeSlotView>().Length == 2);
+
+            Answer("HERO_EXPAND_EQUIP", "{\"userContext\":{\"insertOrUpdateMap\":{\"UserHero\":{" + Hero(2401, "{\"userEquipId\":0,\"type\":\"UnLock\",\"typeEquip\":\"Weapon\"}")
+                + "}},\"deleteMap\":{\"UserHero\":[2402]}}}");
+            int successes = 0;
+            using (uFrameKernel.EventAggregator.GetEvent<OpenRetryPopupCommand>().Subscribe(c => successes += c.Content == "EQUIP_EXPAND_SUCCESS" ? 1 : 0))
+            {
+                Tap(shown.GetComponentsInChildren<EquipTypeSlotView>()[0], ".");
+                for (int i = 0; i < 40; i++) { EngineLoop.RunFrame(); System.Threading.Thread.Sleep(10); }
+            }
+            Assert.Equal(1, successes);
+            Assert.Equal(EquipInHeroType.UnLock, DataService<long, UserData>.Instance.Get<UserHero>(2401).HeroEquips[2].Type);
+        }
     }
 }
