@@ -94,6 +94,13 @@ public class MaterialView : MaterialViewBase
         }
     }
 
+    public override void NumRequestChanged(int arg1)
+    {
+        base.NumRequestChanged(arg1);
+        // A request set after the material redraws the shown request count and its colour.
+        MaterialChanged(Material.Material);
+    }
+
 	public override void HavePerRequestChanged(string arg1)
 	{
 	base.HavePerRequestChanged(arg1);

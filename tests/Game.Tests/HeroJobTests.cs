@@ -153,6 +153,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheRankUpScreensHolyWatersShowTheCountEachAsksFor()
+        {
+            var screen = MVVMKernelExtensions.CreateViewModel<HeroRankUpNewViewModel>();
+            var view = Show("HeroRankUpNew", screen);
+            screen.BaseHero = MVVMKernelExtensions.CreateViewModel<HeroIconViewModel>();
+            screen.BaseHero.Hero = Hero(2305);
+            screen.ExecuteOnInitHolyWater();
+            Assert.Equal(new[] { "2", "1" }, view.GetComponentsInChildren<MaterialView>().Select(m => m.TmpNumRequest.text));
+        }
+
+        [Fact]
         public void FusionWantsTwoMaterialsAndItsAnswerBringsTheNewHero()
         {
             var screen = MVVMKernelExtensions.CreateViewModel<HeroFusionViewModel>();
