@@ -70,11 +70,11 @@ public class EquipLevelUpConfirmView : EquipLevelUpConfirmViewBase
             }
             else
             {
-                var viewBase = InstantiateView(PrefabEquip, viewModelEquip);
-                // Materials beyond the number of holders are instantiated but never cached or
-                // loaded; with 3 holders and 5 materials, two views stay unplaced.
+                // Materials beyond the number of holders get no view; with 3 holders and 5
+                // materials, only three are shown.
                 if (i < MaterialHolders.Count)
                 {
+                    var viewBase = InstantiateView(PrefabEquip, viewModelEquip);
                     viewBase.transform.SetParent(MaterialHolders[i]);
                     viewBase.transform.localPosition = Vector3.zero;
                     viewBase.transform.localScale = Vector3.one;
