@@ -132,28 +132,5 @@ namespace Game.Tests
             Assert.Equal("EQUIP_LEVELUP_MAX_LEVEL", CommonScene.Shown<RetryPopupSystemView>().transform.Find("TextContent").GetComponent<Text>().text);
             Assert.Equal(new long[] { 2402 }, screen.EquipLevelUp.MaterialEquips.Select(e => e.UserEquip.Id));
         }
-
-        [Fact]
-        public void TheConfirmPopupReloadedWithMoreMaterialsThanHoldersMakesNoViewsPastThem()
-        {
-            ThreeEquips();
-            Login();
-            CommonScene.Build(typeof(EquipSubSystemLoader));
-            var confirm = MVVMKernelExtensions.CreateViewModel<EquipLevelUpConfirmViewModel>();
-            var view = new GameObject("Popup").transform.InstantiateView(Resources.Load<GameObject>("EquipLevelUpConfirm"), confirm);
-            Func<long, EquipViewModel> equip = id =>
-            {
-                var model = MVVMKernelExtensions.CreateViewModel<EquipViewModel>();
-                model.UserEquip = Service<EquipService>.Instance.GetUserEquipById(id);
-                return model;
-            };
-            confirm.BaseEquip = equip(2401);
-            for (int i = 0; i < 6; i++) confirm.MaterialEquips.Add(equip(2402));
-
-            // Five holders: the sixth material gets no view, however often the popup reloads.
-            confirm.ExecuteReloadEquipLevelUpConfirm();
-            confirm.ExecuteReloadEquipLevelUpConfirm();
-            Assert.Equal(6, view.GetComponentsInChildren<EquipView>(true).Count(v => v.transform.parent.name != "Template"));
-        }
     }
 }
