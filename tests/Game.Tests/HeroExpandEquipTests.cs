@@ -31,8 +31,8 @@ namespace Game.Tests
             return CommonScene.Shown<HeroBoxView>().GetComponentsInChildren<HeroIconView>();
         }
 
-        [Fact]
-        public void TheBaseHerosSlotOpensWithTheMaterialHeroAndARainbow()
+        // Two rarity-six Knights, three rainbows, and the equipment menu's expand screen open.
+        private static LayerManagerViewModel OpenExpandScreenOfTwoKnights()
         {
             ThreeEquips();
             Master<MasterHero>("{\"id\":2401,\"Name\":\"Knight\",\"SubType\":\"Physic\",\"Stats\":[2401]}");
@@ -45,6 +45,13 @@ namespace Game.Tests
             var layers = CommonScene.Build(typeof(EquipSubSystemLoader), typeof(HeroBoxSubSystemLoader), typeof(StrengthenSubSystemLoader));
             MVVMKernelExtensions.CreateViewModel<EquipmentMenuViewModel>().ExecuteOpenEquipExpand();
             TestSupport.RunUntil(() => CommonScene.Shown<HeroExpandEquipView>() != null && !layers.InProgressScreen);
+            return layers;
+        }
+
+        [Fact]
+        public void TheBaseHerosSlotOpensWithTheMaterialHeroAndARainbow()
+        {
+            OpenExpandScreenOfTwoKnights();
             var screen = CommonScene.Shown<HeroExpandEquipView>();
             var expand = screen.HeroExpandEquip;
             TestSupport.RunUntil(() => expand.CurrentTab == MenuTabType.BaseTab && Icons().Length == 2);
@@ -89,17 +96,7 @@ namespace Game.Tests
         [Fact]
         public void TheSlotTypePopupShownAgainSendsTheChosenTypeOnce()
         {
-            ThreeEquips();
-            Master<MasterHero>("{\"id\":2401,\"Name\":\"Knight\",\"SubType\":\"Physic\",\"Stats\":[2401]}");
-            Master<MasterHeroStat>("{\"id\":2401,\"Name\":\"Knight\",\"Rarity\":6,\"MaxLevel\":50,\"Speed\":100,\"MinHp\":800,\"MaxHp\":2000,\"MinAtk\":150,\"MaxAtk\":400,"
-                + "\"MinDef\":120,\"MaxDef\":300,\"SkillsActive\":[],\"SkillsPassive\":[],\"Skins\":[]}");
-            Master<MasterMaterial>("{\"id\":2401,\"Name\":\"Rainbow\",\"Type\":\"Rainbow\"}");
-            Master<MasterHeroStrengthen>("{\"id\":1,\"SpecialFactor\":1,\"ExpandConfigs\":[{\"Rarity\":6,\"Rainbow\":1,\"Gold\":500}]}");
-            UserRows("{\"UserHero\":{" + Hero(2401, Locked) + "," + Hero(2402, Locked) + "},\"UserMaterial\":{\"2401\":{\"_id\":2401,\"masterId\":2401,\"quantity\":3}}}");
-            Login();
-            var layers = CommonScene.Build(typeof(EquipSubSystemLoader), typeof(HeroBoxSubSystemLoader), typeof(StrengthenSubSystemLoader));
-            MVVMKernelExtensions.CreateViewModel<EquipmentMenuViewModel>().ExecuteOpenEquipExpand();
-            TestSupport.RunUntil(() => CommonScene.Shown<HeroExpandEquipView>() != null && !layers.InProgressScreen);
+            var layers = OpenExpandScreenOfTwoKnights();
             var screen = CommonScene.Shown<HeroExpandEquipView>();
             TestSupport.RunUntil(() => Icons().Length == 2);
             Tap(Icons().First(i => i.HeroIcon.Hero.Id == 2401), ".");
