@@ -249,9 +249,7 @@ public class UserDungeon : UserMasterModel {
                     // Tomorrow's schedules get 24 hours added, e.g. 08:00 becomes 32:00, so each
                     // one starts after the current clock time.
                     tiD.Hour += 24;
-                    if (tiD.CompareTo(now) > 0) {
-                        timesInDay.Add(tiD);
-                    }
+                    timesInDay.Add(tiD);
                 }
             }
             timesInDay.Sort((d1, d2) => d1.CompareTo(d2));
