@@ -15,6 +15,17 @@ namespace Game.Tests
 
         public void Dispose() { _game.Dispose(); }
 
+        // The weekly dungeons of every reward type, loaded until one is current.
+        private static AdventureDungeonViewModel LoadedWeeklyDungeons()
+        {
+            var dungeons = MVVMKernelExtensions.CreateViewModel<AdventureDungeonViewModel>();
+            dungeons.DungeonType = DungeonType.Weekly;
+            dungeons.DungeonRewardType = DungeonRewardType.All;
+            dungeons.ExecuteLoadDataDungeons();
+            TestSupport.RunUntil(() => dungeons.CurrentDungeon != null);
+            return dungeons;
+        }
+
         [Fact]
         public void AnOpenDungeonLeadsToTheDeckAndOneClosedTodaySaysNoTicketOpensIt()
         {
@@ -29,11 +40,7 @@ namespace Game.Tests
             _game.User(@"{ ""UserInfo"": { ""1"": { ""_id"": 1, ""level"": 1 } }, ""UserTicket"": { ""2801"": { ""_id"": 2801, ""masterId"": 2801, ""number"": 1 } } }");
             _game.Kernel(typeof(CommonSubSystemLoader), typeof(DungeonSubSystemLoader));
 
-            var dungeons = MVVMKernelExtensions.CreateViewModel<AdventureDungeonViewModel>();
-            dungeons.DungeonType = DungeonType.Weekly;
-            dungeons.DungeonRewardType = DungeonRewardType.All;
-            dungeons.ExecuteLoadDataDungeons();
-            TestSupport.RunUntil(() => dungeons.CurrentDungeon != null);
+            var dungeons = LoadedWeeklyDungeons();
             Assert.Equal(new[] { "Fire cave", "Ice cave" }, dungeons.Dungeons.Select(d => d.Name).OrderBy(n => n));
 
             var deck = _game.Published<OpenScreenCommand>(() => dungeons.ExecuteGoToDungeon());
@@ -61,11 +68,7 @@ namespace Game.Tests
                 _game.User(@"{ ""UserInfo"": { ""1"": { ""_id"": 1, ""level"": 1 } } }");
                 _game.Kernel(typeof(CommonSubSystemLoader), typeof(DungeonSubSystemLoader));
 
-                var dungeons = MVVMKernelExtensions.CreateViewModel<AdventureDungeonViewModel>();
-                dungeons.DungeonType = DungeonType.Weekly;
-                dungeons.DungeonRewardType = DungeonRewardType.All;
-                dungeons.ExecuteLoadDataDungeons();
-                TestSupport.RunUntil(() => dungeons.CurrentDungeon != null);
+                var dungeons = LoadedWeeklyDungeons();
                 Assert.InRange(dungeons.Dungeons.Single().Time, 34 * 3600000L - 60000, 34 * 3600000L);
             }
             finally

@@ -28,6 +28,19 @@ namespace Game.Tests
             return view.transform.Find(path).GetComponent<TMPro.TextMeshProUGUI>().text;
         }
 
+        // The screen on a kernel with the hero subsystem, once its five animated slots are made.
+        private static ViewBase ShownScreen()
+        {
+            var kernel = new GameObject("Kernel");
+            kernel.AddComponent<uFrameKernel>();
+            kernel.AddComponent<HeroSubSystemLoader>();
+            TestSupport.RunUntil(() => uFrameKernel.IsKernelLoaded);
+            var screen = MVVMKernelExtensions.CreateViewModel<HeroRankingScreenViewModel>();
+            var view = new GameObject("Layer").transform.InstantiateView(Resources.Load<GameObject>("HeroRankingScreen"), screen);
+            TestSupport.RunUntil(() => screen.HeroIcons.Count == 5);
+            return view;
+        }
+
         [Fact]
         public void TheSwitchShowsTheRaidRankingByRankWithTheChanges()
         {
@@ -37,14 +50,8 @@ namespace Game.Tests
                 "{\"type\":\"MasterHeroStat\",\"data\":{\"id\":7,\"Name\":\"Knight\",\"Rarity\":\"One\",\"Skins\":[]}}",
                 "{\"type\":\"MasterHeroStat\",\"data\":{\"id\":8,\"Name\":\"Archer\",\"Rarity\":\"One\",\"Skins\":[]}}",
                 "{\"type\":\"MasterSettingScreen\",\"data\":{\"id\":1,\"ScreenSettings\":[],\"CharacterSettings\":[]}}");
-            var kernel = new GameObject("Kernel");
-            kernel.AddComponent<uFrameKernel>();
-            kernel.AddComponent<HeroSubSystemLoader>();
-            TestSupport.RunUntil(() => uFrameKernel.IsKernelLoaded);
-
-            var screen = MVVMKernelExtensions.CreateViewModel<HeroRankingScreenViewModel>();
-            var view = new GameObject("Layer").transform.InstantiateView(Resources.Load<GameObject>("HeroRankingScreen"), screen);
-            TestSupport.RunUntil(() => screen.HeroIcons.Count == 5);
+            var view = ShownScreen();
+            var screen = (HeroRankingScreenViewModel)view.ViewModelObject;
             view.AfterShow();
             Assert.True(screen.IsArenaRanking);
             Assert.Null(screen.HeroAnims[0].HeroRank);
@@ -65,13 +72,7 @@ namespace Game.Tests
         {
             _support.Login();
             SocialSupport.PutMaster("{\"type\":\"MasterSettingScreen\",\"data\":{\"id\":1,\"ScreenSettings\":[],\"CharacterSettings\":[]}}");
-            var kernel = new GameObject("Kernel");
-            kernel.AddComponent<uFrameKernel>();
-            kernel.AddComponent<HeroSubSystemLoader>();
-            TestSupport.RunUntil(() => uFrameKernel.IsKernelLoaded);
-            var screen = MVVMKernelExtensions.CreateViewModel<HeroRankingScreenViewModel>();
-            var view = new GameObject("Layer").transform.InstantiateView(Resources.Load<GameObject>("HeroRankingScreen"), screen);
-            TestSupport.RunUntil(() => screen.HeroIcons.Count == 5);
+            var view = ShownScreen();
 
             // The slot's view given a model whose number and rank are already set, as a view is rebound.
             var ranked = MVVMKernelExtensions.CreateViewModel<HeroRankingAnimViewModel>();
