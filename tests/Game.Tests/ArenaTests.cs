@@ -23,13 +23,15 @@ namespace Game.Tests
         {
             using (new ArenaGame())
             {
+                var opening = TimeHelper.CurrentTimeStamp();
                 var arena = OpenArena();
 
                 Assert.Same(arena.CurrentArenaSession, Service<ArenaService>.Instance.CurrentArenaSession);
                 Assert.False(arena.CurrentArenaSession.IsOutOfSession);
                 Assert.False(arena.InvertCountdown);
                 Assert.Equal(4102444800000m, arena.EndTime);
-                Assert.InRange(arena.CurrentTimeArena, (4102444800000 - TimeHelper.CurrentTimeStamp()) / 1000 - 5, (4102444800000 - TimeHelper.CurrentTimeStamp()) / 1000);
+                // Counted down from the opening: at most the seconds left when it began.
+                Assert.InRange(arena.CurrentTimeArena, (4102444800000 - TimeHelper.CurrentTimeStamp()) / 1000 - 5, (4102444800000 - opening) / 1000);
                 var user = arena.CurrentInfo;
                 Assert.Equal(("Player", 1200, 12, "Bronze II"), (user.NickName, user.ArenaPoint, user.ArenaRank, user.ArenaMedal.Name));
                 Assert.True(arena.IsUnlockRewardButton);
